@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Attribute : MonoBehaviour {
+	public MESH_ATTRIBUTE m_MeshAttrib;
+}

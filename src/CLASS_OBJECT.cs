@@ -1,0 +1,71 @@
+using UnityEngine;
+
+/// <summary>
+/// Each member is an explicit number, so inserting or renaming one never shifts another; a new kind
+/// needs a value no other member already uses.
+/// </summary>
+public enum CLASS_OBJECT
+{
+    eCO_BPLAYER_TBL = 0,
+    eCO_BPLAYER_PARTS_TBL = 1,
+    eCO_BPLAYER_POSITION_TBL = 2,
+    eCO_BPLAYER_STATCOMMON_TBL = 3,
+    eCO_BPLAYER_STATBATTER_TBL = 4,
+    eCO_BPLAYER_STATPITCHER_TBL = 5,
+    eCO_BPLAYER_STATSPECIAL_TBL = 6,
+    eCO_BPLAYER_REPORTBATTER_TBL = 7,
+    eCO_BPLAYER_REPORTPITCHER_TBL = 8,
+    eCO_BPLAYER_PARTSITEM_TBL = 10,
+    eCO_BPLAYER_TEAM_TBL = 11,
+    eCO_BPLAYER_TEAM_UNIFORM_TBL = 12,
+    eCO_BPLAYER_TEAM_COLOR_TBL = 13,
+    eCO_BPLAYER_HIT_PARAM_TBL = 14,
+    eCO_BTEAM_TBL = 15,
+    eCO_BPLAYER_POSITION_ID_TBL = 16,
+    eCO_BCOMMON_GROUND_TBL = 17,
+    eCO_BCOMMON_HELP_TBL = 18,
+    eCO_BPLAYER_STATPITCHERPITCH_TBL = 19,
+    eCO_BPLAYER_PARTS_FORMHIT_TBL = 20,
+    eCO_BPLAYER_PARTS_FORMPITCH_TBL = 21,
+    eCO_BPLAYER_PARTS_FORMDEFENCE_TBL = 22,
+    eCO_BLEAGUE_TEXT_TBL = 23,
+    eCO_BLEAGUE_GOAL_TBL = 24,
+    eCO_BCOMMON_STRING_TBL = 25,
+    eCO_MISSION_TBL = 26,
+    eCO_REWARD_TBL = 27,
+    eCO_SHOP_TBL = 28,
+    eCO_CAMERA_TBL = 29,
+    eCO_SHOP_CARDRULE_TBL = 30,
+    eCO_ITEM_TBL = 31,
+    eCO_RULE_ITEMGET_TBL = 32,
+    eCO_BLEAGUE_MATCH_RESULT_TBL = 33,
+    eCO_BLEAGUE_SEASON_RESULT_TBL = 34,
+    eCO_BLEAGUE_POSTSEASON_RESULT_TBL = 35,
+    eCO_BGAMECOMMON_TBL = 36,
+    eCO_BPLAYERCARD_TBL = 37,
+    eCO_BLEAGUE_FAME_RESULT_TBL = 38,
+    eCO_BLEAGUE_MONTH_MVP_TBL = 39,
+    eCO_MISSION_ASSIGN_TBL = 40,
+    eCO_EMBLEM_TBL = 41,
+    eCO_BTEAM_GROUP_TBL = 42,
+    eCO_CARD_MIXRULE_TBL = 43,
+    eCO_CARD_ENCHANTRULE_TBL = 44,
+    eCO_BCOMMON_CHARGE_TBL = 45,
+    eCO_BRANKING_TBL = 46,
+    eCO_BCOMMON_TIP_STRING_TBL = 47,
+    eCO_BCOMMON_TEAM_RATE_TBL = 48,
+    eCO_BGAME_BUFF_TBL = 49,
+    eCO_BGLOBAL_CONST_TBL = 50,
+    eCO_BATTLEMODE_COMMON_TBL = 51,
+    eCO_BATTLEMODE_REWARD_TBL = 52,
+    eCO_STADIUM_AD_TBL = 53,
+    eCO_TEAM_DECK_TBL = 54,
+
+
+    /// <summary>
+    /// These two sit far above the table kinds at 1000 and 10000, so table kinds can keep growing
+    /// from 54 without running into them.
+    /// </summary>
+    eCO_HDL_HITSCENE = 1000,
+    eCO_CUSTOM_TIMER = 10000,
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DestroyOnEnd : MonoBehaviour
+{
+    void Update()
+    {
+        if (!gameObject.animation.isPlaying)
+        {
+            Destroy (gameObject);
+        }
+    }
+}

@@ -1,0 +1,792 @@
+public enum AI_REPORT
+{
+	eAR_NONE,
+	eAR_FLY_CATCH,
+	eAR_BASE_CATCH,
+	eAR_BASE_RUN,
+	eAR_BASE_REACH,
+	eAR_RUNNER_TAG,
+	eAR_HOME_RUN
+}
+
+public enum AI_RUN_TYPE
+{
+	eART_FULL_RUN,
+	eART_SLOW_RUN,
+	eART_WALK
+}
+
+/// <summary>
+/// Keys for simulation tuning values; each member's integer is its index, so members are
+/// append-only before eASD_MAX and must not be reordered.
+/// </summary>
+public enum AI_SIMULATION_DATA
+{
+	eASD_2BASE_SB_FAST_RUN,
+	eASD_2BASE_SB_FAST_RUN_TRY,
+	eASD_2BASE_SB_SLOW_RUN_TRY,
+	eASD_3BASE_SB_FAST_RUN,
+	eASD_3BASE_SB_FAST_RUN_TRY,
+	eASD_SB_RUN_REVISION,
+	eASD_SB_BETTER_RUNNER,
+	eASD_SB_BETTER_CATCHER,
+	eASD_SO_BETTER_BATTER,
+	eASD_SO_BETTER_PITCHER,
+	eASD_BB_BETTER_BATTER,
+	eASD_BB_BETTER_PITCHER,
+	eASD_INFIELD_RENGTH,
+	eASD_INFIELDER_RANGE_MIN,
+	eASD_INFIELDER_RANGE_MAX,
+	eASD_INFIELDER_STAT_PER_RANGE,
+	eASD_OUTFIELDER_RANGE_MIN,
+	eASD_OUTFIELDER_RANGE_MAX,
+	eASD_OUTFIELDER_STAT_PER_RANGE,
+	eASD_OUTFIELDER_1BASE_RATE,
+	/// <summary>
+	/// Pinned to 20, which equals its implicit position after the twenty members above, so it is a
+	/// checkpoint: inserting or removing a member above shifts every later key and breaks this
+	/// value.
+	/// </summary>
+	eASD_1BASE_RENGTH = 20,
+	eASD_2BASE,
+	eASD_Y_BETTER_BATTER_MID,
+	eASD_Y_BETTER_BATTER_SHORT,
+	eASD_Y_BETTER_SAME_MID,
+	eASD_Y_BETTER_SAME_SHORT,
+	eASD_Y_BETTER_PITCHER_MID,
+	eASD_Y_BETTER_PITCHER_SHORT,
+	eASD_Y_SHORT_MIN,
+	eASD_Y_SHORT_MAX,
+	eASD_Y_MID_MIN,
+	eASD_Y_MID_MAX,
+	eASD_Y_LONG_MIN,
+	eASD_Y_LONG_MAX,
+	eASD_X_CONTACT,
+	eASD_X_INFIELD_CONTACT_OVER_RIGHT,
+	eASD_X_INFIELD_CONTACT_OVER_CENTER,
+	eASD_X_INFIELD_CONTACT_UNDER_RIGHT,
+	eASD_X_INFIELD_CONTACT_UNDER_CENTER,
+	eASD_X_OUTFIELD_CONTACT_OVER_RIGHT,
+	eASD_X_OUTFIELD_CONTACT_OVER_CENTER,
+	eASD_X_OUTFIELD_CONTACT_UNDER_RIGHT,
+	eASD_X_OUTFIELD_CONTACT_UNDER_CENTER,
+	eASD_X_PUSH_LEFT_MIN,
+	eASD_X_PUSH_LEFT_MAX,
+	eASD_X_PUSH_CENTER_MIN,
+	eASD_X_PUSH_CENTER_MAX,
+	eASD_X_PUSH_RIGHT_MIN,
+	eASD_X_CENTER_LEFT_MIN,
+	eASD_X_CENTER_LEFT_MAX,
+	eASD_X_CENTER_CENTER_MIN,
+	eASD_X_CENTER_CENTER_MAX,
+	eASD_X_CENTER_RIGHT_MIN,
+	eASD_X_CENTER_RIGHT_MAX,
+	eASD_X_PULL_LEFT_MAX,
+	eASD_X_PULL_CENTER_MIN,
+	eASD_X_PULL_CENTER_MAX,
+	eASD_X_PULL_RIGHT_MIN,
+	eASD_X_PULL_RIGHT_MAX,
+	eASD_S_HIT_ADD_ADVANCE_Y,
+	eASD_S_HIT_ADD_ADVANCE_SPEED,
+	eASD_D_HIT_ADD_ADVANCE_SPEED,
+	eASD_D_HIT_ADD_ADVANCE_THROW,
+	eASD_OUTFIELD_FLY_RETOUCH_OUT_SPEED,
+	eASD_OUTFIELD_FLY_RETOUCH_OUT_THROW,
+	eASD_INFIELD_FLY,
+	eASD_INFIELD_GROUND_1BASE_RUNNER_OUT_RUNNER_SPEED,
+	eASD_INFIELD_GROUND_1BASE_RUNNER_OUT_BATTER_SPEED,
+	eASD_INFIELD_GROUND_1BASE_BATTER_OUT_RUNNER_SPEED,
+	eASD_INFIELD_GROUND_2BASE_ADVANCE_X_MIN,
+	eASD_INFIELD_GROUND_2BASE_ADVANCE_RUNNER_SPEED,
+	eASD_INFIELD_GROUND_3BASE_ADVANCE_RUNNER_SPEED,
+	eASD_INFIELD_GROUND_3BASE_ADVANCE_Y_MIN,
+	eASD_INFIELD_GROUND_3BASE_ADVANCE_X_MIN,
+	eASD_INFIELD_GROUND_3BASE_RUNNER_OUT_RUNNER_SPEED,
+	eASD_INFIELD_GROUND_3BASE_BATTER_OUT_Y_MIN,
+	eASD_INFIELD_GROUND_3BASE_BATTER_OUT_X_MIN,
+	eASD_INFIELD_GROUND_1_2BASE_2_1_DOUBLE_X_MAX,
+	eASD_INFIELD_GROUND_1_3BASE_HOME_OUT_X_MAX,
+	eASD_INFIELD_GROUND_1_3BASE_HOME_OUT_Y_MAX,
+	eASD_INFIELD_GROUND_2_3BASE_HOME_OUT_SPEED,
+	eASD_INFIELD_GROUND_2_3BASE_HOME_OUT_X_MAX,
+	eASD_INFIELD_GROUND_2_3BASE_BATTER_OUT_THROW,
+	eASD_INFIELD_GROUND_2_3BASE_BATTER_OUT_X_MIN,
+	eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_SPEED,
+	eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_X_MIN,
+	eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_X_MAX,
+	eASD_INFIELD_GROUND_FULLBASE_3_1_DOUBLE_SPEED,
+	eASD_INFIELD_GROUND_FULLBASE_3_1_DOUBLE_X_MAX,
+	eASD_HOLD_INNING,
+	eASD_PITCHER_CHANGE_STAMINA,
+	eASD_AB_PITCHING_COUNT_MAX,
+	eASD_SPITCHER_CHANGE_RUN,
+	eASD_RPITCHER_CHANGE_RUN,
+	eASD_BATTER_CHANGE_INNING,
+	eASD_BATTER_CHANGE_REVISION,
+	eASD_Y_REVISION_50_UNDER_MAX_DECREASE,
+	eASD_Y_REVISION_50_UNDER_DECREASE,
+	eASD_Y_REVISION_50_UNDER_MIDDLE,
+	eASD_Y_REVISION_50_UNDER_INCREASE,
+	eASD_Y_REVISION_50_UNDER_MAX_INCREASE,
+	eASD_Y_REVISION_60_UNDER_MAX_DECREASE,
+	eASD_Y_REVISION_60_UNDER_DECREASE,
+	eASD_Y_REVISION_60_UNDER_MIDDLE,
+	eASD_Y_REVISION_60_UNDER_INCREASE,
+	eASD_Y_REVISION_60_UNDER_MAX_INCREASE,
+	eASD_Y_REVISION_70_UNDER_MAX_DECREASE,
+	eASD_Y_REVISION_70_UNDER_DECREASE,
+	eASD_Y_REVISION_70_UNDER_MIDDLE,
+	eASD_Y_REVISION_70_UNDER_INCREASE,
+	eASD_Y_REVISION_70_UNDER_MAX_INCREASE,
+	eASD_Y_REVISION_80_UNDER_MAX_DECREASE,
+	eASD_Y_REVISION_80_UNDER_DECREASE,
+	eASD_Y_REVISION_80_UNDER_MIDDLE,
+	eASD_Y_REVISION_80_UNDER_INCREASE,
+	eASD_Y_REVISION_80_UNDER_MAX_INCREASE,
+	eASD_Y_REVISION_90_UNDER_MAX_DECREASE,
+	eASD_Y_REVISION_90_UNDER_DECREASE,
+	eASD_Y_REVISION_90_UNDER_MIDDLE,
+	eASD_Y_REVISION_90_UNDER_INCREASE,
+	eASD_Y_REVISION_90_UNDER_MAX_INCREASE,
+	eASD_Y_REVISION_100_UNDER_MAX_DECREASE,
+	eASD_Y_REVISION_100_UNDER_DECREASE,
+	eASD_Y_REVISION_100_UNDER_MIDDLE,
+	eASD_Y_REVISION_100_UNDER_INCREASE,
+	eASD_Y_REVISION_100_UNDER_MAX_INCREASE,
+	eASD_Y_REVISION_MAX_DECREASE_MIN,
+	eASD_Y_REVISION_MAX_DECREASE_MAX,
+	eASD_Y_REVISION_DECREASE_MIN,
+	eASD_Y_REVISION_DECREASE_MAX,
+	eASD_Y_REVISION_MIDDLE_MIN,
+	eASD_Y_REVISION_MIDDLE_MAX,
+	eASD_Y_REVISION_INCREASE_MIN,
+	eASD_Y_REVISION_INCREASE_MAX,
+	eASD_Y_REVISION_MAX_INCREASE_MIN,
+	eASD_Y_REVISION_MAX_INCREASE_MAX,
+	eASD_SB_M70TOM40_RUNNER,
+	eASD_SB_M40TOM10_RUNNER,
+	eASD_SB_M10TO20_RUNNER,
+	eASD_SB_20TO40_RUNNER,
+	eASD_SB_40TO56_RUNNER,
+	eASD_SO_M60TOM30_BATTER,
+	eASD_SO_M30TO0_BATTER,
+	eASD_SO_0TO30_BATTER,
+	eASD_SO_30TO60_BATTER,
+	eASD_BB_M60TOM30_BATTER,
+	eASD_BB_M30TO0_BATTER,
+	eASD_BB_0TO30_BATTER,
+	eASD_BB_30TO60_BATTER,
+	eASD_FORCEHOUT_M60TOM30_BATTER,
+	eASD_FORCEOUT_M30TO0_BATTER,
+	eASD_FORCEHIT_0TO30_BATTER,
+	eASD_FORCEHIT_30TO60_BATTER,
+	eASD_FORCEHIT_1B_M60TOM30_BATTER,
+	eASD_FORCEHIT_2B_M60TOM30_BATTER,
+	eASD_FORCEHIT_3B_M60TOM30_BATTER,
+	eASD_FORCEHIT_1B_M30TO0_BATTER,
+	eASD_FORCEHIT_2B_M30TO0_BATTER,
+	eASD_FORCEHIT_3B_M30TO0_BATTER,
+	eASD_FORCEHIT_1B_0TO30_BATTER,
+	eASD_FORCEHIT_2B_0TO30_BATTER,
+	eASD_FORCEHIT_3B_0TO30_BATTER,
+	eASD_FORCEHIT_1B_30TO60_BATTER,
+	eASD_FORCEHIT_2B_30TO60_BATTER,
+	eASD_FORCEHIT_3B_30TO60_BATTER,
+	eASD_FORCEOUT_INFIELD_FLY,
+	eASD_FORCEOUT_INFIELD_GROUND,
+	eASD_FORCEOUT_OUTFIELD_FLY,
+	eASD_OPP_5INNING_0OUT_FORCE_HIT,
+	eASD_OPP_5INNING_1OUT_FORCE_HIT,
+	eASD_OPP_5INNING_2OUT_FORCE_HIT,
+	eASD_OPP_5INNING_FORCE_HIT,
+	eASD_OPP_5INNING_FORCE_HIT_1B,
+	eASD_OPP_5INNING_FORCE_HIT_2B,
+	eASD_OPP_5INNING_FORCE_HIT_3B,
+	eASD_OPP_5INNING_FORCE_HIT_HR,
+	eASD_OPP_6INNING_0OUT_FORCE_HIT,
+	eASD_OPP_6INNING_1OUT_FORCE_HIT,
+	eASD_OPP_6INNING_2OUT_FORCE_HIT,
+	eASD_OPP_6INNING_FORCE_HIT,
+	eASD_OPP_6INNING_FORCE_HIT_1B,
+	eASD_OPP_6INNING_FORCE_HIT_2B,
+	eASD_OPP_6INNING_FORCE_HIT_3B,
+	eASD_OPP_6INNING_FORCE_HIT_HR,
+	eASD_OPP_7INNING_0OUT_FORCE_HIT,
+	eASD_OPP_7INNING_1OUT_FORCE_HIT,
+	eASD_OPP_7INNING_2OUT_FORCE_HIT,
+	eASD_OPP_7INNING_FORCE_HIT,
+	eASD_OPP_7INNING_FORCE_HIT_1B,
+	eASD_OPP_7INNING_FORCE_HIT_2B,
+	eASD_OPP_7INNING_FORCE_HIT_3B,
+	eASD_OPP_7INNING_FORCE_HIT_HR,
+	/// <summary>
+	/// Count sentinel, one past the last key; sizing a table with it keeps it in step, so new keys
+	/// belong above it, never after it.
+	/// </summary>
+	eASD_MAX
+}
+
+/// <summary>
+/// AI_STATUS2 splits fly tracing into over, middle and under and adds hustle and ground-middle
+/// states, so values differ between the two enums and must not be cast across.
+/// </summary>
+public enum AI_STATUS
+{
+	eAS_NONE,
+	eAS_FLY_TRACE,
+	eAS_MIDDLE_TRACE,
+	eAS_GROUND_TRACE,
+	eAS_FOLLOW_TRACE,
+	eAS_POSITION_TRACE,
+	eAS_BACKUP_TRACE,
+	eAS_RELAY_TRACE
+}
+
+public enum AI_STATUS2
+{
+	eAS2_NONE,
+	eAS2_FLY_OVER_TRACE,
+	eAS2_FLY_MIDDLE_TRACE,
+	eAS2_FLY_UNDER_TRACE,
+	eAS2_MIDDLE_TRACE,
+	eAS2_GROUND_TRACE,
+	eAS2_FOLLOW_TRACE,
+	eAS2_POSITION_TRACE,
+	eAS2_BACKUP_TRACE,
+	eAS2_RELAY_TRACE,
+	eAS2_HUSTLE_TRACE,
+	eAS2_HUSTLE_DEFENSE,
+	eAS2_GROUND_MIDDLE
+}
+
+public enum ARENA_ATTACK_TYPE
+{
+	/// <summary>
+	/// -1 marks no side, leaving away at 0 and home at 1 for use as indices.
+	/// </summary>
+	eAAT_NONE = -1,
+	eAAT_AWAY,
+	eAAT_HOME
+}
+
+public enum ASSET_DOWN_STATUS
+{
+	eADS_NONE,
+	eADS_START,
+	eADS_COMPLETE
+}
+
+public enum ATTACH_POINT
+{
+	eAP_CAP,
+	eAP_HELMET,
+	eAP_BAT_R,
+	eAP_BAT_L
+}
+
+public enum AUTO_TRACKING_TYPE
+{
+	eATT_NONE,
+	eATT_INSIDE_CONTACTBOX,
+	eATT_INSIDE_CONTACTEXTBOX,
+	eATT_OUTSIDE_CONTACTEXTBOX
+}
+
+public enum BALLTOOL_MOTION
+{
+	NoMotion = -1,
+	/// <summary>
+	/// Values are numeric motion ids in 4000s blocks; the explicit values restart each group so
+	/// implicit members follow in order, e.g. P_throw_1 is 4002.
+	/// </summary>
+	P_return = 4001,
+	P_throw_1,
+	P_wait_1,
+	/// <summary>
+	/// Pinned to 4004, which equals its implicit value after P_wait_1 (4003), so it only guards the
+	/// sequence.
+	/// </summary>
+	P_hold_1b = 4004,
+	P_hold_2b,
+	P_hold_3b,
+	P_throw_end,
+	PS_return = 4011,
+	PS_throw_1,
+	PS_wait_1,
+	PS_throw_end,
+	PU_return = 4021,
+	PU_throw_1,
+	PU_wait_1,
+	PU_throw_end,
+	/// <summary>
+	/// Each L group is its counterpart plus 10000, e.g. P_L_hold_1b is 14004 for P_hold_1b 4004.
+	/// </summary>
+	P_L_return = 14001,
+	P_L_throw_1,
+	P_L_wait_1,
+	P_L_hold_1b = 14004,
+	P_L_hold_2b,
+	P_L_hold_3b,
+	P_L_throw_end,
+	PS_L_return = 14011,
+	PS_L_throw_1,
+	PS_L_wait_1,
+	PS_L_throw_end,
+	PU_L_return = 14021,
+	PU_L_throw_1,
+	PU_L_wait_1,
+	PU_L_throw_end,
+	P_057_L_return = 14031,
+	P_057_L_throw_1,
+	P_057_L_wait_1,
+	P_057_L_throw_end
+}
+
+public enum BALL_CACHE_TYPE
+{
+	/// <summary>
+	/// NONE is -1 so real cache types start at 0 and eBCT_MAX is their count of 4.
+	/// </summary>
+	eBCT_NONE = -1,
+	eBCT_PITCHER_THROWBALL,
+	eBCT_HIT_BALL,
+	eBCT_ATTACH_BALL,
+	eBCT_THROW_BALL,
+	eBCT_MAX
+}
+
+public enum BALL_GM_TYPE
+{
+	eBGT_CENTER,
+	eBGT_LEFT,
+	eBGT_RIGHT
+}
+
+public enum BALL_PHYSICS_STATUS
+{
+	eBPS_NONE = -1,
+	eBPS_ZERO_IMPACT,
+	eBPS_1_IMPACT,
+	eBPS_2_IMPACT,
+	eBPS_3_IMPACT,
+	eBPS_4_IMPACT,
+	eBPS_1_ROLLING,
+	eBPS_2_ROLLING
+}
+
+public enum BALL_POS
+{
+	eBP_LEFT,
+	eBP_CENTER,
+	eBP_RIGHT
+}
+
+public enum BATTER_HOF
+{
+	eBHOF_HR,
+	eBHOF_AVG,
+	eBHOF_RBI,
+	eBHOF_SB,
+	eBHOF_MAX
+}
+
+public enum BATTER_LINEUP
+{
+	/// <summary>
+	/// Batting order slot 1 is 0; eBL_MAX is 9, the lineup size.
+	/// </summary>
+	eBL_NUM_1,
+	eBL_NUM_2,
+	eBL_NUM_3,
+	eBL_NUM_4,
+	eBL_NUM_5,
+	eBL_NUM_6,
+	eBL_NUM_7,
+	eBL_NUM_8,
+	eBL_NUM_9,
+	eBL_MAX
+}
+
+public enum BATTER_POSITION_SLOT
+{
+	/// <summary>
+	/// Slots 0..8 are the nine starters, DH included, and 9..14 the six subs, matching the starting
+	/// and sub batter counts; eBPS_MAX is 15.
+	/// </summary>
+	eBPS_LF,
+	eBPS_CF,
+	eBPS_RF,
+	eBPS_3B,
+	eBPS_SS,
+	eBPS_2B,
+	eBPS_1B,
+	eBPS_DH,
+	eBPS_C,
+	eBPS_SUB1,
+	eBPS_SUB2,
+	eBPS_SUB3,
+	eBPS_SUB4,
+	eBPS_SUB5,
+	eBPS_SUB6,
+	eBPS_MAX
+}
+
+public enum BATTER_RANK_TYPE
+{
+	eBRT_POSITION,
+	eBRT_GAME,
+	eBRT_BATS,
+	eBRT_AVG,
+	eBRT_RBI,
+	eBRT_HR,
+	eBRT_SB,
+	eBRT_SINGLE_HIT,
+	eBRT_DOUBLE_HIT,
+	eBRT_TRIPLE_HIT,
+	eBRT_SLG,
+	eBRT_OBP,
+	eBRT_OPS,
+	eBRT_S_GP,
+	eBRT_M_GP,
+	eBRT_T_GP,
+	eBRT_HIT
+}
+
+public enum BPLAYER_BATTER_SWING_CONDITION
+{
+	eBPB_CONDITION_CONTACTEXTBOX_OUT,
+	eBPB_CONDITION_CONTACTBOX_IN,
+	eBPB_CONDITION_CONTACTEXTBOX_IN,
+	eBPB_CONDITION_MAX
+}
+
+public enum BPLAYER_BODYTYPE
+{
+	/// <summary>
+	/// Ordered grades 0 to 2; the integer is the grade number.
+	/// </summary>
+	eBPB_GRADE0,
+	eBPB_GRADE1,
+	eBPB_GRADE2
+}
+
+public enum BPLAYER_CARD_COUNT
+{
+	/// <summary>
+	/// Counts are not an index sequence; ePC_SUB_PITCHER_COUNT takes 6 implicitly from the member
+	/// before it, so changing ePC_STARTING_PITCHER_COUNT changes it too.
+	/// </summary>
+	ePC_STARTING_BATTER_COUNT = 9,
+	ePC_SUB_BATTER_COUNT = 6,
+	ePC_STARTING_PITCHER_COUNT = 5,
+	ePC_SUB_PITCHER_COUNT,
+	/// <summary>
+	/// 26 is the 9 starting and 6 sub batters plus the 5 starting and 6 sub pitchers.
+	/// </summary>
+	ePC_TOTAL_PLAYER_COUNT = 26,
+	ePC_INVENTORY_BATTER_COUNT = 50,
+	ePC_INVENTORY_PITCHER_COUNT = 50,
+	/// <summary>
+	/// 15 matches the 9 starting batters plus 6 subs, and 11 matches the 5 starting pitchers plus 6
+	/// subs.
+	/// </summary>
+	ePC_EQUIP_BATTER_CARD_COUNT = 15,
+	ePC_EQUIP_PITCHER_CARD_COUNT = 11
+}
+
+public enum BPLAYER_CONDITION_STATE
+{
+	/// <summary>
+	/// Ordered worst to best, eBPCS_NORMAL at 2 in the middle; MAX is the count of 5.
+	/// </summary>
+	eBPCS_WORST,
+	eBPCS_BAD,
+	eBPCS_NORMAL,
+	eBPCS_GOOD,
+	eBPCS_BEST,
+	eBPCS_MAX
+}
+
+public enum BPLAYER_COURSE
+{
+	/// <summary>
+	/// Nine zones in row-major order on a 3 by 3 grid: top row LU, U, RU, then middle and bottom;
+	/// index 4 is center.
+	/// </summary>
+	eBPC_LU,
+	eBPC_U,
+	eBPC_RU,
+	eBPC_L,
+	eBPC_C,
+	eBPC_R,
+	eBPC_LD,
+	eBPC_D,
+	eBPC_RD,
+	eBPC_MAX
+}
+
+public enum BPLAYER_DEF_POSITION
+{
+	eBPDP_DH,
+	eBPDP_PITCHER,
+	eBPDP_CATCHER,
+	eBPDP_1STBASE,
+	eBPDP_2STBASE,
+	eBPDP_3STBASE,
+	eBPDP_SSMAN,
+	eBPDP_LFMAN,
+	eBPDP_CFMAN,
+	eBPDP_RFMAN,
+	eBPDP_BEST_MAX,
+	/// <summary>
+	/// Sub roles sit at 100 and 101, outside the 0..9 field range, so loops bounded by
+	/// eBPDP_BEST_MAX never reach them.
+	/// </summary>
+	eBPDP_SUB_BATTER = 100,
+	eBPDP_SUB_PITCHER
+}
+
+public enum BPLAYER_GRADE
+{
+	/// <summary>
+	/// Ordered lowest to highest, so comparisons on the integer follow grade order.
+	/// </summary>
+	eBPG_NORMAL,
+	eBPG_SPECIAL,
+	eBPG_RARE,
+	eBPG_ELITE
+}
+
+public enum BPLAYER_HAND
+{
+	/// <summary>
+	/// Two letters of hand per side, e.g. RTLH pairs a right and left hand; the BH members are the
+	/// two with a B in that slot.
+	/// </summary>
+	eBPH_RTRH,
+	eBPH_RTLH,
+	eBPH_LTRH,
+	eBPH_LTLH,
+	eBPH_RTBH,
+	eBPH_LTBH
+}
+
+public enum BPLAYER_PITCH
+{
+	eBP_PITCH1,
+	eBP_PITCH2,
+	eBP_PITCH3,
+	eBP_PITCH4,
+	eBP_PITCH5,
+	eBP_PITCH6,
+	eBP_PITCH7,
+	eBP_PITCH8,
+	eBP_MAX
+}
+
+public enum BPLAYER_PITCHER_HAND
+{
+	eBPPH_RP_OVER,
+	eBPPH_RP_SIDE,
+	eBPPH_RP_UNDER,
+	eBPPH_LP_OVER,
+	eBPPH_LP_SIDE,
+	eBPPH_LP_UNDER
+}
+
+public enum BPLAYER_PITCH_RELEASE
+{
+	/// <summary>
+	/// Ordered bad to perfect; MAX is the count of 4.
+	/// </summary>
+	eBPP_RELEASE_BAD,
+	eBPP_RELEASE_NORMAL,
+	eBPP_RELEASE_GOOD,
+	eBPP_RELEASE_PERFECT,
+	eBPP_RELEASE_MAX
+}
+
+public enum BPLAYER_POSITION
+{
+	eBPP_CATCHER,
+	eBPP_1STBASE,
+	eBPP_2STBASE,
+	eBPP_3STBASE,
+	eBPP_SSMAN,
+	eBPP_LFMAN,
+	eBPP_CFMAN,
+	eBPP_RFMAN,
+	eBPP_SPITCHER,
+	eBPP_RPITCHER,
+	eBPP_CPITCHER,
+	eBPP_MAX
+}
+
+public enum BPLAYER_RP_SLOT
+{
+	/// <summary>
+	/// START is -1 so relief slots index from 0 with eBRPS_WIN.
+	/// </summary>
+	eBRPS_START = -1,
+	eBRPS_WIN,
+	eBRPS_CHASE,
+	eBRPS_LOSE,
+	eBRPS_WIN_AC,
+	eBRPS_SETTUP,
+	eBRPS_CLOSER
+}
+
+public enum BPLAYER_STATBATTER
+{
+	eBPSB_VSL_CONTACT,
+	eBPSB_VSR_CONTACT,
+	eBPSB_BATTER_POWER,
+	eBPSB_MAX
+}
+
+public enum BPLAYER_STATCOMMON
+{
+	eBPS_STRENGTH,
+	eBPS_RECOVERY,
+	eBPS_DEFENSE,
+	eBPS_THROW,
+	eBPS_SPEED,
+	eBPS_SPRITS,
+	eBPS_MAX
+}
+
+public enum BPLAYER_STATPICTH
+{
+	eBPSP_PITCH1,
+	eBPSP_PITCH2,
+	eBPSP_PITCH3,
+	eBPSP_PITCH4,
+	eBPSP_PITCH5,
+	eBPSP_PITCH6,
+	eBPSP_PITCH7,
+	eBPSP_PITCH8,
+	eBPSP_PITCH_MAX
+}
+
+public enum BPLAYER_STATSPECIAL
+{
+	eBPSS_KIND1,
+	eBPSS_KIND2,
+	eBPSS_KIND3,
+	eBPSS_KIND4,
+	eBPSS_KIND5,
+	eBPSS_KIND_MAX
+}
+
+public enum BPLAYER_SUB_POSITION
+{
+	/// <summary>
+	/// NONE is -1, apart from the pitcher values that start at 10.
+	/// </summary>
+	eBPDP_NONE = -1,
+	/// <summary>
+	/// Starts at 10 so the pitcher members match the three pitcher members of BPLAYER_POSITION,
+	/// which hold 8, 9 and 10 there; they are off by two, so converting by cast maps eBPP_SPITCHER
+	/// here to eBPP_CPITCHER there.
+	/// </summary>
+	eBPP_SPITCHER = 10,
+	eBPP_RPITCHER,
+	eBPP_CPITCHER
+}
+
+public enum BPLAYER_TYPE
+{
+	/// <summary>
+	/// NONE is -1 so batter is 0 and pitcher is 1.
+	/// </summary>
+	ePT_NONE = -1,
+	ePT_BATTER,
+	ePT_PITCHER
+}
+
+public enum BPlayer_BaseRecord
+{
+	/// <summary>
+	/// MAX counts the twelve record fields and can size an array indexed by this enum.
+	/// </summary>
+	AB,
+	AVG,
+	HIT,
+	RBI,
+	HOMERUN,
+	SB,
+	ERA,
+	OUT,
+	WIN,
+	LOSE,
+	SAVE,
+	SO,
+	MAX
+}
+
+public enum BTEAM_CHEER_COUNT
+{
+	/// <summary>
+	/// Only member; used as the number 5.
+	/// </summary>
+	MAX = 5
+}
+
+public enum CARDRULE_ENCHANT
+{
+	/// <summary>
+	/// Per-kind groups differ in length: kinds 2 and 3 have 2 and 3 entries, kinds 4 and 5 have 5,
+	/// kinds 6 and 7 have 10, so an entry's index cannot be computed from kind times a fixed
+	/// stride.
+	/// </summary>
+	eRule_ENCHANT_PLAYERKIND2_PROBABILITY_1,
+	eRule_ENCHANT_PLAYERKIND2_PROBABILITY_2,
+	eRule_ENCHANT_PLAYERKIND3_PROBABILITY_1,
+	eRule_ENCHANT_PLAYERKIND3_PROBABILITY_2,
+	eRule_ENCHANT_PLAYERKIND3_PROBABILITY_3,
+	eRule_ENCHANT_PLAYERKIND4_PROBABILITY_1,
+	eRule_ENCHANT_PLAYERKIND4_PROBABILITY_2,
+	eRule_ENCHANT_PLAYERKIND4_PROBABILITY_3,
+	eRule_ENCHANT_PLAYERKIND4_PROBABILITY_4,
+	eRule_ENCHANT_PLAYERKIND4_PROBABILITY_5,
+	eRule_ENCHANT_PLAYERKIND5_PROBABILITY_1,
+	eRule_ENCHANT_PLAYERKIND5_PROBABILITY_2,
+	eRule_ENCHANT_PLAYERKIND5_PROBABILITY_3,
+	eRule_ENCHANT_PLAYERKIND5_PROBABILITY_4,
+	eRule_ENCHANT_PLAYERKIND5_PROBABILITY_5,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_1,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_2,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_3,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_4,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_5,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_6,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_7,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_8,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_9,
+	eRule_ENCHANT_PLAYERKIND6_PROBABILITY_10,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_1,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_2,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_3,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_4,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_5,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_6,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_7,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_8,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_9,
+	eRule_ENCHANT_PLAYERKIND7_PROBABILITY_10,
+	/// <summary>
+	/// Count of all 35 entries, one past the last.
+	/// </summary>
+	eRule_ENCHANT_MAX
+}
+
+public enum CARDRULE_MIX
+{
+	/// <summary>
+	/// One entry each for kinds 2, 3 and 4; eRule_MIX_MAX is 3.
+	/// </summary>
+	eRule_MIX_PLAYERKIND2_PROBABILITY,
+	eRule_MIX_PLAYERKIND3_PROBABILITY,
+	eRule_MIX_PLAYERKIND4_PROBABILITY,
+	eRule_MIX_MAX
+}

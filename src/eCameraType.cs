@@ -1,0 +1,57 @@
+public enum eCameraType
+{
+	/// <summary>
+	/// -1 means no camera, kept below every real shot index.
+	/// </summary>
+	eCT_NONE					= -1,
+	eCT_BATTERCAMERA			= 0,	// BatterCamera
+	eCT_PITCHERCAMERA			= 1,	// PitcherCamera
+	eCT_HOMERUNCAMERA			= 2,	// HomeRunCamera
+	eCT_BROADCASTCAMERA			= 3,	
+	eCT_LINEUPCAMERA			= 4,
+	eCT_FOURBALLCAMERA			= 5,
+
+	eCT_BATTERSTARTCAMERA		= 6,
+	/// <summary>
+	/// Each "L" entry takes the value after its base shot, here 7.
+	/// </summary>
+	eCT_BATTERSTARTCAMERAL,
+	eCT_BATTERSTARTCAMERA1		= 8,
+	eCT_BATTERSTARTCAMERA1L,
+	eCT_BATTERSTARTCAMERA2		= 10,
+	eCT_BATTERSTARTCAMERA2L,
+
+
+	/// <summary>
+	/// Follows BATTERSTARTCAMERA2L at 11, so this is 12 and the next is 13.
+	/// </summary>
+	eCT_BATTERCAMERAL,
+	eCT_HOMERUNCAMERAL,
+	eCT_INNINGCHANGECAMERAR		= 14,
+	eCT_INNINGCHANGECAMERAL,
+	eCT_FOURBALLCAMERAL			= 16,
+	eCT_OPENNINGCAMERA,
+	eCT_FOULCAMERA,
+	eCT_FOULCAMERAL,
+	eCT_FOULCAMERAR			= 20,
+	eCT_PITCHERSTARTCAMERA,
+	eCT_PITCHERSTARTCAMERA1,
+	eCT_PITCHERSTARTCAMERA2,
+	eCT_DEAD_BALL1,
+	eCT_DEAD_BALL1L,
+	eCT_HOMERUN_RUN1,
+	eCT_HOMERUN_HOME_IN1,
+	eCT_BATTERSTARTCAMERA3,
+	eCT_BATTERSTARTCAMERA3L,
+	eCT_1BASECAMERA,
+	eCT_3BASECAMERA,
+	eCT_HOMERUNCAMERA2,
+	eCT_HOMERUN_RUN2,
+	eCT_HOMERUN_HOME_IN2,
+	/// <summary>
+	/// The explicit 35 matches the implicit run ending at HOMERUN_HOME_IN2, 34.
+	/// </summary>
+	eCT_HOMEIN_CAMERA1 = 35,
+	eCT_HOMEIN_CAMERA2 = 36,
+	eCT_SCORE_CAMERA = 37,
+}

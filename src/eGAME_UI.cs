@@ -1,0 +1,23 @@
+public enum eGAME_UI 
+{
+	// HitGuage
+	eGU_HIT_GUAGE = 1000,
+	eGU_HIT_RANGE,
+	eGU_HIT_IMPACT_RANGE,
+	// ZoneBox
+	eGU_ZONE_BOX,
+	eGU_ZONE_BUTTON,
+}
+
+public enum eGAME_UI_EVENT
+{
+	eGUE_ON_MOUSEMOVE = 1000,
+	eGUE_ON_MOUSEOFF ,
+	eGUE_ON_MOUSEPRESS, 
+	eGUE_ON_MOUSEDRAG, 
+}
+
+public enum eGAME_UI_FUNCTION
+{
+	eGUF_LOCATE_INPUT_POSITION	= 1000
+}
