@@ -2657,7 +2657,7 @@ public class AIBaseRunnerManager
 	
 	public void ApplyShadow(SHADOW_OPTION shOption)
 	{
-        if (shOption == SHADOW_OPTION.eSO_SHADOW_OPTION_0)
+        if (shOption == SHADOW_OPTION.eSHO_NONE)
         {
             foreach (AIPlayer aiPlayer in m_RunnerList)
             {	

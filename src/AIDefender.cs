@@ -2618,7 +2618,7 @@ public class AIDefender : GameAI
         GlobalData.SetThrowBall2(bp3.gameObject);
 		m_TargetPlayer.OnPrepareRecieve(bp3);
 		AIPlayerManager playerManager = m_AIPlayer.GetAIManager();
-		HDL_SceneManager sceneManager = playerManager.m_HDLSceneManager;
+		HDLSceneManager sceneManager = playerManager.m_HDLSceneManager;
 		sceneManager.OnRunnerHoldActiveCamera( v3Target );
     }
 

@@ -96,7 +96,7 @@ public class AIPlayer
     {
         // Parts arrays are sized by the enum maxima, so every ITEM_EQUIP or TEAM_UNIFORM_MATCH
         // value below max can index them directly.
-        m_Parts = new PartsObject[(uint)ITEM_EQUIP.eIE_MAX_EQUIP];
+        m_Parts = new PartsObject[(uint)ITEM_EQUIP.eIE_MAX];
         m_Teamparts = new PartsObject[(uint)TEAM_UNIFORM_MATCH.eTUM_MAX];
 
         // The fixed catcher, runner and judge ranges are filled here. Hitter, pitch and defence
@@ -3437,7 +3437,7 @@ public class AIPlayer
                     }
                     else
                     {
-                        for (ITEM_EQUIP iEquip = ITEM_EQUIP.eIE_BODY; iEquip < ITEM_EQUIP.eIE_MAX_EQUIP; iEquip++)
+                        for (ITEM_EQUIP iEquip = ITEM_EQUIP.eIE_BODY; iEquip < ITEM_EQUIP.eIE_MAX; iEquip++)
                         {
                             if ( GameRule.CheckAttackerItem(iEquip) && arr[(int)iEquip] > 0)
                             {
@@ -3449,7 +3449,7 @@ public class AIPlayer
                 break;
             case PLAYER_EQUIP_TYPE.ePET_CATCHER:
                 {
-                    for (ITEM_EQUIP iEquip = ITEM_EQUIP.eIE_BODY; iEquip < ITEM_EQUIP.eIE_MAX_EQUIP; iEquip++)
+                    for (ITEM_EQUIP iEquip = ITEM_EQUIP.eIE_BODY; iEquip < ITEM_EQUIP.eIE_MAX; iEquip++)
                     {
                         if (GameRule.CheckCatcherItem(iEquip) && arr[(int)iEquip] > 0)
                         {
@@ -3474,7 +3474,7 @@ public class AIPlayer
                 break;
             case PLAYER_EQUIP_TYPE.ePET_DEFENDER:
                 {
-                    for (ITEM_EQUIP iEquip = ITEM_EQUIP.eIE_BODY; iEquip < ITEM_EQUIP.eIE_MAX_EQUIP; iEquip++)
+                    for (ITEM_EQUIP iEquip = ITEM_EQUIP.eIE_BODY; iEquip < ITEM_EQUIP.eIE_MAX; iEquip++)
                     {
                         if (GameRule.CheckDefenderItem(iEquip) && arr[(int)iEquip] > 0)
                         {

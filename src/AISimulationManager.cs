@@ -807,13 +807,13 @@ public class AISimulationManager
     }
 
     /// <summary>
-    /// Counts the occupied bases. The count assumes AIPLAYER_ROLE.eAPR_MAX equals the three base
-    /// slots.
+    /// Counts the occupied bases: the three runner slots come before the hitter slot in
+    /// AIATK_PLAYER_ROLE.
     /// </summary>
     private int GetRunnerCount()
 	{
 		int count = 0;
-        for (int i = 0; i < (int)AIPLAYER_ROLE.eAPR_MAX; i++)
+        for (int i = 0; i < (int)AIATK_PLAYER_ROLE.eAAPR_HITTER; i++)
         {
             if (m_BaseRunner[i].m_Runner != null)
                 count++;
@@ -835,9 +835,9 @@ public class AISimulationManager
                 return false;
             }
 
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
                 return true;
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
                 return true;
         }
 
@@ -852,7 +852,7 @@ public class AISimulationManager
     private void AddPoint(AISimulationRunner runRunner, AISimulationPlayer rbiBatter, AISimulationPlayer pitcher)
     {
         MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
-        if (gameManager.GetClassType() == (int)eGAME_MANAGER_CLASS_TYPE.eGMCT_CHANCE)
+        if (gameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
         {
             // The crowd sound plays only under the CHANCE game manager.
             GlobalData.GetSoundManager().PlaySound(GAME_SOUND.eGS_SPECTATOR_CROWD1);
@@ -973,17 +973,17 @@ public class AISimulationManager
         // here.
         float throwStat = GetDefenseTeam().GetDefensePlayer(BPLAYER_DEF_POSITION.eBPDP_CATCHER).GetSBThrowStat();
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null && 
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner == null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null && 
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner == null)
         {
             randorm = UnityEngine.Random.Range(0, 100);
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetDataInt(AI_SIMULATION_DATA.eASD_3BASE_SB_FAST_RUN) && randorm < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_3BASE_SB_FAST_RUN_TRY))
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetDataInt(AI_SIMULATION_DATA.eASD_3BASE_SB_FAST_RUN) && randorm < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_3BASE_SB_FAST_RUN_TRY))
                 bthird = true;
         }
 
         if (bthird == true)
         {
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.AddBatterTrySB();
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.AddBatterTrySB();
 
             bReady = false;
 
@@ -992,7 +992,7 @@ public class AISimulationManager
             // the gap falls outside every band, bReady stays false and the runner is always thrown
             // out. For example, throw 80 against speed 60 gives a gap of 20, which uses the 20–40
             // band.
-            float dif = throwStat - m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.GetBaseRunningStat();// 도루 성공 아웃 수식
+            float dif = throwStat - m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.GetBaseRunningStat();// 도루 성공 아웃 수식
 
             if (-70 <= dif && dif < -40)
             {
@@ -1027,17 +1027,17 @@ public class AISimulationManager
                 if (m_TextBroadCastSceneManager != null)
                 {
                     BCommonStringTBL stringTBL = (BCommonStringTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
-                    string str1 = stringTBL.GetString(220074) + " " + m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220098);
+                    string str1 = stringTBL.GetString(220074) + " " + m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220098);
                     
                     m_TextBroadCastSceneManager.SetText(str1, TEXT_COLOR_TYPE.eTCT_NORMAL);
                 }
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.AddBatterSB();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.AddBatterSB();
                 // The runner moves together with the pitcher who put him on, so any later run is
                 // charged to that pitcher.
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             }
             else
             {
@@ -1046,12 +1046,12 @@ public class AISimulationManager
                 if (m_TextBroadCastSceneManager != null)
                 {
                     BCommonStringTBL stringTBL = (BCommonStringTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
-                    string str1 = stringTBL.GetString(220074) + " " + m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220099);
+                    string str1 = stringTBL.GetString(220074) + " " + m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220099);
 
                     m_TextBroadCastSceneManager.SetText(str1, TEXT_COLOR_TYPE.eTCT_OUT);
                 }
 
-				m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+				m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
 				AddOut();
             }
 
@@ -1063,10 +1063,10 @@ public class AISimulationManager
         if (m_OutCount == 3)
             return true;
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null && m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner == null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null && m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null)
         {
             randorm = UnityEngine.Random.Range(0, 100);
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetDataInt(AI_SIMULATION_DATA.eASD_2BASE_SB_FAST_RUN))
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetDataInt(AI_SIMULATION_DATA.eASD_2BASE_SB_FAST_RUN))
             {
                 if (randorm < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_2BASE_SB_FAST_RUN_TRY))
                     bsecond = true;
@@ -1080,14 +1080,14 @@ public class AISimulationManager
 
         if (bsecond == true)
         {
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.AddBatterTrySB();
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.AddBatterTrySB();
 
 			bReady = false;
 
             randorm = UnityEngine.Random.Range(0, 100);
             // The steal of second uses a two-way comparison: a runner at least as fast as the
             // catcher's throw gets the BETTER_RUNNER rate.
-            if (throwStat <= m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.GetBaseRunningStat())
+            if (throwStat <= m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.GetBaseRunningStat())
             {
                 if (randorm < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_SB_BETTER_RUNNER))
                     bReady = true;
@@ -1105,15 +1105,15 @@ public class AISimulationManager
                 if (m_TextBroadCastSceneManager != null)
                 {
                     BCommonStringTBL stringTBL = (BCommonStringTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
-                    string str2 = stringTBL.GetString(220073) + " " + m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220098);
+                    string str2 = stringTBL.GetString(220073) + " " + m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220098);
 
                     m_TextBroadCastSceneManager.SetText(str2, TEXT_COLOR_TYPE.eTCT_NORMAL);
                 }
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.AddBatterSB();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.AddBatterSB();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
             }
             else
             {
@@ -1122,12 +1122,12 @@ public class AISimulationManager
                 if (m_TextBroadCastSceneManager != null)
                 {
                     BCommonStringTBL stringTBL = (BCommonStringTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
-                    string str2 = stringTBL.GetString(220073) + " " + m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220099);
+                    string str2 = stringTBL.GetString(220073) + " " + m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.GetPlayerCardBaseInfo().GetName() + " " + stringTBL.GetString(220091) + " " + stringTBL.GetString(220099);
                     
                     m_TextBroadCastSceneManager.SetText(str2, TEXT_COLOR_TYPE.eTCT_OUT);
                 }
 
-				m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+				m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
 				AddOut();
             }
 
@@ -1817,33 +1817,33 @@ public class AISimulationManager
     private void OnBaseOnBallsRunnerAdvance(AISimulationPlayer batter, AISimulationPlayer pitcher)
     {
         int rbi = 0;
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null)
         {
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
             {
-                if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+                if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
                 {
-                    AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                    AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                     batter.AddBatterRBI();
                     rbi = 1;
                     m_r++;
                 }
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             }
 
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
         }
 
         // The batter is placed on first last, recording the current pitcher as responsible for
         // him.
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
 
         if (m_TextBroadCastSceneManager != null)
         {
@@ -1888,24 +1888,24 @@ public class AISimulationManager
 
         m_h++;
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
         {
-            if (y > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_Y) && m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
+            if (y > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_Y) && m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
                 bAdvance = true;
 
             if (bAdvance == true)
             {
-                AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER], batter, pitcher);
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER], batter, pitcher);
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
                 batter.AddBatterRBI();
                 rbi++;
                 // bAdvance is reset so the first-base check works from its own conditions.
@@ -1914,36 +1914,36 @@ public class AISimulationManager
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             }
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null)
         {
             if (y > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_Y) && 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner == null && 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null && 
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
                 bAdvance = true;
 
             if (bAdvance == true)
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 bAdvance = false;
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
             }
         }
 
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
 
         CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_HIT, 0);
 
@@ -1998,25 +1998,25 @@ public class AISimulationManager
 
         m_h++;
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null)
         {
             AISimulationPlayer defender = GetDefenseTeam().PositionNearPlayer(pos);
 
@@ -2024,24 +2024,24 @@ public class AISimulationManager
             // entry; the names are used as they stand. PositionNearPlayer must return a fielder,
             // because the result is used without a null check.
             if (defender.CommonThrow() <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_D_HIT_ADD_ADVANCE_SPEED) && 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_D_HIT_ADD_ADVANCE_THROW))
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_D_HIT_ADD_ADVANCE_THROW))
             {
-                AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER], batter, pitcher);
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER], batter, pitcher);
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 batter.AddBatterRBI();
                 rbi++;
                 m_r++;
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
             }
         }
 
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = pitcher;
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = batter;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = pitcher;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = batter;
 
         CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_HIT, 0);
 
@@ -2098,35 +2098,35 @@ public class AISimulationManager
 
         m_h++;
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = pitcher;
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = batter;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = pitcher;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = batter;
 
         CalcPitcherStrength(PITCHER_ADJ_STRENGTH.ePAS_HIT, 0);
 
@@ -2184,38 +2184,38 @@ public class AISimulationManager
         
         m_h++;
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null)
         {
-            AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER], batter, pitcher);
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+            AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER], batter, pitcher);
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
             batter.AddBatterRBI();
             rbi++;
             m_r++;
         }
 
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
 
-        AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER], batter, pitcher);
-        m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+        AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER], batter, pitcher);
+        m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
 		batter.AddBatterRBI();
         rbi++;
         m_r++;
@@ -2264,7 +2264,7 @@ public class AISimulationManager
         // Under the CHANCE manager the regular crowd sound is replaced with the home-run crowd
         // sound.
         MonoBehaviourExtend gameManager = GlobalData.GetGameManager();
-        if (gameManager.GetClassType() == (int)eGAME_MANAGER_CLASS_TYPE.eGMCT_CHANCE)
+        if (gameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
         {
             GlobalData.GetSoundManager().StopSound(GAME_SOUND.eGS_SPECTATOR_CROWD1);
             GlobalData.GetSoundManager().PlaySound(GAME_SOUND.eGS_SPECTATOR_CROWD2);            
@@ -2316,20 +2316,20 @@ public class AISimulationManager
 		}
 
         bool bCatch = false;
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
             AISimulationPlayer defender = GetDefenseTeam().PositionNearPlayer(pos);
 
             if (defender.CommonThrow() > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_OUTFIELD_FLY_RETOUCH_OUT_THROW) &&
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_OUTFIELD_FLY_RETOUCH_OUT_SPEED))
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_OUTFIELD_FLY_RETOUCH_OUT_SPEED))
                 bCatch = true;
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
         {
             AISimulationPlayer defender = GetDefenseTeam().PositionNearPlayer(pos);
 
             if (defender.CommonThrow() > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_OUTFIELD_FLY_RETOUCH_OUT_THROW) &&
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_OUTFIELD_FLY_RETOUCH_OUT_SPEED))
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) < m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_OUTFIELD_FLY_RETOUCH_OUT_SPEED))
                 bCatch = true;
         }
 
@@ -2338,12 +2338,12 @@ public class AISimulationManager
         int randorm = 0;
         int key = 0;
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
             if (bCatch == true)
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.AddRunningOut();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.AddRunningOut();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                 AddOut();
                 // Clearing bCatch means that when third was attempted, the runner on second below
                 // always advances safely.
@@ -2353,8 +2353,8 @@ public class AISimulationManager
             }
             else
             {
-                AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                 batter.AddBatterRBI();
                 batter.AddBatterSFly();
                 randorm++;
@@ -2364,12 +2364,12 @@ public class AISimulationManager
 
         // bCatch can only still be true here when the tag-up being judged came from second, since
         // third was empty.
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null)
         {
             if (bCatch == true)
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.AddRunningOut();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.AddRunningOut();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
                 AddOut();
                 bCatch = false;
                 key = 1;
@@ -2377,9 +2377,9 @@ public class AISimulationManager
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
             }
         }
 
@@ -2393,14 +2393,14 @@ public class AISimulationManager
                 case 0:
                     if (randorm == 0)
                     {
-                        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+                        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
                         {
                             temp += " " + stringTBL.GetString(220074) + " " + stringTBL.GetString(220102);
                         }
                     }
                     else
                     {
-                        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+                        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
                         {
                             temp += " " + stringTBL.GetString(220094) + " " + stringTBL.GetString(220102) + " " + stringTBL.GetString(220075);
                         }
@@ -2450,9 +2450,9 @@ public class AISimulationManager
 			return;
 		}
 
-        if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner == null && 
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner == null && 
-            m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner == null)
+        if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner == null && 
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null && 
+            m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner == null)
         {
             if (m_TextBroadCastSceneManager != null)
             {
@@ -2464,18 +2464,18 @@ public class AISimulationManager
 
             return;
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null && 
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner == null && 
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner == null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null && 
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null && 
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner == null)
         {
             if (batter.CommonSpeed(AIPLAYER_ROLE.eAPR_HITTER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1BASE_RUNNER_OUT_BATTER_SPEED) &&
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1BASE_RUNNER_OUT_RUNNER_SPEED))
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1BASE_RUNNER_OUT_RUNNER_SPEED))
             {
                 // Fielder's choice: the slower lead runner is retired instead and the batter takes
                 // first. The out already counted stays, so the total is still one out.
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2485,11 +2485,11 @@ public class AISimulationManager
                     m_TextBroadCastSceneManager.SetText(temp, TEXT_COLOR_TYPE.eTCT_OUT);
                 }
             }
-            else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1BASE_BATTER_OUT_RUNNER_SPEED))
+            else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1BASE_BATTER_OUT_RUNNER_SPEED))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2501,7 +2501,7 @@ public class AISimulationManager
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 AddOut();
                 // AddBatterDoublePlay is given the pitcher, so the credit applies to both sides.
                 batter.AddBatterDoublePlay(pitcher);
@@ -2516,18 +2516,18 @@ public class AISimulationManager
                 }
             }
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner == null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner == null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner == null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner == null)
         {
             // A runner on second moves to third only if he is fast enough and the ball is hit past
             // the configured angle.
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2BASE_ADVANCE_RUNNER_SPEED) &&
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2BASE_ADVANCE_RUNNER_SPEED) &&
                 x > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2BASE_ADVANCE_X_MIN))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2548,17 +2548,17 @@ public class AISimulationManager
                 }
             }
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner == null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner == null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner == null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_ADVANCE_RUNNER_SPEED) &&
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_ADVANCE_RUNNER_SPEED) &&
                 x >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_ADVANCE_X_MIN) &&
                 y >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_ADVANCE_Y_MIN))
             {
                 // The run scores without an RBI. A second at-bat is also recorded for the batter.
-                AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                 batter.AddBatterBat();
                 m_r++;
 
@@ -2570,17 +2570,17 @@ public class AISimulationManager
                     m_TextBroadCastSceneManager.SetText(temp, TEXT_COLOR_TYPE.eTCT_RUN);
                 }
             }
-            else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_RUNNER_OUT_RUNNER_SPEED) &&
+            else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_RUNNER_OUT_RUNNER_SPEED) &&
                      x <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_BATTER_OUT_X_MIN) &&
                      y >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_3BASE_BATTER_OUT_Y_MIN))
             {
                 // The runner on third is retired and the batter takes first. This is also a single
                 // out in total.
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.AddRunningOut();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.AddRunningOut();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2601,25 +2601,25 @@ public class AISimulationManager
                 }
             }
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner == null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner == null)
         {
             // With runners on first and second, the angle decides which runner is doubled off. At
             // or above the limit, the runner from first is out and the runner on second moves to
             // third. Below it, the runner on second is out and the runner on first moves up.
             if (x >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1_2BASE_2_1_DOUBLE_X_MAX))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 AddOut();
                 batter.AddBatterDoublePlay(pitcher);
                 m_dp++;
 
                 if (m_OutCount < 3)
                 {
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
 
                     if (m_TextBroadCastSceneManager != null)
                     {
@@ -2642,16 +2642,16 @@ public class AISimulationManager
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
                 AddOut();
                 batter.AddBatterDoublePlay(pitcher);
                 m_dp++;
 
                 if (m_OutCount < 3)
                 {
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 
                     if (m_TextBroadCastSceneManager != null)
                     {
@@ -2673,14 +2673,14 @@ public class AISimulationManager
                 }
             }
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner == null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
             if (x >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1_3BASE_HOME_OUT_X_MAX) && 
                 y >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_1_3BASE_HOME_OUT_Y_MAX))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 AddOut();
                 batter.AddBatterDoublePlay(pitcher);
                 m_dp++;
@@ -2689,8 +2689,8 @@ public class AISimulationManager
                 // set the winning-hit batter.
                 if (m_OutCount < 3)
                 {
-                    AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], null, pitcher);
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                    AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], null, pitcher);
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                     batter.AddBatterBat();
                     m_r++;
 
@@ -2717,13 +2717,13 @@ public class AISimulationManager
             {
                 // Otherwise the runner on third is thrown out at home, the runner on first moves
                 // to second, and the batter takes first.
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2734,22 +2734,22 @@ public class AISimulationManager
                 }
             }
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner == null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner == null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
             AISimulationPlayer defender = GetDefenseTeam().PositionNearPlayer(pos);
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2_3BASE_HOME_OUT_SPEED) &&
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2_3BASE_HOME_OUT_SPEED) &&
                 x <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2_3BASE_HOME_OUT_X_MAX))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.AddRunningOut();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.AddRunningOut();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2762,14 +2762,14 @@ public class AISimulationManager
             else if (defender.CommonThrow() <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2_3BASE_BATTER_OUT_THROW) &&
                      x >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_2_3BASE_BATTER_OUT_X_MIN))
             {
-                AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], batter, pitcher);
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], batter, pitcher);
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                 batter.AddBatterBat();
                 m_r++;
 
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
 
                 if (m_TextBroadCastSceneManager != null)
                 {
@@ -2790,34 +2790,34 @@ public class AISimulationManager
                 }
             }
         }
-        else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null &&
-                 m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+        else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null &&
+                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
         {
             // With the bases loaded there are three possible plays. In the first, the runner from
             // first is doubled off, the runner on third scores and the runner on second moves to
             // third. In the second, the runner from second is doubled off, the runner on third
             // scores and the runner on first moves to second. Otherwise the runner on third is
             // forced at home and everyone moves up one base.
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_SPEED) &&
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_SPEED) &&
                 x >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_X_MIN) &&
                 x <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_2_1_DOUBLE_X_MAX))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
                 AddOut();
                 batter.AddBatterDoublePlay(pitcher);
                 m_dp++;
 
                 if (m_OutCount < 3)
                 {
-                    AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], null, pitcher);
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                    AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], null, pitcher);
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                     batter.AddBatterBat();
                     m_r++;
 
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
 
                     if (m_TextBroadCastSceneManager != null)
                     {
@@ -2838,24 +2838,24 @@ public class AISimulationManager
                     }
                 }
             }
-            else if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_3_1_DOUBLE_SPEED) &&
+            else if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_3_1_DOUBLE_SPEED) &&
                      x <= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_INFIELD_GROUND_FULLBASE_3_1_DOUBLE_X_MAX))
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
                 AddOut();
                 batter.AddBatterDoublePlay(pitcher);
                 m_dp++;
 
                 if (m_OutCount < 3)
                 {
-                    AddPoint(m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER], null, pitcher);
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                    AddPoint(m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER], null, pitcher);
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                     batter.AddBatterBat();
                     m_r++;
 
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
 
                     if (m_TextBroadCastSceneManager != null)
                     {
@@ -2878,18 +2878,18 @@ public class AISimulationManager
             }
             else
             {
-                m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].Init();
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].Init();
                 if (m_OutCount < 3)
                 {
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].Init();
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].Init();
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].Init();
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_OnBasePitcher = m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].Init();
 
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_Runner = batter;
-                    m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner = batter;
+                    m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_OnBasePitcher = pitcher;
                 }
 
                 if (m_TextBroadCastSceneManager != null)
@@ -3217,7 +3217,7 @@ public class AISimulationManager
             }
 
             bool bReady = false;
-            if (m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_2ND_RUNNER].m_Runner != null || m_BaseRunner[(int)AIPLAYER_ROLE.eAPR_3ND_RUNNER].m_Runner != null)
+            if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner != null || m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner != null)
             {
                 bReady = true;
             }

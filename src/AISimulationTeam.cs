@@ -1,12 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum TEAM_TYPE
-{
-	eTM_HOME			= 0,
-	eTM_AWAY			= 1,
-}
-
 public class AISimulationTeam
 {
 	public uint					m_UID;

@@ -6,10 +6,10 @@ using UnityEngine;
 /// Snapshot of one bone: its object, local scale and position, plus the parent it had, which
 /// AttachObject uses to re-parent it.
 /// </summary>
-class ScaleData
+public class ScaleData
 {
     GameObject m_GameObject;
-    Vector3 m_localScale;
+    Vector3 m_localScale = new Vector3(1f,1f,1f);
     Vector3 m_localPosition;
     GameObject m_Parent;
 

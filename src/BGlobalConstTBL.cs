@@ -16,8 +16,8 @@ public class BGlobalConstTBL : ClassObject
 
 	public BGlobalConstTBL()
 	{
-		m_GlobalConstDataNormalList = new float[(int)GLOBAL_CONST_TYPE.GLOBAL_MAX];
-		m_GlobalConstDataHardList = new float[(int)GLOBAL_CONST_TYPE.GLOBAL_MAX];
+		m_GlobalConstDataNormalList = new float[(int)GLOBAL_CONST_TYPE.cMax];
+		m_GlobalConstDataHardList = new float[(int)GLOBAL_CONST_TYPE.cMax];
 	}
 
 	~BGlobalConstTBL()
@@ -26,7 +26,7 @@ public class BGlobalConstTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_CLIENT_GLOBALCONST_TABLE;
+		return (int)CLASS_OBJECT.eCO_BGLOBAL_CONST_TBL;
 	}
 
 	bool LoadData(string tblName)
@@ -73,11 +73,11 @@ public class BGlobalConstTBL : ClassObject
 	}
 
 	/// <summary>
-	/// Any level other than LEVEL_NORMAL reads the hard array.
+	/// Any level other than eGCL_NORMAL reads the hard array.
 	/// </summary>
 	public float GetGlobalconstValue(GLOBAL_CONST_TYPE type)
 	{
-		if (m_Level == GLOBAL_CONST_LEVEL.LEVEL_NORMAL)
+		if (m_Level == GLOBAL_CONST_LEVEL.eGCL_NORMAL)
 			return m_GlobalConstDataNormalList[(int)type];
 		else
 			return m_GlobalConstDataHardList[(int)type];

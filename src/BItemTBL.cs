@@ -114,7 +114,7 @@ public class BItemTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_ITEM_TABLE;
+		return (int)CLASS_OBJECT.eCO_ITEM_TBL;
 	}
 
 	public bool Initialize(string tblName)

@@ -41,7 +41,7 @@ public class BLeagueGoalTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_BLEAGUEGOAL_TABLE;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_GOAL_TBL;
 	}
 
 	bool LoadData(string tblName)

@@ -36,7 +36,7 @@ public class BLeagueMatchResultTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_BLEAGUE_MATCHRESULT_TABLE;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_MATCH_RESULT_TBL;
 	}
 
 	bool LoadData(string tblName)

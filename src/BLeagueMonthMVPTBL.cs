@@ -32,7 +32,7 @@ public class BLeagueMonthMVPTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_BLEAGUEMONTHMVP_TABLE;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_MONTH_MVP_TBL;
 	}
 
 	bool LoadData(string tblName)

@@ -24,7 +24,7 @@ public class BLeaguePostSeasonResultTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_BLEAGUE_POSTSEASONRESULT_TABLE;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_POSTSEASON_RESULT_TBL;
 	}
 	
 	bool LoadData(string tblName)

@@ -37,7 +37,7 @@ public class BLeagueRewardTBL : ClassObject
 	/// </summary>
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_BLEAGUEFAMERESULT_TABLE;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_FAME_RESULT_TBL;
 	}
 
 	bool LoadData(string tblName)

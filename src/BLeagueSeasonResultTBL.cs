@@ -36,7 +36,7 @@ public class BLeagueSeasonResultTBL : ClassObject
 
 	public override int GetClassType()
 	{
-		return (int)PARSINGTBL_TYPES.E_BLEAGUE_SEASONRESULT_TABLE;
+		return (int)CLASS_OBJECT.eCO_BLEAGUE_SEASON_RESULT_TBL;
 	}
 	
 	bool LoadData(string tblName)

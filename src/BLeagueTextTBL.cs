@@ -23,7 +23,7 @@ public class BLeagueTextTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_LeagueText;
+        return (int)CLASS_OBJECT.eCO_BLEAGUE_TEXT_TBL;
     }
 
     /// <summary>

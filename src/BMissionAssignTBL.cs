@@ -24,7 +24,7 @@ public class BMissionAssignTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_MissionAssignTBL;
+        return (int)CLASS_OBJECT.eCO_MISSION_ASSIGN_TBL;
     }
 
     public bool Initialize(string tblName)

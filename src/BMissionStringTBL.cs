@@ -22,7 +22,7 @@ public class BMissionStringTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_MissionStringTBL;
+        return (int)CLASS_OBJECT.eCO_MISSION_STRING_TBL;
     }
 
     /// <summary>

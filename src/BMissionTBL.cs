@@ -41,7 +41,7 @@ public class BMissionTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_MissionTBL;
+        return (int)CLASS_OBJECT.eCO_MISSION_TBL;
     }
 
 

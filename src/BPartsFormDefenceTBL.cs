@@ -36,7 +36,7 @@ public class BPartsFormDefenceTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_PartsFormDefenceTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_FORMDEFENCE_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -33,7 +33,7 @@ public class BPartsFormHitTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_PartsFormHitTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_FORMHIT_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -34,7 +34,7 @@ public class BPartsFormPitchTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_PartsFormPitchTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_FORMPITCH_TBL;
     }
 
     private bool LoadData(string tblName)

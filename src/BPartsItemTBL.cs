@@ -36,7 +36,7 @@ public class BPartsItemTBL : ClassObject
     {
         // Returns the same class type as BPlayerPartsItemTBL, so the two cannot be told apart by
         // this value.
-        return (int)BSystemClassType.eClassType_PlayerItemTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTSITEM_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -195,49 +195,49 @@ public class BPlayerCardBaseInfo
 	// 공통 능력치
 	public int GetCommonStrength()
 	{
-		return m_playercardData.m_StatCommon[(int)BPlayer_StatCommon.eBPC_STRENGHT];
+		return m_playercardData.m_StatCommon[(int)BPLAYER_STATCOMMON.eBPS_STRENGTH];
 	}
 
 	public int GetCommonRecovery()
 	{
-		return m_playercardData.m_StatCommon[(int)BPlayer_StatCommon.eBPC_RECOVERY];
+		return m_playercardData.m_StatCommon[(int)BPLAYER_STATCOMMON.eBPS_RECOVERY];
 	}
 
 	public int GetCommonDefence()
 	{
-		return m_playercardData.m_StatCommon[(int)BPlayer_StatCommon.eBPC_DEFENSE];
+		return m_playercardData.m_StatCommon[(int)BPLAYER_STATCOMMON.eBPS_DEFENSE];
 	}
 
 
 	public int GetCommonThrow()
 	{
-		return m_playercardData.m_StatCommon[(int)BPlayer_StatCommon.eBPC_THROW];
+		return m_playercardData.m_StatCommon[(int)BPLAYER_STATCOMMON.eBPS_THROW];
 	}
 
 	public int GetCommonSpeed()
 	{
-		return m_playercardData.m_StatCommon[(int)BPlayer_StatCommon.eBPC_SPEED];
+		return m_playercardData.m_StatCommon[(int)BPLAYER_STATCOMMON.eBPS_SPEED];
 	}
 
 	public int GetCommonSpirits()
 	{
-		return m_playercardData.m_StatCommon[(int)BPlayer_StatCommon.eBPC_SPIRITS];
+		return m_playercardData.m_StatCommon[(int)BPLAYER_STATCOMMON.eBPS_SPRITS];
 	}
 
 	// 타자 능력치 
 	public int GetBatterContactL() //좌타
 	{
-		return m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_CONTACT_L];
+		return m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_VSL_CONTACT];
 	}
 
 	public int GetBatterContactR() //우타
 	{
-		return m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_CONTACT_R];
+		return m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_VSR_CONTACT];
 	}
 	
 	public int GetBatterPower() //파워
 	{
-		return m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_POWER];
+		return m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_BATTER_POWER];
 	}
 	
 	// 투수 능력치
@@ -370,11 +370,10 @@ public class BPlayerCardBaseInfo
 		switch( pos )
 		{
 			//타자 포지션
-			case BPLAYER_DEF_POSITION.eBPDP_CATCHER:	return pPosition.m_Position[(int)BPLAYER_CATCHER_POSITION.eBPCP_CATCHER];		//포수
-			// The pitcher and catcher cases index m_Position through other enums
-			// (BPLAYER_PITCHER_POSITION, BPLAYER_CATCHER_POSITION), so their slots depend on those
-			// enums' values, not on BPLAYER_DEF_POSITION.
-			case BPLAYER_DEF_POSITION.eBPDP_PITCHER:	return pPosition.m_Position[(int)BPLAYER_PITCHER_POSITION.eBPPP_PITCHER];			//투수
+			case BPLAYER_DEF_POSITION.eBPDP_CATCHER:	return pPosition.m_Position[(int)BPLAYER_POSITION.eBPP_CATCHER];		//포수
+			// The pitcher and catcher cases index m_Position through BPLAYER_POSITION, so their
+			// slots depend on that enum's values, not on BPLAYER_DEF_POSITION.
+			case BPLAYER_DEF_POSITION.eBPDP_PITCHER:	return pPosition.m_Position[(int)BPLAYER_POSITION.eBPP_SPITCHER];			//투수
 			case BPLAYER_DEF_POSITION.eBPDP_1STBASE:	return pPosition.m_Position[(int)BPLAYER_DEF_POSITION.eBPDP_1STBASE];				//1루수
 			case BPLAYER_DEF_POSITION.eBPDP_2STBASE:	return pPosition.m_Position[(int)BPLAYER_DEF_POSITION.eBPDP_2STBASE];				//2루수
 			case BPLAYER_DEF_POSITION.eBPDP_3STBASE:	return pPosition.m_Position[(int)BPLAYER_DEF_POSITION.eBPDP_3STBASE];				//3루수
@@ -455,12 +454,12 @@ public class BPlayerCardBaseInfo
 	public int GetBatterStatRP() // 간이 계산 : 우투좌타
 	{
 		// This adds the right-hand contact stat to power, with no weighting.
-		return m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_CONTACT_R] + m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_POWER];
+		return m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_VSR_CONTACT] + m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_BATTER_POWER];
 	}
 
 	public int GetBatterStatLP() // 간이 계산 : 좌투좌타
 	{
-		return m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_CONTACT_L] + m_playercardData.m_StatBatter[(int)BPlayer_StatBatter.eBPB_POWER];
+		return m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_VSL_CONTACT] + m_playercardData.m_StatBatter[(int)BPLAYER_STATBATTER.eBPSB_BATTER_POWER];
 	}
 
 	// 선수 구종 종합 능력치 계층

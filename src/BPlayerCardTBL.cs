@@ -49,7 +49,7 @@ public class BPlayerCardTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_PlayerCardTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYERCARD_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -47,7 +47,7 @@ public class BPlayerHitParamTBL : ClassObject
 
     public override int GetClassType()
     {
-        return (int)BSystemClassType.eClassType_PlayerHitParamTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_HIT_PARAM_TBL;
     }
 
     private bool LoadData(string tblName)

@@ -40,7 +40,7 @@ public class BPlayerPartsTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_Parts;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTS_TBL;
     }
 
     /// <summary>

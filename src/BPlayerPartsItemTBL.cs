@@ -35,7 +35,7 @@ public class BPlayerPartsItemTBL : ClassObject
     {
         // Returns the same class type as BPartsItemTBL, so any registry keyed by this value cannot
         // keep both.
-        return (int)BSystemClassType.eClassType_PlayerItemTBL;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_PARTSITEM_TBL;
     }
 
     private bool LoadData(string tblName)

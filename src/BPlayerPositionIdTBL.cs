@@ -26,7 +26,7 @@ public class BPlayerPositionIdTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_PlayerPositionId;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_POSITION_ID_TBL;
     }
 
     /// <summary>

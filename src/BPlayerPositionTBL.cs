@@ -27,7 +27,7 @@ public class BPlayerPositionTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_Position;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_POSITION_TBL;
     }
 
     /// <summary>

@@ -44,7 +44,7 @@ public class BPlayerReportBatterTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_ReportBatter;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_REPORTBATTER_TBL;
     }
 
     /// <summary>

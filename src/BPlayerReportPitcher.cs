@@ -39,7 +39,7 @@ public class BPlayerReportPitcherTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_ReportPitcher;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_REPORTPITCHER_TBL;
     }
 
     /// <summary>

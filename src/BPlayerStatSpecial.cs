@@ -11,7 +11,7 @@ public class BPlayerStatSpecial
 {
     public uint m_UID = 0;       // 인덱스 번호
 
-    public short[] m_StatSpecial = new short[(int)BPLAYER_STATSPECIAL.eBPSS_MAX];                // 변화구 구종 -150~150
+    public short[] m_StatSpecial = new short[(int)BPLAYER_STATSPECIAL.eBPSS_KIND_MAX];                // 변화구 구종 -150~150
     public short[] m_StateCondition = new short[(int)BPLAYER_CONDITION_STATE.eBPCS_MAX];         // (누적) 상태 확률( 5개 이므로 누적 값으로 처리한다)
 
     //상태 확률을 구한다.
@@ -52,11 +52,11 @@ public class BPlayerStatSpecialTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_StatSpecial;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_STATSPECIAL_TBL;
     }
 
     /// <summary>
-    /// Row layout is UID, eBPSS_MAX stat shorts, then eBPCS_MAX condition percentages.
+    /// Row layout is UID, eBPSS_KIND_MAX stat shorts, then eBPCS_MAX condition percentages.
     /// </summary>
     bool LoadData(string tblName)
     {
@@ -77,7 +77,7 @@ public class BPlayerStatSpecialTBL : ClassObject
             BPlayerStatSpecial pData = new BPlayerStatSpecial();
             int index = 0;
             pData.m_UID = uint.Parse(words[index++]);
-            for (BPLAYER_STATSPECIAL eIdx = BPLAYER_STATSPECIAL.eBPSS_KIND1; eIdx < BPLAYER_STATSPECIAL.eBPSS_MAX; eIdx++)
+            for (BPLAYER_STATSPECIAL eIdx = BPLAYER_STATSPECIAL.eBPSS_KIND1; eIdx < BPLAYER_STATSPECIAL.eBPSS_KIND_MAX; eIdx++)
             {
                 pData.m_StatSpecial[(int)eIdx] = short.Parse(words[index++]);
             }

@@ -43,7 +43,7 @@ public class BPlayerStatePitcherPitchTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_PitcherPitch;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_STATPITCHERPITCH_TBL;
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class BPlayer
     public uint m_ReportBatterUID; //BPlayerReportBatterTBL uid
     public uint m_ReportPitcherUID;//BPlayerReportPitcherTBL uid
 
-    public float[] m_baseRecord = new float[(int)ePLAYER_RECORD_TYPE.MAX]; //베이스 기록
+    public float[] m_baseRecord = new float[(int)BPlayer_BaseRecord.MAX]; //베이스 기록
 
     public string   m_PlayerCheer = null;   // 선수 응원가
     public uint m_CardLogo;//선수 카드의 구단로고 모양
@@ -55,12 +55,12 @@ public class BPlayerTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TBL;
     }
 
     /// <summary>
     /// Column order: UID, year, team, name, back number, positions, age, hands, kind, blood type,
-    /// school, five linked UIDs, ePLAYER_RECORD_TYPE.MAX records, cheer, logo, foreigner, retire.
+    /// school, five linked UIDs, BPlayer_BaseRecord.MAX records, cheer, logo, foreigner, retire.
     /// </summary>
     bool LoadData(string tblName)
     {
@@ -103,9 +103,9 @@ public class BPlayerTBL : ClassObject
             pData.m_ReportBatterUID = uint.Parse(words[index++]);
             pData.m_ReportPitcherUID = uint.Parse(words[index++]);
 
-            // Reads exactly ePLAYER_RECORD_TYPE.MAX floats, so the record count must match the
+            // Reads exactly BPlayer_BaseRecord.MAX floats, so the record count must match the
             // file.
-            for (int i = 0; i < (int)ePLAYER_RECORD_TYPE.MAX; i++)
+            for (int i = 0; i < (int)BPlayer_BaseRecord.MAX; i++)
             {
                 pData.m_baseRecord[i] = float.Parse(words[index++]);
 

@@ -30,7 +30,7 @@ public class BPlayerTeamColorTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_TeamColor;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TEAM_COLOR_TBL;
     }
 
     /// <summary>

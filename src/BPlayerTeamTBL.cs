@@ -40,7 +40,7 @@ public class BPlayerTeamTBL : ClassObject
     }
     public override int GetClassType()
     {
-        return (int)ClassObject.OBJECT_TYPE.eTBL_Player_Team;
+        return (int)CLASS_OBJECT.eCO_BPLAYER_TEAM_TBL;
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ public class BipedLinker : MonoBehaviour
 	private Material					   m_ShadowMaterial = null;
 	private int 						   m_ChildCount = -1;
 
-	private SHADOW_OPTION 				   m_ShadowOption = SHADOW_OPTION.eSHO_START;
+	private SHADOW_OPTION 				   m_ShadowOption = SHADOW_OPTION.eSHO_NONE;
 
 	/// <summary>
 	/// These thresholds are fractions of screen height: below 10% is LOD1 and below 4% is LOD2.
@@ -123,9 +123,9 @@ public class BipedLinker : MonoBehaviour
 		}
 
 		// skin mesh list initialize!!
-		m_SkinMeshList = new GameObject[(int)TEXTURE_MESH.eTM_ENDOFENUM];
+		m_SkinMeshList = new GameObject[(int)TEXTURE_MESH.eTM_MAX];
 		// One slot per TEXTURE_MESH value. A slot stays null when no child has that mesh name.
-		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_ENDOFENUM; ++i)
+		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_MAX; ++i)
 		{
 			m_SkinMeshList[(int)i] = FindBiped(MotionUtil.GetMeshName(i));
 		}
@@ -383,7 +383,7 @@ public class BipedLinker : MonoBehaviour
 		string fullResName = null;
 		Texture temp = null;
 		
-		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_ENDOFENUM; ++i)
+		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_MAX; ++i)
 		{
 			fullResName = tData.m_Folder + tData.m_TextureName[(int)i];
 
@@ -406,7 +406,7 @@ public class BipedLinker : MonoBehaviour
 
 	public void ShaderChange(string ShaderName)
 	{
-		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_ENDOFENUM; ++i)
+		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_MAX; ++i)
 		{
 			if ( m_SkinMeshList[(int)i] != null ) {
 				SkinnedMeshRenderer renderer = m_SkinMeshList[(int)i].GetComponent<SkinnedMeshRenderer>();
@@ -423,7 +423,7 @@ public class BipedLinker : MonoBehaviour
 
 	void ResetShader()
 	{
-		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_ENDOFENUM; ++i)
+		for(TEXTURE_MESH i = TEXTURE_MESH.eTM_START ; i < TEXTURE_MESH.eTM_MAX; ++i)
 		{
 			if ( m_SkinMeshList[(int)i] != null ) {
 				SkinnedMeshRenderer renderer = m_SkinMeshList[(int)i].GetComponent<SkinnedMeshRenderer>();
@@ -545,7 +545,7 @@ public class BipedLinker : MonoBehaviour
 			
 			if ( player != null ) {
 				AIPLAYER_ROLE aiPlayerRole = player.GetAIRole();
-				if ( aiPlayerRole == AIPLAYER_ROLE.eAIPLAYER_ROLE_NONE ) {
+				if ( aiPlayerRole == AIPLAYER_ROLE.eAPR_NONE ) {
 					m_NameCard.Text=string.Empty;
 				}
 			}

@@ -65,15 +65,15 @@ public class BplayerTeamUniformTBL : ClassObject
             tbl.m_DugOut = split_data[Count++];                    // Ŕý°­
 
             // This reads one mesh column per TEAM_UNIFORM value from eTU_START up to, but not
-            // including, eTU_END. Adding an enum member changes how many columns are consumed.
-            for (TEAM_UNIFORM uniform = TEAM_UNIFORM.eTU_START; uniform < TEAM_UNIFORM.eTU_END; ++uniform)
+            // including, eTU_MAX. Adding an enum member changes how many columns are consumed.
+            for (TEAM_UNIFORM uniform = TEAM_UNIFORM.eTU_START; uniform < TEAM_UNIFORM.eTU_MAX; ++uniform)
             {
                 tbl.m_Mesh[(int)uniform] = int.Parse(split_data[Count++]);
             }
 
             // The color column count follows PJ_COLOR in the same way, from ePC_NUMBER1 up to, but
-            // not including, ePC_END.
-            for (PJ_COLOR color = PJ_COLOR.ePC_NUMBER1; color < PJ_COLOR.ePC_END; ++color)
+            // not including, ePC_MAX.
+            for (PJ_COLOR color = PJ_COLOR.ePC_NUMBER1; color < PJ_COLOR.ePC_MAX; ++color)
             {
                 tbl.m_ColorID[(int)color] = uint.Parse(split_data[Count++]);  
             }

@@ -60,6 +60,7 @@ public enum CLASS_OBJECT
     eCO_BATTLEMODE_REWARD_TBL = 52,
     eCO_STADIUM_AD_TBL = 53,
     eCO_TEAM_DECK_TBL = 54,
+    eCO_MISSION_STRING_TBL = 55,
 
 
     /// <summary>
@@ -67,5 +68,6 @@ public enum CLASS_OBJECT
     /// from 54 without running into them.
     /// </summary>
     eCO_HDL_HITSCENE = 1000,
+    HOMERUN_SCENESTATE = 1001,
     eCO_CUSTOM_TIMER = 10000,
 }

@@ -62,7 +62,7 @@ public class CardSlotCacheManager
 		}
 		//추가 슬롯
 		m_go = (GameObject)Object.Instantiate(Resources.Load("UI/Inven2SlotCardAddSlot"));
-		m_CardSlotCacheList[(int)SLOT_CACHE_TYPE.eSCT_ADDSLOT].Enqueue(m_go);
+		m_CardSlotCacheList[(int)SLOT_CACHE_TYPE.eSCT_2SLOT_ADD].Enqueue(m_go);
         uiAdjustTool.LoadUIInfoInObject("Inven2SlotCardAddSlot_UIInfo", m_go);
 		m_go.SetActive(false);
 	}

@@ -113,8 +113,8 @@ public class SeasonPlayer
 			m_pitcher[i] = new HallOfFamePitcherRecord();
 		}
 
-		m_bp = new PlayerBaseInfo[(int)BPLAYER_DEF_POSITION.eBPDP_MAX];
-		for( int i=0; i<(int)BPLAYER_DEF_POSITION.eBPDP_MAX; ++i)
+		m_bp = new PlayerBaseInfo[(int)BPLAYER_DEF_POSITION.eBPDP_BEST_MAX];
+		for( int i=0; i<(int)BPLAYER_DEF_POSITION.eBPDP_BEST_MAX; ++i)
 		{
 			m_bp[i] = new PlayerBaseInfo();
 		}
@@ -136,7 +136,7 @@ public class SeasonPlayer
 			m_pitcher[i].Init();
 		}
 
-		for( int i=0; i<(int)BPLAYER_DEF_POSITION.eBPDP_MAX; ++i)
+		for( int i=0; i<(int)BPLAYER_DEF_POSITION.eBPDP_BEST_MAX; ++i)
 		{
 			m_bp[i].Init();
 		}

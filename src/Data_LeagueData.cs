@@ -129,8 +129,8 @@ public class LeagueData
 		m_FinalRank = new byte[7];
 		m_hof = new HallOfFameData();
 		
-		m_mp	= new MonthlyPlayer[(int)LEAGUE_MONTH.eLM_MONTH]; //Month 개수만큼 생성
-		for(int i=0; i<(int)LEAGUE_MONTH.eLM_MONTH; ++i)
+		m_mp	= new MonthlyPlayer[(int)LEAGUE_MONTH.eLM_MAX]; //Month 개수만큼 생성
+		for(int i=0; i<(int)LEAGUE_MONTH.eLM_MAX; ++i)
 		{
 			m_mp[i] = new MonthlyPlayer();
 		}
@@ -167,7 +167,7 @@ public class LeagueData
 		m_BatterTarget		= 0;
 		m_PitcherTarget		= 0;
 		m_hof.Init();
-		for(int i=0; i<(int)LEAGUE_MONTH.eLM_MONTH; ++i)
+		for(int i=0; i<(int)LEAGUE_MONTH.eLM_MAX; ++i)
 		{
 			m_mp[i].Init();
 		}
@@ -224,7 +224,7 @@ public class LeagueData
 		uint myTeamUID = GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID;
 		KBO_TEAM kt = Utility.GetTeamUID(myTeamUID);
 
-		if(m_LeagueSeason >= (byte)LEAGUE_QUICK_MODE_SEASON.eLQMS_HIDDEN)
+		if(m_LeagueSeason >= (byte)TEAM_GROUP.eTG_LEAGUE_HIDDEN_SEASON)
 		{
 			tg = TEAM_GROUP.eTG_LEAGUE_HIDDEN_SEASON;
 		}
@@ -497,12 +497,12 @@ public class RankData
 	/// </summary>
 	public bool Initialize ()
 	{
-		m_TotalPointRank = new RankGroup[(int)RANKING_GB.eRG_MAX];
-		for(int i=0; i<(int)RANKING_GB.eRG_MAX; ++i)
+		m_TotalPointRank = new RankGroup[(int)TEAM_RATE.eTR_MAX];
+		for(int i=0; i<(int)TEAM_RATE.eTR_MAX; ++i)
 			m_TotalPointRank[i] = new RankGroup();
 		
-		m_WeekPointRank = new RankGroup[(int)RANKING_GB.eRG_MAX];
-		for(int i=0; i<(int)RANKING_GB.eRG_MAX; ++i)
+		m_WeekPointRank = new RankGroup[(int)TEAM_RATE.eTR_MAX];
+		for(int i=0; i<(int)TEAM_RATE.eTR_MAX; ++i)
 			m_WeekPointRank[i] = new RankGroup();
 
 		m_HomerunPointRank = new RankGroup();

@@ -28,7 +28,7 @@ public class DefenderScene : MonoBehaviourExtend
     public float cfAdjustForce3 = 0.55f;
     
 
-    public override int GetClassType() { return (int)GAME_OBJECT_TYPE.DEFENDER_SCENE; }
+    public override int GetClassType() { return (int)GAMEMANAGER_TYPE.eGMT_DEFENDER_MANAGER; }
 
     public override void OnReport( OBJECT_REPORT_TYPE reportType, GameObject go )
     {

@@ -371,14 +371,26 @@ public enum BALL_PHYSICS_STATUS
 	eBPS_3_IMPACT,
 	eBPS_4_IMPACT,
 	eBPS_1_ROLLING,
-	eBPS_2_ROLLING
+	eBPS_2_ROLLING,
+	/// <summary>
+	/// Names of the same slots: the last bounce (PhysicsUtil.cfBallImpactCount is 4), the last
+	/// roll (cfBallRollCount is 2), and an over-the-fence status on the fly (the home run).
+	/// </summary>
+	eBPS_THREE_IMPACT = eBPS_3_IMPACT,
+	eBPS_RUN_FRICTION = eBPS_3_IMPACT,
+	eBPS_4_ROLLING = eBPS_2_ROLLING,
+	eBPS_IN_BOUNDARY_FLY = eBPS_ZERO_IMPACT,
+	eBPS_OVER_FENCE_IMPACT = eBPS_ZERO_IMPACT,
+	eBPS_PART_3_WALLOVER_READY = eBPS_ZERO_IMPACT
 }
 
 public enum BALL_POS
 {
 	eBP_LEFT,
 	eBP_CENTER,
-	eBP_RIGHT
+	eBP_RIGHT,
+	eSP_MIDDLE = eBP_CENTER,
+	eBP_RIGHT_HUT = eBP_RIGHT
 }
 
 public enum BATTER_HOF
@@ -527,6 +539,7 @@ public enum BPLAYER_COURSE
 
 public enum BPLAYER_DEF_POSITION
 {
+	eBPDP_NONE = -1,
 	eBPDP_DH,
 	eBPDP_PITCHER,
 	eBPDP_CATCHER,
@@ -543,7 +556,9 @@ public enum BPLAYER_DEF_POSITION
 	/// eBPDP_BEST_MAX never reach them.
 	/// </summary>
 	eBPDP_SUB_BATTER = 100,
-	eBPDP_SUB_PITCHER
+	eBPDP_SUB_PITCHER,
+	eBPDP_SETUP,
+	eBPDP_CLOSER
 }
 
 public enum BPLAYER_GRADE
@@ -581,7 +596,10 @@ public enum BPLAYER_PITCH
 	eBP_PITCH6,
 	eBP_PITCH7,
 	eBP_PITCH8,
-	eBP_MAX
+	eBP_MAX,
+	eBP_PITCH_MAX = eBP_MAX,
+	eBPP_MAX = eBP_MAX,
+	eBPP_FASTBALL = eBP_PITCH1
 }
 
 public enum BPLAYER_PITCHER_HAND
@@ -633,7 +651,12 @@ public enum BPLAYER_RP_SLOT
 	eBRPS_LOSE,
 	eBRPS_WIN_AC,
 	eBRPS_SETTUP,
-	eBRPS_CLOSER
+	eBRPS_CLOSER,
+	/// <summary>
+	/// The last relief slot, tried when no other slot has a fresh pitcher.
+	/// </summary>
+	eBRPS_STORM = eBRPS_CLOSER,
+	eBRPS_NP = eBRPS_CLOSER
 }
 
 public enum BPLAYER_STATBATTER

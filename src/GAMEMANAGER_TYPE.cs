@@ -47,6 +47,15 @@ public enum GAMEMANAGER_TYPE
 	eGMT_NETWORK_MAIN = 40,		///< 네트워크 메인
 	eGMT_NETWORK_BATTLEMODE,		///< 네트워크 배틀모드 메인
 	eGMT_NETWORK_BATTLEMODE_RESULT,		///< 네트워크 배틀모드 결과 화면 메인
+	eGMT_LEAGUE_END,
+	eGMT_LEAGUE_RESULT,
+	eGMT_LEAGUE_HALL_OF_FAME,
+	eGMT_LEAGUE_HIDDEN_SELECT,
+	eGMT_LEAGUE_INTRO,
+	eGMT_LEAGUE_TARGET,
+	eGMT_POSTSEASON_MATCH_INFO,
+	eGMT_PRELOADING,
+	eGMT_RANK,
 	/// <summary>
 	/// 99 and 100 are pinned apart from the rest of the screens, so they do not move if screens are
 	/// added earlier.

@@ -29,4 +29,5 @@ public enum GAMEOBJECT_LAYER
     eGOL_UI_4 = 17,
     eGOL_UI_5 = 18,
     eGOL_UI_HIDE = 19,
+    eGOL_DYN_OBJECT = 20,
 }

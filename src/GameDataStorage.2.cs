@@ -69,7 +69,7 @@ public partial class GameDataStorage {
 			m_LeagueData.m_BatterTarget				= uint.Parse(reader.ReadString());
 			m_LeagueData.m_PitcherTarget			= uint.Parse(reader.ReadString());
 
-			// One final-rank byte per team, TEAM_MAX_COUNT entries in all.
+			// One final-rank byte per regular season, TEAM_MAX_COUNT entries in all.
 			for (int i = 0; i < (int)GlobalDefine.TEAM_MAX_COUNT; ++i)
 			{
 				m_LeagueData.m_FinalRank[i]			= byte.Parse( reader.ReadString() );
@@ -397,9 +397,9 @@ public partial class GameDataStorage {
 		BTeamTBL teamtbl = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL;
 		BTeam team = null;
 
-		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_teamUID, out team))
+		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_teamUID, out team))
 		{
-			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_teamUID);
+			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_teamUID);
 			return;
 		}
 
@@ -413,7 +413,7 @@ public partial class GameDataStorage {
 		for(int i = 0;i < ConstValue.s_BatterForUniformNum; ++i)//스타아팅 + 보조
 		{
 			//LineUp
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingBatterLineUp[i], out card))
 			{
@@ -421,18 +421,18 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
 			// Card type 1 marks batters and 2 marks pitchers throughout this file.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetTeamID(team.m_UID);
 		}
 
 		for(int i = 0;i < ConstValue.s_BatterForTeamUpgradeNum - ConstValue.s_BatterForUniformNum; ++i)//후보선수
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubBatter[i], out card))
 			{
@@ -440,13 +440,13 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetBattingOrder(cnt++);
 			// Substitute batters get the fixed defense position 100 and substitute pitchers 101 in
 			// place of a field position.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetDefensePosition( 100 );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetDefensePosition( 100 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetTeamID(team.m_UID);
 		}
 
 		// Pitchers keep their own counter, starting at 0 for the first starter and continuing
@@ -455,7 +455,7 @@ public partial class GameDataStorage {
 
 		for(int i = 0;i < ConstValue.s_PitcherForUniformNum; ++i)
 		{
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingPitcher[i], out card))
 			{
@@ -463,17 +463,17 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetDefensePosition( (int)ConstValue.eFIELD_POS.eFP_PITCHER);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetDefensePosition( (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetTeamID(team.m_UID);
 		}
 
 		for(int i = 0;i < ConstValue.s_PitcherForTeamUpgradeNum-ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubPitcher[i], out card))
 			{
@@ -481,15 +481,15 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetDefensePosition( 101 );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetDefensePosition( 101 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetTeamID(team.m_UID);
 		}
 
 		//AWAY TEAM_ID
-		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_teamUID, out team))
+		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_teamUID, out team))
 		{
 			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[1].m_teamUID); 
 			return;
@@ -501,7 +501,7 @@ public partial class GameDataStorage {
 		for(int i = 0;i < ConstValue.s_BatterForUniformNum; ++i)		//스타아팅 + 보조
 		{
 			//LineUp
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingBatterLineUp[i], out card))
 			{
@@ -509,17 +509,17 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetTeamID(team.m_UID);
 		}
 
 		for(int i = 0;i < ConstValue.s_BatterForTeamUpgradeNum-ConstValue.s_BatterForUniformNum; ++i)//후보선수
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubBatter[i], out card))
 			{
@@ -527,18 +527,18 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetDefensePosition( 100 );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetDefensePosition( 100 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetTeamID(team.m_UID);
 		}
 
 		subpitchercnt = 0;
 
 		for(int i = 0;i < ConstValue.s_PitcherForUniformNum;++i)
 		{
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingPitcher[i], out card))
 			{
@@ -546,17 +546,17 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetDefensePosition( (int)ConstValue.eFIELD_POS.eFP_PITCHER );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetDefensePosition( (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetTeamID(team.m_UID);
 		}
 
 		for(int i = 0;i < ConstValue.s_PitcherForTeamUpgradeNum-ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubPitcher[i], out card))
 			{
@@ -564,11 +564,11 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetDefensePosition( 101 );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetDefensePosition( 101 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetTeamID(team.m_UID);
 		}
 	}
 
@@ -582,9 +582,9 @@ public partial class GameDataStorage {
 		BTeamTBL teamtbl = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL;
 		BTeam team = null;
 
-		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_teamUID, out team))
+		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_teamUID, out team))
 		{
-			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_teamUID);
+			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_teamUID);
 			return;
 		}
 
@@ -597,7 +597,7 @@ public partial class GameDataStorage {
 		for(int i = 0;i < ConstValue.s_BatterForUniformNum; ++i)//스타아팅 + 보조
 		{
 			//LineUp
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingBatterLineUp[i], out card))
 			{
@@ -605,21 +605,21 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].SetTeamID(team.m_UID);	
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetTeamID(team.m_UID);	
 
 			// Clearing the day's exhibition record after assignment makes the match start from
 			// zero stats for this slot.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].ClearExTodayRecord();
 		}
 		
 		for(int i = 0;i < ConstValue.s_BatterForTeamUpgradeNum-ConstValue.s_BatterForUniformNum; ++i)//후보선수
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubBatter[i], out card))
 			{
@@ -627,13 +627,13 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetDefensePosition( 100 );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].SetTeamID(team.m_UID);	
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetDefensePosition( 100 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetTeamID(team.m_UID);	
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].ClearExTodayRecord();
 		}
 
 		int subpitchercnt = 0;
@@ -641,7 +641,7 @@ public partial class GameDataStorage {
 		for(int i = 0;i < ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			//LineUp.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingPitcher[i], out card))
 			{
@@ -649,20 +649,20 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetDefensePosition( (int)ConstValue.eFIELD_POS.eFP_PITCHER);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetDefensePosition( (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetTeamID(team.m_UID);
 			
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_StartingPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].ClearExTodayRecord();
 		}
 		
 
 		for(int i = 0;i < ConstValue.s_PitcherForTeamUpgradeNum-ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubPitcher[i], out card))
 			{
@@ -670,63 +670,63 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetDefensePosition( 101 );
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetDefensePosition( 101 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetTeamID(team.m_UID);
 			
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._HOME].m_SubPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].ClearExTodayRecord();
 		}
 
 		// The away side is always the player's team here; batting and pitching slots are read from
 		// the equipped cards with no team-table lookup, so no ID check stops these loops.
 		for(int i = 0;i < ConstValue.s_BatterForUniformNum; ++i)
 		{
-			PlayerCard card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, i);
+			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, i);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetCardInfo(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetCardInfo(pcard);
 			
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].SetLinkRecord(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].ClearExTodayRecord();
 		}
 
 		for(int i = 0;i < ConstValue.s_BatterForTeamUpgradeNum-ConstValue.s_BatterForUniformNum; ++i)
 		{
 			// Substitutes occupy the equipped slots after the starters, e.g. with 9 starters the
 			// first substitute batter is slot 9.
-			PlayerCard card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, ConstValue.s_BatterForUniformNum + i);
+			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, ConstValue.s_BatterForUniformNum + i);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetCardInfo(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetCardInfo(pcard);
 			
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].SetLinkRecord(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].ClearExTodayRecord();
 
 		}
 
 		for(int i = 0;i < ConstValue.s_PitcherForUniformNum; ++i)
 		{
-			PlayerCard card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, i);
+			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, i);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetCardInfo(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetCardInfo(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].SetLinkRecord(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_StartingPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].ClearExTodayRecord();
 		}
 
 		for(int i = 0;i < ConstValue.s_PitcherForTeamUpgradeNum-ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			// Substitute pitchers likewise start right after the last starting pitcher slot.
-			PlayerCard card = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, ConstValue.s_PitcherForUniformNum + i);
+			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, ConstValue.s_PitcherForUniformNum + i);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetCardInfo(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetCardInfo(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].SetLinkRecord(card);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)GlobalDefine.OFFLINEGAME_SIDE._AWAY].m_SubPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].ClearExTodayRecord();
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
+using CAGE4137;
 
 public partial class GameDataStorage
 {

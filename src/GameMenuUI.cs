@@ -206,7 +206,7 @@ public class GameMenuUI
 		
 		m_CardChangeButton = GameObject.Find("CardChangeButton");
 		
-		LevelManager manager = GlobalData.GetLevelManager();		
+		s_LevelManager manager = GlobalData.GetLevelManager();		
 		m_CommonStringTBL = manager.m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL) as BCommonStringTBL;
 	}
 	

@@ -452,13 +452,13 @@ public class GameNetworkManager
 
         switch (btEncriptType)
         {
-            case (byte)HEADER_ENCRYPT_TYPE.EHET_AES128:
+            case (byte)PACKET_ENCRYPT_TYPE.pET_AES:
                 {
                     cipherDatas = m_Cipher.Encrypt(plainDatas);
                     System.Buffer.BlockCopy(cipherDatas, 0, m_SendTempBuffer, usHeaderSize, cipherDatas.Length);
                 }
                 break;
-            case (byte)HEADER_ENCRYPT_TYPE.EHET_XOR:
+            case (byte)PACKET_ENCRYPT_TYPE.pET_XOR:
                 {
                     cipherDatas = m_Cipher.DecryptXOR(plainDatas, (byte)(m_SendCount + 1));
                     System.Buffer.BlockCopy(cipherDatas, 0, m_SendTempBuffer, usHeaderSize, cipherDatas.Length);
@@ -686,13 +686,13 @@ public class GameNetworkManager
 
         switch (btEncriptType)
         {
-            case (byte)HEADER_ENCRYPT_TYPE.EHET_AES128:
+            case (byte)PACKET_ENCRYPT_TYPE.pET_AES:
                 {
                     cipherDatas = m_Cipher.Encrypt(plainDatas);
                     System.Buffer.BlockCopy(cipherDatas, 0, m_SendBuffer, usHeaderSize, cipherDatas.Length);
                 }
                 break;
-            case (byte)HEADER_ENCRYPT_TYPE.EHET_XOR:
+            case (byte)PACKET_ENCRYPT_TYPE.pET_XOR:
                 {
                     cipherDatas = m_Cipher.DecryptXOR(plainDatas, (byte)(m_SendCount + 1));
                     System.Buffer.BlockCopy(cipherDatas, 0, m_SendBuffer, usHeaderSize, cipherDatas.Length);
@@ -757,12 +757,12 @@ public class GameNetworkManager
         byte[] plainDatas = null;
         switch (btEncryptType)
         {
-            case (byte)HEADER_ENCRYPT_TYPE.EHET_AES128:
+            case (byte)PACKET_ENCRYPT_TYPE.pET_AES:
                 {
                     plainDatas = m_Cipher.Decrypt(cipherDatas);
                 }
                 break;
-            case (byte)HEADER_ENCRYPT_TYPE.EHET_XOR:
+            case (byte)PACKET_ENCRYPT_TYPE.pET_XOR:
                 {
                     plainDatas = m_Cipher.DecryptXOR(cipherDatas, (byte)m_RecvCount);
                 }
@@ -802,7 +802,7 @@ public class GameNetworkManager
         writer.Write(usDummy);
         writer.Write(usDummy);
         writer.Write(usDummy);
-        writer.Write((ushort)PROTOCAL_TYPE.CTL_REQ_AGREE_AES_KEY);
+        writer.Write((ushort)PROTOCAL_TYPE.NET_CONNECT);
         writer.Write(guid.ToByteArray(), 0, guid.ToByteArray().Length);
         writer.Write((byte)eCP_DEVICE_TYPE.VAL_DEVICE_IOS);
         writer.Write(u8Key, 0, u8Key.Length);
@@ -812,13 +812,13 @@ public class GameNetworkManager
         ushort usHeaderChecksum = 0;
         ushort usBufferSize = 0;
         byte btSequence = 0;
-        PacketEncrpt((byte)HEADER_ENCRYPT_TYPE.EHET_KEY_EXCHANGE, moveSeekPoint, out usHeaderChecksum, out usBufferSize, out btSequence);
+        PacketEncrpt((byte)PACKET_ENCRYPT_TYPE.pET_NONE, moveSeekPoint, out usHeaderChecksum, out usBufferSize, out btSequence);
 
         // encrypt finish
         // make header
         writer.Seek((int)headerSeekPoint, SeekOrigin.Begin);
         writer.Write(usBufferSize);
-        writer.Write((byte)HEADER_ENCRYPT_TYPE.EHET_KEY_EXCHANGE);
+        writer.Write((byte)PACKET_ENCRYPT_TYPE.pET_NONE);
         writer.Write(btSequence);
         writer.Write(usHeaderChecksum);
 

@@ -273,7 +273,7 @@ public class GameOptionSceneManager : MonoBehaviourExtend, INetwork
     protected void OnUseItem_BuyButton()
     {
         // Jumps to the item shop at a fixed item entry, then pushes the shop scene.
-        GlobalData.GetLevelManager().SetShopJump(SmashShopUI.E_SHOP_TYPE.E_SHOP_TYPE_ITEM, 3300014);
+        GlobalData.GetLevelManager().SetShopJump(3, 3300014);
         LEVEL_MANAGER.PushScene(GameScene.ShopScene, false);
     }
 
@@ -364,7 +364,7 @@ public class GameOptionSceneManager : MonoBehaviourExtend, INetwork
                     byte byResult = NETMANAGER.Read.ReadByte();
                     Int32 nowItemUniqueID = NETMANAGER.Read.ReadInt32();
 
-                    if (byResult == (byte)ERROR.ER_SUCCESS)
+                    if (byResult == 0)
                     {
                         // 서버에서 클라정보 초기화 요청
                         bool isPrevCash = false;

@@ -4,7 +4,19 @@ using System.Collections.Generic;
 
 internal class TeamRankComparer : IComparer<TeamResult>{
 	public int Compare(TeamResult x, TeamResult y) {
-		// Descending win rate, so the highest rate comes first.
+		// Descending win rate; on a tie the player's own team comes first, then more wins, then
+		// fewer losses.
+		if(y.m_Avg.CompareTo(x.m_Avg) == 0)
+		{
+			if(y.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				return 1;
+			if(x.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				return -1;
+			if(y.m_Record.m_Win.CompareTo(x.m_Record.m_Win) == 0)
+				return x.m_Record.m_Lose.CompareTo(y.m_Record.m_Lose);
+			else
+				return y.m_Record.m_Win.CompareTo(x.m_Record.m_Win);
+		}
 		return y.m_Avg.CompareTo(x.m_Avg);
 	}
 }
@@ -24,19 +36,19 @@ internal class PlayerGameRankComparer : IComparer<PlayerCard>{
 
 internal class PlayerMonthGPRankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		return y.GetMonthBattingPower().CompareTo(x.GetMonthBattingPower());
+		return y.GetMonthRecordValue(PLAYERCARD_RECORD.GONG_POINT).CompareTo(x.GetMonthRecordValue(PLAYERCARD_RECORD.GONG_POINT));
 	}
 }
 
 internal class PlayerSeasonGPRankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		return y.GetBattingPower().CompareTo(x.GetBattingPower());
+		return y.GetTotalRecordValue(PLAYERCARD_RECORD.GONG_POINT).CompareTo(x.GetTotalRecordValue(PLAYERCARD_RECORD.GONG_POINT));
 	}
 }
 
 internal class PlayerTotalGPRankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		return y.GetTotalRecord().GetBattingPower().CompareTo(x.GetTotalRecord().GetBattingPower());
+		return y.GetTotalRecordValue(PLAYERCARD_RECORD.GONG_POINT).CompareTo(x.GetTotalRecordValue(PLAYERCARD_RECORD.GONG_POINT));
 	}
 }
 
@@ -128,8 +140,8 @@ internal class PitcherInningRankComparer : IComparer<PlayerCard>{
 
 internal class PitcherERARankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		// ERA and WHIP sort in ascending order, because lower is better. Every other comparer
-		// sorts in descending order.
+		// ERA, WHIP, losses, walks and runs sort in ascending order, because lower is better.
+		// Every other comparer sorts in descending order.
 		return x.GetTotalRecord().GetERA().CompareTo(y.GetTotalRecord().GetERA());
 	}
 }
@@ -143,7 +155,7 @@ internal class PitcherWinRankComparer : IComparer<PlayerCard>{
 
 internal class PitcherLoseRankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		return y.GetTotalRecordValue(PLAYERCARD_RECORD.LOSE).CompareTo(x.GetTotalRecordValue(PLAYERCARD_RECORD.LOSE));
+		return x.GetTotalRecordValue(PLAYERCARD_RECORD.LOSE).CompareTo(y.GetTotalRecordValue(PLAYERCARD_RECORD.LOSE));
 	}
 }
 
@@ -168,13 +180,13 @@ internal class PitcherSORankComparer : IComparer<PlayerCard>{
 
 internal class PitcherBBRankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		return y.GetTotalRecordValue(PLAYERCARD_RECORD.P_BALLS).CompareTo(x.GetTotalRecordValue(PLAYERCARD_RECORD.P_BALLS));
+		return x.GetTotalRecordValue(PLAYERCARD_RECORD.P_BALLS).CompareTo(y.GetTotalRecordValue(PLAYERCARD_RECORD.P_BALLS));
 	}
 }
 
 internal class PitcherRunsRankComparer : IComparer<PlayerCard>{
 	public int Compare(PlayerCard x, PlayerCard y) {
-		return y.GetTotalRecordValue(PLAYERCARD_RECORD.P_RUNS).CompareTo(x.GetTotalRecordValue(PLAYERCARD_RECORD.P_RUNS));
+		return x.GetTotalRecordValue(PLAYERCARD_RECORD.P_RUNS).CompareTo(y.GetTotalRecordValue(PLAYERCARD_RECORD.P_RUNS));
 	}
 }
 
@@ -218,8 +230,8 @@ public class GameRankData {
 		
 		// The arrays are sized by the MAX values, and each slot is indexed by the matching
 		// title-holder type.
-		m_Batter = new PlayerCard[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_MAX];
-		m_Pitcher = new PlayerCard[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_MAX];
+		m_Batter = new PlayerCard[(int)BATTER_HOF.eBHOF_MAX];
+		m_Pitcher = new PlayerCard[(int)PITCHER_HOF.ePHOF_MAX];
 
 		return true;
 	}
@@ -903,11 +915,11 @@ public class GameRankData {
 	
 	public void ClearTitleHolder()
 	{
-		for(int i = 0; i < (int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_MAX; i++) {
+		for(int i = 0; i < (int)BATTER_HOF.eBHOF_MAX; i++) {
 			m_Batter[i] = null;
 		}
 		
-		for(int i = 0; i < (int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_MAX; i++) {
+		for(int i = 0; i < (int)PITCHER_HOF.ePHOF_MAX; i++) {
 			m_Pitcher[i] = null;
 		}
 	}
@@ -934,9 +946,9 @@ public class GameRankData {
 			{
 				// The slot is only ever overwritten here, never cleared. If no player qualifies,
 				// the holder from the previous call remains unless ClearTitleHolder has run.
-				m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_HR] = ranklist[i];
+				m_Batter[(int)BATTER_HOF.eBHOF_HR] = ranklist[i];
 				
-				if(m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_HR].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Batter[(int)BATTER_HOF.eBHOF_HR].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -964,9 +976,9 @@ public class GameRankData {
 			
 			if(ranklist[i].GetTotalRecord().GetAVG() == prev)
 			{
-				m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_AVG] = ranklist[i];
+				m_Batter[(int)BATTER_HOF.eBHOF_AVG] = ranklist[i];
 				
-				if(m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_AVG].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Batter[(int)BATTER_HOF.eBHOF_AVG].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -993,9 +1005,9 @@ public class GameRankData {
 			
 			if(ranklist[i].GetTotalRecordValue(PLAYERCARD_RECORD.RBI) == prev)
 			{
-				m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_RBI] = ranklist[i];
+				m_Batter[(int)BATTER_HOF.eBHOF_RBI] = ranklist[i];
 				
-				if(m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_RBI].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Batter[(int)BATTER_HOF.eBHOF_RBI].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -1021,9 +1033,9 @@ public class GameRankData {
 
 			if(ranklist[i].GetTotalRecordValue(PLAYERCARD_RECORD.STEAL_SUCCESS) == prev)
 			{
-				m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_SB] = ranklist[i];
+				m_Batter[(int)BATTER_HOF.eBHOF_SB] = ranklist[i];
 				
-				if(m_Batter[(int)CACHE_BATTER_TITLE_HOLDER_TYPE.eCBTHT_SB].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Batter[(int)BATTER_HOF.eBHOF_SB].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -1051,9 +1063,9 @@ public class GameRankData {
 			
 			if(ranklist[i].GetTotalRecordValue(PLAYERCARD_RECORD.WIN) == prev)
 			{
-				m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_WIN] = ranklist[i];
+				m_Pitcher[(int)PITCHER_HOF.ePHOF_W] = ranklist[i];
 				
-				if(m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_WIN].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Pitcher[(int)PITCHER_HOF.ePHOF_W].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -1081,9 +1093,9 @@ public class GameRankData {
 			
 			if(ranklist[i].GetTotalRecord().GetERA() == prev)
 			{
-				m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_ERA] = ranklist[i];
+				m_Pitcher[(int)PITCHER_HOF.ePHOF_ERA] = ranklist[i];
 				
-				if(m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_ERA].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Pitcher[(int)PITCHER_HOF.ePHOF_ERA].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -1109,9 +1121,9 @@ public class GameRankData {
 			
 			if(ranklist[i].GetTotalRecordValue(PLAYERCARD_RECORD.P_STRIKEOUTS) == prev)
 			{
-				m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_SO] = ranklist[i];
+				m_Pitcher[(int)PITCHER_HOF.ePHOF_SO] = ranklist[i];
 				
-				if(m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_SO].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Pitcher[(int)PITCHER_HOF.ePHOF_SO].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}
@@ -1137,9 +1149,9 @@ public class GameRankData {
 			
 			if(ranklist[i].GetTotalRecordValue(PLAYERCARD_RECORD.SAVE) == prev)
 			{
-				m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_SAVE] = ranklist[i];
+				m_Pitcher[(int)PITCHER_HOF.ePHOF_S] = ranklist[i];
 				
-				if(m_Pitcher[(int)CACHE_PITCHER_TITLE_HOLDER_TYPE.ePTHT_SAVE].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+				if(m_Pitcher[(int)PITCHER_HOF.ePHOF_S].GetTeamID() == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 					break;
 				
 			}

@@ -1384,7 +1384,7 @@ public class GameRule
     /// </summary>
     public static int GetDefaultPicherPitchPos(BPlayerCardBaseInfo pData)
     {
-        for (BPLAYER_STATPICTH idx = BPLAYER_STATPICTH.eBPSP_PITCH1; idx < BPLAYER_STATPICTH.eBPSP_MAX; ++idx)
+        for (BPLAYER_STATPICTH idx = BPLAYER_STATPICTH.eBPSP_PITCH1; idx < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++idx)
         {
             int type = pData.GetPitcherPitchType((BPLAYER_PITCH)idx);
             if (type > 0)
@@ -2758,7 +2758,7 @@ public class GameRule
     /// </summary>
     public static float GetBallTypeSate(AISimulationPlayer playerData, int ballTypeID)
     {
-        for (BPLAYER_STATPICTH type = BPLAYER_STATPICTH.eBPSP_PITCH1; type < BPLAYER_STATPICTH.eBPSP_MAX; ++type)
+        for (BPLAYER_STATPICTH type = BPLAYER_STATPICTH.eBPSP_PITCH1; type < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++type)
         {
             if (ballTypeID == playerData.GetPlayerCardBaseInfo().GetPitcherPitchType((BPLAYER_PITCH)type))
             {
@@ -2771,7 +2771,7 @@ public class GameRule
 
     public static float GetBallTypeSate(BPlayerCardBaseInfo playerData, int ballTypeID)
     {
-        for (BPLAYER_STATPICTH type = BPLAYER_STATPICTH.eBPSP_PITCH1; type < BPLAYER_STATPICTH.eBPSP_MAX; ++type)
+        for (BPLAYER_STATPICTH type = BPLAYER_STATPICTH.eBPSP_PITCH1; type < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++type)
         {
             if (ballTypeID == playerData.GetPitcherPitchType((BPLAYER_PITCH)type))
             {
@@ -2790,7 +2790,7 @@ public class GameRule
     {
         turn = 0;
         count = 0;
-        for (BPLAYER_STATPICTH type = BPLAYER_STATPICTH.eBPSP_PITCH1; type < BPLAYER_STATPICTH.eBPSP_MAX; ++type)
+        for (BPLAYER_STATPICTH type = BPLAYER_STATPICTH.eBPSP_PITCH1; type < BPLAYER_STATPICTH.eBPSP_PITCH_MAX; ++type)
         {
             if (ballTypeID == playerData.GetPlayerCardBaseInfo().GetPitcherPitchType((BPLAYER_PITCH)type))
             {
@@ -2866,7 +2866,7 @@ public class GameRule
         MonoBehaviourExtend mb = GlobalData.GetGameManager();
         // The view ratio depends on the camera side: the batter view, or the thrower view in the
         // HDL scene manager's non-batter play. Every other manager uses the batter view ratio.
-        if (mb.GetClassType() == (int)GAME_CLASS_TYPE.eGCT_HDL_SCN_MGR)
+        if (mb.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
         {
             HDLSceneManager hdlScene = (HDLSceneManager)mb;
                                 if (hdlScene.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)
@@ -2908,7 +2908,7 @@ public class GameRule
 
         float fViewAngle  = 0.0f;
         MonoBehaviourExtend mb = GlobalData.GetGameManager();
-        if (mb.GetClassType() == (int)GAME_CLASS_TYPE.eGCT_HDL_SCN_MGR)
+        if (mb.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
         {
             HDLSceneManager hdlScene = (HDLSceneManager)mb;
             if (hdlScene.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER)
@@ -3537,13 +3537,13 @@ public class GameRule
                             {
                                 ushort[] conv = new[]{
                                             (ushort)BPLAYER_DEF_POSITION.eBPDP_CATCHER,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_FIRST,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_SECOND,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_THIRD,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_SHORT,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_LEFT,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_CENTER,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_RIGHT,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_1STBASE,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_2STBASE,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_3STBASE,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_SSMAN,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_LFMAN,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_CFMAN,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_RFMAN,
                                             (ushort)BPLAYER_DEF_POSITION.eBPDP_DH,
                                             };
 
@@ -3571,10 +3571,10 @@ public class GameRule
                             {
                                 ushort[] conv = new[]{
                                             (ushort)BPLAYER_DEF_POSITION.eBPDP_CATCHER,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_FIRST,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_SECOND,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_THIRD,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_SHORT,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_1STBASE,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_2STBASE,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_3STBASE,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_SSMAN,
                                             (ushort)BPLAYER_DEF_POSITION.eBPDP_DH,
                                             };
 
@@ -3601,9 +3601,9 @@ public class GameRule
                         case 102: // 외야수
                             {
                                 ushort[] conv = new[]{
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_LEFT,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_CENTER,
-                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_RIGHT,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_LFMAN,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_CFMAN,
+                                            (ushort)BPLAYER_DEF_POSITION.eBPDP_RFMAN,
                                             (ushort)BPLAYER_DEF_POSITION.eBPDP_DH,
                                             };
 
@@ -3710,12 +3710,12 @@ public class GameRule
         
         switch (iKind)
         {
-            case PLAYERCARD_KIND.ePCK_BASIC: return "베이직";      
-            case PLAYERCARD_KIND.ePCK_REGULAR: return "레귤러";      
-            case PLAYERCARD_KIND.ePCK_STAR: return "스타";           
-            case PLAYERCARD_KIND.ePCK_GOLDEN: return "골든";         
-            case PLAYERCARD_KIND.ePCK_LEGEND: return "레젼드";        
-            case PLAYERCARD_KIND.ePCK_CAREER: return "커리어하이";
+            case PLAYERCARD_KIND.BASIC: return "베이직";      
+            case PLAYERCARD_KIND.REGULAR: return "레귤러";      
+            case PLAYERCARD_KIND.STAR: return "스타";           
+            case PLAYERCARD_KIND.GOLDEN: return "골든";         
+            case PLAYERCARD_KIND.LEGEND: return "레젼드";        
+            case PLAYERCARD_KIND.CAREERHIGH: return "커리어하이";
         }
         return "-";
     }

@@ -99,6 +99,8 @@ public class GlobalData
     public static uint g_AwayRotation = 0;
 
     public static bool g_SKTV = false;
+    // Mouse input instead of touches in the scene UIs (HDLSceneUI, RJoyStick, HitLocalSceneState).
+    public static bool g_BRIRAFEN = false;
 
     /// <summary>
     /// Drops references to the prefabs, the live balls and the level manager only. The balls are

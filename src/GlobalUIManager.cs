@@ -1144,7 +1144,7 @@ public class GlobalUIManager : MonoBehaviour
 		}
 		case GameScene.PostSeasonMatchResultScene:
 		{
-			PostSeasonMatchResultSceneManager postSeasonMatchResultSceneManager = GlobalData.GetGameManager() as PostSeasonMatchResultSceneManager;
+			LeagueMatchResultSceneManager postSeasonMatchResultSceneManager = GlobalData.GetGameManager() as LeagueMatchResultSceneManager;
 			flag = postSeasonMatchResultSceneManager.OnBackButton();
 			break;
 		}

@@ -187,7 +187,7 @@ public class HDLHitScene : ClassObject
 	
 	public override int GetClassType()
 	{
-		return (int)CLASS_TYPE.CLASS_SCENE;
+		return (int)CLASS_OBJECT.eCO_HDL_HITSCENE;
 	}
 	
 	/// <summary>
@@ -713,7 +713,7 @@ public class HDLHitScene : ClassObject
 	{
 		GlobalData.DestroyAllBall();
 		
-		if( InningType.TEAM == m_HDLSceneManager.m_InningType ) m_CameraManager.ActiveCamera(eCameraType.eCT_INNINGCHANGECAMERAL);
+		if( INNING_TYPE.eIT_TOP == m_HDLSceneManager.m_InningType ) m_CameraManager.ActiveCamera(eCameraType.eCT_INNINGCHANGECAMERAL);
 		else m_CameraManager.ActiveCamera(eCameraType.eCT_INNINGCHANGECAMERAR);
 		
 		GameObject go = m_PlayerPitcher.GetBipedLinker().FindBiped( "Root_Dummy" );
@@ -2782,7 +2782,7 @@ public class HDLHitScene : ClassObject
 				 PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_2 == motion ||
 				 PLAYER_MOTION_TYPE.ePMT_B_HUTSWING_3 == motion ||
 				 PLAYER_MOTION_TYPE.ePMT_B_BUNT_CANCLE == motion || 
-				 PLAYER_MOTION_TYPE.ePMT_B_NONE == motion  ||
+				 PLAYER_MOTION_TYPE.ePMT_B_CANCEL == motion  ||
 				 PLAYER_MOTION_TYPE.ePMT_B_CANCEL_2 == motion
 				 )
 		{
@@ -3384,7 +3384,7 @@ public class HDLHitScene : ClassObject
 		
 		TeamManager m_button = m_HDLSceneManager.GetAIPlayerManager().m_AttackTeam;
 		
-		if( m_button.GetDugOutType() == BALLPARK_DUGOUT_TYPE.eBDT_VISITORS )
+		if( m_button.GetDugOutType() == TEAM_TYPE.eTM_AWAY )
 		{
 			nOurTeamPoint	= m_HDLSceneManager.m_AwayTeamPoint;
 			nOtherTeamPoint	= m_HDLSceneManager.m_HomeTeamPoint;
@@ -3426,7 +3426,7 @@ public class HDLHitScene : ClassObject
 		
 		TeamManager m_button = m_HDLSceneManager.GetAIPlayerManager().m_AttackTeam;
 		
-		if( m_button.GetDugOutType() == BALLPARK_DUGOUT_TYPE.eBDT_VISITORS )
+		if( m_button.GetDugOutType() == TEAM_TYPE.eTM_AWAY )
 		{
 			nOurTeamPoint	= m_HDLSceneManager.m_AwayTeamPoint;
 			nOtherTeamPoint	= m_HDLSceneManager.m_HomeTeamPoint;
@@ -4309,7 +4309,7 @@ public class HDLHitScene : ClassObject
 			if( fRndValue <= 3.0f )
 			{
 				uint nTeamID = GlobalData.g_OtherTeamUID;
-				if (m_HDLSceneManager.m_InningType == InningType.TEAM)
+				if (m_HDLSceneManager.m_InningType == INNING_TYPE.eIT_TOP)
 				{
 					if ( GlobalData.g_bMyHomeGround == false )
 					{

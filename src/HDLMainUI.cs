@@ -300,6 +300,14 @@ public class HDLMainUI
 	}
 
 	/// <summary>
+	/// Layouts of SetUIType beyond the full (0) and folded (1) ones.
+	/// </summary>
+	public enum eMainUIType
+	{
+		eMUIT_BROADCAST = 2,
+	}
+
+	/// <summary>
 	/// 0 is the full layout, 1 folded, 2 the folded view with no ball count. Any other value
 	/// changes nothing. The score group is moved but never hidden, so it stays visible in all three
 	/// layouts.

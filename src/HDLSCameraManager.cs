@@ -21,7 +21,7 @@ public class HDLSCameraManager
 	private Vector3		m_OrigLook		= Vector3.zero;
     public GameObject   m_MainCamera	= null;
 	public	GameObject 	m_PitchCamera    = null;
-    private eCameraType m_currCamera    = eCameraType.eCT_UICAMERA;
+    private eCameraType m_currCamera    = eCameraType.eCT_NONE;
 	public float		m_CameraPlayTime = 0f;
 	private bool		m_bTraceBall	= false;
     private BCameraData m_CurrCameraData = null;

@@ -44,7 +44,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 		if( GlobalData.g_bLeagueMode == true ) {
 			if(m_LevelManager.m_GameDataStorage.m_LocalGameData.m_IsLeaguePlayLevelHard == false)
 			{
-				cBGlobalConstTBL.SetLevel( GLOBAL_CONST_LEVEL.eGCL_EASY );
+				cBGlobalConstTBL.SetLevel( GLOBAL_CONST_LEVEL.eGCL_NORMAL );
 			}
 			else
 			{
@@ -59,7 +59,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 		{
 			if(m_LevelManager.m_GameDataStorage.m_LocalGameData.m_IsExercisePlayLevelHard == false)
 			{
-				cBGlobalConstTBL.SetLevel( GLOBAL_CONST_LEVEL.eGCL_EASY );
+				cBGlobalConstTBL.SetLevel( GLOBAL_CONST_LEVEL.eGCL_NORMAL );
 			}
 			else
 			{
@@ -92,7 +92,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 				else
 					m_PlayType = PLAY_SCENE_TYPE.ePST_BATTER;
 
-				if( m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type == AILeagueSimulationManager.eTYPE.eT_EXERCISE )
+				if( m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Type == eGAME_PLAY_TYPE.eGPT_ALL )
 				{
 					m_LevelManager.m_MissionManager.AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE.CHECK_MANUALPLAY, 1, true);
 				}
@@ -117,9 +117,9 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 				// player's. With m_InningType home the home team fields, so a home player pitches
 				// and an away player bats.
 				if(GlobalData.g_bMyHomeGround == true)
-					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_HOME)? PLAY_SCENE_TYPE.ePST_PITCHER : PLAY_SCENE_TYPE.ePST_BATTER;
+					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_TOP)? PLAY_SCENE_TYPE.ePST_PITCHER : PLAY_SCENE_TYPE.ePST_BATTER;
 				else
-					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_HOME)? PLAY_SCENE_TYPE.ePST_BATTER : PLAY_SCENE_TYPE.ePST_PITCHER;
+					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_TOP)? PLAY_SCENE_TYPE.ePST_BATTER : PLAY_SCENE_TYPE.ePST_PITCHER;
 			}
 
 			// In the postseason both sides use the same rotation slot, cycling through five: for
@@ -221,12 +221,12 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 				if(GlobalData.g_bMyHomeGround == true)
 				{
 					GlobalData.g_OtherTeamUID		= m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[0].m_UID;
-					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_HOME)? PLAY_SCENE_TYPE.ePST_PITCHER : PLAY_SCENE_TYPE.ePST_BATTER;
+					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_TOP)? PLAY_SCENE_TYPE.ePST_PITCHER : PLAY_SCENE_TYPE.ePST_BATTER;
 				}
 				else
 				{
 					GlobalData.g_OtherTeamUID		= m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[1].m_UID;
-					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_HOME)? PLAY_SCENE_TYPE.ePST_BATTER : PLAY_SCENE_TYPE.ePST_PITCHER;
+					m_PlayType 			= (m_InningType == INNING_TYPE.eIT_TOP)? PLAY_SCENE_TYPE.ePST_BATTER : PLAY_SCENE_TYPE.ePST_PITCHER;
 				}
 			}
 
@@ -466,7 +466,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 
 		// In the home half-inning the away team bats and the home team fields. The attack and
 		// defense sides must be set before InitializeInning.
-		if( m_InningType == INNING_TYPE.eIT_HOME )
+		if( m_InningType == INNING_TYPE.eIT_TOP )
 		{
 			m_AIPlayerManager.SetAttackTeam( TEAM_TYPE.eTM_AWAY );
 			m_AIPlayerManager.SetDefenseTeam( TEAM_TYPE.eTM_HOME );

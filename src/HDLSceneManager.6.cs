@@ -124,7 +124,7 @@ partial class HDLSceneManager
         m_AIPlayerManager.ChangeDefencePlayer(defencePlayer, changePlayer);
         m_AIPlayerManager.InitilaizeResetHitter();
         m_HDLHitScene.m_AutoTrackingStartPos = Vector3.zero;
-        if (changePlayer.GetAIRole() == AIDEF_PLAYER_ROLE.eADPR_CATCHER)
+        if (changePlayer.GetAIRole() == AIPLAYER_ROLE.eAPR_CATCHER)
         {
             m_HDLHitScene.m_PlayerCatcher = changePlayer;
         }

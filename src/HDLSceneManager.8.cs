@@ -1,9 +1,5 @@
 using System;
-using Friday;
 using UnityEngine;
-using HDLEnum;
-using HDJsonType;
-using HDJson;
 
 public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
 {

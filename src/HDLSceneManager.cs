@@ -677,7 +677,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
 
         // Running commands are refused while a dead-ball advance is in progress, since runners
         // move automatically then.
-        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEADADVANCE_TYPE.eABDAT_NONE)
+        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEAD_ADVANCE_TYPE.eABDAT_NONE)
         {
             return;
         }
@@ -701,7 +701,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             return;
         }
 
-        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEADADVANCE_TYPE.eABDAT_NONE)
+        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEAD_ADVANCE_TYPE.eABDAT_NONE)
         {
             return;
         }
@@ -725,7 +725,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             return;
         }
 
-        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEADADVANCE_TYPE.eABDAT_NONE)
+        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEAD_ADVANCE_TYPE.eABDAT_NONE)
         {
             return;
         }
@@ -749,7 +749,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             return;
         }
 
-        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEADADVANCE_TYPE.eABDAT_NONE)
+        if (m_AIPlayerManager.GetAIBallDeadAdvanceType() != AI_BALL_DEAD_ADVANCE_TYPE.eABDAT_NONE)
         {
             return;
         }

@@ -254,7 +254,7 @@ public class HDLSceneUI : SceneUI
 		m_UIList = new List<GameUIElement>();
 	}
 	
-	public override int GetClassType() { return (int)CLASS_TYPE.eCT_SCENEUI; }
+	public override int GetClassType() { return (int)SCENEUI_TYPE.eSUT_PLAY_SCENE; }
 	
 	~HDLSceneUI()
 	{
@@ -1116,7 +1116,7 @@ public class HDLSceneUI : SceneUI
 		
 		MonoBehaviourExtend pa = GlobalData.GetGameManager();
 		
-		if(pa.GetClassType() == (int)CLASS_TYPE.eCT_SCENEMANAGER)
+		if(pa.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
 		{
 			HDLSceneManager pB = pa as HDLSceneManager;
 			
@@ -1419,7 +1419,7 @@ public class HDLSceneUI : SceneUI
 		
 		// Each call instantiates a new ball group. They pile up under m_PitchZone until
 		// ClearPitchZoneBall destroys them.
-		GameObject newBallObject = Instantiate(Resources.Load("UI/PitchZone_BallGroup")) as GameObject;
+		GameObject newBallObject = GameObject.Instantiate(Resources.Load("UI/PitchZone_BallGroup")) as GameObject;
 		
 		UIButton[] buttons = newBallObject.GetComponentsInChildren<UIButton>();
 		
@@ -1496,7 +1496,7 @@ public class HDLSceneUI : SceneUI
 	{
 		for(int i=0; i<m_PitchZoneBallList.Count; i++)
 		{
-			Destroy(m_PitchZoneBallList[i]);
+			GameObject.Destroy(m_PitchZoneBallList[i]);
 		}
 		
 		m_PitchZoneBallList.Clear();

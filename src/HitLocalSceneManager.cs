@@ -116,7 +116,7 @@ public class HitLocalSceneManager : MonoBehaviourExtend {
     // ===========================================================================
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_HLMANAGER;
+        return (int)GAMEMANAGER_TYPE.eGMT_HIT_LOCALMANAGER;
     }
 
     void Start()
@@ -1441,7 +1441,7 @@ public class HitLocalSceneManager : MonoBehaviourExtend {
         // The scene packet is sent before the result packet. The result packet alone is
         // AES-encrypted.
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-        NETMANAGER.Write.Serialize((byte)GameScene.HomerunDerby);
+        NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_HOMERUN);
         NETMANAGER.Write.SerializeEnd();
 
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_HOMERUNDERBY_RESULT);

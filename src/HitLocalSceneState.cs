@@ -324,7 +324,7 @@ public class HitLocalSceneState : SceneState
             }
         }
 
-        GlobalData.GetTutorialManager().ActiveTutorial( (int)TUTORIAL_ID.eTI_DEFENSE_IMPACT_BOX, false );
+        GlobalData.GetTutorialManager().ActiveTutorial( 25, false );
     }
 
     void OnExitStealBase()

@@ -69,7 +69,7 @@ public class HitLocalSceneUI : SceneUI
     }
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.HITLOCALSCENEUI;
+        return (int)SCENEUI_TYPE.eSUT_HIT_LOCALSCENE;
     }
 
     //------------------------------------------------------------------------------------
@@ -208,14 +208,14 @@ public class HitLocalSceneUI : SceneUI
 
         // SetRStickTexture indexes this array by eRSTICK_TYPE. Any type added to the enum needs a
         // texture here, or the stick gets a null texture.
-        m_RightStickTexture = new Texture[(int)eRSTICK_TYPE.MAX_RSTICK];
-        m_RightStickTexture[(int)eRSTICK_TYPE.JOYSTICK] = Resources.Load("UITexture/joystick_img") as Texture;
-        m_RightStickTexture[(int)eRSTICK_TYPE.READY] = Resources.Load("UITexture/btn_ready_active") as Texture;
-        m_RightStickTexture[(int)eRSTICK_TYPE.SWING] = Resources.Load("UITexture/btn_swing_active") as Texture;
-        m_RightStickTexture[(int)eRSTICK_TYPE.SELECTBALL] = Resources.Load("UITexture/btn_selectball_active") as Texture;
-        m_RightStickTexture[(int)eRSTICK_TYPE.PITCHING] = Resources.Load("UITexture/btn_pitching_active") as Texture;
-        m_RightStickTexture[(int)eRSTICK_TYPE.RELAY] = Resources.Load("UITexture/btn_relay_active") as Texture;
-        m_RightStickTexture[(int)eRSTICK_TYPE.SKIP] = Resources.Load("UITexture/btn_skip_active") as Texture;
+        m_RightStickTexture = new Texture[(int)eRSTICK_TYPE.eRT_MAX];
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_NORMAL] = Resources.Load("UITexture/joystick_img") as Texture;
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_BATTING_READY] = Resources.Load("UITexture/btn_ready_active") as Texture;
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_BATTING_SWING] = Resources.Load("UITexture/btn_swing_active") as Texture;
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_PITCHING_SELECT] = Resources.Load("UITexture/btn_selectball_active") as Texture;
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_PITCHING_THROW] = Resources.Load("UITexture/btn_pitching_active") as Texture;
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_PITCHING_RELAY] = Resources.Load("UITexture/btn_relay_active") as Texture;
+        m_RightStickTexture[(int)eRSTICK_TYPE.eRT_SKIP] = Resources.Load("UITexture/btn_skip_active") as Texture;
 
         m_BatterObjectList = new List<GameObject>();
 
@@ -512,7 +512,7 @@ public class HitLocalSceneUI : SceneUI
             return;
 
         // Both branches do the same thing. The predict-box path is not used here.
-        if(m_SceneManager.GetClassType() == (int)CLASS_TYPE.HITLOCALSCENEMANAGER)
+        if(m_SceneManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_HIT_LOCALMANAGER)
         {
             AdjustContactBox(mousePos, bCenter);
         }
@@ -553,7 +553,7 @@ public class HitLocalSceneUI : SceneUI
 
         Camera mainCamera = null;
         float fPower = 0.0f;
-        if (m_SceneManager.GetClassType() == (int)CLASS_TYPE.HITLOCALSCENEMANAGER)
+        if (m_SceneManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_HIT_LOCALMANAGER)
         {
             fPower = (m_SceneManager as HitLocalSceneManager).m_PlayerBatter.m_AIPlayerData.BatterPower();
             mainCamera = (m_SceneManager as HitLocalSceneManager).m_MainCamera;
@@ -761,7 +761,7 @@ public class HitLocalSceneUI : SceneUI
 
         // Only the batter-view play type in that manager uses the throw-view ratio's counterpart.
         // Every other manager always uses fHitViewThrowRatio.
-        if (m_GameManager.GetClassType() == (int)CLASS_TYPE.HOMERUNSCENEMANAGER)
+        if (m_GameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
         {
             HDLSceneManager HomerunMgr = m_GameManager as HDLSceneManager;
 

@@ -76,7 +76,7 @@ public class JudgeMananager {
 	/// </summary>
 	public void ApplyShadow( SHADOW_OPTION shOption )
 	{
-		if( shOption == SHADOW_OPTION.eSO_NONE )
+		if( shOption == SHADOW_OPTION.eSHO_NONE )
 		{
 			foreach( AIPlayer judgePlayer in m_JudgeList )
 			{

@@ -2,12 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public enum LEAGUE_SCHEDULE_CACHE_TYPE
-{
-    eLSCT_SCHEDULE = 0,
-    eLSCT_RANK,
-}
- 
 /// <summary>
 /// Pool of reusable list rows, one queue per LEAGUE_SCHEDULE_CACHE_TYPE value; rows go back with
 /// DestroySlot rather than being destroyed.

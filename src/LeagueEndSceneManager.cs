@@ -20,7 +20,7 @@ public class LeagueEndSceneManager : MonoBehaviourExtend, INetwork
 
     public override int GetClassType()
     {
-        return (int)GAMEMANAGER_TYPE.GMT_LEAGUE_END;
+        return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_END;
     }
 
 	private void Start()
@@ -191,7 +191,7 @@ public class LeagueEndSceneManager : MonoBehaviourExtend, INetwork
         {
             case LEAGUE_END_PAGE.eLEP_RANK:
                 {
-                    if (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason == (byte)SEASON.eSEASON_7)
+                    if (LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueSeason == (byte)LEAGUE_DEFINE.eLD_REGULAR_LEAGUE_COUNT)
                     {
                         m_Page = LEAGUE_END_PAGE.eLEP_REWARD_SELECT;
 
@@ -307,7 +307,7 @@ public class LeagueEndSceneManager : MonoBehaviourExtend, INetwork
     void _NOTIFY_GAME_SCENE()
     {
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-        NETMANAGER.Write.Serialize((byte)GAME_SCENE_TYPE.GST_LEAGUE);	// Scene NUMBER
+        NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_GAME);	// Scene NUMBER
         NETMANAGER.Write.SerializeEnd();
     }
 

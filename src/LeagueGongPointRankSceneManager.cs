@@ -19,7 +19,7 @@ public class LeagueGongPointRankSceneManager : MonoBehaviourExtend
 
     public override int GetClassType()
     {
-        return (int)GAMEMANAGER_TYPE.GMT_LEAGUE_END;
+        return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_END;
     }
 
     private void Start()

@@ -25,7 +25,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 	#region System
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS_ENUM.eGCE_SCENE_MANAGER;
+		return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_HALL_OF_FAME;
 	}//end GetClassType
 	
 	void Start()
@@ -109,7 +109,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 			// pitcher and best-position titles.
 			int TitleCount = 0;
 				// 타자
-				for(BATTER_HOF j = BATTER_HOF.eBHOF_FIRST; j < BATTER_HOF.eBHOF_MAX; ++j)
+				for(BATTER_HOF j = BATTER_HOF.eBHOF_HR; j < BATTER_HOF.eBHOF_MAX; ++j)
 				{
 					HallOfFameBatterRecord titleHolder = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.GetHOFBatter(j, (byte)i);	
 					if(titleHolder != null)
@@ -122,7 +122,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 				}//end for j
 
 				// 투수
-				for(PITCHER_HOF j = PITCHER_HOF.ePHOF_FIRST; j < PITCHER_HOF.ePHOF_MAX; ++j)
+				for(PITCHER_HOF j = PITCHER_HOF.ePHOF_W; j < PITCHER_HOF.ePHOF_MAX; ++j)
 				{
 					HallOfFamePitcherRecord titleHolder = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.GetHOFPitcher(j, (byte)i);	
 					if(titleHolder != null)
@@ -135,7 +135,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 				}//end for j
 
 				// 골든글러브
-				for(BPLAYER_DEF_POSITION j = BPLAYER_DEF_POSITION.eBPDP_FIRST; j < BPLAYER_DEF_POSITION.eBPDP_MAX; ++j)
+				for(BPLAYER_DEF_POSITION j = BPLAYER_DEF_POSITION.eBPDP_1STBASE; j < BPLAYER_DEF_POSITION.eBPDP_BEST_MAX; ++j)
 				{
 					PlayerBaseInfo titleHolder = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.GetBestPosition(j, (byte)i);	
 					if(titleHolder != null)
@@ -209,7 +209,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 		///
 		///	타자
 		///
-		for(BATTER_HOF i = BATTER_HOF.eBHOF_FIRST; i < BATTER_HOF.eBHOF_MAX; ++i)
+		for(BATTER_HOF i = BATTER_HOF.eBHOF_HR; i < BATTER_HOF.eBHOF_MAX; ++i)
 		{
 			HallOfFameBatterRecord titleHolder = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.GetHOFBatter(i, m_season);	
 			if(titleHolder != null)
@@ -227,7 +227,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 		///
 		///	투수
 		/// 
-		for(PITCHER_HOF i = PITCHER_HOF.ePHOF_FIRST; i < PITCHER_HOF.ePHOF_MAX; ++i)
+		for(PITCHER_HOF i = PITCHER_HOF.ePHOF_W; i < PITCHER_HOF.ePHOF_MAX; ++i)
 		{
 			HallOfFamePitcherRecord titleHolder = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.GetHOFPitcher(i, m_season);	
 			if(titleHolder != null)
@@ -368,7 +368,7 @@ public class LeagueHallOfFameSceneManager : MonoBehaviourExtend
 			BTeam Team = null;
 			string Logo = null;
 			BPlayerCardBaseInfo playerBaseInfo = new BPlayerCardBaseInfo();
-			for(BPLAYER_DEF_POSITION i = BPLAYER_DEF_POSITION.eBPDP_FIRST; i < BPLAYER_DEF_POSITION.eBPDP_MAX; ++i)
+			for(BPLAYER_DEF_POSITION i = BPLAYER_DEF_POSITION.eBPDP_1STBASE; i < BPLAYER_DEF_POSITION.eBPDP_BEST_MAX; ++i)
 			{
 				PlayerBaseInfo BestPosition = LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.GetBestPosition(i, m_season);	
 				if(BestPosition != null)

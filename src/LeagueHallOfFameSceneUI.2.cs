@@ -135,21 +135,21 @@ public class LeagueHallOfFameSceneUI
             m_BatterButton[i] = new ButtonGroup();
 
         // タイトル表示（上段
-        m_BatterButton[(int)BATTER_HOF.AVG].m_Button1 = UnityEngine.GameObject.Find("AVG1Button");    // テキストあり
-        m_BatterButton[(int)BATTER_HOF.AVG].m_Button2 = UnityEngine.GameObject.Find("AVG2Button");    // テキストなし
-        m_BatterButton[(int)BATTER_HOF.AVG].m_Text    = UnityEngine.GameObject.Find("AVGButtonText");
+        m_BatterButton[(int)BATTER_HOF.eBHOF_AVG].m_Button1 = UnityEngine.GameObject.Find("AVG1Button");    // テキストあり
+        m_BatterButton[(int)BATTER_HOF.eBHOF_AVG].m_Button2 = UnityEngine.GameObject.Find("AVG2Button");    // テキストなし
+        m_BatterButton[(int)BATTER_HOF.eBHOF_AVG].m_Text    = UnityEngine.GameObject.Find("AVGButtonText");
 
-        m_BatterButton[(int)BATTER_HOF.HR].m_Button1  = UnityEngine.GameObject.Find("HR1Button");     // テキストあり
-        m_BatterButton[(int)BATTER_HOF.HR].m_Button2  = UnityEngine.GameObject.Find("HR2Button");     // テキストなし
-        m_BatterButton[(int)BATTER_HOF.HR].m_Text     = UnityEngine.GameObject.Find("HRButtonText");
+        m_BatterButton[(int)BATTER_HOF.eBHOF_HR].m_Button1  = UnityEngine.GameObject.Find("HR1Button");     // テキストあり
+        m_BatterButton[(int)BATTER_HOF.eBHOF_HR].m_Button2  = UnityEngine.GameObject.Find("HR2Button");     // テキストなし
+        m_BatterButton[(int)BATTER_HOF.eBHOF_HR].m_Text     = UnityEngine.GameObject.Find("HRButtonText");
 
-        m_BatterButton[(int)BATTER_HOF.RBI].m_Button1 = UnityEngine.GameObject.Find("RBI1Button");    // テキストあり
-        m_BatterButton[(int)BATTER_HOF.RBI].m_Button2 = UnityEngine.GameObject.Find("RBI2Button");    // テキストなし
-        m_BatterButton[(int)BATTER_HOF.RBI].m_Text    = UnityEngine.GameObject.Find("RBIButtonText");
+        m_BatterButton[(int)BATTER_HOF.eBHOF_RBI].m_Button1 = UnityEngine.GameObject.Find("RBI1Button");    // テキストあり
+        m_BatterButton[(int)BATTER_HOF.eBHOF_RBI].m_Button2 = UnityEngine.GameObject.Find("RBI2Button");    // テキストなし
+        m_BatterButton[(int)BATTER_HOF.eBHOF_RBI].m_Text    = UnityEngine.GameObject.Find("RBIButtonText");
 
-        m_BatterButton[(int)BATTER_HOF.SB].m_Button1  = UnityEngine.GameObject.Find("SB1Button");     // テキストあり
-        m_BatterButton[(int)BATTER_HOF.SB].m_Button2  = UnityEngine.GameObject.Find("SB2Button");     // テキストなし
-        m_BatterButton[(int)BATTER_HOF.SB].m_Text     = UnityEngine.GameObject.Find("SBButtonText");
+        m_BatterButton[(int)BATTER_HOF.eBHOF_SB].m_Button1  = UnityEngine.GameObject.Find("SB1Button");     // テキストあり
+        m_BatterButton[(int)BATTER_HOF.eBHOF_SB].m_Button2  = UnityEngine.GameObject.Find("SB2Button");     // テキストなし
+        m_BatterButton[(int)BATTER_HOF.eBHOF_SB].m_Text     = UnityEngine.GameObject.Find("SBButtonText");
         
 
         // 投手成績タイトル
@@ -161,21 +161,21 @@ public class LeagueHallOfFameSceneUI
             m_PitcherButton[i] = new ButtonGroup();
 
         // タイトル表示（上段  
-        m_PitcherButton[(int)PITCHER_HOF.ERA].m_Button1 = UnityEngine.GameObject.Find("ERA1Button");// テキストあり
-        m_PitcherButton[(int)PITCHER_HOF.ERA].m_Button2 = UnityEngine.GameObject.Find("ERA2Button");// テキストなし
-        m_PitcherButton[(int)PITCHER_HOF.ERA].m_Text    = UnityEngine.GameObject.Find("ERAButtonText");
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_ERA].m_Button1 = UnityEngine.GameObject.Find("ERA1Button");// テキストあり
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_ERA].m_Button2 = UnityEngine.GameObject.Find("ERA2Button");// テキストなし
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_ERA].m_Text    = UnityEngine.GameObject.Find("ERAButtonText");
 
-        m_PitcherButton[(int)PITCHER_HOF.S].m_Button1   = UnityEngine.GameObject.Find("S1Button");  // テキストあり
-        m_PitcherButton[(int)PITCHER_HOF.S].m_Button2   = UnityEngine.GameObject.Find("S2Button");  // テキストなし
-        m_PitcherButton[(int)PITCHER_HOF.S].m_Text      = UnityEngine.GameObject.Find("SButtonText");
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_S].m_Button1   = UnityEngine.GameObject.Find("S1Button");  // テキストあり
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_S].m_Button2   = UnityEngine.GameObject.Find("S2Button");  // テキストなし
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_S].m_Text      = UnityEngine.GameObject.Find("SButtonText");
 
-        m_PitcherButton[(int)PITCHER_HOF.SO].m_Button1  = UnityEngine.GameObject.Find("SO1Button");// テキストあり
-        m_PitcherButton[(int)PITCHER_HOF.SO].m_Button2  = UnityEngine.GameObject.Find("SO2Button");// テキストなし
-        m_PitcherButton[(int)PITCHER_HOF.SO].m_Text     = UnityEngine.GameObject.Find("SOButtonText");
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_SO].m_Button1  = UnityEngine.GameObject.Find("SO1Button");// テキストあり
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_SO].m_Button2  = UnityEngine.GameObject.Find("SO2Button");// テキストなし
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_SO].m_Text     = UnityEngine.GameObject.Find("SOButtonText");
 
-        m_PitcherButton[(int)PITCHER_HOF.W].m_Button1   = UnityEngine.GameObject.Find("W1Button"); // テキストあり
-        m_PitcherButton[(int)PITCHER_HOF.W].m_Button2   = UnityEngine.GameObject.Find("W2Button"); // テキストなし
-        m_PitcherButton[(int)PITCHER_HOF.W].m_Text      = UnityEngine.GameObject.Find("WButtonText");
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_W].m_Button1   = UnityEngine.GameObject.Find("W1Button"); // テキストあり
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_W].m_Button2   = UnityEngine.GameObject.Find("W2Button"); // テキストなし
+        m_PitcherButton[(int)PITCHER_HOF.ePHOF_W].m_Text      = UnityEngine.GameObject.Find("WButtonText");
 
 
         m_BestPositionButtonText = UnityEngine.GameObject.Find("BestPositionButtonText");

@@ -10,7 +10,7 @@ public class LeagueHiddenSelectSceneManager : MonoBehaviourExtend
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.LEAGUE_HAL_OF_FAME_SCENE_MANAGER;
+        return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_HIDDEN_SELECT;
     }
 
     // Use this for initialization

@@ -11,7 +11,7 @@ public class LeagueIntroSceneManager : MonoBehaviourExtend
 
 	private s_LevelManager			LEVEL_MANAGER;
 
-	public override int GetClassType() { return (int)GameObjectType.LeagueIntroSceneManager; }
+	public override int GetClassType() { return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_INTRO; }
 
 	void Start () 
 	{

@@ -15,7 +15,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend, INetwork
     bool m_ToggleRankSubMenu;
 
 
-    public override int GetClassType() { return (int)GAME_OBJECT_TYPE.GOT_LEAGUE_MAIN; }
+    public override int GetClassType() { return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_MAIN; }
 
 
   /// <summary>
@@ -163,7 +163,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend, INetwork
       if(GlobalUIManager.Instance != null)
         GlobalUIManager.Instance.SceneChangeSetting();
 
-      GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialAuto.TUTORIALAUTO.CHAMP_MENU, false);//튜토리얼 자동 활성화 메시지
+      GlobalData.GetTutorialManager().ActiveTutorial(22, false);//튜토리얼 자동 활성화 메시지
 
       // Entering the menu records 1 for ENTRY_LEAGUEMENU, and OnDisable records 0 when the menu is
       // left.
@@ -352,8 +352,8 @@ public class LeagueMainSceneManager : MonoBehaviourExtend, INetwork
         {
             StartingPlayerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, (int)Index);
             MyStartBaseInfo.initialize(MyStartingBatterUIDs[Index]);
-            m_SceneUI.SetBatterInfo(Index, (BPLAYER_KIND)MyStartBaseInfo.GetKind(), (BPLAYER_GRADE)MyStartBaseInfo.GetGrade(),
-                (UInt32)MyStartBaseInfo.GetYear(), MyStartBaseInfo.GetName(), Utility.GetDefPositionString((BPLAYER_DEF_POSITION)StartingPlayerCard.GetDefensePosition()));
+            m_SceneUI.SetBatterInfo(Index, MyStartBaseInfo.GetKind(), MyStartBaseInfo.GetGrade(),
+                MyStartBaseInfo.GetYear(), MyStartBaseInfo.GetName(), Utility.GetDefPositionString((BPLAYER_DEF_POSITION)StartingPlayerCard.GetDefensePosition()));
 
                 PlayerRecord TotalRecord = StartingPlayerCard.GetTotalRecord();
                 m_SceneUI.SetBatterInfo_Stat(Index, TotalRecord.GetAVG(), StartingPlayerCard.GetTotalRecordValue(PLAYERCARD_RECORD.HOMERUN),
@@ -366,8 +366,8 @@ public class LeagueMainSceneManager : MonoBehaviourExtend, INetwork
         MyStartBaseInfo.initialize(StartingUID);
         // The rotation index is zero-based but the UI number is one-based, so slot 0 is shown as
         // pitcher 1.
-        m_SceneUI.SetPitcherInfo(RotIndex + 1, (BPLAYER_KIND)MyStartBaseInfo.GetKind(), (BPLAYER_GRADE)MyStartBaseInfo.GetGrade(),
-            (UInt32)MyStartBaseInfo.GetYear(), MyStartBaseInfo.GetName(), Utility.GetDefPositionString((BPLAYER_DEF_POSITION)StartingPlayerCard.GetDefensePosition()));
+        m_SceneUI.SetPitcherInfo(RotIndex + 1, MyStartBaseInfo.GetKind(), MyStartBaseInfo.GetGrade(),
+            MyStartBaseInfo.GetYear(), MyStartBaseInfo.GetName(), Utility.GetDefPositionString((BPLAYER_DEF_POSITION)StartingPlayerCard.GetDefensePosition()));
 
             PlayerRecord TotalRecord2 = StartingPlayerCard.GetTotalRecord();
             m_SceneUI.SetPitcherInfo_Stat(StartingPlayerCard.GetTotalRecordValue(PLAYERCARD_RECORD.GAMES), StartingPlayerCard.GetTotalRecordValue(PLAYERCARD_RECORD.WIN),
@@ -588,7 +588,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend, INetwork
             // The N_GAME_SCENE notice is sent before the start request, and the loading UI stays
             // up until A_GAME_START is answered.
             NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-            NETMANAGER.Write.Serialize((byte)NETWORK_GAME_SCENE.SERVICE_ITEM);
+            NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_GAME);
             NETMANAGER.Write.SerializeEnd();
             GameUI.ActiveLoadingUI(true, string.Empty);
 

@@ -10,7 +10,7 @@ public class LeagueMatchInfoSceneManager : MonoBehaviourExtend
 	
 	public override int GetClassType()
 	{
-		return (int)OBJECT_TYPE.LeagueMatchInfoScene;
+		return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_MATCH_INFO;
 	}
 	
 	void Start ()

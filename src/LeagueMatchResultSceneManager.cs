@@ -31,7 +31,7 @@ public class LeagueMatchResultSceneManager : MonoBehaviourExtend, INetwork {
 
 	private	int				m_LastRound		= 0;
 
-	public override int GetClassType() { return (int)SCENE_MANAGER_TYPE.eSMT_LEAGUE_MATCH_RESULT; }
+	public override int GetClassType() { return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_MATCH_RESULT; }
 	
 	// Use this for initialization
 	private void Start () {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProjectBlue.Event;
 
 public class LeagueRankSceneUI
 {

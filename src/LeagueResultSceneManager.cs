@@ -36,7 +36,7 @@ public class LeagueResultSceneManager : MonoBehaviourExtend , INetwork
 	// 0 : w 1 : era 2 : s 3 : so  
 	private HallOfFamePitcherRecord[]	m_HOFPitcher		  	= new HallOfFamePitcherRecord[ (int)PITCHER_HOF.ePHOF_MAX ];
 	
-	public override int GetClassType(){ return (int)CLASS_TYPE.CT_GAME_MANAGER; }
+	public override int GetClassType(){ return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_RESULT; }
 	
 	// Use this for initialization
 	void Start () 
@@ -134,7 +134,7 @@ public class LeagueResultSceneManager : MonoBehaviourExtend , INetwork
 			BPlayerCardBaseInfo playerCardBaseInfo	= new BPlayerCardBaseInfo();
 			
 			for( BPLAYER_DEF_POSITION ePosition = BPLAYER_DEF_POSITION.eBPDP_PITCHER ;
-			     ePosition < BPLAYER_DEF_POSITION.eBPPD_MAX ;
+			     ePosition < BPLAYER_DEF_POSITION.eBPDP_BEST_MAX ;
 			     ++ ePosition )
 			{
 				// Player 가 없을수도 있다. 
@@ -210,14 +210,14 @@ public class LeagueResultSceneManager : MonoBehaviourExtend , INetwork
 					break;
 					
 				case GAME_RESULT_RECORD_TYPE.TEAM_HR:
-					if( myTeamRecord.m_Record[(int)PLAYERCARD_RECORD.PR_HR] >= leagueGoal.m_GoalInt )
+					if( myTeamRecord.m_Record[(int)PLAYERCARD_RECORD.HOMERUN] >= leagueGoal.m_GoalInt )
 					{
 						isComplete = true;
 					}
 					break;
 					
 				case GAME_RESULT_RECORD_TYPE.TEAM_SB:
-					if( myTeamRecord.m_Record[(int)PLAYERCARD_RECORD.PR_SB] >= leagueGoal.m_GoalInt )
+					if( myTeamRecord.m_Record[(int)PLAYERCARD_RECORD.STEAL_SUCCESS] >= leagueGoal.m_GoalInt )
 					{
 						isComplete = true;
 					}
@@ -994,8 +994,8 @@ public class LeagueResultSceneManager : MonoBehaviourExtend , INetwork
 		float fAvg = myTeamRecord.GetAVG();
 		NETMANAGER.Write.Serialize( myTeamRecord.GetAVG() ); 
 		NETMANAGER.Write.Serialize( (byte) LEVEL_MANAGER.m_GameRankManager.GetMyTeamRankToERA() );
-		NETMANAGER.Write.Serialize( (ushort) myTeamRecord.m_Record[ (int)PLAYERCARD_RECORD.PR_HR ] ); 
-		NETMANAGER.Write.Serialize( (ushort) myTeamRecord.m_Record[ (int)PLAYERCARD_RECORD.PR_SB ] ); 
+		NETMANAGER.Write.Serialize( (ushort) myTeamRecord.m_Record[ (int)PLAYERCARD_RECORD.HOMERUN ] ); 
+		NETMANAGER.Write.Serialize( (ushort) myTeamRecord.m_Record[ (int)PLAYERCARD_RECORD.STEAL_SUCCESS ] ); 
 		// The casts to byte or ushort drop the higher bits, so a count above 255, or above 65535,
 		// wraps around.
 		NETMANAGER.Write.Serialize( (byte) m_batterTargetComplate ); 

@@ -26,7 +26,7 @@ public class LeagueScheduleSceneManager : MonoBehaviourExtend
     private int m_monthGame = 25;
     //------------------------------------------------------------------------
     public override int GetClassType() { 
-        return (int)CLASS_TYPE.CT_LEAGUE_SCHEDULE_SCENE_MANAGER; 
+        return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_SCHEDULE; 
     }
     //------------------------------------------------------------------------
     void Start()

@@ -20,7 +20,7 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
     private LeagueTargetData m_pitcherTargetData;
 
     //==========================================================================
-    public override int GetClassType() 		{ return (int)E_CLASS_TYPE.E_LEAGUE_TARGET_SCENE_MANAGER; }
+    public override int GetClassType() 		{ return (int)GAMEMANAGER_TYPE.eGMT_LEAGUE_TARGET; }
 
     //--------------------------------------------------------------------------
     // Desc   : 초기화
@@ -56,9 +56,9 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
         if (leagueGoalTBL.FindFromTBL(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_TeamTarget, out leagueGoal))
         {
             PlayerRecord record = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetMyTeamRecord();
-            switch (leagueGoal.m_GoalType)
+            switch ((GAME_RESULT_RECORD_TYPE)leagueGoal.m_GoalType)
             {
-                case BLeagueGoal.E_GOAL_TYPE.E_TEAM_RANK:
+                case GAME_RESULT_RECORD_TYPE.TEAM_RANK:
                     int myTeamRank = LEVEL_MANAGER.m_GameRankManager.GetMyTeamRank();
                     if (myTeamRank <= leagueGoal.m_GoalInt)
                     {
@@ -67,7 +67,7 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
                     m_teamTargetData.m_state = stringTBL.GetString(220235) + " " +
                         myTeamRank + stringTBL.GetString(220228);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_BATTER_AVG_MORE:
+                case GAME_RESULT_RECORD_TYPE.TEAM_AVG:
                     if (record.GetAVG() >= leagueGoal.m_GoalFloat)
                     {
                         m_teamTargetData.m_goal = true;
@@ -75,7 +75,7 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
                     m_teamTargetData.m_state = stringTBL.GetString(220235) + " " +
                         String.Format("{0:F3}", record.GetAVG());
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_PITCHER_ERA_LESS:
+                case GAME_RESULT_RECORD_TYPE.TEAM_ERA:
                     if (LEVEL_MANAGER.m_GameRankManager.GetMyTeamRankToERA() <= leagueGoal.m_GoalInt)
                     {
                         m_teamTargetData.m_goal = true;
@@ -83,7 +83,7 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
                     m_teamTargetData.m_state = stringTBL.GetString(220235) + " " +
                         LEVEL_MANAGER.m_GameRankManager.GetMyTeamRankToERA() + stringTBL.GetString(220228);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_WIN:
+                case GAME_RESULT_RECORD_TYPE.TEAM_SB:
                     if (record.m_Record[12] >= leagueGoal.m_GoalInt)
                     {
                         m_teamTargetData.m_goal = true;
@@ -91,7 +91,7 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
                     m_teamTargetData.m_state = stringTBL.GetString(220235) + " " +
                         record.m_Record[12] + stringTBL.GetString(220224);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_HR:
+                case GAME_RESULT_RECORD_TYPE.TEAM_HR:
                     if (record.m_Record[6] >= leagueGoal.m_GoalInt)
                     {
                         m_teamTargetData.m_goal = true;
@@ -113,21 +113,21 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
         int bat = 0;
         if (leagueGoalTBL.FindFromTBL(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_BatterTarget, out leagueGoal))
         {            
-            switch (leagueGoal.m_GoalType)
+            switch ((GAME_RESULT_RECORD_TYPE)leagueGoal.m_GoalType)
             {
-                case BLeagueGoal.E_GOAL_TYPE.E_BATTER_AVG:
+                case GAME_RESULT_RECORD_TYPE.AVG:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsAVGRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_BATTER_RBI:
+                case GAME_RESULT_RECORD_TYPE.RBI:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsRBIRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_BATTER_HIT:
+                case GAME_RESULT_RECORD_TYPE.HIT:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsHITRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_BATTER_HR:
+                case GAME_RESULT_RECORD_TYPE.HR:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsHRRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_BATTER_SB:
+                case GAME_RESULT_RECORD_TYPE.SB:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsSBRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
             }
@@ -147,21 +147,21 @@ public class LeagueTargetSceneManager : MonoBehaviourExtend {
 
         if (leagueGoalTBL.FindFromTBL(LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_PitcherTarget, out leagueGoal))
         {
-            switch (leagueGoal.m_GoalType)
+            switch ((GAME_RESULT_RECORD_TYPE)leagueGoal.m_GoalType)
             {
-                case BLeagueGoal.E_GOAL_TYPE.E_PITCHER_ERA:
+                case GAME_RESULT_RECORD_TYPE.ERA:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsERARankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_PITCHER_WIN:
+                case GAME_RESULT_RECORD_TYPE.WIN:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsWINRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_PITCHER_SAVE:
+                case GAME_RESULT_RECORD_TYPE.SAVE:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsSAVERankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_PITCHER_HOLD:
+                case GAME_RESULT_RECORD_TYPE.HOLD:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsHOLDRankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
-                case BLeagueGoal.E_GOAL_TYPE.E_PITCHER_SO:
+                case GAME_RESULT_RECORD_TYPE.K:
                     bat = LEVEL_MANAGER.m_GameRankManager.IsSORankInMyPlayer(leagueGoal.m_GoalInt);
                     break;
             }

@@ -610,7 +610,7 @@ public class LineUpUI
 	/// </summary>
 	public void ActiveFocusHomeTeam(INNING_TYPE type)
 	{
-		if( type == INNING_TYPE.TOP )
+		if( type == INNING_TYPE.eIT_TOP )
 		{
 			m_ScoreBoardFocusHomeTeam.SetActive(false);
 			m_ScoreBoardFocusAwayTeam.SetActive(true);

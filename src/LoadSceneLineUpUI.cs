@@ -1,24 +1,5 @@
 using UnityEngine;
 
-public class PlayerNameTag
-{
-    public GameObject m_GradeStar;
-    public GameObject m_Grade;
-    public GameObject m_Year;
-    public GameObject m_Name;
-}
-
-public class PlayerLineupTag
-{
-    public GameObject m_Order;
-    public GameObject m_GradeStar;
-    public GameObject m_Grade;
-    public GameObject m_Year;
-    public GameObject m_Name;
-    public GameObject m_Position;
-    public GameObject m_Focus;
-}
-
 public class LoadSceneLineUpUI
 {
     GameObject m_LineUpGroup;

@@ -1010,7 +1010,7 @@ public class LoadSceneManager : MonoBehaviourExtend
 
         // Equipment IDs are collected across every card in this pass, and -1 marks an empty equip
         // slot; Contains keeps each ID only once, so each item mesh is instantiated once later on.
-        for (int i = 0; i < (int)PLAYER_FIELD_EQUIP.eMax; i++)
+        for (int i = 0; i < (int)ITEM_EQUIP.eIE_MAX; i++)
         {
             if (Parts.m_AtkEquip[i] != -1 && !m_EquipList.Contains(Parts.m_AtkEquip[i]))
             {
@@ -1069,7 +1069,7 @@ public class LoadSceneManager : MonoBehaviourExtend
                 return;
             }
 
-            for (int j = 0; j < (int)PLAYER_FIELD_EQUIP.eMax; j++)
+            for (int j = 0; j < (int)ITEM_EQUIP.eIE_MAX; j++)
             {
                 if (Parts.m_AtkEquip[j] != -1 && !m_EquipList.Contains(Parts.m_AtkEquip[j]))
                 {
@@ -1126,7 +1126,7 @@ public class LoadSceneManager : MonoBehaviourExtend
                 return;
             }
 
-            for (int j = 0; j < (int)PLAYER_FIELD_EQUIP.eMax; j++)
+            for (int j = 0; j < (int)ITEM_EQUIP.eIE_MAX; j++)
             {
                 if (Parts.m_AtkEquip[j] != -1 && !m_EquipList.Contains(Parts.m_AtkEquip[j]))
                 {

@@ -51,7 +51,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
 
     public override int GetClassType()
     {
-        return (int)CLASS_TYPE.CT_LogoSceneManager;
+        return (int)GAMEMANAGER_TYPE.eGMT_LOGO_MANAGER;
     }
 
     #region Unity_Function
@@ -151,7 +151,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
     /// </summary>
     public void OnConnectServer()
     {
-        if (LEVEL_MANAGER.m_GameDataStorage.ReadVersion() && UnityToApp.isFenteMexiveLogined() == 0)
+        if (LEVEL_MANAGER.m_GameDataStorage.ReadVersion() && UnityToApp.isRalratiaLiveLogined() == 0)
         {
             // 게임빌라이브의 로그인을 다시 체크
             UnityToApp.requestFenteMexiveLogin();
@@ -261,7 +261,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                                 // live ID, and its reply may wipe local data.
                                 if (bRalratiaAccountUpdateNeed)
                                 {
-                                    if (UnityToApp.isFenteMexiveLogined() == 1)
+                                    if (UnityToApp.isRalratiaLiveLogined() == 1)
                                     {
                                         _REQ_RALRATIAACCOUNT_UPDATE();
                                     }
@@ -302,7 +302,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                             {
                                 LEVEL_MANAGER.m_GameDataStorage.DeleteCeritificationData();
 
-                                if (UnityToApp.isFenteMexiveLogined() == 0)
+                                if (UnityToApp.isRalratiaLiveLogined() == 0)
                                 {
                                     _REQ_GAMEACCOUNT_SEARCH_UUID(UnityToApp.getUUID());
                                 }
@@ -343,9 +343,9 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                         case 0: // 계정 정보 없다. 게임 빌 로그인 -> 게임 로그인
                             LEVEL_MANAGER.m_GameDataStorage.DeleteCeritificationData();
 
-                            LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getFenteMexiveID();
+                            LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getRalratiaLiveID();
                             LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_CeritificationKey = g;
-                            _REQ_GAMEACCOUNT_LOGIN(UnityToApp.getFenteMexiveID(), g);
+                            _REQ_GAMEACCOUNT_LOGIN(UnityToApp.getRalratiaLiveID(), g);
                             break;
 
                         case 1: // 계정 정보 있음.
@@ -362,7 +362,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                             {
                                 LEVEL_MANAGER.m_GameDataStorage.DeleteCeritificationData();
 
-                                LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getFenteMexiveID();
+                                LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getRalratiaLiveID();
                                 LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_CeritificationKey = g;
                                 _REQ_RALRATIAACCOUNT_CREATE();
                             }
@@ -381,9 +381,9 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
 
                     if (btReturn == 0)
                     {
-                        LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getFenteMexiveID();
+                        LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getRalratiaLiveID();
                         LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_CeritificationKey = g;
-                        _REQ_GAMEACCOUNT_LOGIN(UnityToApp.getFenteMexiveID(), g);
+                        _REQ_GAMEACCOUNT_LOGIN(UnityToApp.getRalratiaLiveID(), g);
                     }
                     else
                     {
@@ -400,7 +400,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                     // a later start can spot a change of live account in
                     // LIVE_PHONEBOOK_PROCESS_END.
                     LEVEL_MANAGER.m_GameDataStorage.m_version = 1;
-                    LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID = UnityToApp.getFenteMexiveID();
+                    LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID = UnityToApp.getRalratiaLiveID();
                     LEVEL_MANAGER.m_GameDataStorage.WriteVersion();
 
 
@@ -428,10 +428,10 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                             LEVEL_MANAGER.m_MissionManager.ResetMissionData();            
 
                             LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_bLogin = false;
-                            LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getFenteMexiveID();
+                            LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getRalratiaLiveID();
                             LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_CeritificationKey = g;
 
-                            _REQ_GAMEACCOUNT_LOGIN(UnityToApp.getFenteMexiveID(), g);
+                            _REQ_GAMEACCOUNT_LOGIN(UnityToApp.getRalratiaLiveID(), g);
 
                             Debug.Log("Exists Ralratia Account Restart Login !!");
                             break;
@@ -441,7 +441,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                         case 1://계정 링크시키는 충돌이 없음. DB에는 업데이트 됨.
                             LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_bLogin = true;
                             LEVEL_MANAGER.m_GameDataStorage.DeleteCeritificationData();
-                            LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getFenteMexiveID();
+                            LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_LoginName = UnityToApp.getRalratiaLiveID();
                             LEVEL_MANAGER.m_GameDataStorage.m_Ceritification.m_CeritificationKey = g;
 
                             Debug.Log("Link Ralratia Account Success!!");
@@ -722,7 +722,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.R_RALRATIAACCOUNT_LOGIN);
 
         NETMANAGER.Write.SetEncrpt(PACKET_ENCRYPT_TYPE.pET_AES);
-        NETMANAGER.Write.Serialize(UnityToApp.getFenteMexiveID());
+        NETMANAGER.Write.Serialize(UnityToApp.getRalratiaLiveID());
         NETMANAGER.Write.SerializeEnd();
         // Every request that expects a reply in this scene sets bWaitServer, which holds
         // ActiveNextScene until a handler clears it.
@@ -735,7 +735,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.R_RALRATIAACCOUNT_CREATE);
 
         NETMANAGER.Write.SetEncrpt(PACKET_ENCRYPT_TYPE.pET_AES);
-        NETMANAGER.Write.Serialize(UnityToApp.getFenteMexiveID());
+        NETMANAGER.Write.Serialize(UnityToApp.getRalratiaLiveID());
         NETMANAGER.Write.SerializeEnd();
         bWaitServer = true;
     }
@@ -744,12 +744,12 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
     {
         // The live login is checked again here because this method is reached from the login
         // reply, some time after the first check.
-        if (UnityToApp.isFenteMexiveLogined() == 1)
+        if (UnityToApp.isRalratiaLiveLogined() == 1)
         {
             GameUI.ActiveLoadingUI(true);
             NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.R_RALRATIAACCOUNT_UPDATE);
             NETMANAGER.Write.SetEncrpt(PACKET_ENCRYPT_TYPE.pET_AES);
-            NETMANAGER.Write.Serialize(UnityToApp.getFenteMexiveID());
+            NETMANAGER.Write.Serialize(UnityToApp.getRalratiaLiveID());
             NETMANAGER.Write.SerializeEnd();
             bWaitServer = true;
         }
@@ -776,7 +776,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
     /// </summary>
     void _REQ_LOGIN()
     {
-        if (UnityToApp.isFenteMexiveLogined() == 1)
+        if (UnityToApp.isRalratiaLiveLogined() == 1)
         {
             Invoke("LoginNoAnswer", 30f);
             _REQ_RALRATIAACCOUNT_LOGIN();
@@ -1050,7 +1050,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
 
     #region Ralratia_Live
 
-    public void FenteMexiveOnEvent(string arg)
+    public void RalratiaLiveOnEvent(string arg)
     {
         switch (arg)
         {
@@ -1070,7 +1070,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
             case "LIVE_PHONEBOOK_PROCESS_END":
                 {
                     //  Ralratia Live 의 로그인이 완료(성공/실패) 했을 때. 
-                    if (UnityToApp.getFenteMexiveID() != LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID)
+                    if (UnityToApp.getRalratiaLiveID() != LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID)
                     {
                         LEVEL_MANAGER.m_GameDataStorage.InitLeagueData();
                         LEVEL_MANAGER.m_GameDataStorage.DeleteLeagueData();
@@ -1087,8 +1087,8 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                         LEVEL_MANAGER.m_MyItemManager.Clear();
 
                         string str;
-                        str = string.Format("DeleteLeagueData LogoSceneManager.FenteMexiveOnEvent(LIVE_PHONEBOOK_PROCESS_END) UnityToApp.getFenteMexiveID() : {0}, LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID : {1}",
-                                            UnityToApp.getFenteMexiveID(),
+                        str = string.Format("DeleteLeagueData LogoSceneManager.FenteMexiveOnEvent(LIVE_PHONEBOOK_PROCESS_END) UnityToApp.getRalratiaLiveID() : {0}, LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID : {1}",
+                                            UnityToApp.getRalratiaLiveID(),
                                             LEVEL_MANAGER.m_GameDataStorage.m_RalratiaID);
                         LEVEL_MANAGER.LogFile(str);
                     }

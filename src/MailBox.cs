@@ -28,7 +28,7 @@ public class MailBoxSceneUI : SceneUI
 	
 	public override int GetClassType()
 	{
-		return (int)ClassInstanceManager.eClassTypeID.CLASSID_MAILBOXSCENEUI;
+		return (int)SCENEUI_TYPE.eSUT_MAILBOX;
 	}
 
 	/////////////////////////////////////////////////////////////////////////////
@@ -150,7 +150,7 @@ public class MailBoxSceneUI : SceneUI
 			ui.GetTextElement("TxtRecvItemName").Text = string.Empty;
 			switch(type)
 			{
-			case E_MAIL_ITEM_TYPE.eMIT_GENERAL:
+			case E_MAIL_ITEM_TYPE.E_ITEM:
 				ItemInfo info = null;
 				
 				BItemTBL tbl = (BItemTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL);

@@ -11,7 +11,7 @@ public class MenuManager : MonoBehaviourExtend
 	private Packet	 	m_Packet = null;
 	public override int GetClassType()
 	{
-		return (int)ClassInstanceManager.eClassTypeID.CLASSID_MAIN_MANAGER;
+		return (int)GAMEMANAGER_TYPE.eGMT_MENU_MANAGER;
 	}
 
 	private MenuSceneUI m_MenuSceneUI = null;

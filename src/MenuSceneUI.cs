@@ -35,7 +35,7 @@ public class MenuSceneUI : SceneUI
 	
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.MENUSCENE;
+		return (int)SCENEUI_TYPE.eSUT_MENU_SCENE;
 	}
 
 	void AttachUI()

@@ -262,7 +262,7 @@ public class MissionManager
 	/// This does not save the record, unlike the other Add methods. When complateCheck is false, no
 	/// mission check runs.
 	/// </summary>
-	public void AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE type, int value, bool complateCheck)
+	public void AddSystemMissionRecord(MISSION_SYSTEM_RECORD_TYPE type, int value, bool complateCheck = true)
 	{
 		m_MyMissionRecord.AddMissionRecord(type, value);
 
@@ -1998,7 +1998,7 @@ public class MissionManager
 	int IsGamePlayScene()
 	{
 		MonoBehaviourExtend activeScene= GlobalData.GetGameManager() ;
-		if ( activeScene!= null && GlobalData.GetGameManager().GetClassType() == (int)TYPE_CLASS.eTC_GamePlay )
+		if ( activeScene!= null && GlobalData.GetGameManager().GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER )
 		{
 			return 1;
 		}
@@ -2009,7 +2009,7 @@ public class MissionManager
 	int IsMainmenuScene()
 	{
 		MonoBehaviourExtend activeScene= GlobalData.GetGameManager() ;
-		if ( activeScene!= null && GlobalData.GetGameManager().GetClassType() == (int)TYPE_CLASS.eTC_MainMenu )
+		if ( activeScene!= null && GlobalData.GetGameManager().GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_SINGLE_MENU )
 		{
 			return 1;
 		}
@@ -2020,7 +2020,7 @@ public class MissionManager
 	int IsTeamMenuScene()
 	{
 		MonoBehaviourExtend activeScene= GlobalData.GetGameManager() ;
-		if ( activeScene!= null && GlobalData.GetGameManager().GetClassType() == (int)TYPE_CLASS.eTC_TeamMenu )
+		if ( activeScene!= null && GlobalData.GetGameManager().GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_MYTEAM_MANAGEMENT )
 		{
 			return 1;
 		}

@@ -24,7 +24,7 @@ public class MissionSceneManager : MonoBehaviourExtend, INetwork
 	
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.MISSION_SCENE_MANAGER;
+		return (int)GAMEMANAGER_TYPE.eGMT_MISSION;
 	}
 	
 	void Start()

@@ -74,7 +74,7 @@ public class MissionSceneUI : SceneUI
 
     private GameObject                                  m_LeftText  = null;
 
-    public override int GetClassType() { return ( int)SCENE_UI_CLASS.MISSION_SCENE_UI; }
+    public override int GetClassType() { return ( int)SCENEUI_TYPE.eSUT_MISSION; }
 
 
     /// <summary>
@@ -312,7 +312,7 @@ public class MissionSceneUI : SceneUI
         MissioinSlot newSlot = new MissioinSlot();
         newSlot.m_MissioinID = info.UID;
 
-        newSlot.m_ListContainer = Instantiate( Resources.Load( "UI/MissionSlotElement" ) ) as GameObject;
+        newSlot.m_ListContainer = GameObject.Instantiate( Resources.Load( "UI/MissionSlotElement" ) ) as GameObject;
 
         UIAdjustTool AdjustTool = new UIAdjustTool();
         AdjustTool.LoadUIInfoInObject( "MissionSlotElement_UIInfo", newSlot.m_ListContainer );
@@ -420,7 +420,7 @@ public class MissionSceneUI : SceneUI
         EmblemSlot newSlot = new EmblemSlot();
 
 
-        newSlot.m_ListContainer = Instantiate( Resources.Load( "UI/EmblemSlotElement" ) ) as GameObject;
+        newSlot.m_ListContainer = GameObject.Instantiate( Resources.Load( "UI/EmblemSlotElement" ) ) as GameObject;
 
         UIAdjustTool AdjustTool = new UIAdjustTool();
         AdjustTool.LoadUIInfoInObject( "EmblemSlotElement_UIInfo", newSlot.m_ListContainer );
@@ -609,7 +609,7 @@ public class MissionSceneUI : SceneUI
     {
         foreach( var missionslot in m_ProgressMissionSlotList)
         {
-            Destroy(missionslot.m_ListContainer);
+            GameObject.Destroy(missionslot.m_ListContainer);
         }
 
         m_ProgressMissionSlotList.Clear();
@@ -621,7 +621,7 @@ public class MissionSceneUI : SceneUI
     {
         foreach( var emblemslot in  m_EmblemSlotList )
         {
-            Destroy( emblemslot.m_ListContainer );
+            GameObject.Destroy( emblemslot.m_ListContainer );
         }
 
         m_EmblemSlotList.Clear();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BassSDK;
 using System;
 using System.Collections.Generic;
 
@@ -415,7 +414,7 @@ public class MyTeamPlayerCardManager
             if (pBTeam.m_SubBatter[i] > 0)
             {
                 pBPlayerCardBaseInfo.initialize(pBTeam.m_SubBatter[i]);
-                m_EquipBatterCardList[index].Init(0, pBTeam.m_SubBatter[i], pBPlayerCardBaseInfo.GetPlayerID(), m_MyTeamID, (int)PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, index + 1, (int)BPLAYER_DEF_POSITION.eBPDP_SUB, 
+                m_EquipBatterCardList[index].Init(0, pBTeam.m_SubBatter[i], pBPlayerCardBaseInfo.GetPlayerID(), m_MyTeamID, (int)PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, index + 1, (int)BPLAYER_DEF_POSITION.eBPDP_SUB_BATTER, 
                 pBPlayerCardBaseInfo.GetRandomCondition(), pBPlayerCardBaseInfo.GetCommonStrength(), pBPlayerCardBaseInfo.GetMaxExp());
             }
             index++;           
@@ -1658,7 +1657,7 @@ public class MyTeamPlayerCardManager
                 if (defList.Count > 0 && nDefFlag < defList.Count)
                     m_EquipBatterCardList[i].SetDefensePosition((int)defList[nDefFlag++]);
                 else
-                    m_EquipBatterCardList[i].SetDefensePosition((int)BPLAYER_DEF_POSITION.eBPDP_SUB);
+                    m_EquipBatterCardList[i].SetDefensePosition((int)BPLAYER_DEF_POSITION.eBPDP_SUB_BATTER);
             }
         }
 

@@ -19,7 +19,7 @@ public class Network_BattleModeResultSceneManager : MonoBehaviourExtend, INetwor
 	private s_NetManager NETMANAGER;
 
 	public override int GetClassType(){
-		return (int)MAIN_TYPE.MT_SCENE_MGR;
+		return (int)GAMEMANAGER_TYPE.eGMT_NETWORK_BATTLEMODE_RESULT;
 	}
 
 	void Start(){
@@ -106,9 +106,9 @@ public class Network_BattleModeResultSceneManager : MonoBehaviourExtend, INetwor
 		string _MyTeamName = LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamName;
 		string _OtherTeamName = LEVEL_MANAGER.m_GameDataStorage.m_NetworkOtherTeamData.m_teamName;		
 
-		// These scores use the simulation's own perspective (US/THEM), not home/away.
-		ushort myScore   = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)BATTLEMODE_TEAM_PERSPECTIVE.BMTP_US].m_Score;
-		ushort otherScore = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)BATTLEMODE_TEAM_PERSPECTIVE.BMTP_THEM].m_Score;
+		// The simulation keeps its teams by TEAM_TYPE: the home score, then the away score.
+		ushort myScore   = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score;
+		ushort otherScore = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score;
 		
 		// The UIDs and names are swapped into home/away order using g_bMyHomeGround.
 		m_SceneUI.SetDefaultInfo(
@@ -156,8 +156,8 @@ public class Network_BattleModeResultSceneManager : MonoBehaviourExtend, INetwor
 	{
 		if( GlobalData.g_bNetworkBattleMode )
 		{
-			ushort myScore   = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)BATTLEMODE_TEAM_PERSPECTIVE.BMTP_US].m_Score;
-			ushort otherScore = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)BATTLEMODE_TEAM_PERSPECTIVE.BMTP_THEM].m_Score;
+			ushort myScore   = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score;
+			ushort otherScore = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score;
 
 			ushort home = GlobalData.g_bMyHomeGround ? myScore : otherScore;
 			ushort away = GlobalData.g_bMyHomeGround ? otherScore : myScore;

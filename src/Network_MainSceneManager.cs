@@ -52,7 +52,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
     #region 인터페이스
     public override int GetClassType()
     {
-        return LobbyGameObject.LOBBY_MAINSCENE;
+        return (int)GAMEMANAGER_TYPE.eGMT_NETWORK_MAIN;
     }
 
     void Start()
@@ -123,7 +123,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
         if (NETMANAGER.Write != null)
         {
             NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-            NETMANAGER.Write.Serialize((byte)(KBO_SCENE.eKBO_SCENE_LOBBY_BATTLE));
+            NETMANAGER.Write.Serialize((byte)(E_SERVER_GAME_SCENE.eGS_BATTLE));
             NETMANAGER.Write.SerializeEnd();
         }
     }
@@ -380,7 +380,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
                             if (nEnemyServerGameIndex == LEVEL_MANAGER.m_GameDataStorage.m_PersonalInfo.m_nGameIndex)
                             {
                                 m_SceneUI.ActiveSearchResultPopup(false, null, 0, 0, 0, 0, 0);
-                                GameUI.ActiveOKPopup(true, 220899, null, string.Empty, LobbyGameObject.LOBBY_MAINSCENE);
+                                GameUI.ActiveOKPopup(true, 220899, null, string.Empty, 40);
                             }
                             else
                                 MatchWithSearchResult();
@@ -389,7 +389,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
                     else if (gameError == 1)
                     {
                         BCommonStringTBL tbl = (BCommonStringTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
-                        GameUI.ActiveOKPopup(true, tbl.GetString(220874), this, "ActiveSearchPopup", LobbyGameObject.LOBBY_MAINSCENE);
+                        GameUI.ActiveOKPopup(true, tbl.GetString(220874), this, "ActiveSearchPopup", 40);
                     }
                 }
                 break;
@@ -763,7 +763,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
                     {
                         m_SceneUI.ActiveSearchPopup(false);
                         BCommonStringTBL tbl = (BCommonStringTBL)GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
-                        GameUI.ActiveOKPopup(true, tbl.GetString(220361), this, "OnCloseSearchTeamNameError", LobbyGameObject.LOBBY_MAINSCENE);
+                        GameUI.ActiveOKPopup(true, tbl.GetString(220361), this, "OnCloseSearchTeamNameError", 40);
                     }
                     m_keyInput = null;
                 }
@@ -773,7 +773,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
 
     void OnCloseSearchTeamNameError()
     {
-        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, LobbyGameObject.LOBBY_MAINSCENE);
+        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, 40);
         m_SceneUI.ActiveSearchPopup(true, m_SceneUI.m_bSearchPopupExhibition);
     }
 
@@ -817,13 +817,13 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
 
     void ActiveSearchPopup()
     {
-        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, LobbyGameObject.LOBBY_MAINSCENE);
+        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, 40);
         m_SceneUI.ActiveSearchPopup(true, false);
     }
 
     void ActiveSearchPopup2()
     {
-        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, LobbyGameObject.LOBBY_MAINSCENE);
+        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, 40);
         m_SceneUI.ActiveSearchPopup(true, true);
     }
 

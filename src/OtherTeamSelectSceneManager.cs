@@ -20,7 +20,7 @@ public class OtherTeamSelectSceneManager : MonoBehaviourExtend, INetwork {
     {
     }
     public override int GetClassType() {
-        return (int)CLASS_TYPE.CT_OTHERTEAM_SELECT_MANAGER;
+        return (int)GAMEMANAGER_TYPE.eGMT_OTHER_TEAM_SELECT;
     }
     void Start()
     {
@@ -113,7 +113,7 @@ public class OtherTeamSelectSceneManager : MonoBehaviourExtend, INetwork {
             m_SceneUI.SetHomeTeamProgress(LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 
 
-            GlobalData.GetTutorialManager().ActiveTutorial(TUTORIAL_EVENT.eTUTORIAL_EVENT_080, false);
+            GlobalData.GetTutorialManager().ActiveTutorial(0, false);
         }
       
 
@@ -129,7 +129,7 @@ public class OtherTeamSelectSceneManager : MonoBehaviourExtend, INetwork {
         {
             NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
 
-            NETMANAGER.Write.Serialize((byte)eChangeSceneType.NetworkBattleMode);
+            NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_BATTLE);
 
             NETMANAGER.Write.SerializeEnd();
         }

@@ -243,7 +243,7 @@ public class OtherTeamSelectSceneUI : SceneUI
     /// <summary>
     /// UI layout info is loaded before AttachUI looks up and configures the widgets.
     /// </summary>
-    public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj)
+    public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj = null)
     {
         UIAdjustTool uiAdjust = new UIAdjustTool();
         uiAdjust.LoadUIInfo();

@@ -21,7 +21,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)13);
-        pPacket.Write((UInt32)CMD.CMD_REQUEST_CHECK_VERSION);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_REQUEST_CHECK_VERSION);
         pPacket.Write((UInt16)0);
         pPacket.Write((UInt16)2);
         pPacket.Write((Byte)1);
@@ -42,7 +42,7 @@ public class Packet
         int i;
 
         pPacket.Write((UInt16)44);
-        pPacket.Write((UInt32)CMD.CMD_REQUEST_LOGIN);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_REQUEST_LOGIN);
 
         for (i = 0; i < ID.Length; i++)
         {
@@ -72,7 +72,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE + sizeof(Byte)));
-        pPacket.Write((UInt32)CMD.CMD_ANSWER_MYROLE);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_ANSWER_MYROLE);
         pPacket.Write((Byte)eGameRole);
 
         pPacket.Flush();
@@ -88,7 +88,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE));
-        pPacket.Write((UInt32)CMD.CMD_READY);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_READY);
 
         pPacket.Flush();
 
@@ -103,7 +103,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE));
-        pPacket.Write((UInt32)CMD.CMD_LOADING_COMPLETE);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_LOADING_COMPLETE);
         
         pPacket.Flush();
 
@@ -120,7 +120,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
         
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE+sizeof(Int32)+(sizeof(Byte)*6)));
-        pPacket.Write((UInt32)CMD.CMD_TURN_RESULT);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_TURN_RESULT);
         
         pPacket.Write((Int32)hitMeters);
         pPacket.Write((Byte)playerCount);
@@ -142,7 +142,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE));
-        pPacket.Write((UInt32)CMD.CMD_TURN_COMPLETE);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_TURN_COMPLETE);
 
         pPacket.Flush();
 
@@ -157,7 +157,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE));
-        pPacket.Write((UInt32)CMD.CMD_NOTHING);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_NOTHING);
 
         pPacket.Flush();
 
@@ -172,7 +172,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE+(sizeof(float)*6)));
-        pPacket.Write((UInt32)CMD.CMD_HIT);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_HIT);
         
         pPacket.Write((float)HitPos.x);
         pPacket.Write((float)HitPos.y);
@@ -193,7 +193,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE));
-        pPacket.Write((UInt32)CMD.CMD_READY_GAME);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_READY_GAME);
 
         pPacket.Flush();
 
@@ -208,7 +208,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE));
-        pPacket.Write((UInt32)CMD.CMD_SWING);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_SWING);
 
         pPacket.Flush();
 
@@ -224,7 +224,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE+(sizeof(float)*7)));
-        pPacket.Write((UInt32)CMD.CMD_THROW_BALL);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_THROW_BALL);
         pPacket.Write((float)THPos.x);
         pPacket.Write((float)THPos.y);
         pPacket.Write((Int32)ballType);
@@ -246,7 +246,7 @@ public class Packet
         BinaryWriter pPacket = m_NetManager.PacketStart();
 
         pPacket.Write((UInt16)(GameProtocol.cfGMHEADER_SIZE+sizeof(Byte)));
-        pPacket.Write((UInt32)CMD.CMD_REQUEST_SELECT_TEAM);
+        pPacket.Write((UInt32)PACKET_TYPE.CMD_REQUEST_SELECT_TEAM);
         pPacket.Write((Byte)TeamNo);
        
         pPacket.Flush();

@@ -27,7 +27,7 @@ public class PacketWriter
     }
 
     public void SerializeStart(PROTOCAL_TYPE packetType) {
-        btEncrptType = (Byte)PACKET_ENCRYPT_TYPE.ENC_TYPE_AES_CBC_128;
+        btEncrptType = (Byte)PACKET_ENCRYPT_TYPE.pET_AES;
         bw = m_NetManager.PacketStart();
 
         Byte btEncrpt = 0;

@@ -121,6 +121,31 @@ public class PhysicsUtil
     }
 
     /// <summary>
+    /// The same point, measured along the whole bounce and roll chain of the ball. False when the
+    /// player stands beyond the end of the chain (GetZPosTime gives 0).
+    /// </summary>
+    public static bool GetNearestPosition( BallPhysics3 ball, Vector3 playerPos, out Vector3 nearestPos, out float fballTime)
+    {
+        Vector3 ballPoint = ball.GetImpactPosition(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT);
+
+        float x = Utility.Vector2Angle( new Vector2( 0, 0 ), new Vector2( playerPos.x, playerPos.z));
+
+        float y = Utility.Vector2Angle( new Vector2( 0, 0 ), new Vector2( ballPoint.x, ballPoint.z));
+
+        float fAngle = Utility.FABS(x - y);
+
+        float fBallPlayerLen = Vector2.Distance( Vector2.zero, new Vector2( playerPos.x, playerPos.z ) );
+
+        float fCatchBall = Utility.FABS( fBallPlayerLen * Mathf.Cos( fAngle * cfRadian ) );
+
+        fballTime = ball.GetZPosTime( fCatchBall );
+
+        nearestPos = ball.GetRotation() * new Vector3( 0, 0, fCatchBall );
+
+        return fballTime > 0.0f;
+    }
+
+    /// <summary>
     /// Builds a bit mask from layer indices for physics queries; an index of 32 or more wraps under
     /// C# shift rules.
     /// </summary>

@@ -60,7 +60,7 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
 
     public override int GetClassType()
     {
-        return (int)CLASS_OBJECT_TYPE.eCOT_PITCHERLOCAL_SCENE_MANAGER;
+        return (int)GAMEMANAGER_TYPE.eGMT_THROW_LOCALMANAGER;
     }
 
     // Use this for initialization

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using MiniJSON;
 
 public class PitcherLocalSceneUI : SceneUI
 {
@@ -79,7 +78,7 @@ public class PitcherLocalSceneUI : SceneUI
 
 	public override int GetClassType()
 	{
-		return (int)SCENEUI_TYPE.eSUT_PITCHER_LOCAL;
+		return (int)SCENEUI_TYPE.eSUT_THROW_LOCALSCENE;
 	}
 
 	~PitcherLocalSceneUI()
@@ -610,7 +609,7 @@ public class PitcherLocalSceneUI : SceneUI
 				case TouchPhase.Began:
 					// In the predict state a touch selects a pitch type. In every other state it
 					// moves the aim.
-					if( plsm.m_SceneState.GetSceneState() == (int)PitcherSceneState.ePI_LOCAL_PITCHING_PREDICT )
+					if( plsm.m_SceneState.GetSceneState() == (int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING )
 					{
 						PrecdictSelect( touch.position );
 						m_PredictSelect = true;
@@ -622,7 +621,7 @@ public class PitcherLocalSceneUI : SceneUI
 					break;
 
 				case TouchPhase.Moved:
-					if( plsm.m_SceneState.GetSceneState() == (int)PitcherSceneState.ePI_LOCAL_PITCHING_PREDICT )
+					if( plsm.m_SceneState.GetSceneState() == (int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING )
 					{
 						PrecdictSelect( touch.position );
 						m_PredictSelect = true;
@@ -636,7 +635,7 @@ public class PitcherLocalSceneUI : SceneUI
 				case TouchPhase.Ended:
 				case TouchPhase.Canceled:
 					{
-						if( plsm.m_SceneState.GetSceneState() == (int)PitcherSceneState.ePI_LOCAL_PITCHING_PREDICT )
+						if( plsm.m_SceneState.GetSceneState() == (int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING )
 						{
 							PrecdictSelectComplete();
 						}
@@ -657,7 +656,7 @@ public class PitcherLocalSceneUI : SceneUI
 				case TouchPhase.Canceled:
 					{
 						PitcherLocalSceneManager	plsm		= m_SceneManager as PitcherLocalSceneManager;
-						if( plsm.m_SceneState.GetSceneState() == (int)PitcherSceneState.ePI_LOCAL_PITCHING_PREDICT )
+						if( plsm.m_SceneState.GetSceneState() == (int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING )
 						{
 							PrecdictSelectComplete();
 						}
@@ -787,7 +786,7 @@ public class PitcherLocalSceneUI : SceneUI
 
 		// Only the batter view of the HDL manager, or any other manager, uses the hit-view ratio.
 		// The HDL pitcher view uses the throw-view ratio.
-		if( gameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_HDL_MANAGER )
+		if( gameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER )
 		{
 			HDLSceneManager	HDLManager = gameManager as HDLSceneManager;
 
@@ -974,7 +973,7 @@ public class PitcherLocalSceneUI : SceneUI
 							pData = ( m_SceneManager as PitcherSceneManager ).m_PlayerPitcher.GetPlayerData();
 						}
 
-						if( plsm.m_SceneState.GetSceneState() == (int)PitcherSceneState.ePI_LOCAL_PITCHING_PREDICT )
+						if( plsm.m_SceneState.GetSceneState() == (int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING )
 						{
 							PrecdictSelect( mousePos );
 							m_PredictSelect = true;
@@ -991,7 +990,7 @@ public class PitcherLocalSceneUI : SceneUI
 					if( m_PredictSelect == true )
 					{
 						PitcherLocalSceneManager	plsm		= m_SceneManager as PitcherLocalSceneManager;
-						if( plsm.m_SceneState.GetSceneState() == (int)PitcherSceneState.ePI_LOCAL_PITCHING_PREDICT )
+						if( plsm.m_SceneState.GetSceneState() == (int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING )
 						{
 							PrecdictSelectComplete();
 						}

@@ -38,7 +38,7 @@ public class PitcherSceneManager : MonoBehaviourExtend {
 	
 	
 	public override int GetClassType() {
-		return (int)CLASS_TYPE.eCLT_PITCHER_SCENE_MANAGER;
+		return (int)GAMEMANAGER_TYPE.eGMT_THROW_MANAGER;
 	}
 	
 	// Use this for initialization

@@ -48,7 +48,7 @@ public class PlaySettingSceneUI : SceneUI {
 	
 	public override int GetClassType()
 	{
-		return (int)eSCENE_UI_MODE.eSUM_PLAYSETTING ;
+		return (int)SCENEUI_TYPE.eSUT_PLAY_SETTING ;
 	}
 	
 	void Start()

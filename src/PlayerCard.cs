@@ -1,5 +1,4 @@
 using UnityEngine;
-using biz;
 
 public class PlayerCard
 {

@@ -6,7 +6,7 @@ public class PostSeasonMatchInfoSceneManager : MonoBehaviourExtend {
     private s_LevelManager LEVEL_MANAGER;
 
     //==========================================================================
-    public override int GetClassType() 		{ return (int)E_CLASS_TYPE.E_POST_SEASON_INFO_SCEEN_MANAGER; }
+    public override int GetClassType() 		{ return (int)GAMEMANAGER_TYPE.eGMT_POSTSEASON_MATCH_INFO; }
 
     //--------------------------------------------------------------------------
     // Desc   : 초기화

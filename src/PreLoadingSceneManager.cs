@@ -58,7 +58,7 @@ public class PreLoadingSceneManager :MonoBehaviourExtend
 	 
 	public override int GetClassType()
 	{
-		return (int)CreateObjectType.ePreLoadingSceneManager;
+		return (int)GAMEMANAGER_TYPE.eGMT_PRELOADING;
 	}	
 
 	

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 //
-using Debug = UnityEngine.Debug;
 using Hashtable = System.Collections.Hashtable;
 
 public class RalratiaiOSListener : MonoBehaviour {
@@ -81,7 +80,7 @@ public class RalratiaiOSListener : MonoBehaviour {
 		{
 			MonoBehaviourExtend mbeMain = GlobalData.GetGameManager();
 			
-			if ( mbeMain.GetClassType() == (uint) eUNITY_SCRIPT_CLASS_TYPE.UTIL_CS_CLASS_TYPE_MAIN )
+			if ( mbeMain.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_SINGLE_MENU )
 			{
 				SinglePlayMenuSceneManager SinglePlayMenuSceneManager = mbeMain as SinglePlayMenuSceneManager;
 				
@@ -91,10 +90,10 @@ public class RalratiaiOSListener : MonoBehaviour {
 					
 					BCommonStringTBL pTbl = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL) as BCommonStringTBL;
 					
-					GameUI.ActiveOKPopup(true, pTbl.GetString(220754), SinglePlayMenuSceneManager, "OnClickGoLogo", (uint)POPUP_STRING_TYPE.PST_NETMANAGER_AUTH_FAILED);
+					GameUI.ActiveOKPopup(true, pTbl.GetString(220754), SinglePlayMenuSceneManager, "OnClickGoLogo", 40);
 				}			
 			}
-			else if( mbeMain.GetClassType() == (uint) eUNITY_SCRIPT_CLASS_TYPE.UTIL_CS_CLASS_TYPE_MAIN_LOGO )
+			else if( mbeMain.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_LOGO_MANAGER )
 			{
 				RalratiaBinding.RequestLogin();
 			}
@@ -114,7 +113,7 @@ public class RalratiaiOSListener : MonoBehaviour {
 			
 			if( mbeMain != null )
 			{
-				if ( mbeMain.GetClassType() == (uint) eUNITY_SCRIPT_CLASS_TYPE.UTIL_CS_CLASS_TYPE_MAIN )
+				if ( mbeMain.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_SINGLE_MENU )
 				{
 					SinglePlayMenuSceneManager SinglePlayMenuSceneManager = mbeMain as SinglePlayMenuSceneManager;
 					
@@ -123,7 +122,7 @@ public class RalratiaiOSListener : MonoBehaviour {
 						SinglePlayMenuSceneManager._REQ_RALRATIAACCOUNT_UPDATE();
 					}
 				}
-				else if ( mbeMain.GetClassType() == (uint) eUNITY_SCRIPT_CLASS_TYPE.UTIL_CS_CLASS_TYPE_MAIN_LOGO )
+				else if ( mbeMain.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_LOGO_MANAGER )
 				{
 					LogoSceneManager LogoSceneManager = mbeMain as LogoSceneManager;
 					

@@ -107,7 +107,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
                 GlobalUIManager.Instance.SceneChangeSetting();
             }
 
-            GlobalData.GetTutorialManager().ActiveTutorial(TUTORIAL_TYPE.NewPopUp_Arrow, false);
+            GlobalData.GetTutorialManager().ActiveTutorial(23, false);
 
             m_BuyPlayerCardResult = new PlayerCard[10];
 
@@ -135,7 +135,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
             m_SelectPrice = 0;
 
             // 카드이면, 개수 비활성화
-            if (m_SelectProduct.Category == (byte)E_END_PLAYERCARD_CATEGORY.eEC_Player)
+            if (m_SelectProduct.Category == 1)
             {
                 m_SceneUI.SetSelectProduct(m_SelectProduct, m_SelectPrice, true);
             }
@@ -206,7 +206,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
         // 현재 가진 돈이 부족 체크
         if (m_SelectProduct != null)
         {
-            if (m_SelectProduct.BuyMethod == (byte)E_COIN_TYPE.E_COIN_GAME_MONEY)
+            if (m_SelectProduct.BuyMethod == (byte)ShopProductInfo.E_SHOP_BUY_METHOD.E_GAME_POINT)
             {
                 if (LEVEL_MANAGER.m_GameDataStorage.m_PersonalInfo.m_nPoint < m_SelectProduct.arrPriceProperty[m_SelectPrice].ProductPrice)
                 {
@@ -216,7 +216,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
                     return;
                 }
             }
-            else if (m_SelectProduct.BuyMethod == (byte)E_COIN_TYPE.E_COIN_CASH)
+            else if (m_SelectProduct.BuyMethod == (byte)ShopProductInfo.E_SHOP_BUY_METHOD.E_CASH)
             {
                 if (LEVEL_MANAGER.m_GameDataStorage.m_PersonalInfo.m_nCash < m_SelectProduct.arrPriceProperty[m_SelectPrice].ProductPrice)
                 {
@@ -226,7 +226,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
                     return;
                 }
             }
-            else if (m_SelectProduct.BuyMethod == (byte)E_COIN_TYPE.E_COIN_MILEAGE)
+            else if (m_SelectProduct.BuyMethod == (byte)ShopProductInfo.E_SHOP_BUY_METHOD.E_MILEAGE)
             {
                 if (LEVEL_MANAGER.m_GameDataStorage.m_PersonalInfo.m_nMileage < m_SelectProduct.arrPriceProperty[m_SelectPrice].ProductPrice)
                 {
@@ -338,7 +338,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
         }
     }
 
-    public override int GetClassType() { return (int)CLASS_TYPE.INTERFACE_CLASS_GAME_MANAGER; }
+    public override int GetClassType() { return (int)GAMEMANAGER_TYPE.eGMT_SHOP; }
     public override void RJoystickOnPress(RJoyStick stick){}
     public override void RJoyStickOnRelease(RJoyStick stick){}
     public override void RJoyStickOnChange(RJoyStick stick){}
@@ -436,8 +436,8 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
                         byte btPlayerCardKind  = NETMANAGER.Read.ReadByte();
                         byte btPlayerGrade = NETMANAGER.Read.ReadByte();
                         byte btPlayerSpecialAbilityCount = NETMANAGER.Read.ReadByte();
-                        int[] arrPlayerSpecialAbility = new int[(int)E_END_PLAYER_SPECIAL_ABILITY.END];
-                        for (int j = 0; j < (int)E_END_PLAYER_SPECIAL_ABILITY.END; ++j)
+                        int[] arrPlayerSpecialAbility = new int[(int)BPLAYER_STATSPECIAL.eBPSS_KIND_MAX];
+                        for (int j = 0; j < (int)BPLAYER_STATSPECIAL.eBPSS_KIND_MAX; ++j)
                             arrPlayerSpecialAbility[j] = 0;
 
                         BPlayerCard playerCard = null;
@@ -651,7 +651,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
     private void _NOTIFY_GAME_SCENE()
     {
         NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-        NETMANAGER.Write.Serialize((byte)eE_GAME_SCENE.E_SCENE_SHOP);
+        NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_SHOP);
         NETMANAGER.Write.SerializeEnd();
     }
 
@@ -749,7 +749,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, 40);
 
        NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-       NETMANAGER.Write.Serialize((byte)eE_GAME_SCENE.E_SCENE_INVENTORY);
+       NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_MYITEM);
        NETMANAGER.Write.SerializeEnd();
 
        BCommonStringTBL stringTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL) as BCommonStringTBL;
@@ -760,7 +760,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
        GameUI.ActiveOKPopup(false, string.Empty, null, string.Empty, 40);
 
        NETMANAGER.Write.SerializeStart(PROTOCAL_TYPE.N_GAME_SCENE);
-       NETMANAGER.Write.Serialize((byte)eE_GAME_SCENE.E_SCENE_INVENTORY);
+       NETMANAGER.Write.Serialize((byte)E_SERVER_GAME_SCENE.eGS_MYITEM);
        NETMANAGER.Write.SerializeEnd();
 
        BCommonStringTBL stringTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL) as BCommonStringTBL;

@@ -477,9 +477,9 @@ public class ShopSceneUI : SceneUI
 				UIShopPriceSelectBtn[i].GetComponent<UIRadioBtn>().soundToPlay = GameObject.Find("Eff_Select").GetComponent<AudioSource>();
 				
 				if(bStackable)
-					list.GetTextElement("DropElementTxt").text = string.Format(" {0}          {1}{2}", m_CommonStringTBL.GetString(220644u), product.arrPriceProperty[i].ProductCount.ToString(), m_CommonStringTBL.GetString(220746u));
+					list.GetTextElement("DropElementTxt").Text = string.Format(" {0}          {1}{2}", m_CommonStringTBL.GetString(220644u), product.arrPriceProperty[i].ProductCount.ToString(), m_CommonStringTBL.GetString(220746u));
 				else
-					list.GetTextElement("DropElementTxt").text = string.Format(" {0}          {1}{2}", m_CommonStringTBL.GetString(220784u), product.arrPriceProperty[i].ProductCount.ToString(), m_CommonStringTBL.GetString(220747u));
+					list.GetTextElement("DropElementTxt").Text = string.Format(" {0}          {1}{2}", m_CommonStringTBL.GetString(220784u), product.arrPriceProperty[i].ProductCount.ToString(), m_CommonStringTBL.GetString(220747u));
 			
 				UIAdjustTool uiAdjust = new UIAdjustTool();
 				uiAdjust.LoadUIInfoInObject("DropElementList_UIInfo", PriceDropListItem);

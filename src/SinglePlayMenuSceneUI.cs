@@ -53,7 +53,7 @@ public class SinglePlayMenuSceneUI : SceneUI
 
 	public override int GetClassType()
 	{
-		return (int)GAME_CLASS.PLAYMODE;
+		return (int)SCENEUI_TYPE.eSUT_SINGLE_MENU;
 	}
 
 	void Start()

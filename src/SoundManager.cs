@@ -29,49 +29,49 @@ public class SoundManager : MonoBehaviour {
 		
 		// 사운드의 갯수를 미리 정해줌!! 
 		// 적게정하면 경쟁사운드 발생, 너무 많으면 메모리 사용.
-		m_SoundList = new GameObject[ (int)GAME_SOUND.ESOUND_MAX ];
-		m_SoundList[ (int)GAME_SOUND.ESOUND_CATCH ] = GameObject.Find("Eff_Catch");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_CATCH_DEFENSE ] = GameObject.Find("Eff_DefenderCatch");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_SWING_MISS ] = GameObject.Find("Eff_SwingMiss");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_STRIKE ] = GameObject.Find("Judgment_Strike");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_STRIKE_AO ] = GameObject.Find("Judgment_Strike2");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_STRIKE_OUT ] = GameObject.Find("Judgment_StrikeOut");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BALL ] = GameObject.Find("Judgment_Ball");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BALL_AO ] = GameObject.Find("Judgment_Ball2");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BALL_AOO ] = GameObject.Find("Judgment_Ball3");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BALL_FOUR ] = GameObject.Find("Judgment_FourBall");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_FOUL ] = GameObject.Find("Judgment_Foul");
+		m_SoundList = new GameObject[ (int)GAME_SOUND.eGS_MAX ];
+		m_SoundList[ (int)GAME_SOUND.eGS_CATCHER_CATCH ] = GameObject.Find("Eff_Catch");
+		m_SoundList[ (int)GAME_SOUND.eGS_DEFENCECATCH ] = GameObject.Find("Eff_DefenderCatch");
+		m_SoundList[ (int)GAME_SOUND.eGS_SWING ] = GameObject.Find("Eff_SwingMiss");
+		m_SoundList[ (int)GAME_SOUND.eGS_STRIKE ] = GameObject.Find("Judgment_Strike");
+		m_SoundList[ (int)GAME_SOUND.eGS_STRIKE2 ] = GameObject.Find("Judgment_Strike2");
+		m_SoundList[ (int)GAME_SOUND.eGS_STRIKEOUT ] = GameObject.Find("Judgment_StrikeOut");
+		m_SoundList[ (int)GAME_SOUND.eGS_BALL ] = GameObject.Find("Judgment_Ball");
+		m_SoundList[ (int)GAME_SOUND.eGS_BALL2 ] = GameObject.Find("Judgment_Ball2");
+		m_SoundList[ (int)GAME_SOUND.eGS_BALL3 ] = GameObject.Find("Judgment_Ball3");
+		m_SoundList[ (int)GAME_SOUND.eGS_FOURBALL ] = GameObject.Find("Judgment_FourBall");
+		m_SoundList[ (int)GAME_SOUND.eGS_FOUL ] = GameObject.Find("Judgment_Foul");
 
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HIT_LV1 ] = GameObject.Find("Eff_Hit1");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HIT_LV2 ] = GameObject.Find("Eff_Hit2");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HIT_LV3 ] = GameObject.Find("Eff_Hit3");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BUNT_SUCCESS ] = GameObject.Find("Eff_Bunt");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_WALL ] = GameObject.Find("Eff_FenceCollition");
+		m_SoundList[ (int)GAME_SOUND.eGS_HIT1 ] = GameObject.Find("Eff_Hit1");
+		m_SoundList[ (int)GAME_SOUND.eGS_HIT2 ] = GameObject.Find("Eff_Hit2");
+		m_SoundList[ (int)GAME_SOUND.eGS_HIT3 ] = GameObject.Find("Eff_Hit3");
+		m_SoundList[ (int)GAME_SOUND.eGS_BUNT ] = GameObject.Find("Eff_Bunt");
+		m_SoundList[ (int)GAME_SOUND.eGS_FENCEHIT ] = GameObject.Find("Eff_FenceCollition");
 
-		m_SoundList[ (int)GAME_SOUND.ESOUND_OUT ] = GameObject.Find("Judgment_Out");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_SAFE ] = GameObject.Find("Judgment_Safe");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HOME_OUT ] = GameObject.Find("Judgment_HomeOut");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HOME_SAFE ] = GameObject.Find("Judgment_HomeSafe");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_THROW ] = GameObject.Find("Eff_Throw");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_SCORE ] = GameObject.Find("Eff_Score");
+		m_SoundList[ (int)GAME_SOUND.eGS_OUT ] = GameObject.Find("Judgment_Out");
+		m_SoundList[ (int)GAME_SOUND.eGS_SAFE ] = GameObject.Find("Judgment_Safe");
+		m_SoundList[ (int)GAME_SOUND.eGS_HOMEOUT ] = GameObject.Find("Judgment_HomeOut");
+		m_SoundList[ (int)GAME_SOUND.eGS_HOMESAFE ] = GameObject.Find("Judgment_HomeSafe");
+		m_SoundList[ (int)GAME_SOUND.eGS_DEFENCETHROW ] = GameObject.Find("Eff_Throw");
+		m_SoundList[ (int)GAME_SOUND.eGS_SCORE ] = GameObject.Find("Eff_Score");
 
-		m_SoundList[ (int)GAME_SOUND.ESOUND_IDLE ] = GameObject.Find("Spectator_Idle");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_CAUTION1 ] = GameObject.Find("Spectator_Crowd1");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_CAUTION2 ] = GameObject.Find("Spectator_Crowd2");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_CAUTION3 ] = GameObject.Find("Spectator_Crowd3");
+		m_SoundList[ (int)GAME_SOUND.eGS_SPECTATORIDLE ] = GameObject.Find("Spectator_Idle");
+		m_SoundList[ (int)GAME_SOUND.eGS_SPECTATOR_CROWD1 ] = GameObject.Find("Spectator_Crowd1");
+		m_SoundList[ (int)GAME_SOUND.eGS_SPECTATOR_CROWD2 ] = GameObject.Find("Spectator_Crowd2");
+		m_SoundList[ (int)GAME_SOUND.eGS_SPECTATOR_CROWD3 ] = GameObject.Find("Spectator_Crowd3");
 
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BALLOON1 ] = GameObject.Find("Spectator_balloon1");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_BALLOON2 ] = GameObject.Find("Spectator_balloon2");
+		m_SoundList[ (int)GAME_SOUND.eGS_SPECTATOR_BALLOON1 ] = GameObject.Find("Spectator_balloon1");
+		m_SoundList[ (int)GAME_SOUND.eGS_SPECTATOR_BALLOON2 ] = GameObject.Find("Spectator_balloon2");
 
-		m_SoundList[ (int)GAME_SOUND.ESOUND_TIME ] = GameObject.Find("Eff_Time");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HIT_BY_PITCH ] = GameObject.Find("Judgment_HitByPitch");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_HOMR_RUN ] = GameObject.Find("Judgment_HomeRun");
-		m_SoundList[ (int)GAME_SOUND.ESOUND_FAIR ] = GameObject.Find("Judgment_Fair");
+		m_SoundList[ (int)GAME_SOUND.eGS_TIME ] = GameObject.Find("Eff_Time");
+		m_SoundList[ (int)GAME_SOUND.eGS_HITBYPITCH ] = GameObject.Find("Judgment_HitByPitch");
+		m_SoundList[ (int)GAME_SOUND.eGS_HOMERUN ] = GameObject.Find("Judgment_HomeRun");
+		m_SoundList[ (int)GAME_SOUND.eGS_FAIR ] = GameObject.Find("Judgment_Fair");
 		
 		// Each effect's authored volume is kept as the base that later volume settings scale, so
 		// the mix between sounds survives.
-		m_SoundVolumeList = new float[ (int)GAME_SOUND.ESOUND_MAX ];
-		for( int i = 0; i < (int)GAME_SOUND.ESOUND_MAX; ++i ) {
+		m_SoundVolumeList = new float[ (int)GAME_SOUND.eGS_MAX ];
+		for( int i = 0; i < (int)GAME_SOUND.eGS_MAX; ++i ) {
 			if( m_SoundList[i] != null ) {
 				// Slots whose object was not found stay null here, but PlaySound and StopSound do
 				// not check for null.
@@ -82,15 +82,15 @@ public class SoundManager : MonoBehaviour {
         m_CheerSong = new GameObject( "PlayerCheer" );
 		m_CheerSong.AddComponent("AudioSource");
 		
-		m_BGMList = new GameObject[ (int)GAME_BGM.EBGM_MAX ];
-		m_BGMList[ (int)GAME_BGM.EBGM_LINEUP ] = GameObject.Find("BGM_LineUp");
-		m_BGMList[ (int)GAME_BGM.EBGM_INNING ] = GameObject.Find("BGM_Inning");
-		m_BGMList[ (int)GAME_BGM.EBGM_CHANGE ] = GameObject.Find("BGM_Change");
-		m_BGMList[ (int)GAME_BGM.EBGM_RESULT_WIN ] = GameObject.Find("BGM_Result_win");
-		m_BGMList[ (int)GAME_BGM.EBGM_RESULT_LOSE ] = GameObject.Find("BGM_Result_lose");
+		m_BGMList = new GameObject[ (int)GAME_BGM.eGBGM_SONG_MAX ];
+		m_BGMList[ (int)GAME_BGM.eGBGM_LINEUP ] = GameObject.Find("BGM_LineUp");
+		m_BGMList[ (int)GAME_BGM.eGBGM_INNING ] = GameObject.Find("BGM_Inning");
+		m_BGMList[ (int)GAME_BGM.eGBGM_CHANGE ] = GameObject.Find("BGM_Change");
+		m_BGMList[ (int)GAME_BGM.eGBGM_RESULT_WIN ] = GameObject.Find("BGM_Result_win");
+		m_BGMList[ (int)GAME_BGM.eGBGM_RESULT_LOSE ] = GameObject.Find("BGM_Result_lose");
 
-		m_BGMVolumeList = new float[ (int)GAME_BGM.EBGM_MAX ];
-		for( int i = 0; i < (int)GAME_BGM.EBGM_MAX; ++i ) {
+		m_BGMVolumeList = new float[ (int)GAME_BGM.eGBGM_SONG_MAX ];
+		for( int i = 0; i < (int)GAME_BGM.eGBGM_SONG_MAX; ++i ) {
 			// Every BGM object must exist in the scene, since there is no null check here.
 			m_BGMVolumeList[i] = m_BGMList[i].audio.volume;		
 		}
@@ -159,7 +159,7 @@ public class SoundManager : MonoBehaviour {
 	public void SetEffectSoundVolume( float volume )
 	{
 		// GA0050124 대비. 전체 볼륨 조정이 바뀌더라도 각 사운드간 볼륨 차이를 유지해야한다.
-		for( int i = 0; i < (int)GAME_SOUND.ESOUND_MAX; ++i ) {
+		for( int i = 0; i < (int)GAME_SOUND.eGS_MAX; ++i ) {
 			if( m_SoundList[i] != null ) {
 				m_SoundList[i].audio.volume = m_SoundVolumeList[i] * volume;		
 			}
@@ -169,7 +169,7 @@ public class SoundManager : MonoBehaviour {
 	public void SetBgSoundVolume( float volume )
 	{
 		// GA0050124 대비. 전체 볼륨 조정이 바뀌더라도 각 사운드간 볼륨 차이를 유지해야한다.
-		for( int i = 0; i < (int)GAME_BGM.EBGM_MAX; ++i ) {
+		for( int i = 0; i < (int)GAME_BGM.eGBGM_SONG_MAX; ++i ) {
 			m_BGMList[i].audio.volume = m_BGMVolumeList[i] * volume;		
 		}
 		m_fCurBGVolume = volume;

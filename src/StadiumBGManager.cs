@@ -8,14 +8,14 @@ public class StadiumBGManager : MonoBehaviour {
 
 	public void Initialize () {
 		m_BGDugOut = new GameObject[2];
-		m_BGDugOut[(int)TEAM_TYPE.ETEAM_HOME] = GameObject.Find("DUGOUT_HOME");
-		m_BGDugOut[(int)TEAM_TYPE.ETEAM_AWAY] = GameObject.Find("DUGOUT_AWAY");
+		m_BGDugOut[(int)TEAM_TYPE.eTM_HOME] = GameObject.Find("DUGOUT_HOME");
+		m_BGDugOut[(int)TEAM_TYPE.eTM_AWAY] = GameObject.Find("DUGOUT_AWAY");
 		m_BGGallery = new GameObject[2];
-		m_BGGallery[(int)TEAM_TYPE.ETEAM_HOME] = GameObject.Find("GALLERY_HOME");
-		m_BGGallery[(int)TEAM_TYPE.ETEAM_AWAY] = GameObject.Find("GALLERY_AWAY");
+		m_BGGallery[(int)TEAM_TYPE.eTM_HOME] = GameObject.Find("GALLERY_HOME");
+		m_BGGallery[(int)TEAM_TYPE.eTM_AWAY] = GameObject.Find("GALLERY_AWAY");
 		m_BGFlag = new GameObject[2];
-		m_BGFlag[(int)TEAM_TYPE.ETEAM_HOME] = GameObject.Find("FLAG_HOME");
-		m_BGFlag[(int)TEAM_TYPE.ETEAM_AWAY] = GameObject.Find("FLAG_AWAY");
+		m_BGFlag[(int)TEAM_TYPE.eTM_HOME] = GameObject.Find("FLAG_HOME");
+		m_BGFlag[(int)TEAM_TYPE.eTM_AWAY] = GameObject.Find("FLAG_AWAY");
 	}
 	
 	/// <summary>

@@ -574,7 +574,7 @@ public class TBLManager
                 return null;
             }
             return teamDeckTbl;
-        // Every value between eTN_PLAYER_TBL and eTN_TBL_MAX must have a case here. Otherwise
+        // Every value between eTN_PLAYER_TBL and eTN_MAX must have a case here. Otherwise
         // Initilaize stops at that value.
         default :
 			Debug.LogError(" TBL Manager BuildClass Error!! : " + tblName);
@@ -591,13 +591,13 @@ public class TBLManager
 	/// </summary>
 	public bool Initilaize()
 	{
-		// The fixed size of 53 must be at least the value of eTN_TBL_MAX. Otherwise the indexing
+		// The fixed size of 53 must be at least the value of eTN_MAX. Otherwise the indexing
 		// below throws IndexOutOfRangeException once tblName reaches 53.
 		m_TBLArray = new ClassObject[53];
 
         // This relies on TBL_NAME values being contiguous from eTN_PLAYER_TBL, because the enum
         // value is used directly as the array slot.
-        for (TBL_NAME tblName = TBL_NAME.eTN_PLAYER_TBL; tblName < TBL_NAME.eTN_TBL_MAX; ++tblName)
+        for (TBL_NAME tblName = TBL_NAME.eTN_PLAYER_TBL; tblName < TBL_NAME.eTN_MAX; ++tblName)
 		{
 			m_TBLArray[(int)tblName] = BuildClass(tblName);
 

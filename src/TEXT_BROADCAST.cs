@@ -1,8 +1,4 @@
 using UnityEngine;
-using SmartFile;
-using SmartDefine;
-using SmartStringKit;
-using SmartUIManager;
 
 public enum  TEXT_BROADCAST
 {

@@ -1,8 +1,4 @@
 using UnityEngine;
-using SmartFile;
-using SmartDefine;
-using SmartStringKit;
-using SmartUIManager;
 
 /// <summary>
 /// Numbering runs 0 to 3 with no gaps, so values can index a colour table.

@@ -13,7 +13,7 @@ public class TeamCreateSceneManager : MonoBehaviourExtend, INetwork
 	private TouchScreenKeyboard						m_keyInput = null;
 	private string									m_strName = string.Empty;
 	
-	public override int GetClassType()				{ return (int)CLASSTYPE.CT_TEAMREATESCENEMANAGER; }
+	public override int GetClassType()				{ return (int)GAMEMANAGER_TYPE.eGMT_TEAM_CREATE; }
 
 	void Start()
 	{

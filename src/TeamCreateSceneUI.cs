@@ -35,7 +35,7 @@ public class TeamCreateSceneUI : SceneUI
 
 	public override int GetClassType()
 	{
-		return (int)eCLASS_TYPE.eCT_TEAM_CREATE_SCENE;
+		return (int)SCENEUI_TYPE.eSUT_TEAM_CREATE;
 	}
 	
 	void Start () 
@@ -89,7 +89,7 @@ public class TeamCreateSceneUI : SceneUI
 		SetTeamList();
 	}
 
-	public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj)
+	public override bool Initialize(MonoBehaviourExtend manager, ClassObject obj = null)
 	{
 		UIAdjustTool pAdjust = new UIAdjustTool();
 		pAdjust.LoadUIInfo();
@@ -217,7 +217,7 @@ public class TeamCreateSceneUI : SceneUI
 			}
 
 			// 아이템 획득
-			GameObject pTeamListElement = Instantiate(Resources.Load("UI/TeamCreateElement")) as GameObject;
+			GameObject pTeamListElement = GameObject.Instantiate(Resources.Load("UI/TeamCreateElement")) as GameObject;
 			UIListItemContainer pContainer = pTeamListElement.GetComponent<UIListItemContainer>();
 
 			if (!pTeamTblTable.FindFromTBL(m_ButtonList[i].m_teamUID, out pTeam))

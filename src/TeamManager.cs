@@ -350,11 +350,11 @@ public class TeamManager
 			// whose current position is NONE.
 			if (changePos == AIDEF_PLAYER_ROLE2.eADPR_NONE)
 			{
-				for (BATTER_LINEUP batterLineUP = BATTER_LINEUP.eBL_NUM_1; batterLineUP < BATTER_LINEUP.eBL_MAX; batterLineUP++)
+				for (BATTER_LINEUP lineUP = BATTER_LINEUP.eBL_NUM_1; lineUP < BATTER_LINEUP.eBL_MAX; lineUP++)
 				{
-					if (m_BatterLineUpList[(int)batterLineUP] != null && m_BatterLineUpList[(int)batterLineUP].m_AIPlayerData.GetPlayerCardInfo().GetCurrGameDefensePosition() == (int)BPLAYER_DEF_POSITION.eBPDP_NONE)
+					if (m_BatterLineUpList[(int)lineUP] != null && m_BatterLineUpList[(int)lineUP].m_AIPlayerData.GetPlayerCardInfo().GetCurrGameDefensePosition() == (int)BPLAYER_DEF_POSITION.eBPDP_NONE)
 					{
-						changePlayer = m_BatterLineUpList[(int)batterLineUP];
+						changePlayer = m_BatterLineUpList[(int)lineUP];
 						break;
 					}
 				}
@@ -966,7 +966,7 @@ public class TeamManager
 
   public void ApplyShadow( SHADOW_OPTION shOption )
   {
-    if( shOption == SHADOW_OPTION.eSO_DISABLE )
+    if( shOption == SHADOW_OPTION.eSHO_NONE )
     {
       foreach( KeyValuePair<uint, AIPlayer> data in m_PlayerList )
       {

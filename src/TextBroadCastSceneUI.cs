@@ -648,7 +648,7 @@ public class TextBroadCastSceneUI
 	{
 		//홈팀 말 경우 = INNING_BOTTOM
 		//원정팀 말 경우 = INNING_TOP
-		if(type == INNING_TYPE.INNING_TOP)
+		if(type == INNING_TYPE.eIT_TOP)
 		{
             m_ScoreBoardFocusHomeTeam.SetActive(false);
             m_ScoreBoardFocusAwayTeam.SetActive(true);

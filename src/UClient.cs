@@ -202,7 +202,7 @@ public class UClient : MonoBehaviourExtend, INetwork
 	{
 		int x = Screen.width - 200;
 
-		if (E_NETSTATE.E_DISCONNECTED == NetState)
+		if (E_NETSTATE.E_NONE == NetState)
 		{
 			if (GUI.Button(new Rect(x, 10, 200, 40), "Connect Server"))
 			{

@@ -8,7 +8,7 @@ public class UGameObjectManager
 {
 	#region Class Member
 
-	GameObject[] m_GameObejctList = new GameObject[(int)GOBJECT_TYPE.Max];
+	GameObject[] m_GameObejctList = new GameObject[(int)GOBJECT_TYPE.eGOT_MAX];
 
 	#endregion Class Member
 
@@ -29,7 +29,7 @@ public class UGameObjectManager
 		GameObject go = null;
 		// Starts at HitLBase, so any enum values before it stay null. Names that are not found are
 		// logged and also stay null.
-		for (GOBJECT_TYPE i = GOBJECT_TYPE.HitLBase; i < GOBJECT_TYPE.Max; ++i)
+		for (GOBJECT_TYPE i = GOBJECT_TYPE.HitLBase; i < GOBJECT_TYPE.eGOT_MAX; ++i)
 		{
 			go = GameObject.Find(i.ToString());
 			if (go != null)

@@ -89,7 +89,7 @@ public class RankSceneManager : MonoBehaviourExtend, INetwork
 	///Homerun-Rnaking>
 
 	#region GameFrame RegistFunction
-	public override int GetClassType() { return (int)PROC_TYPE.RANK_SCENE; }
+	public override int GetClassType() { return (int)GAMEMANAGER_TYPE.eGMT_RANK; }
 	void Start()
 	{
 		Initialize();
@@ -124,7 +124,7 @@ public class RankSceneManager : MonoBehaviourExtend, INetwork
 				int nMyPoint = (int)NETMANAGER.Read.ReadInt32();
 				
 				RankGroup kGroup = null;
-				if(nRankType==(int)WINNING_RANKTYPE.eWRT_TOTAL)
+				if(nRankType==(int)WINNING_RANKTYPE.eWR_ALL)
 				{
 					// The received grade byte indexes the cached arrays directly, so it must stay
 					// within the TEAM_RATE range the arrays were built for.
@@ -248,7 +248,7 @@ public class RankSceneManager : MonoBehaviourExtend, INetwork
 
 				RankGroup kGroup = null;
 				// Any rank type other than the record type is stored as the point ranking.
-				if(bRankType==(int)HOMERUN_RANKTYPE.eHRT_RECORD)
+				if(bRankType==(int)HOMERUN_RANKTYPE.eHR_MAXCOMBO)
 				{
 					kGroup = m_RankManager.m_HomerunComboRank;
 				}
@@ -294,7 +294,7 @@ public class RankSceneManager : MonoBehaviourExtend, INetwork
 	void _NOTIFY_GAME_SCENE()
 	{
 		NETMANAGER.Write.SerializeStart( PROTOCAL_TYPE.N_GAME_SCENE );
-		NETMANAGER.Write.Serialize( (byte)SCENE_GAME_STATE.eNOTIFY_SCENE_RANKING );	
+		NETMANAGER.Write.Serialize( (byte)E_SERVER_GAME_SCENE.eGS_RANKING );	
 		NETMANAGER.Write.SerializeEnd();
 	}
 
@@ -558,7 +558,7 @@ public class RankSceneManager : MonoBehaviourExtend, INetwork
 		}
 		else
 		{
-			_REQ_RANKING_WINNING_LIST((m_PointRankTotalPage) ? WINNING_RANKTYPE.eWRT_TOTAL : WINNING_RANKTYPE.eWRT_WEEKLY, m_PointRankGrade);
+			_REQ_RANKING_WINNING_LIST((m_PointRankTotalPage) ? WINNING_RANKTYPE.eWR_ALL : WINNING_RANKTYPE.eWR_WEEKLY, m_PointRankGrade);
 		}
 
 		m_Page = RANK_SCENE_TAB.eRST_POINT;
@@ -624,7 +624,7 @@ public class RankSceneManager : MonoBehaviourExtend, INetwork
 		}
 		else
 		{
-			_REQ_RAKNING_HOMERUN_LIST((m_HomerunComboPage) ? HOMERUN_RANKTYPE.eHRT_RECORD : HOMERUN_RANKTYPE.eHRT_POINT);
+			_REQ_RAKNING_HOMERUN_LIST((m_HomerunComboPage) ? HOMERUN_RANKTYPE.eHR_MAXCOMBO : HOMERUN_RANKTYPE.eHR_MAXSCORE);
 		}
 
 		m_Page = RANK_SCENE_TAB.eRST_HOMERUN;

@@ -15,7 +15,7 @@ public class TEXTURE_DATA
 
 	public TEXTURE_DATA()
 	{
-		m_TextureName = new string[(int)TEXTURE_MESH.eTM_END];
+		m_TextureName = new string[(int)TEXTURE_MESH.eTM_MAX];
 	}
 
 	~TEXTURE_DATA()
@@ -80,7 +80,7 @@ public class TextureData
 			tData.m_Name	= lineFile[num++];
 			tData.m_Folder	= lineFile[num++];
 
-			for(TEXTURE_MESH i=TEXTURE_MESH.eTM_START; i<TEXTURE_MESH.eTM_END; ++i)
+			for(TEXTURE_MESH i=TEXTURE_MESH.eTM_START; i<TEXTURE_MESH.eTM_MAX; ++i)
 			{
 				tData.m_TextureName[(int)i] = lineFile[num++];
 			}

@@ -514,7 +514,7 @@ public class s_LevelManager : MonoBehaviour
       // 현재 게임씬에서만 로고씬으로 이동
       MonoBehaviourExtend pGameManager = GlobalData.GetGameManager();
       if (pGameManager != null &&
-        pGameManager.GetClassType() == (int)CLASS_TYPE.eCT_GAMEMANAGER)
+        pGameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
       {
         Debug.LogError("OnCreateSurface - Goto LogoScene");
         AssetBundleManager.UnLoadInGameUsingBundle();
@@ -667,7 +667,7 @@ public class s_LevelManager : MonoBehaviour
 
     MonoBehaviourExtend pGameManager = GlobalData.GetGameManager();
     if ( pGameManager != null &&
-      pGameManager.GetClassType() == (int)CLASS_TYPE.eCT_GAMEMANAGER )
+      pGameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER )
     {
       GameUI.OpenGamePausePopup();
     }
@@ -686,7 +686,7 @@ public class s_LevelManager : MonoBehaviour
     // The jump to LogoScene happens only when the active game manager is the in-game one. In other
     // scenes the callback does nothing.
     if (pGameManager != null &&
-      pGameManager.GetClassType() == (int)CLASS_TYPE.eCT_GAMEMANAGER)
+      pGameManager.GetClassType() == (int)GAMEMANAGER_TYPE.eGMT_PLAY_MANAGER)
     {
       AssetBundleManager.UnLoadInGameUsingBundle();
       Application.LoadLevel("LogoScene");

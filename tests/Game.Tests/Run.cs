@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Starts the program as its Main does, on a fresh data folder and the shipped Resources.
+public static class Run
+{
+	public static string ResourcesFolder
+	{
+		get
+		{
+			string dir = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "Resources", "TBL")))
+				dir = Path.GetDirectoryName(dir);
+			return Path.Combine(dir, "Resources");
+		}
+	}
+
+	public static StringWriter Start()
+	{
+		EngineHost.Reset();
+		string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		StringWriter output = new StringWriter();
+		PlayerHost.Start(data, ResourcesFolder, output);
+		return output;
+	}
+}
+
+[CollectionDefinition("engine", DisableParallelization = true)]
+public class EngineCollection { }
