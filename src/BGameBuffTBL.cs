@@ -99,6 +99,6 @@ public class BGameBuffTBL : ClassObject
 			return true;
 		}
 		
-		return true;
+		return false;
 	}
 }

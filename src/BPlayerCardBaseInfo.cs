@@ -402,9 +402,9 @@ public class BPlayerCardBaseInfo
 		switch( pos )
 		{
 		//투수 포지션
-		case BPLAYER_SUB_POSITION.eBPP_SPITCHER:	return pPosition.m_Position[(int)BPLAYER_SUB_POSITION.eBPP_SPITCHER];			//선발투수
-		case BPLAYER_SUB_POSITION.eBPP_RPITCHER:	return pPosition.m_Position[(int)BPLAYER_SUB_POSITION.eBPP_RPITCHER];			//불펜투수
-		case BPLAYER_SUB_POSITION.eBPP_CPITCHER:	return pPosition.m_Position[(int)BPLAYER_SUB_POSITION.eBPP_CPITCHER];				//마무리투수
+		case BPLAYER_SUB_POSITION.eBPP_SPITCHER:	return pPosition.m_Position[(int)BPLAYER_POSITION.eBPP_SPITCHER];			//선발투수
+		case BPLAYER_SUB_POSITION.eBPP_RPITCHER:	return pPosition.m_Position[(int)BPLAYER_POSITION.eBPP_RPITCHER];			//불펜투수
+		case BPLAYER_SUB_POSITION.eBPP_CPITCHER:	return pPosition.m_Position[(int)BPLAYER_POSITION.eBPP_CPITCHER];				//마무리투수
 			
 		// Unlisted sub positions give 100 here, unlike the batter version, which gives 0.
 		default:

@@ -96,7 +96,9 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             NETMANAGER.SetInterface(this);
         }
 
+        GlobalData.SetSoundManager(GameObject.Find("SoundManager").GetComponent<SoundManager>());
         GlobalData.SetGameManager(this);
+        GlobalData.CreateBallCacheManager();
 
         m_UILayer = new GameObject[(int)GAME_UI_LAYER.eGUL_MAX];
         m_UILayer[(int)GAME_UI_LAYER.eGUL_PLAY] = GameObject.Find("UILayerGamePlay");

@@ -497,18 +497,18 @@ public class Utility
         for ( int nLoop = 0; nLoop < text.Length; ++nLoop )
         {
             // 영문
-            if( ( text[nLoop].GetHashCode() >= 65 && text[nLoop].GetHashCode() <= 90 ) ||
-                ( text[nLoop].GetHashCode() >= 97 && text[nLoop].GetHashCode() <= 122 ) )
+            if( ( (int)text[nLoop] >= 65 && (int)text[nLoop] <= 90 ) ||
+                ( (int)text[nLoop] >= 97 && (int)text[nLoop] <= 122 ) )
             {
                 ++teamNameCount;
             }
             // 숫자
-            else if ( text[nLoop].GetHashCode() >= 48 && text[nLoop].GetHashCode() <= 57 )
+            else if ( (int)text[nLoop] >= 48 && (int)text[nLoop] <= 57 )
             {
                 ++teamNameCount;
             }
             // 한글
-            else if ( text[nLoop].GetHashCode() >= 44032 && text[nLoop].GetHashCode() <= 55203 )
+            else if ( (int)text[nLoop] >= 44032 && (int)text[nLoop] <= 55203 )
             {
                 teamNameCount += 2;
             }

@@ -23,8 +23,8 @@ public static class PlayerHost
 			new[] { "LogoSceneManager", "LogoSceneManager" } } },
 		{ "PreLoadingScene", new[] {
 			new[] { "GlobalUIManager", "GlobalUIManager" },
-			new[] { "BGMManager", "BGMManager" },
-			new[] { "CommonSoundManager", "CommonSoundManager" },
+			new[] { "BGMManager", "AudioSource:bgm_main", "BGMManager" },
+			new[] { "CommonSoundManager", "AudioSource", "CommonSoundManager" },
 			new[] { "PreLoadingSceneManager", "PreLoadingSceneManager" } } },
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
 		{ "HitDefenceLocalScene", new[] {
@@ -64,13 +64,12 @@ public static class PlayerHost
 			GameObject go = new GameObject(root[0]);
 			for (int i = 1; i < root.Length; i++)
 			{
-				Type type = Type.GetType(root[i] + ", Game");
-				if (type == null)
-				{
-					Console.WriteLine("missing component " + root[i]);
-					continue;
-				}
-				go.AddComponent(type);
+				// "Component" or "Component:clip" (an audio source playing that clip)
+				string[] entry = root[i].Split(':');
+				Type type = Type.GetType(entry[0] + ", Game") ?? Type.GetType("UnityEngine." + entry[0] + ", Game");
+				Component component = go.AddComponent(type);
+				if (entry.Length > 1)
+					((AudioSource)component).clip = (AudioClip)Resources.Load(entry[1], typeof(AudioClip));
 			}
 			// The level and net managers live for the whole run, as every level finds them by name.
 			if (root[0] == "LevelManager" || root[0] == "NetManager")
@@ -120,14 +119,20 @@ public static class PlayerHost
 		case "frames":
 			int n = parts.Length > 1 ? int.Parse(parts[1]) : 1;
 			for (int i = 0; i < n && !EngineHost.QuitRequested; i++)
+			{
 				EngineHost.RunFrame();
+				// a moment of real time, so that the server's replies arrive while frames run
+				System.Threading.Thread.Sleep(1);
+			}
 			break;
 		case "click":
 		case "type":
 			GameObject go = parts.Length > 1 ? FindActive(parts[1]) : null;
-			bool done = go != null && (parts[0] == "click"
-				? UIKitHost.Click(go)
-				: UIKitHost.Type(go, parts.Length > 2 ? parts[2] : ""));
+			string text = parts.Length > 2 ? parts[2] : "";
+			// Text goes into the field NAME, or else into the on-screen keyboard the scripts opened.
+			bool done = parts[0] == "click"
+				? go != null && UIKitHost.Click(go)
+				: go != null && UIKitHost.Type(go, text) || EngineHost.TypeOnKeyboard(text);
 			if (!done)
 				output.WriteLine("no control " + (parts.Length > 1 ? parts[1] : ""));
 			break;

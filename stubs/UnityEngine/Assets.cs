@@ -45,7 +45,6 @@ namespace UnityEngine
 
 		public static Object[] LoadAll(string path) { return new Object[0]; }
 		public static Object[] LoadAll(string path, Type systemTypeInstance) { return new Object[0]; }
-		public static void UnloadAsset(Object assetToUnload) { }
 		public static AsyncOperation UnloadUnusedAssets()
 		{
 			AsyncOperation op = new AsyncOperation();
@@ -56,12 +55,36 @@ namespace UnityEngine
 
 		internal static string TextFile(string path)
 		{
+			string root = EngineHost.ResourcesPath ?? "";
 			foreach (string ext in s_TextExtensions)
 			{
-				string f = Path.Combine(EngineHost.ResourcesPath ?? "", path + ext);
+				string f = Path.Combine(root, path + ext);
 				if (File.Exists(f)) return f;
 			}
+			// Unity's resource names are not case-sensitive
+			foreach (string ext in s_TextExtensions)
+			{
+				string f = FindIgnoringCase(root, path + ext);
+				if (f != null) return f;
+			}
 			return null;
+		}
+
+		static string FindIgnoringCase(string root, string relative)
+		{
+			string dir = root;
+			string[] parts = relative.Split('/', '\\');
+			for (int i = 0; i < parts.Length; i++)
+			{
+				if (parts[i].Length == 0) continue;
+				if (!Directory.Exists(dir)) return null;
+				string found = null;
+				foreach (string e in (i == parts.Length - 1 ? Directory.GetFiles(dir) : Directory.GetDirectories(dir)))
+					if (string.Equals(Path.GetFileName(e), parts[i], StringComparison.OrdinalIgnoreCase)) { found = e; break; }
+				if (found == null) return null;
+				dir = found;
+			}
+			return File.Exists(dir) ? dir : null;
 		}
 
 		static string ShortName(string path)
@@ -179,18 +202,12 @@ namespace UnityEngine
 	}
 
 	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, PVRTC_RGB2 = 30, PVRTC_RGBA2 = 31, PVRTC_RGB4 = 32, PVRTC_RGBA4 = 33, ETC_RGB4 = 34 }
-	public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
-	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
 
 	public class Texture : Object
 	{
 		internal int m_Width = 1, m_Height = 1;
 		public virtual int width { get { return m_Width; } set { m_Width = value; } }
 		public virtual int height { get { return m_Height; } set { m_Height = value; } }
-		public TextureWrapMode wrapMode;
-		public FilterMode filterMode = FilterMode.Bilinear;
-		public int anisoLevel = 1;
-		public float mipMapBias;
 	}
 
 	public class Texture2D : Texture
@@ -209,7 +226,6 @@ namespace UnityEngine
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear) : this(width, height, format, mipmap) { }
 
 		public TextureFormat format { get { return m_Format; } }
-		public int mipmapCount { get { return 1; } }
 
 		public Color GetPixel(int x, int y)
 		{
@@ -254,13 +270,6 @@ namespace UnityEngine
 		public void Apply() { }
 		public void Apply(bool updateMipmaps) { }
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-		public bool Resize(int width, int height)
-		{
-			m_Width = width; m_Height = height; m_Pixels = new Color[width * height];
-			return true;
-		}
-		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
-		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 
 	public class Shader : Object
@@ -273,7 +282,6 @@ namespace UnityEngine
 			if (!s_Shaders.TryGetValue(name, out s)) { s = new Shader(); s.m_Name = name; s_Shaders[name] = s; }
 			return s;
 		}
-		public bool isSupported { get { return true; } }
 	}
 
 	public class Material : Object
@@ -299,45 +307,24 @@ namespace UnityEngine
 			m_Colors = new Dictionary<string, Color>(source.m_Colors);
 			m_Floats = new Dictionary<string, float>(source.m_Floats);
 		}
-		public void CopyPropertiesFromMaterial(Material mat) { Shader s = m_Shader; CopyFrom(mat); m_Shader = s; }
-		internal Material Copy() { Material m = new Material(this); return m; }
 
 		public Shader shader { get { return m_Shader; } set { m_Shader = value; } }
-		public int renderQueue = 2000;
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
 		public void SetColor(string propertyName, Color color) { m_Colors[propertyName] = color; }
 		public Color GetColor(string propertyName) { Color c; return m_Colors.TryGetValue(propertyName, out c) ? c : Color.white; }
 		public void SetTexture(string propertyName, Texture texture) { m_Textures[propertyName] = texture; }
 		public Texture GetTexture(string propertyName) { Texture t; return m_Textures.TryGetValue(propertyName, out t) ? t : null; }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { m_Offsets[propertyName] = offset; }
-		public Vector2 GetTextureOffset(string propertyName) { Vector2 v; return m_Offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero; }
 		public void SetTextureScale(string propertyName, Vector2 scale) { m_Scales[propertyName] = scale; }
 		public Vector2 GetTextureScale(string propertyName) { Vector2 v; return m_Scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
 		public void SetFloat(string propertyName, float value) { m_Floats[propertyName] = value; }
-		public float GetFloat(string propertyName) { float f; return m_Floats.TryGetValue(propertyName, out f) ? f : 0f; }
-		public void SetVector(string propertyName, Vector4 vector) { m_Colors[propertyName] = vector; }
-		public Vector4 GetVector(string propertyName) { return GetColor(propertyName); }
-		public bool HasProperty(string propertyName) { return true; }
 	}
 
 	public class Mesh : Object
 	{
 		public Mesh() { }
-		public Vector3[] vertices = new Vector3[0];
-		public Vector3[] normals = new Vector3[0];
-		public Vector2[] uv = new Vector2[0];
-		public Color[] colors = new Color[0];
-		public int[] triangles = new int[0];
-		public Bounds bounds;
-		public int vertexCount { get { return vertices.Length; } }
-		public int subMeshCount = 1;
-		public void Clear() { vertices = new Vector3[0]; normals = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; }
-		public void RecalculateNormals() { }
 		public void RecalculateBounds() { }
 	}
 
@@ -346,10 +333,6 @@ namespace UnityEngine
 		internal float m_Length = 1f;
 		internal AudioClip() { }
 		public float length { get { return m_Length; } }
-		public int samples { get { return (int)(m_Length * 44100f); } }
-		public int channels { get { return 1; } }
-		public int frequency { get { return 44100; } }
-		public bool isReadyToPlay { get { return true; } }
 	}
 
 	public class AnimationClip : Object
@@ -357,8 +340,6 @@ namespace UnityEngine
 		internal float m_Length = 1f;
 		public AnimationClip() { }
 		public float length { get { return m_Length; } }
-		public float frameRate = 30f;
-		public WrapMode wrapMode;
 	}
 
 	public class Sprite : Object
@@ -381,20 +362,12 @@ namespace UnityEngine
 			r.m_Progress = 1f;
 			return r;
 		}
-		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return new AssetBundle(); }
 		public bool Contains(string name) { return false; }
 		public Object Load(string name) { return null; }
 		public Object Load(string name, Type type) { return null; }
 		public T Load<T>(string name) where T : Object { return null; }
 		public Object[] LoadAll() { return new Object[0]; }
 		public Object[] LoadAll(Type type) { return new Object[0]; }
-		public AssetBundleRequest LoadAsync(string name, Type type)
-		{
-			AssetBundleRequest r = new AssetBundleRequest();
-			r.m_IsDone = true;
-			r.m_Progress = 1f;
-			return r;
-		}
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 
@@ -402,11 +375,6 @@ namespace UnityEngine
 	{
 		internal AssetBundle m_Bundle;
 		public AssetBundle assetBundle { get { return m_Bundle; } }
-	}
-
-	public class AssetBundleRequest : AsyncOperation
-	{
-		public Object asset { get { return null; } }
 	}
 
 	// WWW: file paths (and file:// URLs) are read from disk; there is no network, so http(s) reports an error.
@@ -417,9 +385,6 @@ namespace UnityEngine
 		string m_Error;
 
 		public WWW(string url) { m_Url = url; Fetch(); }
-		public WWW(string url, WWWForm form) { m_Url = url; Fetch(); }
-		public WWW(string url, byte[] postData) { m_Url = url; Fetch(); }
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers) { m_Url = url; Fetch(); }
 
 		void Fetch()
 		{
@@ -438,10 +403,8 @@ namespace UnityEngine
 		public string url { get { return m_Url; } }
 		public bool isDone { get { return true; } }
 		public float progress { get { return 1f; } }
-		public float uploadProgress { get { return 1f; } }
 		public string error { get { return m_Error; } }
 		public byte[] bytes { get { return m_Bytes ?? new byte[0]; } }
-		public int size { get { return bytes.Length; } }
 		public string text
 		{
 			get
@@ -451,24 +414,12 @@ namespace UnityEngine
 				return Encoding.UTF8.GetString(b, skip, b.Length - skip);
 			}
 		}
-		public Dictionary<string, string> responseHeaders { get { return new Dictionary<string, string>(); } }
 		public AssetBundle assetBundle { get { return m_Bytes == null ? null : new AssetBundle(); } }
 		public Texture2D texture { get { return new Texture2D(1, 1); } }
-		public AudioClip audioClip { get { return new AudioClip(); } }
 
 		public static string EscapeURL(string s) { return System.Net.WebUtility.UrlEncode(s); }
-		public static string UnEscapeURL(string s) { return System.Net.WebUtility.UrlDecode(s); }
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
 		public void Dispose() { }
 	}
 
-	public sealed class WWWForm
-	{
-		Dictionary<string, string> m_Fields = new Dictionary<string, string>();
-		public void AddField(string fieldName, string value) { m_Fields[fieldName] = value; }
-		public void AddField(string fieldName, int i) { m_Fields[fieldName] = i.ToString(); }
-		public void AddBinaryData(string fieldName, byte[] contents) { }
-		public byte[] data { get { return new byte[0]; } }
-	}
 }

@@ -12,14 +12,10 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
-		public float panLevel = 1f;
-		public float minDistance = 1f;
-		public float maxDistance = 500f;
-		public int priority = 128;
 		float m_StartTime = -1f;
 		float m_PausedAt = -1f;
+
+		internal override void OnPlaceholder() { clip = new AudioClip(); clip.m_Name = gameObject.name; }
 
 		public bool isPlaying
 		{
@@ -37,38 +33,13 @@ namespace UnityEngine
 			set { m_StartTime = Time.time - value; }
 		}
 		public void Play() { m_StartTime = Time.time; m_PausedAt = -1f; }
-		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { m_StartTime = Time.time + delay; m_PausedAt = -1f; }
 		public void Stop() { m_StartTime = -1f; m_PausedAt = -1f; }
 		public void Pause() { if (m_StartTime >= 0f && m_PausedAt < 0f) m_PausedAt = Time.time; }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
-		public static bool pause;
 	}
 
 	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
-	public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1, BasedOnClipBounds = 2, BasedOnUserBounds = 3 }
 
-	public class TrackedReference
-	{
-		public static bool operator ==(TrackedReference x, TrackedReference y) { return ReferenceEquals(x, y); }
-		public static bool operator !=(TrackedReference x, TrackedReference y) { return !ReferenceEquals(x, y); }
-		public override bool Equals(object o) { return ReferenceEquals(this, o); }
-		public override int GetHashCode() { return base.GetHashCode(); }
-		public static implicit operator bool(TrackedReference exists) { return (object)exists != null; }
-	}
-
-	public sealed class AnimationState : TrackedReference
+	public sealed class AnimationState
 	{
 		internal Animation m_Animation;
 		internal string m_Name;
@@ -84,16 +55,10 @@ namespace UnityEngine
 		public float length { get { return (object)m_Clip == null ? 1f : m_Clip.length; } }
 		public bool enabled { get { m_Animation.Sync(); return m_Enabled; } set { m_Animation.Sync(); m_Enabled = value; } }
 		public float time { get { m_Animation.Sync(); return m_Time; } set { m_Animation.Sync(); m_Time = value; } }
-		public float normalizedTime { get { return length == 0f ? 0f : time / length; } set { time = value * length; } }
 		public float speed { get { return m_Speed; } set { m_Animation.Sync(); m_Speed = value; } }
-		public float normalizedSpeed { get { return length == 0f ? 0f : speed / length; } set { speed = value * length; } }
 		public float weight = 1f;
 		public int layer;
-		public AnimationBlendMode blendMode;
 		public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
-		public void AddMixingTransform(Transform mix) { }
-		public void AddMixingTransform(Transform mix, bool recursive) { }
-		public void RemoveMixingTransform(Transform mix) { }
 
 		internal WrapMode EffectiveWrap { get { return m_WrapMode != WrapMode.Default ? m_WrapMode : m_Animation.wrapMode; } }
 	}
@@ -106,7 +71,6 @@ namespace UnityEngine
 		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 		public bool animatePhysics;
-		public AnimationCullingType cullingType;
 		float m_LastSync;
 
 		internal override void OnCloned()
@@ -191,39 +155,19 @@ namespace UnityEngine
 		}
 
 		public bool Play() { return Play((object)clip != null ? clip.name : (m_States.Count > 0 ? m_States[0].m_Name : null)); }
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string animation) { if (animation == null) return false; Sync(); m_Queue.Clear(); Start(animation); return true; }
-		public bool Play(string animation, PlayMode mode) { return Play(animation); }
-		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation); }
-		public void Blend(string animation) { Blend(animation, 1f, 0.3f); }
-		public void Blend(string animation, float targetWeight) { Blend(animation, targetWeight, 0.3f); }
-		public void Blend(string animation, float targetWeight, float fadeLength)
+		public AnimationState PlayQueued(string animation)
 		{
 			Sync();
-			AnimationState st = State(animation, null);
-			if (!st.m_Enabled) { st.m_Enabled = true; st.m_Time = 0f; }
-			st.weight = targetWeight;
-		}
-		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue) { return PlayQueued(animation, queue, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode)
-		{
-			Sync();
-			if (queue == QueueMode.PlayNow || !AnyPlaying()) Start(animation);
+			if (!AnyPlaying()) Start(animation);
 			else m_Queue.Add(animation);
 			return State(animation, null);
 		}
-		public AnimationState CrossFadeQueued(string animation) { return PlayQueued(animation); }
 		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return PlayQueued(animation); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return PlayQueued(animation, queue); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode) { return PlayQueued(animation, queue, mode); }
 
 		public void Stop() { Sync(); m_Queue.Clear(); foreach (AnimationState s in m_States) { s.m_Enabled = false; s.m_Time = 0f; } }
 		public void Stop(string name) { Sync(); foreach (AnimationState s in m_States) if (s.m_Name == name) { s.m_Enabled = false; s.m_Time = 0f; } }
-		public void Rewind() { Sync(); foreach (AnimationState s in m_States) s.m_Time = 0f; }
-		public void Rewind(string name) { Sync(); foreach (AnimationState s in m_States) if (s.m_Name == name) s.m_Time = 0f; }
 		public void Sample() { }
 
 		public void AddClip(AnimationClip clip, string newName)
@@ -231,10 +175,6 @@ namespace UnityEngine
 			AnimationState st = State(newName, clip);
 			st.m_Clip = clip;
 		}
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame, bool addLoopFrame) { AddClip(clip, newName); }
-		public void RemoveClip(string clipName) { m_States.RemoveAll(delegate(AnimationState s) { return s.m_Name == clipName; }); }
-		public void RemoveClip(AnimationClip clip) { m_States.RemoveAll(delegate(AnimationState s) { return s.m_Clip == clip; }); }
 		public int GetClipCount() { return m_States.Count; }
 		public AnimationClip GetClip(string name)
 		{

@@ -12,11 +12,6 @@ namespace UnityEngine
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isVisible { get { return m_Enabled && (object)m_GameObject != null && m_GameObject.activeInHierarchy; } }
-		public bool castShadows = true;
-		public bool receiveShadows = true;
-		public int lightmapIndex = -1;
-		public int sortingOrder;
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		Material[] Mats()
 		{
@@ -37,15 +32,12 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
-	public enum SkinQuality { Auto = 0, Bone1 = 1, Bone2 = 2, Bone4 = 4 }
-
 	public class SkinnedMeshRenderer : Renderer
 	{
 		public Transform[] bones = new Transform[0];
 		public Mesh sharedMesh;
 		public bool updateWhenOffscreen;
-		public SkinQuality quality;
-		public Transform rootBone;
+		internal override void OnPlaceholder() { sharedMesh = new Mesh(); sharedMesh.m_Name = gameObject.name; }
 		internal override void OnCloned() { base.OnCloned(); bones = (Transform[])bones.Clone(); }
 	}
 
@@ -55,18 +47,8 @@ namespace UnityEngine
 		public bool useWorldSpace = true;
 		public void SetVertexCount(int count) { Array.Resize(ref m_Positions, count); }
 		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-		public void SetWidth(float start, float end) { }
-		public void SetColors(Color start, Color end) { }
 		internal override void OnCloned() { base.OnCloned(); m_Positions = (Vector3[])m_Positions.Clone(); }
 	}
-
-	public class MeshFilter : Component
-	{
-		public Mesh mesh;
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
-	}
-
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 
 	public class Camera : Behaviour
 	{
@@ -80,20 +62,13 @@ namespace UnityEngine
 		public float far { get { return farClipPlane; } set { farClipPlane = value; } }
 		public bool orthographic;
 		public float orthographicSize = 5f;
-		public float depth;
-		public int cullingMask = -1;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
-		public Texture targetTexture;
 
 		public Rect pixelRect
 		{
 			get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
 			set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
 		}
-		public float pixelWidth { get { return pixelRect.width; } }
-		public float pixelHeight { get { return pixelRect.height; } }
 		public float aspect { get { Rect r = pixelRect; return r.height == 0f ? 1f : r.width / r.height; } }
 
 		// the main camera: the first enabled camera tagged MainCamera; a level would have held one, so a blank one is made if none
@@ -113,16 +88,6 @@ namespace UnityEngine
 					s_Main = go.AddComponent<Camera>();
 				}
 				return s_Main;
-			}
-		}
-		public static Camera current { get { return main; } }
-		public static Camera[] allCameras
-		{
-			get
-			{
-				List<Camera> r = new List<Camera>();
-				foreach (Object o in EngineHost.FindObjectsOfType(typeof(Camera))) if (((Camera)o).m_Enabled) r.Add((Camera)o);
-				return r.ToArray();
 			}
 		}
 
@@ -197,143 +162,53 @@ namespace UnityEngine
 			return new Ray(transform.position, p - transform.position);
 		}
 		public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-		public void Render() { }
 	}
-
-	public enum LightType { Spot = 0, Directional = 1, Point = 2 }
 
 	public class Light : Behaviour
 	{
 		public Color color = Color.white;
 		public float intensity = 1f;
-		public float range = 10f;
-		public float spotAngle = 30f;
-		public LightType type = LightType.Point;
-		public int cullingMask = -1;
 	}
 
 	public class Collider : Component
 	{
 		internal bool m_Enabled = true;
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool isTrigger;
-		public Rigidbody attachedRigidbody { get { return (object)m_GameObject == null ? null : m_GameObject.GetComponent(typeof(Rigidbody)) as Rigidbody; } }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
 	}
 
-	public class BoxCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public Vector3 size = Vector3.one;
-	}
-
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-	}
-
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		public float height = 2f;
-	}
+	public class BoxCollider : Collider { }
 
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh;
-		public bool convex;
+		internal override void OnPlaceholder() { sharedMesh = new Mesh(); sharedMesh.m_Name = gameObject.name; }
 	}
 
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-
-	// keeps velocity and the forces the scripts add; no physics steps move it
+	// keeps the velocity the scripts' forces give it; no physics steps move it
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public float mass = 1f;
-		public float drag;
-		public float angularDrag = 0.05f;
-		public bool useGravity = true;
-		public bool isKinematic;
-		public bool freezeRotation;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Impulse: velocity += force / mass; break;
-				case ForceMode.VelocityChange: velocity += force; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				default: velocity += force / mass * Time.fixedDeltaTime; break;
-			}
-		}
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddTorque(Vector3 torque) { }
-		public void MovePosition(Vector3 position) { transform.position = position; }
-		public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
-		public void Sleep() { }
-		public void WakeUp() { }
-	}
-
-	public class Collision
-	{
-		public Collider collider;
-		public Vector3 relativeVelocity;
-		public Rigidbody rigidbody { get { return (object)collider == null ? null : collider.attachedRigidbody; } }
-		public Transform transform { get { return (object)collider == null ? null : collider.transform; } }
-		public GameObject gameObject { get { return (object)collider == null ? null : collider.gameObject; } }
-		public ContactPoint[] contacts = new ContactPoint[0];
-	}
-
-	public struct ContactPoint
-	{
-		public Vector3 point;
-		public Vector3 normal;
+		public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
 	}
 
 	public class Projector : Behaviour
 	{
-		public float nearClipPlane = 0.1f;
-		public float farClipPlane = 100f;
-		public float fieldOfView = 60f;
-		public float aspectRatio = 1f;
-		public bool orthographic;
-		public float orthographicSize = 10f;
-		public float orthoGraphicSize { get { return orthographicSize; } set { orthographicSize = value; } }
-		public int ignoreLayers;
-		public Material material;
+		public float orthoGraphicSize = 10f;
 	}
 
 	public class LODGroup : Component
 	{
 		public int lodCount { get { return 1; } }
 		public float size = 1f;
-		public bool enabled = true;
 	}
 
-	public class GUIElement : Behaviour { }
-
-	public class GUITexture : GUIElement
+	public class GUITexture : Behaviour
 	{
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Texture texture;
 		public Rect pixelInset;
-		public RectOffset border = new RectOffset();
-		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
+		internal override void OnPlaceholder() { texture = new Texture2D(1, 1); texture.m_Name = gameObject.name; }
 	}
 
-	public class RectOffset
-	{
-		public int left, right, top, bottom;
-		public RectOffset() { }
-		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
-		public int horizontal { get { return left + right; } }
-		public int vertical { get { return top + bottom; } }
-	}
 }

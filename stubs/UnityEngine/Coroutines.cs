@@ -28,8 +28,6 @@ namespace UnityEngine
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool m_IsDone;
@@ -37,7 +35,5 @@ namespace UnityEngine
 		internal string m_Level;
 		public bool isDone { get { return m_IsDone; } }
 		public float progress { get { return m_Progress; } }
-		public int priority;
-		public bool allowSceneActivation = true;
 	}
 }

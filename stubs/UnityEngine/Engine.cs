@@ -8,13 +8,13 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static float s_Time, s_DeltaTime, s_RealTime, s_UnscaledDeltaTime, s_LevelLoadTime, s_TimeScale = 1f, s_FixedDeltaTime = 0.02f;
+		internal static float s_Time, s_DeltaTime, s_RealTime, s_LevelLoadTime, s_TimeScale = 1f, s_FixedDeltaTime = 0.02f;
 		internal static int s_FrameCount;
 		internal static bool s_InFixedStep;
 
 		internal static void Reset()
 		{
-			s_Time = s_DeltaTime = s_RealTime = s_UnscaledDeltaTime = s_LevelLoadTime = 0f;
+			s_Time = s_DeltaTime = s_RealTime = s_LevelLoadTime = 0f;
 			s_TimeScale = 1f;
 			s_FixedDeltaTime = 0.02f;
 			s_FrameCount = 0;
@@ -24,17 +24,12 @@ namespace UnityEngine
 		public static float time { get { return s_Time; } }
 		public static float deltaTime { get { return s_DeltaTime; } }
 		public static float smoothDeltaTime { get { return s_DeltaTime; } }
-		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-		public static float unscaledTime { get { return s_RealTime; } }
-		public static float fixedTime { get { return s_Time; } }
 		public static float fixedDeltaTime { get { return s_FixedDeltaTime; } set { s_FixedDeltaTime = value; } }
 		public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = value < 0f ? 0f : value; } }
 		public static float realtimeSinceStartup { get { return s_RealTime; } }
 		public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
 		public static int frameCount { get { return s_FrameCount; } }
 		public static int renderedFrameCount { get { return s_FrameCount; } }
-		public static float maximumDeltaTime = 0.3333333f;
-		public static int captureFramerate;
 	}
 
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
@@ -42,15 +37,10 @@ namespace UnityEngine
 	public struct Touch
 	{
 		internal int m_FingerId;
-		internal Vector2 m_Position, m_DeltaPosition;
-		internal float m_DeltaTime;
-		internal int m_TapCount;
+		internal Vector2 m_Position;
 		internal TouchPhase m_Phase;
 		public int fingerId { get { return m_FingerId; } }
 		public Vector2 position { get { return m_Position; } }
-		public Vector2 deltaPosition { get { return m_DeltaPosition; } }
-		public float deltaTime { get { return m_DeltaTime; } }
-		public int tapCount { get { return m_TapCount; } }
 		public TouchPhase phase { get { return m_Phase; } }
 	}
 
@@ -85,14 +75,14 @@ namespace UnityEngine
 				s_MousePosition = new Vector3(pos.x, pos.y, 0f);
 				s_Down.Add(KeyCode.Mouse0); s_Held.Add(KeyCode.Mouse0);
 				Touch t = new Touch();
-				t.m_FingerId = finger; t.m_Position = pos; t.m_Phase = TouchPhase.Began; t.m_TapCount = 1; t.m_DeltaTime = Time.deltaTime;
+				t.m_FingerId = finger; t.m_Position = pos; t.m_Phase = TouchPhase.Began;
 				s_Touches.Add(t);
 			}));
 			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 2, delegate
 			{
 				s_Held.Remove(KeyCode.Mouse0); s_Up.Add(KeyCode.Mouse0);
 				for (int i = 0; i < s_Touches.Count; i++)
-					if (s_Touches[i].m_FingerId == finger) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Ended; t.m_DeltaPosition = Vector2.zero; s_Touches[i] = t; }
+					if (s_Touches[i].m_FingerId == finger) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Ended; s_Touches[i] = t; }
 			}));
 		}
 
@@ -113,30 +103,20 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return s_Held.Contains(Mouse(button)); }
 		public static bool GetMouseButtonDown(int button) { return s_Down.Contains(Mouse(button)); }
 		public static bool GetMouseButtonUp(int button) { return s_Up.Contains(Mouse(button)); }
-		public static bool anyKey { get { return s_Held.Count > 0; } }
 		public static bool anyKeyDown { get { return s_Down.Count > 0; } }
 		public static Vector3 mousePosition { get { return s_MousePosition; } }
 		public static int touchCount { get { return s_Touches.Count; } }
 		public static Touch[] touches { get { return s_Touches.ToArray(); } }
 		public static Touch GetTouch(int index) { return s_Touches[index]; }
-		public static bool multiTouchEnabled = true;
 		public static Vector3 acceleration { get { return Vector3.zero; } }
-		public static float GetAxis(string axisName) { return 0f; }
 	}
 
 	public static class Screen
 	{
 		public static int width { get { return 960; } }
 		public static int height { get { return 640; } }
-		public static float dpi { get { return 160f; } }
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
-		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
-		public static bool showCursor = true;
-		public static bool fullScreen = true;
 	}
-
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
 
 	public sealed class SleepTimeout
 	{
@@ -153,25 +133,16 @@ namespace UnityEngine
 	public static class Application
 	{
 		internal static string s_LoadedLevelName = "";
-		internal static int s_LoadedLevel = -1;
 
-		internal static void Reset() { s_LoadedLevelName = ""; s_LoadedLevel = -1; targetFrameRate = -1; }
+		internal static void Reset() { s_LoadedLevelName = ""; targetFrameRate = -1; }
 
 		public static bool isEditor { get { return true; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
 		public static string persistentDataPath { get { return EngineHost.PersistentDataPath; } }
-		public static string temporaryCachePath { get { return EngineHost.PersistentDataPath; } }
 		public static string dataPath { get { return Path.GetDirectoryName(Path.GetFullPath(EngineHost.ResourcesPath)); } }
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 		public static string loadedLevelName { get { return s_LoadedLevelName; } }
-		public static int loadedLevel { get { return s_LoadedLevel; } }
-		public static string unityVersion { get { return "4.6.0f1"; } }
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
-		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		public static void LoadLevel(string name) { EngineHost.s_PendingLevel = name; }
 		public static AsyncOperation LoadLevelAsync(string name)
@@ -186,22 +157,16 @@ namespace UnityEngine
 		public static void Quit() { EngineHost.s_QuitRequested = true; }
 	}
 
-	public enum SystemLanguage { Korean = 23, English = 10, Japanese = 22, Chinese = 6, Unknown = 42 }
-	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-
 	public static class SystemInfo
 	{
 		public static string deviceModel { get { return "Desktop"; } }
 		public static string deviceName { get { return "Desktop"; } }
-		public static string deviceUniqueIdentifier { get { return "00000000000000000000000000000000"; } }
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static string processorType { get { return "CPU"; } }
-		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static int systemMemorySize { get { return 4096; } }
 		public static int graphicsMemorySize { get { return 512; } }
 		public static string graphicsDeviceName { get { return "None"; } }
 		public static string graphicsDeviceVendor { get { return "None"; } }
-		public static string graphicsDeviceVersion { get { return "None"; } }
 		public static int supportedRenderTargetCount { get { return 1; } }
 	}
 
@@ -216,19 +181,9 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray) { return false; }
-		public static bool Raycast(Ray ray, float distance) { return false; }
-		public static bool Raycast(Ray ray, float distance, int layerMask) { return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) { return false; }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance) { return new RaycastHit[0]; }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return new RaycastHit[0]; }
-		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 	}
 
 	public static class Gizmos
@@ -236,10 +191,7 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawSphere(Vector3 center, float radius) { }
-		public static void DrawWireSphere(Vector3 center, float radius) { }
 		public static void DrawCube(Vector3 center, Vector3 size) { }
-		public static void DrawWireCube(Vector3 center, Vector3 size) { }
-		public static void DrawRay(Vector3 from, Vector3 direction) { }
 	}
 
 	public static class Debug
@@ -250,14 +202,9 @@ namespace UnityEngine
 		public static void LogWarning(object message, Object context) { }
 		public static void LogError(object message) { }
 		public static void LogError(object message, Object context) { }
-		public static void LogException(Exception exception) { EngineHost.Report(exception, "Debug.LogException"); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void Break() { }
-		public static bool isDebugBuild { get { return true; } }
 	}
 
 	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
@@ -268,9 +215,6 @@ namespace UnityEngine
 		public string text;
 		public bool active;
 		public bool done;
-		public bool wasCanceled;
-		public static bool hideInput;
-		public static bool isSupported { get { return false; } }
 
 		public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default, true, false, false, false, ""); }
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType) { return Open(text, keyboardType, true, false, false, false, ""); }
@@ -297,8 +241,6 @@ namespace UnityEngine
 		public T Get<T>(string fieldName) { return default(T); }
 		public void Set<T>(string fieldName, T val) { }
 		public T GetStatic<T>(string fieldName) { return default(T); }
-		public void CallStatic(string methodName, params object[] args) { }
-		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
 		public void Dispose() { }
 	}
 

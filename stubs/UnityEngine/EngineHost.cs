@@ -1,5 +1,8 @@
 // Stands in for the Unity engine: the player loop (frames, Start/Update, Invoke, coroutines, destroys, level loads)
-// that the start program (stubs/Player) and the tests drive. See /work/tools/HOST_API.md.
+// that the start program (stubs/Player) and the tests drive.
+// One RunFrame: time advances by FrameTime * Time.timeScale; this frame's input; Start of components not yet started;
+// FixedUpdate for each fixed step that falls in the frame; Update; LateUpdate; due Invokes; coroutines (null, WaitForSeconds,
+// nested, AsyncOperation, WWW); OnGUI; WaitForEndOfFrame coroutines; due destroys; then a pending level load and LevelLoaded.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -75,7 +78,6 @@ namespace UnityEngine
 			foreach (GameObject go in s_Objects.ToArray())
 				if (!go.m_Destroyed && (object)go.m_Transform.m_Parent == null && !go.m_DontDestroy) DestroyNow(go);
 			Application.s_LoadedLevelName = name;
-			Application.s_LoadedLevel++;
 			Time.s_LevelLoadTime = Time.s_Time;
 			if (LevelBuilder != null) LevelBuilder(name);
 			foreach (AsyncOperation op in s_PendingLevelOps.ToArray())
@@ -89,7 +91,6 @@ namespace UnityEngine
 			Time.s_DeltaTime = dt;
 			Time.s_Time += dt;
 			Time.s_RealTime += FrameTime;
-			Time.s_UnscaledDeltaTime = FrameTime;
 			Input.BeginFrame(Time.s_FrameCount);
 
 			MonoBehaviour[] list = s_Behaviours.ToArray();
@@ -198,7 +199,7 @@ namespace UnityEngine
 			if (type == typeof(Transform)) return go.m_Transform;
 			if (type.IsAbstract) throw new ArgumentException("AddComponent: " + type + " is abstract");
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+				foreach (Type need in new Type[] { rc.m_Type0, rc.m_Type1 })
 					if (need != null && CanAdd(need) && go.GetComponents(need).Length == 0) AddComponent(go, need);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = go;
@@ -427,7 +428,6 @@ namespace UnityEngine
 			GameObject dst = new GameObject(src.m_Name);
 			dst.layer = src.layer;
 			dst.tag = src.tag;
-			dst.isStatic = src.isStatic;
 			dst.m_ActiveSelf = src.m_ActiveSelf;
 			dst.m_Placeholder = src.m_Placeholder;
 			map[src] = dst;

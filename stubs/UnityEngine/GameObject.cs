@@ -16,7 +16,6 @@ namespace UnityEngine
 		internal bool m_DontDestroy;
 
 		public int layer;
-		public bool isStatic;
 		string m_Tag = "Untagged";
 		public string tag { get { return m_Tag; } set { m_Tag = value; } }
 
@@ -68,8 +67,6 @@ namespace UnityEngine
 			foreach (Transform c in go.m_Transform.m_Children.ToArray()) SetSelfRecursive(c.m_GameObject, state);
 		}
 
-		public bool CompareTag(string tag) { return m_Tag == tag; }
-
 		// ---- components ----
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type componentType) { return EngineHost.AddComponent(this, componentType); }
@@ -79,12 +76,20 @@ namespace UnityEngine
 			return t == null ? null : AddComponent(t);
 		}
 
+		// a component that the scene or the art would have held on this blank object
+		Component AddBlank(Type type)
+		{
+			Component c = AddComponent(type);
+			if ((object)c != null) c.OnPlaceholder();
+			return c;
+		}
+
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in m_Components)
 				if (type.IsInstanceOfType(c)) return c;
-			if (m_Placeholder && EngineHost.CanAdd(type)) return AddComponent(type);
+			if (m_Placeholder && EngineHost.CanAdd(type)) return AddBlank(type);
 			return null;
 		}
 		public Component GetComponent(string type)
@@ -94,7 +99,7 @@ namespace UnityEngine
 			if (m_Placeholder)
 			{
 				Type t = EngineHost.FindType(type);
-				if (t != null && EngineHost.CanAdd(t)) return AddComponent(t);
+				if (t != null && EngineHost.CanAdd(t)) return AddBlank(t);
 			}
 			return null;
 		}
@@ -112,7 +117,7 @@ namespace UnityEngine
 		public Component GetComponentInChildren(Type type)
 		{
 			Component c = FindInChildren(this, type);
-			if ((object)c == null && m_Placeholder && EngineHost.CanAdd(type)) return AddComponent(type);
+			if ((object)c == null && m_Placeholder && EngineHost.CanAdd(type)) return AddBlank(type);
 			return c;
 		}
 		static Component FindInChildren(GameObject go, Type type)
@@ -125,15 +130,6 @@ namespace UnityEngine
 				Component c = FindInChildren(t.m_GameObject, type);
 				if ((object)c != null) return c;
 			}
-			return null;
-		}
-
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-				foreach (Component c in t.m_GameObject.m_Components)
-					if (type.IsInstanceOfType(c)) return c;
 			return null;
 		}
 
@@ -177,12 +173,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { EngineHost.Send(this, methodName, value); }
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent) EngineHost.Send(t.m_GameObject, methodName, value);
-		}
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
@@ -195,12 +185,6 @@ namespace UnityEngine
 
 		// ---- finding ----
 		public static GameObject Find(string name) { return EngineHost.Find(name); }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			GameObject[] a = FindGameObjectsWithTag(tag);
-			return a.Length > 0 ? a[0] : null;
-		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> r = new List<GameObject>();

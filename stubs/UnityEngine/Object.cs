@@ -5,7 +5,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
 
 	public class Object
 	{
@@ -13,8 +12,6 @@ namespace UnityEngine
 		internal int m_InstanceID = ++s_NextID;
 		internal bool m_Destroyed;
 		internal string m_Name = "";
-
-		public HideFlags hideFlags;
 
 		public string name
 		{
@@ -24,8 +21,6 @@ namespace UnityEngine
 
 		internal virtual string GetName() { return m_Name; }
 		internal virtual void SetName(string value) { m_Name = value; }
-
-		public int GetInstanceID() { return m_InstanceID; }
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
@@ -120,9 +115,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : System.Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0, m_Type1;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
 	}
 }

@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.IO;
 using UnityEngine;
@@ -15,6 +16,23 @@ public static class Run
 				dir = Path.GetDirectoryName(dir);
 			return Path.Combine(dir, "Resources");
 		}
+	}
+
+	static bool s_ServerStarted;
+
+	// The game server stand-in, in this process, on the port Resources/ServerData names.
+	public static void StartServer()
+	{
+		if (s_ServerStarted)
+			return;
+		server::GameServer.Start(server::GameServer.PortFromServerData(ResourcesFolder), ResourcesFolder);
+		s_ServerStarted = true;
+	}
+
+	public static void Commands(StringWriter output, params string[] lines)
+	{
+		foreach (string line in lines)
+			PlayerHost.Command(line, output);
 	}
 
 	public static StringWriter Start()
