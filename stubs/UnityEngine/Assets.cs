@@ -108,6 +108,14 @@ namespace UnityEngine
 			{
 				GameObject go = new GameObject(name, true);
 				go.m_Placeholder = true;
+				if (EngineHost.PrefabBuilder != null)
+				{
+					bool was = EngineHost.s_BuildingAsset;
+					EngineHost.s_BuildingAsset = true;
+					try { EngineHost.PrefabBuilder(path, go); }
+					catch (Exception e) { EngineHost.Report(e, "EngineHost.PrefabBuilder " + path); }
+					finally { EngineHost.s_BuildingAsset = was; }
+				}
 				if (type == typeof(GameObject)) return go;
 				return EngineHost.CanAdd(type) ? go.AddComponent(type) : null;
 			}

@@ -17,6 +17,10 @@ namespace UnityEngine
 		public static Action<string> LevelBuilder;
 		public static float FrameTime = 1f / 30f;
 		public static Action<string> LevelLoaded;   // called after a level load that RunFrame made (LoadLevelNow itself calls nothing)
+		// fills the blank prefab Resources.Load made for a path (children and components, as the art would have held);
+		// objects made while it runs belong to the prefab, not to the scene
+		public static Action<string, GameObject> PrefabBuilder;
+		internal static bool s_BuildingAsset;
 
 		public static string PendingLevel { get { return s_PendingLevel; } }
 		public static bool QuitRequested { get { return s_QuitRequested; } }

@@ -20,8 +20,8 @@ namespace UnityEngine
 		public string tag { get { return m_Tag; } set { m_Tag = value; } }
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, false) { }
-		public GameObject(string name, params Type[] components) : this(name, false)
+		public GameObject(string name) : this(name, EngineHost.s_BuildingAsset) { }
+		public GameObject(string name, params Type[] components) : this(name, EngineHost.s_BuildingAsset)
 		{
 			foreach (Type t in components) AddComponent(t);
 		}
@@ -29,6 +29,7 @@ namespace UnityEngine
 		{
 			m_Name = name;
 			m_Asset = asset;
+			m_Placeholder = asset && EngineHost.s_BuildingAsset;
 			m_Transform = new Transform();
 			m_Transform.m_GameObject = this;
 			m_Components.Add(m_Transform);
