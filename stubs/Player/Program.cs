@@ -42,6 +42,29 @@ public static class PlayerHost
 		{ "RankScene", new[] { new[] { "RankSceneManager", "RankSceneManager" } } },
 	};
 
+	// Prefab path -> its child objects (name, components), for the prefabs whose controls the
+	// scripts look up by name; any other prefab stays blank.
+	public static readonly Dictionary<string, string[][]> Prefabs = new Dictionary<string, string[][]>
+	{
+		{ "UI/CommonDlg_Ok", new[] {
+			new[] { "Ok_Desc", "SpriteText" },
+			new[] { "Ok_OK", "UIButton" } } },
+		{ "UI/CommonDlg_OkCancel", new[] {
+			new[] { "OkCancel_Title", "SpriteText" },
+			new[] { "OkCancel_Desc", "SpriteText" },
+			new[] { "OkCancel_OK", "UIButton" },
+			new[] { "OkCancel_Cancel", "UIButton" } } },
+	};
+
+	public static void BuildPrefab(string path, GameObject prefab)
+	{
+		string[][] children;
+		if (!Prefabs.TryGetValue(path, out children))
+			return;
+		foreach (string[] child in children)
+			Make(child).transform.parent = prefab.transform;
+	}
+
 	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager.
 	static string[][] RootsOf(string level)
 	{
@@ -61,20 +84,27 @@ public static class PlayerHost
 			// An object kept from an earlier level (DontDestroyOnLoad) is not made twice.
 			if (EngineHost.AllGameObjects().Any(root[0]))
 				continue;
-			GameObject go = new GameObject(root[0]);
-			for (int i = 1; i < root.Length; i++)
-			{
-				// "Component" or "Component:clip" (an audio source playing that clip)
-				string[] entry = root[i].Split(':');
-				Type type = Type.GetType(entry[0] + ", Game") ?? Type.GetType("UnityEngine." + entry[0] + ", Game");
-				Component component = go.AddComponent(type);
-				if (entry.Length > 1)
-					((AudioSource)component).clip = (AudioClip)Resources.Load(entry[1], typeof(AudioClip));
-			}
+			GameObject go = Make(root);
 			// The level and net managers live for the whole run, as every level finds them by name.
 			if (root[0] == "LevelManager" || root[0] == "NetManager")
 				UnityEngine.Object.DontDestroyOnLoad(go);
 		}
+	}
+
+	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
+	// (an audio source playing that clip).
+	static GameObject Make(string[] entry)
+	{
+		GameObject go = new GameObject(entry[0]);
+		for (int i = 1; i < entry.Length; i++)
+		{
+			string[] parts = entry[i].Split(':');
+			Type type = Type.GetType(parts[0] + ", Game") ?? Type.GetType("UnityEngine." + parts[0] + ", Game");
+			Component component = go.AddComponent(type);
+			if (parts.Length > 1)
+				((AudioSource)component).clip = (AudioClip)Resources.Load(parts[1], typeof(AudioClip));
+		}
+		return go;
 	}
 
 	static bool Any(this IEnumerable<GameObject> all, string name)
@@ -103,6 +133,7 @@ public static class PlayerHost
 		EngineHost.PersistentDataPath = Path.GetFullPath(dataFolder);
 		EngineHost.ResourcesPath = Path.GetFullPath(resourcesFolder);
 		EngineHost.LevelBuilder = BuildLevel;
+		EngineHost.PrefabBuilder = BuildPrefab;
 		EngineHost.LevelLoaded = level => output.WriteLine("level " + level);
 		EngineHost.LoadLevelNow("LogoScene");
 		EngineHost.LevelLoaded("LogoScene");

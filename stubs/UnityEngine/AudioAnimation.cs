@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: AudioSource, AudioListener, Animation and AnimationState. Nothing is heard or
+// Stands in for the Unity engine: AudioSource, Animation and AnimationState. Nothing is heard or
 // animated; a sound plays for its clip's length and an animation state for its length (1 s for blank clips) in game time.
 using System;
 using System.Collections;

@@ -283,6 +283,8 @@ namespace UnityEngine
 				if ((object)inactive == null) inactive = go;
 			}
 			if ((object)inactive != null) return inactive;
+			// a copy made by Instantiate is never held by a level: not there is not there
+			if (parts[parts.Count - 1].EndsWith("(Clone)")) return null;
 			// not there: the level would have held it, so make a blank one (and its parents)
 			Transform t = null;
 			foreach (GameObject go in s_Objects)

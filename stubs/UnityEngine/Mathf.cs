@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: Mathf, Random, Color, Color32, Rect, Ray, RaycastHit, Plane, Bounds, GeometryUtility (real maths).
+// Stands in for the Unity engine: Mathf, Random, Color, Rect, Ray, RaycastHit, Plane, GeometryUtility (real maths).
 using System;
 
 namespace UnityEngine

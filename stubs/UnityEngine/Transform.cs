@@ -94,7 +94,7 @@ namespace UnityEngine
 					if (c.m_GameObject.m_Name == part) { next = c; break; }
 				if ((object)next == null)
 				{
-					if (!t.m_GameObject.m_Placeholder) return null;
+					if (!t.m_GameObject.m_Placeholder || part.EndsWith("(Clone)")) return null;
 					next = EngineHost.MakePlaceholder(part, t).transform;
 				}
 				t = next;

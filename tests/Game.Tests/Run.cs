@@ -29,6 +29,14 @@ public static class Run
 		s_ServerStarted = true;
 	}
 
+	static int s_Unique;
+
+	// Team names are unique on the server.
+	public static string Unique()
+	{
+		return (++s_Unique).ToString() + Guid.NewGuid().ToString("N").Substring(0, 4);
+	}
+
 	public static void Commands(StringWriter output, params string[] lines)
 	{
 		foreach (string line in lines)
@@ -38,6 +46,10 @@ public static class Run
 	public static StringWriter Start()
 	{
 		EngineHost.Reset();
+		// each run is a new device to the server, which keeps its accounts for its whole run
+		UnityToApp.UUID = Guid.NewGuid().ToString();
+		// and a new process: the first start of one shows PreLoadingScene
+		GlobalData.g_PreLoading = false;
 		string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		StringWriter output = new StringWriter();
 		PlayerHost.Start(data, ResourcesFolder, output);
