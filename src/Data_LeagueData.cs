@@ -243,7 +243,7 @@ public class LeagueData
 		uint uid = 0;
 		// The player's own slot keeps the real team UID; every other slot gets a computer team's
 		// UID and rates from the chosen group.
-		for(int i=0;i<(int)KBO_TEAM.eKT_MAX;++i)
+		for(int i=0;i<(int)KBO_TEAM.eKT_LEAGUE_MAX;++i)
 		{
 			if(kt == (KBO_TEAM)i)
 			{

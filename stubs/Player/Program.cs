@@ -129,6 +129,9 @@ public static class PlayerHost
 
 	public static void Start(string dataFolder, string resourcesFolder, TextWriter output)
 	{
+		// The tables are written with '.' decimals, as the device's locale had them.
+		System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		Directory.CreateDirectory(dataFolder);
 		EngineHost.PersistentDataPath = Path.GetFullPath(dataFolder);
 		EngineHost.ResourcesPath = Path.GetFullPath(resourcesFolder);

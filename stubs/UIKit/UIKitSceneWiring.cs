@@ -26,6 +26,53 @@ static class UIKitSceneWiring
 		new[] { "SinglePlayMenuScene", "LeagueButton", "SinglePlayMenuSceneManager", "OnLeagueButton" },
 		new[] { "SinglePlayMenuScene", "NetworkButton", "SinglePlayMenuSceneManager", "OnNetworkButton" },
 		new[] { "SinglePlayMenuScene", "TeamDeckButton", "SinglePlayMenuSceneManager", "OnTeamDeckButton" },
+		// battle lobby; BattleModeEnter, RankingBtn and Search_TeamNameBtn are this stand-in's names
+		new[] { "Network_MainScene", "BattleModeEnter", "Network_MainSceneManager", "OnEnterBatterMode" },
+		new[] { "Network_MainScene", "RankingBtn", "Network_MainSceneManager", "ToggleRankList" },
+		new[] { "Network_MainScene", "SearchBtn", "Network_MainSceneManager", "ActiveSearchPopup" },
+		new[] { "Network_MainScene", "ExhibitionModeEnter", "Network_MainSceneManager", "ActiveSearchPopup2" },
+		new[] { "Network_MainScene", "SearchPopup/Search_TeamNameBtn", "Network_MainSceneManager", "OnTextInputKey" },
+		new[] { "Network_MainScene", "SearchPopup_SearchBtn", "Network_MainSceneManager", "OnSearchButton" },
+		new[] { "Network_MainScene", "SearchPopup_RandomBtn", "Network_MainSceneManager", "_REQ_BATTLE_RANDOMENEMY" },
+		new[] { "Network_MainScene", "SearchPopup_CancelBtn", "Network_MainSceneManager", "DeActiveSearchPopup" },
+		new[] { "Network_MainScene", "SearchPopup_CancelBtn2", "Network_MainSceneManager", "DeActiveSearchPopup" },
+		new[] { "Network_MainScene", "SearchResultPopup_OKBtn", "Network_MainSceneManager", "CloseSearchResultPopup" },
+		new[] { "Network_MainScene", "SearchResult_Elem_MatchBtn", "Network_MainSceneManager", "MatchWithSearchResult" },
+		new[] { "Network_MainScene", "ExhibitionMatchPopup_OKBtn", "Network_MainSceneManager", "StartExhibition" },
+		new[] { "Network_MainScene", "ExhibitionMatchPopup_CancelBtn", "Network_MainSceneManager", "DeactiveExhibitionPopup" },
+		new[] { "Network_MainScene", "BattleTicketChargeBtn", "Network_MainSceneManager", "OnTicketChargeButton" },
+		// battle mode; BattleModeNextEnemy_Lineup opens the next opponent's lineup
+		new[] { "Network_BattleModeScene", "GameStartButton", "Network_BattleModeSceneManager", "OnStartButton" },
+		new[] { "Network_BattleModeScene", "BattleModeNextEnemy_Lineup", "Network_BattleModeSceneManager", "ActvieNextMatchPopup" },
+		new[] { "Network_BattleModeScene", "RevengeListButton", "Network_BattleModeSceneManager", "OnRevengeListButton" },
+		new[] { "Network_BattleModeScene", "HistoryListButton", "Network_BattleModeSceneManager", "OnHistoryListButton" },
+		new[] { "Network_BattleModeScene", "PointTableButton", "Network_BattleModeSceneManager", "ActivePointPopup" },
+		new[] { "Network_BattleModeScene", "BattleTicketChargeBtn", "Network_BattleModeSceneManager", "OnTicketChargeButton" },
+		new[] { "Network_BattleModeResultScene", "NextButton", "Network_BattleModeResultSceneManager", "OnNextButton" },
+		// League: a fifth column names the control's class where it is not a UIButton. The League
+		// main buttons other than RankButton and SeasonTargetButton are named here after their
+		// labels (GameStartButtonText -> GameStartButton); the three simulation buttons are named
+		// after their methods.
+		new[] { "LeagueIntroScene", "CompleteButton", "LeagueIntroSceneManager", "OnCompleteButton" },
+		new[] { "LeagueSettingScene", "1Button", "LeagueSettingSceneManager", "OnFullTimeSeasonButton", "UIRadioBtn" },
+		new[] { "LeagueSettingScene", "2Button", "LeagueSettingSceneManager", "OnHalfSeasonButton", "UIRadioBtn" },
+		new[] { "LeagueSettingScene", "3Button", "LeagueSettingSceneManager", "OnQuarterSeasonButton", "UIRadioBtn" },
+		new[] { "LeagueSettingScene", "4Button", "LeagueSettingSceneManager", "OnOneEighthSeasonButton", "UIRadioBtn" },
+		new[] { "LeagueSettingScene", "5Button", "LeagueSettingSceneManager", "OnPostSeasonButton", "UIRadioBtn" },
+		new[] { "LeagueSettingScene", "CompleteButton", "LeagueSettingSceneManager", "OnCompleteButton" },
+		new[] { "LeagueMainScene", "GameStartButton", "LeagueMainSceneManager", "OnGameStartButton" },
+		new[] { "LeagueMainScene", "GameSimulButton", "LeagueMainSceneManager", "OnGameSimulButton" },
+		new[] { "LeagueMainScene", "SeasonSimulButton", "LeagueMainSceneManager", "OnSeasonSimulButton" },
+		new[] { "LeagueMainScene", "MonthSimulButton", "LeagueMainSceneManager", "OnMonthSimulButton" },
+		new[] { "LeagueMainScene", "RankButton", "LeagueMainSceneManager", "OnRankButton" },
+		new[] { "LeagueMainScene", "RankTableButton", "LeagueMainSceneManager", "OnRankTableButton" },
+		new[] { "LeagueMainScene", "ScheduleButton", "LeagueMainSceneManager", "OnScheduleButton" },
+		new[] { "LeagueMainScene", "SeasonTargetButton", "LeagueMainSceneManager", "OnTargetButton" },
+		new[] { "LeagueMainScene", "HOFButton", "LeagueMainSceneManager", "OnHOFButton" },
+		new[] { "LeagueMatchResultScene", "NextMatchButton", "LeagueMatchResultSceneManager", "OnNextMatchButton" },
+		new[] { "LeagueMatchResultScene", "BreakDayNextMatchButton", "LeagueMatchResultSceneManager", "OnNextMatchButton" },
+		new[] { "LeagueMatchResultScene", "MonthPlayerCloseButton", "LeagueMatchResultSceneManager", "OnMonthPlayerCloseButton" },
+		new[] { "LeagueMatchResultScene", "LeagueResultCloseButton", "LeagueMatchResultSceneManager", "OnLeagueResultCloseButton" },
 	};
 
 	// The script each row was last wired to; a new instance (the level loaded again) is wired again.
@@ -57,7 +104,7 @@ static class UIKitSceneWiring
 				if (s_Wired.TryGetValue(key, out wired) && wired == script)
 					continue;
 				s_Wired[key] = script;
-				UIButton button = GameObject.Find(row[1]).GetComponent<UIButton>();
+				AutoSpriteControlBase button = GameObject.Find(row[1]).GetComponent(row.Length > 4 ? Type.GetType(row[4]) : typeof(UIButton)) as AutoSpriteControlBase;
 				if (button != null && button.scriptWithMethodToInvoke == null)
 				{
 					button.scriptWithMethodToInvoke = script;
