@@ -156,8 +156,8 @@ public class Network_BattleModeResultSceneManager : MonoBehaviourExtend, INetwor
 	{
 		if( GlobalData.g_bNetworkBattleMode )
 		{
-			ushort myScore   = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score;
-			ushort otherScore = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score;
+			ushort myScore   = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)(GlobalData.g_bMyHomeGround ? TEAM_TYPE.eTM_HOME : TEAM_TYPE.eTM_AWAY)].m_Score;
+			ushort otherScore = (ushort)LEVEL_MANAGER.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)(GlobalData.g_bMyHomeGround ? TEAM_TYPE.eTM_AWAY : TEAM_TYPE.eTM_HOME)].m_Score;
 
 			ushort home = GlobalData.g_bMyHomeGround ? myScore : otherScore;
 			ushort away = GlobalData.g_bMyHomeGround ? otherScore : myScore;

@@ -420,7 +420,7 @@ public class Network_MainSceneManager : MonoBehaviourExtend, INetwork
                     int nLeaguePoint_Team = NETMANAGER.Read.ReadInt32(); // 팀의 리그포인트
                     int nMyRanking_Team = NETMANAGER.Read.ReadInt32(); // 팀의 순위
 
-                    m_SceneUI.SetMyTeamRanking(nLeaguePoint_Team, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamName, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID, nMyRanking_Team, (int)LEVEL_MANAGER.m_GameDataStorage.m_MyTeamRate.GetAvg(), btGrade);
+                    m_SceneUI.SetMyTeamRanking(nMyRanking_Team, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamName, LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID, nLeaguePoint_Team, (int)LEVEL_MANAGER.m_GameDataStorage.m_MyTeamRate.GetAvg(), btGrade);
 
                     // 리스트 요청
                     _REQ_BATTLE_RANKINGLIST(1);

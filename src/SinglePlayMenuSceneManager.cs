@@ -73,6 +73,9 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork
 
 		if ( GlobalUIManager.Instance != null )
 		{
+			// the shared UI's tables and net manager (once), and the shortcut bar the menu scenes keep
+			GlobalUIManager.Instance.Init();
+			GlobalUIManager.Instance.ShowShortcut( true );
 			GlobalUIManager.Instance.SceneChangeSetting();
 		}
 

@@ -23,13 +23,44 @@ public static class PlayerHost
 			new[] { "LogoSceneManager", "LogoSceneManager" } } },
 		{ "PreLoadingScene", new[] {
 			new[] { "GlobalUIManager", "GlobalUIManager" },
+			// the shared UI GlobalUI.Init finds by name: parts of the GlobalUIManager object, kept with it
+			new[] { "GlobalUIManager/TopBarGroup/TeamLogo" }, new[] { "GlobalUIManager/TopBarGroup/TeamName" },
+			new[] { "GlobalUIManager/TopBarGroup/CashText" }, new[] { "GlobalUIManager/TopBarGroup/MoneyText" },
+			new[] { "GlobalUIManager/TopBarGroup/TopBarTeamRateIcon" }, new[] { "GlobalUIManager/TopBarGroup/TopBarTeamRateIconValue" },
+			new[] { "GlobalUIManager/TopBarGroup/TopBarTeamRateProgress" },
+			new[] { "GlobalUIManager/TopBarGroup/StarChargeButton" }, new[] { "GlobalUIManager/TopBarGroup/GoldChargeButton" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shortcut_BackButton" }, new[] { "GlobalUIManager/ShortcutGroup/Shorcut_BackStatic" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shortcut_HelpButton" }, new[] { "GlobalUIManager/ShortcutGroup/Shortcut_TeamButton" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shortcut_ShopButton" }, new[] { "GlobalUIManager/ShortcutGroup/Shortcut_RankingButton" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shortcut_MailButton" }, new[] { "GlobalUIManager/ShortcutGroup/Shortcut_TutorialButton" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shortcut_SettingButton" }, new[] { "GlobalUIManager/ShortcutGroup/Shortcut_MissionButton" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shorcut_TutorialStatic" }, new[] { "GlobalUIManager/ShortcutGroup/Shortcut_MissionPushIcon" },
+			new[] { "GlobalUIManager/ShortcutGroup/Shortcut_MailCount" }, new[] { "GlobalUIManager/ShortcutGroup/Shortcut_MailPushIcon" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentTitle" }, new[] { "GlobalUIManager/PaymentGroup/PaymentCloseButton" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold1Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold1Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold1Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold2Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold2Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold2Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold3Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold3Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold3Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold4Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold4Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold4Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold5Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold5Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold5Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold6Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold6Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold6Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star1Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star1Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star1Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star2Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star2Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star2Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star3Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star3Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star3Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star4Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star4Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star4Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star5Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star5Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star5Button" },
+			new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star6Star" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star6Bonus" }, new[] { "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star6Button" },
+			new[] { "GlobalUIManager/UserBoastGroup/UserBoastText1" }, new[] { "GlobalUIManager/UserBoastGroup/UserBoastText2" },
+			new[] { "GlobalUIManager/UserBoastGroup/UserBoastBack1" }, new[] { "GlobalUIManager/UserBoastGroup/UserBoastBack2" },
+			new[] { "GlobalUIManager/UserBoastGroup/UserBoastBack3" }, new[] { "GlobalUIManager/UserBoastGroup/UserBoastCardYearText" },
+			new[] { "GlobalUIManager/UserBoastGroup/UserBoastCardStarText" }, new[] { "GlobalUIManager/UserBoastGroup/UserBoastCardText" },
+			new[] { "GlobalUIManager/BroadCastGroup/BroadCastText" },
 			new[] { "BGMManager", "AudioSource:bgm_main", "BGMManager" },
 			new[] { "CommonSoundManager", "AudioSource", "CommonSoundManager" },
 			new[] { "PreLoadingSceneManager", "PreLoadingSceneManager" } } },
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
 		{ "HitDefenceLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
-			new[] { "HDLSceneManager", "HDLSceneManager" } } },
+			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "HitLocalSceneManager", "HitLocalSceneManager" } } },
@@ -42,10 +73,24 @@ public static class PlayerHost
 		{ "RankScene", new[] { new[] { "RankSceneManager", "RankSceneManager" } } },
 	};
 
+	// The bones and attach points of the player and umpire models (GameRule's prefabs) that the
+	// match scripts look up by name (BipedLinker.FindBiped; MotionUtil names them).
+	static readonly string[][] PlayerBones = new[] {
+		new[] { "Bip001" }, new[] { "Bip001 Footsteps" }, new[] { "Bip001 Head" }, new[] { "Bip001 Prop1" },
+		new[] { "Bip001 Prop2" }, new[] { "Root_Dummy" }, new[] { "SHProjector", "Projector" }, new[] { "NSShadow" },
+		new[] { "L_Hand_throw" }, new[] { "R_Hand_throw" }, new[] { "L_Hand_catch" }, new[] { "R_Hand_catch" } };
+
 	// Prefab path -> its child objects (name, components), for the prefabs whose controls the
 	// scripts look up by name; any other prefab stays blank.
 	public static readonly Dictionary<string, string[][]> Prefabs = new Dictionary<string, string[][]>
 	{
+		{ "Player/PlayerCommon", PlayerBones },
+		{ "Player/PRDefender_L", PlayerBones },
+		{ "Player/PRDefender_R", PlayerBones },
+		{ "Player/PRBatter_L", PlayerBones },
+		{ "Player/PRBatter_R", PlayerBones },
+		{ "Player_ETC/Judgment/Judgment_A_01", PlayerBones },
+		{ "Player_ETC/Judgment/Judgment_B_01", PlayerBones },
 		{ "UI/CommonDlg_Ok", new[] {
 			new[] { "Ok_Desc", "SpriteText" },
 			new[] { "Ok_OK", "UIButton" } } },
@@ -92,10 +137,11 @@ public static class PlayerHost
 	}
 
 	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
-	// (an audio source playing that clip).
+	// (an audio source playing that clip). A "Parent/Child" name is a part of the object Parent.
 	static GameObject Make(string[] entry)
 	{
-		GameObject go = new GameObject(entry[0]);
+		// "Parent/Child": a part of the object Parent (made, blank, under it)
+		GameObject go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0]);
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');

@@ -134,7 +134,8 @@ static partial class Handlers
 	}
 
 	// Network_BattleModeSceneManager A_BATTLE_MYINFO: win, lose, draw, winning and losing streaks,
-	// recent games, season record, season reward, best record, rank, point, match count, recent
+	// recent games, season record, season reward, best record (the UI shows it as the current
+	// point: the league point), rank, point, match count, recent
 	// opponents (level, team, game index, match, team name), then the next opponent (flag 0 when
 	// there is one, team, game index, match, team name)
 	static void BattleMyInfo(Session s, PacketReader r)
@@ -142,7 +143,7 @@ static partial class Handlers
 		Account a = s.Account;
 		r.ReadUInt16();
 		Reply p = R().Int32(a.BattleWin).Int32(a.BattleLose).Int32(a.BattleDraw).Int32(a.BattleWinning).Int32(a.BattleLosing)
-			.UInt16(a.Battles.Count).Int32(a.BattleWin).UInt16(0).Int32(a.BattleWin).Int32(BattleRanking().IndexOf(a) + 1)
+			.UInt16(a.Battles.Count).Int32(a.BattleWin).UInt16(0).Int32(a.BattlePoint).Int32(BattleRanking().IndexOf(a) + 1)
 			.UInt16(a.BattlePoint).Int32(a.Battles.Count);
 		List<BattleRecord> recent = a.Battles.GetRange(Math.Max(0, a.Battles.Count - 10), Math.Min(10, a.Battles.Count));
 		p.Byte(recent.Count);
@@ -332,7 +333,8 @@ static partial class Handlers
 		}
 		m.Ended = true;
 
-		bool myHome = m.HomeAway == 1;
+		// the last R_BATTLE_ENEMY_INFO (the opponent's) tells the opponent's side: 2 away, 1 home
+		bool myHome = m.HomeAway == 2;
 		int mine = myHome ? home : away;
 		int theirs = myHome ? away : home;
 		BattleRecord b = new BattleRecord();

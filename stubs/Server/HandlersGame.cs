@@ -49,6 +49,9 @@ static partial class Handlers
 			return;
 		m.HomeScore = plain[plain.Length - 2];
 		m.AwayScore = plain[plain.Length - 1];
+		// the league's result ends with 1, play count, play count, team rate, scores
+		if (m.League)
+			m.PlayCount = plain[plain.Length - 5];
 		m.HaveResult = true;
 	}
 
@@ -80,6 +83,13 @@ static partial class Handlers
 		int outcome = m.HaveResult ? Outcome(m) : 0;
 		int reward = Tables.GameCommon(Tables.eGCOM_FRIENDLY_REWARD_END_BASE)
 			+ (outcome > 0 ? Tables.GameCommon(Tables.eGCOM_FRIENDLY_REWARD_END_WIN) : outcome < 0 ? Tables.GameCommon(Tables.eGCOM_FRIENDLY_REWARD_END_LOSE) : 0);
+		// a league match pays what LeagueMatchResultScene shows: the LEAGUE_MATCH_RESULT row (0 UID,
+		// 1 reward, 2 win, 3 draw, 4 lose bonus, 5 bonus per hand-played count)
+		if (m.League)
+		{
+			string[] row = Tables.Find("BLeagueMatchResultTBL", 330001);
+			reward = Tables.Int(row, 1) + Tables.Int(row, outcome > 0 ? 2 : outcome < 0 ? 4 : 3) + m.PlayCount * Tables.Int(row, 5);
+		}
 		a.Point += reward;
 
 		Reply p = R().Byte(0);
@@ -227,7 +237,7 @@ static partial class Handlers
 	}
 
 	/// <summary>A gift mail of count ITEM itemID, named after the item.</summary>
-	static void SendMail(Account a, int itemID, int count)
+	internal static void SendMail(Account a, int itemID, int count)
 	{
 		Mail m = new Mail();
 		m.UID = Store.NewUID();
@@ -365,7 +375,8 @@ static partial class Handlers
 		byte view = r.ReadByte();
 		List<Mail> mails = s.Account.Mails;
 		mails.RemoveAll(m => (DateTime.Now - m.Sent).TotalDays >= 7);
-		int start = page * view;
+		// pages count from 1 (MailBoxSceneManager.m_nPage)
+		int start = Math.Max(0, page - 1) * view;
 		int n = Math.Max(0, Math.Min(view, mails.Count - start));
 		Reply p = R().Byte(page).Int32(mails.Count).Byte(n);
 		for (int i = start; i < start + n; i++)
@@ -386,7 +397,9 @@ static partial class Handlers
 	}
 
 	// MailBoxSceneManager A_MAIL_RECV: result, mail, item, item category, received, consumed,
-	// count left, equipped, point, inventory item, mail item
+	// count left, equipped, point, inventory item, mail item. Point and cash come as the amount in
+	// point; a new inventory item as equipped = 1 with its count in point and its UID as the mail
+	// item; more of a stacked one as consumed = 1 with the count added in count left.
 	static void MailRecv(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -403,6 +416,8 @@ static partial class Handlers
 		int category = Tables.Int(Tables.Find("BItemTBL", m.ItemID), Tables.ITEM_CATEGORY);
 		int point = 0;
 		int itemUID = 0;
+		int newUID = 0;
+		byte consumed = 0, equipped = 0;
 		ushort left = 0;
 		if (category == 5)
 		{
@@ -412,16 +427,27 @@ static partial class Handlers
 		else if (category == 6)
 		{
 			a.Cash += m.Count;
+			point = m.Count;
 		}
 		else
 		{
 			bool bNew;
 			Item item = Store.AddItem(a, m.ItemID, m.Count, out bNew);
-			itemUID = item.UID;
-			left = item.Count;
+			if (bNew)
+			{
+				equipped = 1;
+				point = m.Count;
+				newUID = item.UID;
+			}
+			else
+			{
+				consumed = 1;
+				itemUID = item.UID;
+				left = (ushort)m.Count;
+			}
 		}
-		s.Send(PROTOCAL_TYPE.A_MAIL_RECV, R().Byte(0).Int32(uid).Int32(m.ItemID).Byte(category).Byte(1).Byte(0)
-			.UInt16(left).Byte(0).Int32(point).Int32(itemUID).Int32(m.UID));
+		s.Send(PROTOCAL_TYPE.A_MAIL_RECV, R().Byte(0).Int32(uid).Int32(m.ItemID).Byte(category).Byte(1).Byte(consumed)
+			.UInt16(left).Byte(equipped).Int32(point).Int32(itemUID).Int32(newUID));
 	}
 
 	// ------------------------------------------------------------------ missions

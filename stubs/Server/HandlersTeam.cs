@@ -136,7 +136,8 @@ static partial class Handlers
 			return;
 		}
 
-		List<string[]> items = Tables.Rows("BItemTBL").FindAll(x => Tables.Int(x, Tables.ITEM_CATEGORY) == 2 && Tables.Int(x, Tables.ITEM_EFFECT_CATEGORY) != EFFECT_ITEM_RANDOMBOX);
+		// an item box gives a coupon (ItemInfo.E_ITEM_CATEGORY.E_COUPON), the items the team item screen lists
+		List<string[]> items = Tables.Rows("BItemTBL").FindAll(x => Tables.Int(x, Tables.ITEM_CATEGORY) == 3 && Tables.Int(x, Tables.ITEM_EFFECT_CATEGORY) != EFFECT_ITEM_RANDOMBOX);
 		if (effect != EFFECT_ITEM_RANDOMBOX || items.Count == 0 || !Store.UseItem(a, uid))
 		{
 			s.Send(PROTOCAL_TYPE.A_RANDOMBOX_ITEM, R().Byte(category).Int32(uid).Byte(1).Byte(0).Int32(0).UInt16(0).Byte(0).Int32(0).Int32(0).UInt16(0).Double(0));

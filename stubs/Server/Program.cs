@@ -95,6 +95,20 @@ public static class GameServer
 		accept.Start();
 	}
 
+	/// <summary>A gift mail of count ITEM itemID to the account of the team teamName, as the
+	/// operators send them; false if there is no such team.</summary>
+	public static bool SendGiftMail(string teamName, int itemID, int count)
+	{
+		lock (Store.Lock)
+		{
+			Account a = Store.Accounts.Find(x => x.TeamName == teamName);
+			if (a == null)
+				return false;
+			Handlers.SendMail(a, itemID, count);
+			return true;
+		}
+	}
+
 	/// <summary>Stops listening; what the server was told is forgotten.</summary>
 	public static void Stop()
 	{

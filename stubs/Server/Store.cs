@@ -48,6 +48,7 @@ class Match
 	public int Insurance, Chance;
 	public int EnemyGameIndex;
 	public byte HomeScore, AwayScore;
+	public byte PlayCount;      // league: the hand-played count N_GAME_RESULT reports
 	public bool HaveResult;
 	public bool Ended;
 }

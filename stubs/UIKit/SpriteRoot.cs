@@ -21,9 +21,12 @@ public class SpriteRoot : MonoBehaviour
 
 	public bool Started { get { return m_bStarted; } }
 
+	// The camera is taken when the sprite wakes, so that scripts placing it before its Start find it.
 	protected virtual void Awake()
 	{
 		UIKitSceneWiring.OnControlAwake();
+		if (renderCamera == null)
+			renderCamera = Camera.main;
 	}
 
 	/// <summary>

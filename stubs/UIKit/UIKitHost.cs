@@ -50,7 +50,8 @@ public static class UIKitHost
 
 	/// <summary>
 	/// Fills the UITextField on go with text, then invokes its scriptWithMethodToInvoke.methodToInvoke
-	/// as a commit would. False if go holds no UITextField.
+	/// as a commit would; or drags the UISlider on go to the value text (0..1), which invokes its
+	/// method as a drag does. False if go holds neither.
 	/// </summary>
 	public static bool Type(GameObject go, string text)
 	{
@@ -58,7 +59,14 @@ public static class UIKitHost
 			return false;
 		UITextField[] fields = go.GetComponents<UITextField>();
 		if (fields.Length == 0)
-			return false;
+		{
+			UISlider[] sliders = go.GetComponents<UISlider>();
+			if (sliders.Length == 0)
+				return false;
+			sliders[0].Value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+			AutoSpriteControlBase.InvokeMethod(sliders[0].scriptWithMethodToInvoke, sliders[0].methodToInvoke);
+			return true;
+		}
 		fields[0].Commit(text);
 		return true;
 	}

@@ -19,6 +19,60 @@ static class UIKitSceneWiring
 		new[] { "LogoScene", "GameStartPopup/GameStart_ConnectBtn", "LogoSceneManager", "OnFentemexConnectBtn" },
 		new[] { "PreLoadingScene", "Touch", "PreLoadingSceneManager", "GameStart" },
 		new[] { "PreLoadingScene", "Privacybtn", "PreLoadingSceneManager", "OnPrivacyBtn" },
+		// the shared UI's buttons (kept across levels with GlobalUIManager; StarChargeButton, GoldChargeButton and
+		// PaymentCloseButton are this stand-in's names: no script names them)
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_BackButton", "GlobalUIManager", "onBackButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_HelpButton", "GlobalUIManager", "onHelpButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_TeamButton", "GlobalUIManager", "onTeamButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_ShopButton", "GlobalUIManager", "onShopButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_RankingButton", "GlobalUIManager", "onRankingButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_MailButton", "GlobalUIManager", "onMailButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_TutorialButton", "GlobalUIManager", "onTutorialButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_SettingButton", "GlobalUIManager", "onSettingButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/ShortcutGroup/Shortcut_MissionButton", "GlobalUIManager", "onMissionButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/TopBarGroup/StarChargeButton", "GlobalUIManager", "OnStarChargeButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/TopBarGroup/GoldChargeButton", "GlobalUIManager", "OnGoldChargeButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentCloseButton", "GlobalUIManager", "OnCloseButton" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold1Button", "GlobalUIManager", "OnChargeGold1Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold2Button", "GlobalUIManager", "OnChargeGold2Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold3Button", "GlobalUIManager", "OnChargeGold3Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold4Button", "GlobalUIManager", "OnChargeGold4Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold5Button", "GlobalUIManager", "OnChargeGold5Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentGoldGroup/Gold6Button", "GlobalUIManager", "OnChargeGold6Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star1Button", "GlobalUIManager", "OnChargeStar1Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star2Button", "GlobalUIManager", "OnChargeStar2Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star3Button", "GlobalUIManager", "OnChargeStar3Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star4Button", "GlobalUIManager", "OnChargeStar4Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star5Button", "GlobalUIManager", "OnChargeStar5Button" },
+		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star6Button", "GlobalUIManager", "OnChargeStar6Button" },
+		new[] { "ShopScene", "UIBtnCardItem", "ShopSceneManager", "OnChangeCardItem", "UIRadioBtn" },
+		new[] { "ShopScene", "UIBtnFunctionItem", "ShopSceneManager", "OnChangeFunctionItem", "UIRadioBtn" },
+		new[] { "ShopScene", "UIBtnPopularItem", "ShopSceneManager", "OnChangePopularItem", "UIRadioBtn" },
+		new[] { "ShopScene", "UIBtnTeamItem", "ShopSceneManager", "OnChangeTeamItem", "UIRadioBtn" },
+		new[] { "ShopScene", "UIBtnMileageItem", "ShopSceneManager", "OnChangeMileageItem", "UIRadioBtn" },
+		new[] { "ShopScene", "BtnProductBtn", "ShopSceneManager", "OnBuyProduct" },
+		new[] { "GameOptionScene", "BgSoundVolumeSlider", "GameOptionSceneManager", "OnBgSoundVolumeSlider", "UISlider" },
+		new[] { "GameOptionScene", "EffectSoundVolumeSlider", "GameOptionSceneManager", "OnEffectSoundVolumeSlider", "UISlider" },
+		new[] { "GameOptionScene", "AutoContactButton", "GameOptionSceneManager", "OnAutoContactButton", "UIStateToggleBtn" },
+		new[] { "GameOptionScene", "PushButton", "GameOptionSceneManager", "OnPushButton", "UIStateToggleBtn" },
+		new[] { "GameOptionScene", "VibrationButton", "GameOptionSceneManager", "OnVibrationButton", "UIStateToggleBtn" },
+		new[] { "GameOptionScene", "InitLeagueButton", "GameOptionSceneManager", "OnInitLeagueButton" },
+		new[] { "GameOptionScene", "InitTeamButton", "GameOptionSceneManager", "OnInitTeamButton" },
+		new[] { "GameOptionScene", "UseItem_OK", "GameOptionSceneManager", "OnUseItem_OKButton" },
+		new[] { "GameOptionScene", "UseItem_Buy", "GameOptionSceneManager", "OnUseItem_BuyButton" },
+		new[] { "GameOptionScene", "UseItem_Cancle", "GameOptionSceneManager", "OnUseItem_CancleButton" },
+		new[] { "GameOptionScene", "InitLeague_OK", "GameOptionSceneManager", "OnInitLeague_OKButton" },
+		new[] { "GameOptionScene", "InitLeague_Cancle", "GameOptionSceneManager", "OnInitLeague_CancleButton" },
+		new[] { "TeamManagementScene", "LineupRadioBtn", "TeamManagementSceneManager", "OnLineupRadioBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "EntryRadioBtn", "TeamManagementSceneManager", "OnEntryRadioBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "CardMixRadioBtn", "TeamManagementSceneManager", "OnPlayerCardMixRadioBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "TeamItemRadioBtn", "TeamManagementSceneManager", "OnTeamItemRadioBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "LineUp_BatterBtn", "TeamManagementSceneManager", "OnLineup_BatterBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "LineUp_PitcherBtn", "TeamManagementSceneManager", "OnLineup_PitcherBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "ConditionUpBtn", "TeamManagementSceneManager", "OnConditionUpBtn" },
+		new[] { "TeamManagementScene", "StaminaUpBtn", "TeamManagementSceneManager", "OnStaminaUpBtn" },
+		new[] { "TeamManagementScene", "UseItemPopup_OK", "TeamManagementSceneManager", "OnUseItem_OKButton" },
+		new[] { "TeamManagementScene", "UseItemPopup_Cancle", "TeamManagementSceneManager", "OnUseItem_CancleButton" },
 		new[] { "TeamCreateScene", "CreateBtn", "TeamCreateSceneManager", "OnCreateCompleteButton" },
 		new[] { "TeamCreateScene", "TeamNameBtn", "TeamCreateSceneManager", "OnCreateTeamNameButton" },
 		new[] { "SinglePlayMenuScene", "ExercisePlayButton", "SinglePlayMenuSceneManager", "OnExercisePlayButton" },
@@ -49,10 +103,15 @@ static class UIKitSceneWiring
 		new[] { "Network_BattleModeScene", "PointTableButton", "Network_BattleModeSceneManager", "ActivePointPopup" },
 		new[] { "Network_BattleModeScene", "BattleTicketChargeBtn", "Network_BattleModeSceneManager", "OnTicketChargeButton" },
 		new[] { "Network_BattleModeResultScene", "NextButton", "Network_BattleModeResultSceneManager", "OnNextButton" },
+		// SelectCompleteButton and PlayGameButton (whose label is PlayGameText) are this stand-in's names
+		new[] { "OtherTeamSelectScene", "SelectCompleteButton", "OtherTeamSelectSceneManager", "OnSelectCompleteButton" },
+		new[] { "PlaySettingScene", "PlayGameButton", "PlaySettingSceneManager", "OnPlayButton" },
 		// League: a fifth column names the control's class where it is not a UIButton. The League
 		// main buttons other than RankButton and SeasonTargetButton are named here after their
 		// labels (GameStartButtonText -> GameStartButton); the three simulation buttons are named
-		// after their methods.
+		// after their methods and put under TestButton, the control the scene hides outside the
+		// editor. LeagueStartButton (under LeagueButtonGroup, shown in league mode) and GPRankButton
+		// (under GPRankButtonGroup, with its label GPRankText) are named here.
 		new[] { "LeagueIntroScene", "CompleteButton", "LeagueIntroSceneManager", "OnCompleteButton" },
 		new[] { "LeagueSettingScene", "1Button", "LeagueSettingSceneManager", "OnFullTimeSeasonButton", "UIRadioBtn" },
 		new[] { "LeagueSettingScene", "2Button", "LeagueSettingSceneManager", "OnHalfSeasonButton", "UIRadioBtn" },
@@ -61,18 +120,33 @@ static class UIKitSceneWiring
 		new[] { "LeagueSettingScene", "5Button", "LeagueSettingSceneManager", "OnPostSeasonButton", "UIRadioBtn" },
 		new[] { "LeagueSettingScene", "CompleteButton", "LeagueSettingSceneManager", "OnCompleteButton" },
 		new[] { "LeagueMainScene", "GameStartButton", "LeagueMainSceneManager", "OnGameStartButton" },
-		new[] { "LeagueMainScene", "GameSimulButton", "LeagueMainSceneManager", "OnGameSimulButton" },
-		new[] { "LeagueMainScene", "SeasonSimulButton", "LeagueMainSceneManager", "OnSeasonSimulButton" },
-		new[] { "LeagueMainScene", "MonthSimulButton", "LeagueMainSceneManager", "OnMonthSimulButton" },
+		new[] { "LeagueMainScene", "TestButton/GameSimulButton", "LeagueMainSceneManager", "OnGameSimulButton" },
+		new[] { "LeagueMainScene", "TestButton/SeasonSimulButton", "LeagueMainSceneManager", "OnSeasonSimulButton" },
+		new[] { "LeagueMainScene", "TestButton/MonthSimulButton", "LeagueMainSceneManager", "OnMonthSimulButton" },
 		new[] { "LeagueMainScene", "RankButton", "LeagueMainSceneManager", "OnRankButton" },
 		new[] { "LeagueMainScene", "RankTableButton", "LeagueMainSceneManager", "OnRankTableButton" },
 		new[] { "LeagueMainScene", "ScheduleButton", "LeagueMainSceneManager", "OnScheduleButton" },
 		new[] { "LeagueMainScene", "SeasonTargetButton", "LeagueMainSceneManager", "OnTargetButton" },
 		new[] { "LeagueMainScene", "HOFButton", "LeagueMainSceneManager", "OnHOFButton" },
+		new[] { "LeagueScheduleScene", "CalendarScheduleList", "LeagueScheduleSceneManager", "OnSelectMatch", "UIScrollList" },
+		new[] { "LeagueScheduleScene", "GPRankButtonGroup/GPRankButton", "LeagueScheduleSceneManager", "OnGPRankButton" },
+		new[] { "PlaySettingScene", "AutoPlayButton", "PlaySettingSceneManager", "OnAutoPlayButton", "UIRadioBtn" },
+		new[] { "PlaySettingScene", "LeagueButtonGroup/LeagueStartButton", "PlaySettingSceneManager", "OnStartButton" },
 		new[] { "LeagueMatchResultScene", "NextMatchButton", "LeagueMatchResultSceneManager", "OnNextMatchButton" },
 		new[] { "LeagueMatchResultScene", "BreakDayNextMatchButton", "LeagueMatchResultSceneManager", "OnNextMatchButton" },
 		new[] { "LeagueMatchResultScene", "MonthPlayerCloseButton", "LeagueMatchResultSceneManager", "OnMonthPlayerCloseButton" },
 		new[] { "LeagueMatchResultScene", "LeagueResultCloseButton", "LeagueMatchResultSceneManager", "OnLeagueResultCloseButton" },
+		// LeagueEndRewardButton1-3 (whose parts are ...ItemIcon and ...ItemIconBack) and
+		// NextLeagueSelectButton1-2 (labelled ...Text) are named here
+		new[] { "LeagueEndScene", "CompleteButton", "LeagueEndSceneManager", "OnCompleteButton" },
+		new[] { "LeagueEndScene", "LeagueEndRewardButton1", "LeagueEndSceneManager", "OnLeagueEndRewardButton1" },
+		new[] { "LeagueEndScene", "LeagueEndRewardButton2", "LeagueEndSceneManager", "OnLeagueEndRewardButton2" },
+		new[] { "LeagueEndScene", "LeagueEndRewardButton3", "LeagueEndSceneManager", "OnLeagueEndRewardButton3" },
+		new[] { "LeagueHiddenSelectScene", "CompleteButton", "LeagueHiddenSelectSceneManager", "OnCompleteButton" },
+		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton1", "LeagueHiddenSelectSceneManager", "OnSelect1Button" },
+		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton2", "LeagueHiddenSelectSceneManager", "OnSelect2Button" },
+		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Enable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonEnable" },
+		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Disable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonDisable" },
 	};
 
 	// The script each row was last wired to; a new instance (the level loaded again) is wired again.
@@ -104,11 +178,19 @@ static class UIKitSceneWiring
 				if (s_Wired.TryGetValue(key, out wired) && wired == script)
 					continue;
 				s_Wired[key] = script;
-				AutoSpriteControlBase button = GameObject.Find(row[1]).GetComponent(row.Length > 4 ? Type.GetType(row[4]) : typeof(UIButton)) as AutoSpriteControlBase;
+				Component control = GameObject.Find(row[1]).GetComponent(row.Length > 4 ? Type.GetType(row[4]) : typeof(UIButton));
+				AutoSpriteControlBase button = control as AutoSpriteControlBase;
 				if (button != null && button.scriptWithMethodToInvoke == null)
 				{
 					button.scriptWithMethodToInvoke = script;
 					button.methodToInvoke = row[3];
+				}
+				// a list runs its method when one of its items is clicked
+				UIScrollList list = control as UIScrollList;
+				if (list != null && list.scriptWithMethodToInvoke == null)
+				{
+					list.scriptWithMethodToInvoke = script;
+					list.methodToInvoke = row[3];
 				}
 			}
 		}

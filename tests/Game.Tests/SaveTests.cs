@@ -8,13 +8,13 @@ using Xunit;
 [Collection("engine")]
 public class SaveTests
 {
-	static s_LevelManager LevelManager()
+	internal static s_LevelManager LevelManager()
 	{
 		return GameObject.Find("LevelManager").GetComponent<s_LevelManager>();
 	}
 
 	// A new guest names a team and reaches the menu; returns the team name.
-	static string CreateTeam(StringWriter output)
+	internal static string CreateTeam(StringWriter output)
 	{
 		string team = "Team" + Run.Unique();
 		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
@@ -28,6 +28,12 @@ public class SaveTests
 	static StringWriter Restart()
 	{
 		GameObject.Find("NetManager").GetComponent<s_NetManager>().Disconnect();
+		return StartAgain();
+	}
+
+	// The program starts again on the same data folder and device.
+	internal static StringWriter StartAgain()
+	{
 		string data = Application.persistentDataPath;
 		EngineHost.Reset();
 		GlobalData.g_PreLoading = false;
@@ -82,5 +88,58 @@ public class SaveTests
 		Assert.Equal(5u, storage.m_MyTeamData.m_teamUID);
 		Assert.False(File.Exists(storage.GetDBFilePath()));
 		Assert.False(Directory.Exists(Path.Combine(Application.persistentDataPath, "garlania")));
+	}
+
+	// An older save (.bin in the data folder) is taken into the save database when login first
+	// opens it for a game index; once the database exists, the .bin is not read again.
+	[Fact]
+	public void OlderSaveFileIsConvertedAtFirstLogin()
+	{
+		StringWriter output = Run.Start();
+		Run.Commands(output, "frames 10");
+		GameDataStorage storage = LevelManager().m_GameDataStorage;
+		storage.m_LocalGameData.m_IsLeaguePlayLevelHard = true;
+		storage.WriteLocalGameDataOld();
+		storage.m_LocalGameData.m_IsLeaguePlayLevelHard = false;
+
+		// what the login answer does with the account's game index
+		storage.m_PersonalInfo.m_nGameIndex = 424242;
+		storage.SetRootPath();
+		storage.ReadLocalGameData();
+		Assert.True(storage.m_LocalGameData.m_IsLeaguePlayLevelHard);
+
+		// a later .bin is not converted into the existing database
+		storage.WriteLocalGameDataOld();
+		storage.m_LocalGameData.m_IsLeaguePlayLevelHard = false;
+		storage.WriteLocalGameData();
+		storage.SetRootPath();
+		storage.ReadLocalGameData();
+		Assert.False(storage.m_LocalGameData.m_IsLeaguePlayLevelHard);
+	}
+
+	// A .bin save is written to the first missing or the oldest of five copies and read from the
+	// newest; a copy that does not decrypt is deleted and the next newest read.
+	[Fact]
+	public void SaveFileCopiesRotateAndABrokenOneIsPassedOver()
+	{
+		StringWriter output = Run.Start();
+		Run.Commands(output, "frames 10");
+		GameDataStorage storage = LevelManager().m_GameDataStorage;
+		for (int version = 1; version <= 6; version++)
+		{
+			storage.m_version = version;
+			storage.WriteVersion();
+		}
+		string[] copies = Directory.GetFiles(Application.persistentDataPath, "Version*.bin");
+		Assert.Equal(5, copies.Length);
+		storage.m_version = 0;
+		Assert.True(storage.ReadVersion());
+		Assert.Equal(6, storage.m_version);
+
+		// the sixth write went to the oldest copy, Version.bin
+		File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "Version.bin"), new byte[] { 1, 2, 3, 4, 5 });
+		Assert.True(storage.ReadVersion());
+		Assert.Equal(5, storage.m_version);
+		Assert.Equal(4, Directory.GetFiles(Application.persistentDataPath, "Version*.bin").Length);
 	}
 }

@@ -1,0 +1,318 @@
+extern alias server;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The league from the single-play menu's LeagueButton: setting up a season (LeagueIntroScene,
+// LeagueSettingScene), its schedule, the league main scene, auto-played and simulated rounds
+// (LeagueMatchResultScene) and the season's end (LeagueResultScene, LeagueEndScene).
+[Collection("engine")]
+public class LeagueTests
+{
+	static s_LevelManager Level
+	{
+		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
+	}
+
+	static GameDataStorage Data
+	{
+		get { return Level.m_GameDataStorage; }
+	}
+
+	static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<SpriteText>().Text;
+	}
+
+	// A new team at the league main scene, after a season set up with the season length button
+	// (1Button full, 2Button half, 3Button quarter) and the first goals offered.
+	// season: the season about to start (the seasons before it taken as played)
+	static StringWriter ToLeagueMain(string lengthButton, int season = 1)
+	{
+		Run.StartServer();
+		StringWriter output = Run.Start();
+		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
+			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn Team" + Run.Unique(), "frames 30",
+			"click CreateBtn", "frames 200", "click LeagueButton", "frames 100", "click CompleteButton", "frames 100",
+			"click " + lengthButton, "frames 5", "click CompleteButton", "frames 10", "click CompleteButton", "frames 10",
+			"click CompleteButton", "frames 10");
+		Data.m_LeagueData.m_LeagueSeason = (byte)(season - 1);
+		Run.Commands(output, "click CompleteButton", "frames 100");
+		return output;
+	}
+
+	// A quarter season simulated to its last round, which my team plays (or rests) after its record
+	// was made the league's best or worst; then the result popups: the season's result scene.
+	static StringWriter ToSeasonEnd(bool best, int season = 1)
+	{
+		StringWriter output = ToLeagueMain("3Button", season);
+		// the season simulation stops before the last round, which is left to the player
+		Run.Commands(output, "click SeasonSimulButton", "frames 4000");
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+		Assert.Equal(38, (int)Data.m_LeagueData.m_LeagueRound);
+
+		foreach (TeamResult team in Data.m_TeamResult)
+			if (team.m_teamUID == Data.m_MyTeamData.m_teamUID)
+			{
+				team.m_Record.m_Win = best ? 100 : 0;
+				team.m_Record.m_Lose = best ? 0 : 100;
+			}
+		Run.Commands(output, "click GameSimulButton", "frames 200", "click NextMatchButton", "frames 200",
+			"click MonthPlayerCloseButton", "frames 10", "click LeagueResultCloseButton", "frames 200");
+		Assert.EndsWith("level LeagueResultScene", output.ToString().TrimEnd());
+		Assert.Equal(best ? 1 : 9, Level.m_GameRankManager.GetMyTeamRank());
+		return output;
+	}
+
+	// The season rank the game server holds for the team named team (R_LEAGUE_END reports it).
+	static int ServerSeasonRank(string team)
+	{
+		System.Type store = typeof(server::GameServer).Assembly.GetType("Store");
+		foreach (object account in (IList)store.GetField("Accounts").GetValue(null))
+			if ((string)account.GetType().GetField("TeamName").GetValue(account) == team)
+				return (int)account.GetType().GetField("LeagueSeasonRank").GetValue(account);
+		return -1;
+	}
+
+	static int GamesPlayed()
+	{
+		int games = 0;
+		foreach (TeamResult team in Data.m_TeamResult)
+			games += team.m_Record.m_Win + team.m_Record.m_Lose + team.m_Record.m_Draw;
+		return games;
+	}
+
+	[Fact]
+	public void NewLeagueIsSetUpAndLeagueMainOpens()
+	{
+		StringWriter output = ToLeagueMain("3Button");
+
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+		LeagueData league = Data.m_LeagueData;
+		Assert.True(league.m_OnLeague);
+		Assert.Equal(LEAGUE_TYPE.eLT_QUARTER, league.m_LeagueType);
+		Assert.Equal(1, (int)league.m_LeagueSeason);
+		Assert.Equal(39, (int)league.m_LeagueMatchCount);
+		Assert.Equal(0, (int)league.m_LeagueRound);
+		Assert.NotEqual(0u, league.m_TeamTarget);
+		Assert.NotEqual(0u, league.m_BatterTarget);
+		Assert.NotEqual(0u, league.m_PitcherTarget);
+		Assert.Equal(0, GamesPlayed());
+	}
+
+	[Theory]
+	[InlineData("1Button", 144)]
+	[InlineData("2Button", 73)]
+	[InlineData("3Button", 39)]
+	public void TheSchedulePairsTheNineTeamsWithNoTeamTwiceInARound(string lengthButton, int rounds)
+	{
+		ToLeagueMain(lengthButton);
+
+		Assert.Equal(rounds, (int)Data.m_LeagueData.m_LeagueMatchCount);
+		HashSet<uint> league = new HashSet<uint>();
+		for (int i = 0; i < 9; i++)
+			league.Add(Data.m_LeagueData.m_TeamRate[i].m_teamUID);
+		Assert.Equal(9, league.Count);
+		uint mine = Data.m_MyTeamData.m_teamUID;
+		Assert.Contains(mine, league);
+
+		int myMatches = 0;
+		for (int r = 0; r < rounds; r++)
+		{
+			HashSet<uint> playing = new HashSet<uint>();
+			foreach (TeamRoundInfo match in Data.m_RoundInfo[r].m_TeamRoundInfo)
+			{
+				// the last rounds of the shorter seasons leave slots empty (team 0 on both sides)
+				if (match.m_homeTeam == 0 && match.m_awayTeam == 0)
+					continue;
+				Assert.Contains(match.m_homeTeam, league);
+				Assert.Contains(match.m_awayTeam, league);
+				Assert.True(playing.Add(match.m_homeTeam), "round " + r + " has a team twice");
+				Assert.True(playing.Add(match.m_awayTeam), "round " + r + " has a team twice");
+				Assert.InRange(match.m_homeTeamPitcherRot, 0, 4);
+				Assert.InRange(match.m_awayTeamPitcherRot, 0, 4);
+				// my matches are numbered 1, 2, ... in the order they are played
+				if (match.m_homeTeam == mine || match.m_awayTeam == mine)
+					Assert.Equal(++myMatches, match.m_round);
+			}
+			Assert.NotEmpty(playing);
+			Assert.Equal(Data.IsThisRoundMyMatch(r), playing.Contains(mine));
+		}
+		Assert.Equal(myMatches, (int)Data.m_LeagueData.m_LeagueMyMatchCount);
+	}
+
+	[Fact]
+	public void AnAutoPlayedMatchGivesAResultAndGameEndIsAnswered()
+	{
+		StringWriter output = ToLeagueMain("3Button");
+		Assert.True(Data.IsThisRoundMyMatch(0));
+		int points = Data.m_PersonalInfo.m_nPoint;
+
+		// today's match: the opponent, then the play setting, auto play: R_GAME_START, then the
+		// result scene plays the whole round
+		Run.Commands(output, "click GameStartButton", "frames 100", "click SelectCompleteButton", "frames 100",
+			"click AutoPlayButton", "frames 5", "click LeagueStartButton", "frames 200");
+
+		Assert.EndsWith("level LeagueMatchResultScene", output.ToString().TrimEnd());
+		TeamRoundInfo myMatch = null;
+		foreach (TeamRoundInfo match in Data.m_RoundInfo[0].m_TeamRoundInfo)
+		{
+			Assert.True(match.m_result);
+			if (match.m_homeTeam == Data.m_MyTeamData.m_teamUID || match.m_awayTeam == Data.m_MyTeamData.m_teamUID)
+				myMatch = match;
+		}
+		Assert.Equal(myMatch.m_homeTeamScore.ToString(), Text("MyMatchHomeTeamScore"));
+		Assert.Equal(myMatch.m_awayTeamScore.ToString(), Text("MyMatchAwayTeamScore"));
+		// four matches: eight results in the standings
+		Assert.Equal(8, GamesPlayed());
+		int reward = int.Parse(Text("RewardValue").Split(' ')[0]);
+		Assert.True(reward > 0);
+
+		// R_GAME_END; its answer credits the reward shown and the league goes on to the next round
+		Run.Commands(output, "click NextMatchButton", "frames 200");
+
+		Assert.Equal(1, (int)Data.m_LeagueData.m_LeagueRound);
+		Assert.Equal(points + reward, Data.m_PersonalInfo.m_nPoint);
+		Assert.EndsWith(Data.IsThisRoundMyMatch(1) ? "level OtherTeamSelectScene" : "level LeagueMatchResultScene",
+			output.ToString().TrimEnd());
+	}
+
+	[Fact]
+	public void AMonthIsSimulatedAndTheStandingsChange()
+	{
+		StringWriter output = ToLeagueMain("1Button");
+
+		// every round of the month, my matches and rest days alike, up to the month's last round
+		Run.Commands(output, "click MonthSimulButton", "frames 2000");
+
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+		Assert.Equal(24, (int)Data.m_LeagueData.m_LeagueRound);
+		int matches = 0;
+		for (int r = 0; r < 24; r++)
+			foreach (TeamRoundInfo match in Data.m_RoundInfo[r].m_TeamRoundInfo)
+			{
+				Assert.True(match.m_result);
+				matches++;
+			}
+		Assert.Equal(2 * matches, GamesPlayed());
+		Assert.False(Data.m_RoundInfo[24].m_TeamRoundInfo[0].m_result);
+
+		// the standings: best win rate first, equal rates share the rank
+		List<TeamResult> table = Level.m_GameRankManager.m_TeamRankList;
+		Assert.Equal(9, table.Count);
+		Assert.Equal(1, table[0].m_CurrRank);
+		for (int i = 1; i < table.Count; i++)
+		{
+			Assert.True(table[i - 1].m_Avg >= table[i].m_Avg);
+			Assert.Equal(table[i - 1].m_Avg == table[i].m_Avg ? table[i - 1].m_CurrRank : i + 1, table[i].m_CurrRank);
+		}
+
+		// the home run title: a batter with the most home runs among the ranked batters
+		GameRankData ranks = Level.m_GameRankManager;
+		int most = 0;
+		foreach (PlayerCard batter in ranks.m_rankBatterList)
+			most = System.Math.Max(most, batter.GetTotalRecordValue(PLAYERCARD_RECORD.HOMERUN));
+		Assert.True(most > 0);
+		Assert.Equal(most, ranks.m_Batter[(int)BATTER_HOF.eBHOF_HR].GetTotalRecordValue(PLAYERCARD_RECORD.HOMERUN));
+	}
+
+	[Fact]
+	public void TheSeasonEndSendsLeagueEndAndStoresTheSeasonResult()
+	{
+		StringWriter output = ToSeasonEnd(false);
+
+		// the season is over: its rank is kept and its title holders are in the hall of fame
+		Assert.False(Data.m_LeagueData.m_OnLeague);
+		Assert.False(Data.m_LeagueData.m_PostSeasion);
+		Assert.Equal(9, (int)Data.m_LeagueData.GetSeasonRank(0));
+		Assert.NotEqual(0u, Data.m_LeagueData.GetHOFBatter(BATTER_HOF.eBHOF_HR, 0).m_teamUID);
+		Assert.NotEqual(0u, Data.m_LeagueData.GetHOFPitcher(PITCHER_HOF.ePHOF_W, 0).m_teamUID);
+		// R_LEAGUE_END reported the rank to the server
+		Assert.Equal(9, ServerSeasonRank(Data.m_MyTeamData.m_teamName));
+		Assert.Equal(0, Level.m_MissionManager.GetMissionRecordData().GetCollectRecord(MISSION_RECORD_TYPE.L_SEASON_VICTORY));
+
+		// back: the season's end scene, then (before the seventh season) a new league setting
+		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level LeagueEndScene", output.ToString().TrimEnd());
+		Run.Commands(output, "click CompleteButton", "frames 100");
+		Assert.EndsWith("level LeagueSettingScene", output.ToString().TrimEnd());
+	}
+
+	[Fact]
+	public void TheChampionGoesOnToThePostseason()
+	{
+		StringWriter output = ToSeasonEnd(true);
+
+		// A_LEAGUE_END counts the season victory
+		Assert.Equal(1, ServerSeasonRank(Data.m_MyTeamData.m_teamName));
+		Assert.Equal(1, Level.m_MissionManager.GetMissionRecordData().GetCollectRecord(MISSION_RECORD_TYPE.L_SEASON_VICTORY));
+		// the top four go on: the first plays the final series against the playoffs' winner
+		Assert.True(Data.m_LeagueData.m_OnLeague);
+		Assert.True(Data.m_LeagueData.m_PostSeasion);
+		Assert.Equal(SERIES_TYPE.eST_KOREAN_SERIES, Data.m_PostSeasonInfo.m_seriesType);
+		Assert.Equal(Data.m_MyTeamData.m_teamUID, Data.m_PostSeasonInfo.GetThisSeries()[0].m_homeTeam);
+
+		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+	}
+
+	[Fact]
+	public void TheSeventhSeasonsEndGivesTheFinalRewardWithLeagueFinal()
+	{
+		StringWriter output = ToSeasonEnd(false, 7);
+		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level LeagueEndScene", output.ToString().TrimEnd());
+
+		// the rank table, then the reward choice; R_LEAGUE_FINAL, whose answer names the reward
+		Run.Commands(output, "click CompleteButton", "frames 10", "click LeagueEndRewardButton2", "frames 5",
+			"click CompleteButton", "frames 100");
+		BLeagueReward reward;
+		((BLeagueRewardTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_LEAGUE_REWARD_TBL)).FindFromTBL(eLEAGUE_REWARD_TYPE.eLET_LEAGUE_END, out reward);
+		Assert.Equal(reward.m_RewardItemUID, Data.m_LeagueData.m_matchResultStorage.m_EndRewardItemUID);
+		Assert.Equal(reward.m_RewardItemCount, Data.m_LeagueData.m_matchResultStorage.m_EndRewardItemCount);
+		Assert.Equal(LEAGUE_END_PAGE.eLEP_REWARD_RESULT, Data.m_LeagueData.m_matchResultStorage.m_EndPage);
+
+		// then the choice of what comes next: the last season again
+		Run.Commands(output, "click CompleteButton", "frames 100");
+		Assert.EndsWith("level LeagueHiddenSelectScene", output.ToString().TrimEnd());
+		Run.Commands(output, "click NextLeagueSelectButton2", "frames 5", "click CompleteButton", "frames 100");
+		Assert.EndsWith("level LeagueSettingScene", output.ToString().TrimEnd());
+		Assert.Equal(6, (int)Data.m_LeagueData.m_LeagueSeason);
+		Assert.True(Data.m_LeagueData.m_AgainLastSeason);
+	}
+
+	[Theory]
+	[InlineData("RankTableButton", "LeagueRankScene")]
+	[InlineData("ScheduleButton", "LeagueScheduleScene")]
+	[InlineData("SeasonTargetButton", "LeagueTargetScene")]
+	[InlineData("HOFButton", "LeagueHallOfFameScene")]
+	public void TheLeagueMainButtonsShowTheLeagueAndComeBack(string button, string level)
+	{
+		StringWriter output = ToLeagueMain("3Button");
+		Run.Commands(output, "click MonthSimulButton", "frames 2000", "click " + button, "frames 100");
+
+		Assert.EndsWith("level " + level, output.ToString().TrimEnd());
+		switch (level)
+		{
+		case "LeagueRankScene":
+			// the team standings: nine teams
+			Assert.Equal(9, GameObject.Find("RankList").GetComponent<UIScrollList>().Count);
+			break;
+		case "LeagueScheduleScene":
+			// the first month's rounds
+			Assert.Equal(25, GameObject.Find("CalendarScheduleList").GetComponent<UIScrollList>().Count);
+			break;
+		case "LeagueTargetScene":
+			BLeagueGoal goal;
+			((BLeagueGoalTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_LEAGUE_GOAL_TBL)).FindFromTBL(Data.m_LeagueData.m_TeamTarget, out goal);
+			Assert.Equal(goal.m_Name, Text("TeamTargetText"));
+			break;
+		}
+		Assert.Empty(EngineHost.Exceptions);
+
+		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+	}
+}

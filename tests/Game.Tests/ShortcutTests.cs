@@ -1,0 +1,169 @@
+extern alias server;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The shortcut bar (GlobalUIManager) the menu scenes share, and the scenes it opens: shop (points,
+// and a cash purchase through the charge popup that stays unpaid), mailbox, missions, ranking,
+// options, help and team management.
+[Collection("engine")]
+public class ShortcutTests
+{
+	// A new guest with a new team, at the single-play menu.
+	static StringWriter ToMenu(string team)
+	{
+		Run.StartServer();
+		StringWriter output = Run.Start();
+		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
+			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn " + team, "frames 30",
+			"click CreateBtn", "frames 200");
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+		return output;
+	}
+
+	static s_LevelManager Level
+	{
+		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
+	}
+
+	static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<SpriteText>().Text;
+	}
+
+	// the cards in the batter and pitcher inventories
+	static int InventoryCards()
+	{
+		return Level.m_MyTeamPlayerCardManager.GetInvenBatterLastSlotIndex() + Level.m_MyTeamPlayerCardManager.GetInvenPitcherLastSlotIndex();
+	}
+
+	// Gold (ITEM category E_POINT) and a condition-up coupon (effect E_CONDITION_UP).
+	const int GOLD = 43000016;
+	const int CONDITION_UP = 41000001;
+
+	[Theory]
+	[InlineData("Shortcut_ShopButton", "ShopScene")]
+	[InlineData("Shortcut_MailButton", "MailBoxScene")]
+	[InlineData("Shortcut_MissionButton", "MissionScene")]
+	[InlineData("Shortcut_RankingButton", "RankScene")]
+	[InlineData("Shortcut_SettingButton", "GameOptionScene")]
+	[InlineData("Shortcut_HelpButton", "GameHelpScene")]
+	[InlineData("Shortcut_TeamButton", "TeamManagementScene")]
+	public void ShortcutButtonOpensItsSceneAndBackReturnsToTheMenu(string button, string level)
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		Run.Commands(output, "click " + button, "frames 100");
+		Assert.EndsWith("level " + level, output.ToString().TrimEnd());
+		// the bar stays, with the button of the scene shown disabled
+		Assert.False(GameObject.Find(button).GetComponent<UIButton>().controlIsEnabled);
+		// a scene's first visit may show a tutorial page, which a tap closes
+		Run.Commands(output, "click tuto_Image", "frames 30", "click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+	}
+
+	[Fact]
+	public void ShopListsGoodsAndAPointPurchaseAddsTheCard()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
+		int cards = InventoryCards();
+		// the card tab's second good: a player card for 1000 points
+		Run.Commands(output, "click Shortcut_ShopButton", "frames 100", "click UIBtnCardItem", "frames 60");
+		Assert.Equal("Product 3100002", Text("UIShopElement2_Title"));
+		Run.Commands(output, "click UIShopElement2Btn2", "frames 5", "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
+
+		Assert.Equal(point - 1000, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		Assert.Equal((point - 1000).ToString(), Text("MoneyText"));
+		Assert.Equal(cards + 1, InventoryCards());
+	}
+
+	[Fact]
+	public void ACashPurchaseWithoutStarsOpensTheChargePopupWhosePurchaseIsRefused()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		// the popular tab's first good costs 10 stars; a new team has none
+		Run.Commands(output, "click Shortcut_ShopButton", "frames 100", "click UIShopElement1Btn2", "frames 5",
+			"click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 10");
+		Assert.True(GlobalUIManager.Instance.IsPaymentPopupActive());
+
+		Run.Commands(output, "click Star1Button", "frames 5", "click OkCancel_OK", "frames 60");
+		// the store answers unpaid: no stars, and the failure popup
+		Assert.Equal(0, Level.m_GameDataStorage.m_PersonalInfo.m_nCash);
+		Assert.Equal("STR_220799", Text("Ok_Desc"));
+	}
+
+	[Fact]
+	public void MailListShowsAGiftAndReceivingItCreditsThePoints()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
+		Assert.True(server::GameServer.SendGiftMail(team, GOLD, 500));
+
+		Run.Commands(output, "click Shortcut_MailButton", "frames 100");
+		Assert.Equal(1, GameObject.Find("MailList").GetComponent<UIScrollList>().Count);
+		Run.Commands(output, "click BtnRecv", "frames 50");
+
+		Assert.Equal(point + 500, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		Assert.Equal((point + 500).ToString(), Text("MoneyText"));
+	}
+
+	[Fact]
+	public void TheDailyMissionReplyIsShownInTheMissionScene()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		Run.Commands(output, "click Shortcut_MissionButton", "frames 100");
+		// team creation asked for the daily mission; the server gave one, not yet begun
+		Assert.Equal(1, GameObject.Find("ProgressList").GetComponent<UIScrollList>().Count);
+		Assert.Equal("0%", Text("Slot_Rate"));
+	}
+
+	[Fact]
+	public void RankSceneShowsMyTeamInThePointRanking()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		Run.Commands(output, "click Shortcut_RankingButton", "frames 100");
+		// my team's line, and the list (its first ten) from rank 1
+		Assert.Equal(Level.m_GameDataStorage.m_PersonalInfo.m_nPoint.ToString(), Text("PointRankMyTeamPoint"));
+		Assert.True(int.Parse(Text("PointRankMyTeamRank")) >= 1);
+		UIScrollList list = GameObject.Find("PointRankList").GetComponent<UIScrollList>();
+		Assert.InRange(list.Count, 1, 10);
+		Assert.Equal("1", list.GetItem(0).transform.FindChild("PointRankPrefabRank").GetComponent<SpriteText>().Text);
+	}
+
+	[Fact]
+	public void OptionVolumeIsSavedWhenLeavingTheScene()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "type BgSoundVolumeSlider 0.25", "frames 5",
+			"click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+
+		// read back from the saved config file
+		Level.m_GameDataStorage.m_gameConfig.m_bgmVolume = 1f;
+		Level.m_GameDataStorage.ReadGameConfigData();
+		Assert.Equal(0.25f, Level.m_GameDataStorage.m_gameConfig.m_bgmVolume);
+	}
+
+	[Fact]
+	public void AConditionCouponFromTheMailboxIsUsedOnTheLineupsFirstPitcher()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		Assert.True(server::GameServer.SendGiftMail(team, CONDITION_UP, 3));
+		Run.Commands(output, "click Shortcut_MailButton", "frames 100", "click BtnRecv", "frames 50", "click Ok_OK");
+		BItemTBL items = Level.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
+		uint uid;
+		Assert.Equal(3, Level.m_MyItemManager.GetItemCountEffectCategory(ItemInfo.E_EFFECT_CATEGORY.E_CONDITION_UP, items, out uid));
+
+		// the lineup opens with the first starting pitcher selected
+		Run.Commands(output, "click Shortcut_TeamButton", "frames 100");
+		PlayerCard card = Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0);
+		int condition = card.GetCondition();
+		Run.Commands(output, "click ConditionUpBtn", "frames 5", "click UseItemPopup_OK", "frames 50");
+
+		Assert.Equal(condition + 1, Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetCondition());
+		Assert.Equal(2, Level.m_MyItemManager.GetItemCountEffectCategory(ItemInfo.E_EFFECT_CATEGORY.E_CONDITION_UP, items, out uid));
+	}
+}
