@@ -167,12 +167,13 @@ public enum AI_TEAM_TYPE
 }
 
 /// <summary>
-/// GetClassType of the game AIs.
+/// GetAIType of the game AIs: the attacker and defender values of GAME_AI_TYPE, which AIPlayer
+/// compares it with.
 /// </summary>
 public enum AI_TYPE
 {
-	eAI_ATTACKER = 0,
-	eAT_DEFENDER,
+	eAI_ATTACKER = GAME_AI_TYPE.eGAT_ATTACKER,
+	eAT_DEFENDER = GAME_AI_TYPE.eGAT_DEFENDER,
 }
 
 public enum AI_ACTION_STATUS

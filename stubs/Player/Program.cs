@@ -61,12 +61,17 @@ public static class PlayerHost
 		{ "HitDefenceLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
+		// the players' MotionEvent reports to the scene manager on "GameManager"
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
-			new[] { "HitLocalSceneManager", "HitLocalSceneManager" } } },
+			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager" } } },
 		{ "ThrowLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
-			new[] { "PitcherLocalSceneManager", "PitcherLocalSceneManager" } } },
+			new[] { "GameManager", "PitcherLocalSceneManager" } } },
+		// The postseason's match results are shown by the league's match-result manager, which has
+		// the postseason branches (GlobalUIManager treats this level's manager as one).
+		{ "PostSeasonMatchResultScene", new[] {
+			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
 		{ "MenuScene", new[] { new[] { "MenuManager", "MenuManager" } } },
 		{ "GameOptionScene", new[] { new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
 		{ "GameHelpScene", new[] { new[] { "GameHelpSceneManager", "GameHelpSceneManager" } } },
@@ -91,9 +96,27 @@ public static class PlayerHost
 		{ "Player/PRBatter_R", PlayerBones },
 		{ "Player_ETC/Judgment/Judgment_A_01", PlayerBones },
 		{ "Player_ETC/Judgment/Judgment_B_01", PlayerBones },
+		// a pitch's mark on the match's strike-zone panel (HDLSceneUI.AddPitchZoneBall)
+		{ "UI/PitchZone_BallGroup", new[] {
+			new[] { "PitchZone_Ball", "UIButton" },
+			new[] { "PitchZone_Ball_ball", "UIButton" } } },
 		{ "UI/CommonDlg_Ok", new[] {
 			new[] { "Ok_Desc", "SpriteText" },
 			new[] { "Ok_OK", "UIButton" } } },
+		{ "UI/Inven4SlotCardElement", new[] {
+			new[] { "Slot1Card_ClickEventArea", "UIButton" },
+			new[] { "Slot2Card_ClickEventArea", "UIButton" },
+			new[] { "Slot3Card_ClickEventArea", "UIButton" },
+			new[] { "Slot4Card_ClickEventArea", "UIButton" } } },
+		{ "UI/ItemInvenSlot", new[] {
+			new[] { "Slot_ItemIcon", "UIButton" },
+			new[] { "Slot_EquipBtn", "UIButton" },
+			new[] { "Slot_UseBtn", "UIButton" },
+			new[] { "Slot_KeepBtn", "UIButton" },
+			new[] { "Slot_DetailBtn", "UIButton" },
+			new[] { "Slot_DeleteBtn", "UIButton" },
+			new[] { "Slot_ItemName", "SpriteText" },
+			new[] { "Slot_ItemRemain", "SpriteText" } } },
 		{ "UI/CommonDlg_OkCancel", new[] {
 			new[] { "OkCancel_Title", "SpriteText" },
 			new[] { "OkCancel_Desc", "SpriteText" },

@@ -29,6 +29,12 @@ public class SpriteRoot : MonoBehaviour
 			renderCamera = Camera.main;
 	}
 
+	// A sprite the scene held had its camera set there, awake or not.
+	internal override void OnPlaceholder()
+	{
+		renderCamera = Camera.main;
+	}
+
 	/// <summary>
 	/// Runs once, whether the engine or a script calls it first. Without a camera set, the sprite
 	/// takes the main camera, else the scene's "UICamera".

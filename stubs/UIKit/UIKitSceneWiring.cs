@@ -69,9 +69,16 @@ static class UIKitSceneWiring
 		new[] { "TeamManagementScene", "TeamItemRadioBtn", "TeamManagementSceneManager", "OnTeamItemRadioBtn", "UIRadioBtn" },
 		new[] { "TeamManagementScene", "LineUp_BatterBtn", "TeamManagementSceneManager", "OnLineup_BatterBtn", "UIRadioBtn" },
 		new[] { "TeamManagementScene", "LineUp_PitcherBtn", "TeamManagementSceneManager", "OnLineup_PitcherBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "ChangeLineUpBtn", "TeamManagementSceneManager", "OnChangeLineupBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot1", "TeamManagementSceneManager", "OnLineupPitcherSlot1Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot2", "TeamManagementSceneManager", "OnLineupPitcherSlot2Btn" },
 		new[] { "TeamManagementScene", "ConditionUpBtn", "TeamManagementSceneManager", "OnConditionUpBtn" },
 		new[] { "TeamManagementScene", "StaminaUpBtn", "TeamManagementSceneManager", "OnStaminaUpBtn" },
 		new[] { "TeamManagementScene", "UseItemPopup_OK", "TeamManagementSceneManager", "OnUseItem_OKButton" },
+		new[] { "TeamManagementScene", "TeamItem_InvenList", "TeamManagementSceneManager", "OnSelectItemInven", "UIScrollList" },
+		new[] { "TeamManagementScene", "FourSlotInvenList", "TeamManagementSceneManager", "OnSelect_FourSlotInven", "UIScrollList" },
+		new[] { "TeamManagementScene", "CardRandomMix_InvenChangeToggleBtn", "TeamManagementSceneManager", "OnRandomMix_InvenChangeBtn", "UIStateToggleBtn" },
+		new[] { "TeamManagementScene", "CardRandomMix_MixBtn", "TeamManagementSceneManager", "OnRandomMix_NormalBtn" },
 		new[] { "TeamManagementScene", "UseItemPopup_Cancle", "TeamManagementSceneManager", "OnUseItem_CancleButton" },
 		new[] { "TeamCreateScene", "CreateBtn", "TeamCreateSceneManager", "OnCreateCompleteButton" },
 		new[] { "TeamCreateScene", "TeamNameBtn", "TeamCreateSceneManager", "OnCreateTeamNameButton" },
@@ -136,8 +143,11 @@ static class UIKitSceneWiring
 		new[] { "LeagueMatchResultScene", "BreakDayNextMatchButton", "LeagueMatchResultSceneManager", "OnNextMatchButton" },
 		new[] { "LeagueMatchResultScene", "MonthPlayerCloseButton", "LeagueMatchResultSceneManager", "OnMonthPlayerCloseButton" },
 		new[] { "LeagueMatchResultScene", "LeagueResultCloseButton", "LeagueMatchResultSceneManager", "OnLeagueResultCloseButton" },
-		// LeagueEndRewardButton1-3 (whose parts are ...ItemIcon and ...ItemIconBack) and
-		// NextLeagueSelectButton1-2 (labelled ...Text) are named here
+		// The season result's NextButton and PrevButton, LeagueEndRewardButton1-3 (whose parts are
+		// ...ItemIcon and ...ItemIconBack) and NextLeagueSelectButton1-2 (labelled ...Text) are
+		// named here
+		new[] { "LeagueResultScene", "NextButton", "LeagueResultSceneManager", "OnNextButton" },
+		new[] { "LeagueResultScene", "PrevButton", "LeagueResultSceneManager", "OnPrevButton" },
 		new[] { "LeagueEndScene", "CompleteButton", "LeagueEndSceneManager", "OnCompleteButton" },
 		new[] { "LeagueEndScene", "LeagueEndRewardButton1", "LeagueEndSceneManager", "OnLeagueEndRewardButton1" },
 		new[] { "LeagueEndScene", "LeagueEndRewardButton2", "LeagueEndSceneManager", "OnLeagueEndRewardButton2" },

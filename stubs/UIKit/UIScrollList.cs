@@ -135,6 +135,8 @@ public class UIScrollList : MonoBehaviour, IUIObject
 			c.OrigIndex = m_Items.Count;
 		c.m_List = this;
 		c.transform.parent = transform;
+		// the list shows what it is given (the league's pooled rows come to it inactive)
+		c.gameObject.SetActive(true);
 		m_Items.Add(c);
 	}
 

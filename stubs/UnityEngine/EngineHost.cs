@@ -509,11 +509,12 @@ namespace UnityEngine
 
 		// ---------------- calling scripts ----------------
 
-		static Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+		// (a value tuple hashes all its parts; a KeyValuePair key would hash by the type alone)
+		static Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
 
 		internal static MethodInfo FindMethod(Type type, string name, int args)
 		{
-			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name + "/" + args);
+			(Type, string, int) key = (type, name, args);
 			MethodInfo m;
 			if (s_Methods.TryGetValue(key, out m)) return m;
 			for (Type t = type; t != null && m == null; t = t.BaseType)

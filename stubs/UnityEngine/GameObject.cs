@@ -77,11 +77,15 @@ namespace UnityEngine
 			return t == null ? null : AddComponent(t);
 		}
 
-		// a component that the scene or the art would have held on this blank object
+		// a component that the scene or the art would have held on this blank object; a saved script's
+		// public arrays are never null (the serializer gives an empty one)
 		Component AddBlank(Type type)
 		{
 			Component c = AddComponent(type);
 			if ((object)c != null) c.OnPlaceholder();
+			if (c is MonoBehaviour)
+				foreach (System.Reflection.FieldInfo f in type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+					if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			return c;
 		}
 

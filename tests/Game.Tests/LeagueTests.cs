@@ -198,6 +198,8 @@ public class LeagueTests
 			}
 		Assert.Equal(2 * matches, GamesPlayed());
 		Assert.False(Data.m_RoundInfo[24].m_TeamRoundInfo[0].m_result);
+		// (the rest days' R_LEAGUE_REST answers among them)
+		Assert.Empty(EngineHost.Exceptions);
 
 		// the standings: best win rate first, equal rates share the rank
 		List<TeamResult> table = Level.m_GameRankManager.m_TeamRankList;
@@ -216,6 +218,14 @@ public class LeagueTests
 			most = System.Math.Max(most, batter.GetTotalRecordValue(PLAYERCARD_RECORD.HOMERUN));
 		Assert.True(most > 0);
 		Assert.Equal(most, ranks.m_Batter[(int)BATTER_HOF.eBHOF_HR].GetTotalRecordValue(PLAYERCARD_RECORD.HOMERUN));
+		// the batting title: the best average among the batters with 3.1 plate appearances a team game
+		float best = 0;
+		foreach (PlayerCard batter in ranks.m_rankBatterList)
+			if (batter.GetTotalRecordValue(PLAYERCARD_RECORD.BATS) >= ranks.GetTeamGame(batter.GetTeamID()) * 3.1f)
+				best = System.Math.Max(best, batter.GetTotalRecord().GetAVG());
+		PlayerCard champion = ranks.m_Batter[(int)BATTER_HOF.eBHOF_AVG];
+		Assert.Equal(best, champion.GetTotalRecord().GetAVG());
+		Assert.True(champion.GetTotalRecordValue(PLAYERCARD_RECORD.BATS) >= ranks.GetTeamGame(champion.GetTeamID()) * 3.1f);
 	}
 
 	[Fact]
@@ -232,6 +242,13 @@ public class LeagueTests
 		// R_LEAGUE_END reported the rank to the server
 		Assert.Equal(9, ServerSeasonRank(Data.m_MyTeamData.m_teamName));
 		Assert.Equal(0, Level.m_MissionManager.GetMissionRecordData().GetCollectRecord(MISSION_RECORD_TYPE.L_SEASON_VICTORY));
+		// its pages: the team, each title holder, the best players by position
+		for (int page = 0; page < 11; page++)
+			Run.Commands(output, "click NextButton", "frames 2");
+		// the page marker of the last page is the one lit
+		Assert.True(GameObject.Find("Page11Button").GetComponent<UIButton>().controlIsEnabled);
+		Assert.False(GameObject.Find("Page1Button").GetComponent<UIButton>().controlIsEnabled);
+		Assert.Empty(EngineHost.Exceptions);
 
 		// back: the season's end scene, then (before the seventh season) a new league setting
 		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
@@ -256,6 +273,15 @@ public class LeagueTests
 
 		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
 		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+
+		// the series' schedule; a tap on its first game opens that game
+		Run.Commands(output, "click ScheduleButton", "frames 100");
+		UIScrollList list = GameObject.Find("CalendarScheduleList").GetComponent<UIScrollList>();
+		Assert.Equal(7, list.Count);
+		UIKitHost.Click(list.GetItem(0).transform.FindChild("MatchBack").gameObject);
+		Run.Commands(output, "frames 100");
+		Assert.EndsWith("level PostSeasonMatchInfoScene", output.ToString().TrimEnd());
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	[Fact]
@@ -314,5 +340,55 @@ public class LeagueTests
 
 		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
 		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+	}
+
+	[Fact]
+	public void AScheduledRoundOpensItsMatchesAndTheMonthsPlayersOpenTheirRanking()
+	{
+		StringWriter output = ToLeagueMain("3Button");
+		Run.Commands(output, "click MonthSimulButton", "frames 2000", "click ScheduleButton", "frames 100");
+
+		// a tap on the fourth row of the month: that round's matches and results
+		IUIListObject row = GameObject.Find("CalendarScheduleList").GetComponent<UIScrollList>().GetItem(3);
+		foreach (string back in new[] { "MatchBack", "MatchBack2", "BreakDayBack", "BreakDayBack2" })
+			if (row.transform.FindChild(back).gameObject.activeSelf)
+				UIKitHost.Click(row.transform.FindChild(back).gameObject);
+		Run.Commands(output, "frames 100");
+		Assert.EndsWith("level LeagueMatchInfoScene", output.ToString().TrimEnd());
+		Assert.Equal(3, GlobalData.g_matchInfoRount);
+		TeamRoundInfo first = Data.m_RoundInfo[3].m_TeamRoundInfo[0];
+		Assert.Equal(first.m_homeTeamScore.ToString(), Text("Match1HomeTeamScore"));
+		Assert.Equal(first.m_awayTeamScore.ToString(), Text("Match1AwayTeamScore"));
+
+		// back to the schedule; this month's players by their points
+		Run.Commands(output, "click Shortcut_BackButton", "frames 100", "click GPRankButton", "frames 100");
+		Assert.EndsWith("level LeagueGongPointRankScene", output.ToString().TrimEnd());
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void ALeagueGoesOnFromWhereItWasOnTheNextStart()
+	{
+		StringWriter first = ToLeagueMain("3Button");
+		Run.Commands(first, "click MonthSimulButton", "frames 2000");
+		int[] wins = new int[9];
+		for (int i = 0; i < 9; i++)
+			wins[i] = Data.m_TeamResult[i].m_Record.m_Win;
+		TeamRoundInfo played = Data.m_RoundInfo[10].m_TeamRoundInfo[1];
+		string score = played.m_homeTeamScore + ":" + played.m_awayTeamScore;
+
+		// the program quits and starts again on the same data folder and device
+		GameObject.Find("NetManager").GetComponent<s_NetManager>().Disconnect();
+		StringWriter output = SaveTests.StartAgain();
+		Run.Commands(output, "frames 450", "click Touch", "frames 100", "click LeagueButton", "frames 100");
+
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
+		Assert.Equal(LEAGUE_TYPE.eLT_QUARTER, Data.m_LeagueData.m_LeagueType);
+		Assert.Equal(24, (int)Data.m_LeagueData.m_LeagueRound);
+		for (int i = 0; i < 9; i++)
+			Assert.Equal(wins[i], Data.m_TeamResult[i].m_Record.m_Win);
+		played = Data.m_RoundInfo[10].m_TeamRoundInfo[1];
+		Assert.True(played.m_result);
+		Assert.Equal(score, played.m_homeTeamScore + ":" + played.m_awayTeamScore);
 	}
 }

@@ -40,6 +40,26 @@ public class ShortcutTests
 	// Gold (ITEM category E_POINT) and a condition-up coupon (effect E_CONDITION_UP).
 	const int GOLD = 43000016;
 	const int CONDITION_UP = 41000001;
+	// a player card box (effect E_PLAYER_CARD_RANDOMBOX) and a team reset coupon (effect E_DELETE_TEAM)
+	const int CARD_BOX = 41000003;
+	const int DELETE_TEAM = 41000012;
+
+	// A gift mail of count ITEM item, taken from the mailbox; back (the first closes the popup that
+	// tells what came) at the menu.
+	static void ReceiveGift(StringWriter output, string team, int item, int count)
+	{
+		Assert.True(server::GameServer.SendGiftMail(team, item, count));
+		Run.Commands(output, "click Shortcut_MailButton", "frames 100", "click BtnRecv", "frames 50",
+			"click Shortcut_BackButton", "frames 5", "click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+	}
+
+	static int CouponCount(ItemInfo.E_EFFECT_CATEGORY effect)
+	{
+		BItemTBL items = Level.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
+		uint uid;
+		return Level.m_MyItemManager.GetItemCountEffectCategory(effect, items, out uid);
+	}
 
 	[Theory]
 	[InlineData("Shortcut_ShopButton", "ShopScene")]
@@ -75,6 +95,44 @@ public class ShortcutTests
 		Assert.Equal(point - 1000, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 		Assert.Equal((point - 1000).ToString(), Text("MoneyText"));
 		Assert.Equal(cards + 1, InventoryCards());
+	}
+
+	// Selects the shop's good NAME: the radio button beside its title in the list.
+	static void SelectGood(string name)
+	{
+		UIScrollList list = GameObject.Find("UIShopScrollList").GetComponent<UIScrollList>();
+		for (int i = 0; i < list.Count; i++)
+			for (int k = 1; k <= 2; k++)
+			{
+				Transform row = list.GetItem(i).transform;
+				if (row.FindChild("UIShopElement" + k + "_Title").GetComponent<SpriteText>().Text != name)
+					continue;
+				GameObject button = row.FindChild("UIShopElement" + k + "Btn1").gameObject;
+				if (!button.activeSelf)
+					button = row.FindChild("UIShopElement" + k + "Btn2").gameObject;
+				UIKitHost.Click(button);
+				return;
+			}
+		Assert.Fail("no good " + name);
+	}
+
+	[Fact]
+	public void ABatterInventoryExtensionBoughtForPointsIsUsedAtOnce()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
+		int slots = Level.m_MyTeamPlayerCardManager.GetPlayerCardCount(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER);
+		// the function tab's batter inventory extension: 600 points
+		Run.Commands(output, "click Shortcut_ShopButton", "frames 100", "click UIBtnFunctionItem", "frames 60");
+		SelectGood("Product 3300006");
+		Run.Commands(output, "frames 5", "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
+		Assert.Equal(point - 600, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		Assert.Equal(1, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_BATTER_INVEN_EXTEND));
+
+		// the shop offers to use it: R_TEAMITEM_USEITEM widens the inventory
+		Run.Commands(output, "click Ok_OK", "frames 5", "click OkCancel_OK", "frames 60");
+		Assert.True(Level.m_MyTeamPlayerCardManager.GetPlayerCardCount(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER) > slots);
+		Assert.Equal(0, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_BATTER_INVEN_EXTEND));
 	}
 
 	[Fact]
@@ -151,19 +209,86 @@ public class ShortcutTests
 	{
 		string team = "Team" + Run.Unique();
 		StringWriter output = ToMenu(team);
-		Assert.True(server::GameServer.SendGiftMail(team, CONDITION_UP, 3));
-		Run.Commands(output, "click Shortcut_MailButton", "frames 100", "click BtnRecv", "frames 50", "click Ok_OK");
-		BItemTBL items = Level.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
-		uint uid;
-		Assert.Equal(3, Level.m_MyItemManager.GetItemCountEffectCategory(ItemInfo.E_EFFECT_CATEGORY.E_CONDITION_UP, items, out uid));
+		ReceiveGift(output, team, CONDITION_UP, 3);
+		Assert.Equal(3, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_CONDITION_UP));
 
 		// the lineup opens with the first starting pitcher selected
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100");
-		PlayerCard card = Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0);
-		int condition = card.GetCondition();
+		int condition = Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetCondition();
 		Run.Commands(output, "click ConditionUpBtn", "frames 5", "click UseItemPopup_OK", "frames 50");
 
 		Assert.Equal(condition + 1, Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetCondition());
-		Assert.Equal(2, Level.m_MyItemManager.GetItemCountEffectCategory(ItemInfo.E_EFFECT_CATEGORY.E_CONDITION_UP, items, out uid));
+		Assert.Equal(2, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_CONDITION_UP));
+	}
+
+	[Fact]
+	public void TwoStartingPitchersChangePlacesInTheLineup()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		Run.Commands(output, "click Shortcut_TeamButton", "frames 100");
+		MyTeamPlayerCardManager cards = Level.m_MyTeamPlayerCardManager;
+		uint first = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID();
+		uint second = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID();
+
+		// the first starter (selected) becomes the target, a tap on the second swaps them
+		Run.Commands(output, "click ChangeLineUpBtn", "frames 5", "click PitcherSlot2", "frames 60");
+		Assert.Equal(second, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID());
+		Assert.Equal(first, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID());
+	}
+
+	[Fact]
+	public void ACardBoxOpenedInTheTeamItemsGivesACard()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		ReceiveGift(output, team, CARD_BOX, 1);
+		int cards = InventoryCards();
+
+		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
+			"click TeamItemRadioBtn", "frames 30");
+		Assert.Equal("Item " + CARD_BOX, Text("Slot_ItemName"));
+		Run.Commands(output, "click Slot_UseBtn", "frames 100");
+
+		Assert.Equal(cards + 1, InventoryCards());
+		Assert.Equal(0, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_PLAYER_CARD_RANDOMBOX));
+	}
+
+	[Fact]
+	public void ARandomMixOfTwoInventoryCardsGivesOneCard()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		// three boxes: two of the cards are batters or two are pitchers
+		ReceiveGift(output, team, CARD_BOX, 3);
+		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
+			"click TeamItemRadioBtn", "frames 30", "click Slot_UseBtn", "frames 60", "click Slot_UseBtn", "frames 60",
+			"click Slot_UseBtn", "frames 60");
+		Assert.Equal(3, InventoryCards());
+
+		// the mix shows the pitcher inventory first; the toggle turns it to the batters
+		Run.Commands(output, "click CardMixRadioBtn", "frames 30", "click tuto_Image", "frames 30");
+		if (Level.m_MyTeamPlayerCardManager.GetInvenBatterLastSlotIndex() >= 2)
+			Run.Commands(output, "click CardRandomMix_InvenChangeToggleBtn", "frames 10");
+		Transform row = GameObject.Find("FourSlotInvenList").GetComponent<UIScrollList>().GetItem(0).transform;
+		UIKitHost.Click(row.FindChild("Slot1Card_ClickEventArea").gameObject);
+		UIKitHost.Click(row.FindChild("Slot2Card_ClickEventArea").gameObject);
+		Run.Commands(output, "frames 5", "click CardRandomMix_MixBtn", "frames 100");
+
+		// R_TEAMCARD_MIX: the two are used up for one new card
+		Assert.Equal(2, InventoryCards());
+	}
+
+	[Fact]
+	public void ResettingTheTeamWithACouponGoesBackToTeamCreation()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		ReceiveGift(output, team, DELETE_TEAM, 1);
+
+		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click InitTeamButton", "frames 5",
+			"click UseItem_OK", "frames 100");
+		Assert.EndsWith("level TeamCreateScene", output.ToString().TrimEnd());
+		Assert.Equal(0, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_DELETE_TEAM));
+		Assert.True(Level.m_MyTeamPlayerCardManager.IsEmptyStartingPlayerCard());
 	}
 }
