@@ -64,7 +64,7 @@ public static class PlayerHost
 		// the players' MotionEvent reports to the scene manager on "GameManager"
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
-			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager" } } },
+			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=" } } },
 		{ "ThrowLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "GameManager", "PitcherLocalSceneManager" } } },
@@ -160,7 +160,9 @@ public static class PlayerHost
 	}
 
 	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
-	// (an audio source playing that clip). A "Parent/Child" name is a part of the object Parent.
+	// (an audio source playing that clip), or "Component:field=Object:..." (the scene set the
+	// component's field to that object's component of the field's type; "field=" is an empty array).
+	// A "Parent/Child" name is a part of the object Parent.
 	static GameObject Make(string[] entry)
 	{
 		// "Parent/Child": a part of the object Parent (made, blank, under it)
@@ -170,8 +172,20 @@ public static class PlayerHost
 			string[] parts = entry[i].Split(':');
 			Type type = Type.GetType(parts[0] + ", Game") ?? Type.GetType("UnityEngine." + parts[0] + ", Game");
 			Component component = go.AddComponent(type);
-			if (parts.Length > 1)
-				((AudioSource)component).clip = (AudioClip)Resources.Load(parts[1], typeof(AudioClip));
+			for (int k = 1; k < parts.Length; k++)
+			{
+				int eq = parts[k].IndexOf('=');
+				if (eq < 0)
+				{
+					((AudioSource)component).clip = (AudioClip)Resources.Load(parts[k], typeof(AudioClip));
+					continue;
+				}
+				System.Reflection.FieldInfo field = type.GetField(parts[k].Substring(0, eq));
+				string target = parts[k].Substring(eq + 1);
+				field.SetValue(component, target.Length == 0
+					? (object)Array.CreateInstance(field.FieldType.GetElementType(), 0)
+					: GameObject.Find(target).GetComponent(field.FieldType));
+			}
 		}
 		return go;
 	}

@@ -113,6 +113,8 @@ static class UIKitSceneWiring
 		// SelectCompleteButton and PlayGameButton (whose label is PlayGameText) are this stand-in's names
 		new[] { "OtherTeamSelectScene", "SelectCompleteButton", "OtherTeamSelectSceneManager", "OnSelectCompleteButton" },
 		new[] { "PlaySettingScene", "PlayGameButton", "PlaySettingSceneManager", "OnPlayButton" },
+		// the home-run derby's line-up: start with the batter picked in BatterList
+		new[] { "HitLocalScene", "LineupStartButton", "HitLocalSceneManager", "OnStart" },
 		// League: a fifth column names the control's class where it is not a UIButton. The League
 		// main buttons other than RankButton and SeasonTargetButton are named here after their
 		// labels (GameStartButtonText -> GameStartButton); the three simulation buttons are named

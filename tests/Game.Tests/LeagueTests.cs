@@ -29,7 +29,7 @@ public class LeagueTests
 	// A new team at the league main scene, after a season set up with the season length button
 	// (1Button full, 2Button half, 3Button quarter) and the first goals offered.
 	// season: the season about to start (the seasons before it taken as played)
-	static StringWriter ToLeagueMain(string lengthButton, int season = 1)
+	internal static StringWriter ToLeagueMain(string lengthButton, int season = 1)
 	{
 		Run.StartServer();
 		StringWriter output = Run.Start();
@@ -45,7 +45,7 @@ public class LeagueTests
 
 	// A quarter season simulated to its last round, which my team plays (or rests) after its record
 	// was made the league's best or worst; then the result popups: the season's result scene.
-	static StringWriter ToSeasonEnd(bool best, int season = 1)
+	internal static StringWriter ToSeasonEnd(bool best, int season = 1)
 	{
 		StringWriter output = ToLeagueMain("3Button", season);
 		// the season simulation stops before the last round, which is left to the player

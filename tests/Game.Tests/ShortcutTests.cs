@@ -191,6 +191,16 @@ public class ShortcutTests
 	}
 
 	[Fact]
+	public void HelpSceneListsTheHelpTexts()
+	{
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		Run.Commands(output, "click Shortcut_HelpButton", "frames 100");
+		// the COMMON_HELP table and UI/HelpString, read locally
+		Assert.True(GameObject.Find("HelpStringList").GetComponent<UIScrollList>().Count > 0);
+		Assert.True(GameObject.Find("StaffStringList").GetComponent<UIScrollList>().Count > 0);
+	}
+
+	[Fact]
 	public void OptionVolumeIsSavedWhenLeavingTheScene()
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
