@@ -56,6 +56,7 @@ public enum GAMEMANAGER_TYPE
 	eGMT_POSTSEASON_MATCH_INFO,
 	eGMT_PRELOADING,
 	eGMT_RANK,
+	eGMT_POSTSEASON_MATCH_RESULT,
 	/// <summary>
 	/// 99 and 100 are pinned apart from the rest of the screens, so they do not move if screens are
 	/// added earlier.

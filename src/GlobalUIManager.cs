@@ -1144,7 +1144,7 @@ public class GlobalUIManager : MonoBehaviour
 		}
 		case GameScene.PostSeasonMatchResultScene:
 		{
-			LeagueMatchResultSceneManager postSeasonMatchResultSceneManager = GlobalData.GetGameManager() as LeagueMatchResultSceneManager;
+			PostSeasonMatchResultSceneManager postSeasonMatchResultSceneManager = GlobalData.GetGameManager() as PostSeasonMatchResultSceneManager;
 			flag = postSeasonMatchResultSceneManager.OnBackButton();
 			break;
 		}

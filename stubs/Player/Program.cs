@@ -68,10 +68,6 @@ public static class PlayerHost
 		{ "ThrowLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "GameManager", "PitcherLocalSceneManager" } } },
-		// The postseason's match results are shown by the league's match-result manager, which has
-		// the postseason branches (GlobalUIManager treats this level's manager as one).
-		{ "PostSeasonMatchResultScene", new[] {
-			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
 		{ "MenuScene", new[] { new[] { "MenuManager", "MenuManager" } } },
 		{ "GameOptionScene", new[] { new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
 		{ "GameHelpScene", new[] { new[] { "GameHelpSceneManager", "GameHelpSceneManager" } } },

@@ -10,7 +10,7 @@ using Xunit;
 public class ShortcutTests
 {
 	// A new guest with a new team, at the single-play menu.
-	static StringWriter ToMenu(string team)
+	internal static StringWriter ToMenu(string team)
 	{
 		Run.StartServer();
 		StringWriter output = Run.Start();
@@ -21,18 +21,18 @@ public class ShortcutTests
 		return output;
 	}
 
-	static s_LevelManager Level
+	internal static s_LevelManager Level
 	{
 		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
 	}
 
-	static string Text(string name)
+	internal static string Text(string name)
 	{
 		return GameObject.Find(name).GetComponent<SpriteText>().Text;
 	}
 
 	// the cards in the batter and pitcher inventories
-	static int InventoryCards()
+	internal static int InventoryCards()
 	{
 		return Level.m_MyTeamPlayerCardManager.GetInvenBatterLastSlotIndex() + Level.m_MyTeamPlayerCardManager.GetInvenPitcherLastSlotIndex();
 	}
@@ -41,12 +41,12 @@ public class ShortcutTests
 	const int GOLD = 43000016;
 	const int CONDITION_UP = 41000001;
 	// a player card box (effect E_PLAYER_CARD_RANDOMBOX) and a team reset coupon (effect E_DELETE_TEAM)
-	const int CARD_BOX = 41000003;
+	internal const int CARD_BOX = 41000003;
 	const int DELETE_TEAM = 41000012;
 
 	// A gift mail of count ITEM item, taken from the mailbox; back (the first closes the popup that
 	// tells what came) at the menu.
-	static void ReceiveGift(StringWriter output, string team, int item, int count)
+	internal static void ReceiveGift(StringWriter output, string team, int item, int count)
 	{
 		Assert.True(server::GameServer.SendGiftMail(team, item, count));
 		Run.Commands(output, "click Shortcut_MailButton", "frames 100", "click BtnRecv", "frames 50",

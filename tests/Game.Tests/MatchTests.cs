@@ -1,0 +1,144 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The match from the single-play menu: an exercise game (OtherTeamSelectScene, PlaySettingScene,
+// R_GAME_START, LoadingScene, HitDefenceLocalScene) played to its result, and the home-run derby
+// (HitLocalScene) played to its last out. Frames run straight through EngineHost.RunFrame.
+[Collection("engine")]
+public class MatchTests
+{
+	static s_LevelManager Level
+	{
+		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
+	}
+
+	static StringWriter ToMenu()
+	{
+		Run.StartServer();
+		StringWriter output = Run.Start();
+		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
+			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn Team" + Run.Unique(), "frames 30",
+			"click CreateBtn", "frames 200");
+		return output;
+	}
+
+	// An exercise game against the opponent the selection scene offers, started with the play
+	// type set. The exercise scenes offer no play type (PlaySettingScene's type buttons belong to
+	// the league and in the match the auto-play button is off outside the league), so the type
+	// is set on the simulation the exercise game plays with, as PlaySettingScene.StartGame does
+	// for the league's.
+	static StringWriter ToExerciseMatch(eGAME_PLAY_TYPE type)
+	{
+		StringWriter output = ToMenu();
+		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click SelectCompleteButton", "frames 100");
+		AISimulationManager simulation = Level.m_GameDataStorage.m_AISimulationManager;
+		simulation.m_Type = type;
+		simulation.m_TextBroadCast = type == eGAME_PLAY_TYPE.eGPT_AI;
+		Run.Commands(output, "click PlayGameButton", "frames 200");
+		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
+		return output;
+	}
+
+	static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<SpriteText>().Text;
+	}
+
+	[Fact]
+	public void ExerciseMatchPlayedByTheAIEndsWithAScoreForEachSide()
+	{
+		StringWriter output = ToExerciseMatch(eGAME_PLAY_TYPE.eGPT_AI);
+		AISimulationManager simulation = Level.m_GameDataStorage.m_AISimulationManager;
+		string away = null, home = null;
+		int inning = 0, awayScore = 0, homeScore = 0;
+		for (int i = 0; i < 10000 && Application.loadedLevelName == "HitDefenceLocalScene"; i++)
+		{
+			away = Text("TBCAwayR");
+			home = Text("TBCHomeR");
+			inning = simulation.m_Inning;
+			awayScore = simulation.m_Team[0].m_Score;
+			homeScore = simulation.m_Team[1].m_Score;
+			EngineHost.RunFrame();
+		}
+
+		// the text broadcast plays the innings and hands back to the menu
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+		Assert.True(inning >= 9);
+		Assert.Equal(awayScore.ToString(), away);
+		Assert.Equal(homeScore.ToString(), home);
+	}
+
+	[Fact]
+	public void ExerciseMatchWithTheBatterPlayedByHandEndsWithAScoreForEachSide()
+	{
+		ToExerciseMatch(eGAME_PLAY_TYPE.eGPT_ATTACK);
+		HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
+		int state = -1, since = 0, tutorial = 0;
+		for (int i = 0; i < 40000 && state != (int)HDLS_BASESET.HDLS_GAMERESULT; i++)
+		{
+			EngineHost.RunFrame();
+			// the tutorial popups stop time until their picture is tapped
+			tutorial = GlobalData.GetTutorialManager().IsOnTutorial() ? tutorial + 1 : 0;
+			if (tutorial > 0 && tutorial % 60 == 0)
+				Assert.True(UIKitHost.Click(GameObject.Find("tuto_Image")));
+			int s = game.m_HDLHitScene.m_SceneState.GetSceneState();
+			since = s == state ? since + 1 : 0;
+			state = s;
+			// the batter is ready for each pitch (the right stick)
+			if (s == (int)HDLS_BASESET.HDLS_BATTING_PLAY && since % 45 == 44)
+			{
+				game.RJoystickOnPress(null);
+				game.RJoyStickOnRelease(null);
+			}
+		}
+		// the result goes to the server (N_GAME_RESULT, R_GAME_END), whose answer pays the points
+		for (int i = 0; i < 100; i++)
+		{
+			EngineHost.RunFrame();
+			System.Threading.Thread.Sleep(1);
+		}
+
+		Assert.Equal((int)HDLS_BASESET.HDLS_GAMERESULT, state);
+		Assert.True(game.GetInning() >= 9);
+		Assert.Equal(game.m_AwayTeamPoint.ToString(), Text("APoint"));
+		Assert.Equal(game.m_HomeTeamPoint.ToString(), Text("BPoint"));
+		Assert.True(Level.m_GameDataStorage.m_PersonalInfo.m_nPoint > points);
+	}
+
+	[Fact]
+	public void HomerunDerbyEndsAfterFiveOutsAndKeepsTheBestScore()
+	{
+		StringWriter output = ToMenu();
+		// a best score from an earlier derby
+		Level.UpdateHomerunModeBestScore(50);
+		Run.Commands(output, "click HomerunButton", "frames 300", "click EventClick2", "frames 5", "click LineupStartButton", "frames 5");
+		Assert.EndsWith("level LoadingScene\nlevel HitLocalScene", output.ToString().Replace("\r", "").TrimEnd());
+		HitLocalSceneManager derby = GameObject.Find("GameManager").GetComponent<HitLocalSceneManager>();
+		int state = -1, since = 0, pitches = 0;
+		for (int i = 0; i < 5000 && state != (int)HD_STATE.eHDS_RESULT; i++)
+		{
+			EngineHost.RunFrame();
+			int s = derby.m_SceneState.GetSceneState();
+			since = s == state ? since + 1 : 0;
+			state = s;
+			// a tap asks for the next pitch; one during the pitch swings
+			if (s == (int)HD_STATE.eHDS_THROW_BALL ? since == 3 : since % 45 == 44)
+			{
+				derby.RJoystickOnPress(null);
+				derby.RJoyStickOnRelease(null);
+			}
+			if (s == (int)HD_STATE.eHDS_THROW_BALL && since == 0)
+				pitches++;
+		}
+
+		Assert.Equal((int)HD_STATE.eHDS_RESULT, state);
+		Assert.True(pitches >= 5);
+		// the best score kept and shown is the higher of the earlier best and this derby's score
+		int score = int.Parse(Text("Score"));
+		uint best = (uint)System.Math.Max(50, score);
+		Assert.Equal(best, Level.m_GameDataStorage.m_gameConfig.m_uiHomerunModeBestScore);
+		Assert.Equal(best.ToString(), Text("BestScore"));
+	}
+}
