@@ -549,10 +549,8 @@ public class TextBroadCastSceneManager : MonoBehaviour
 
 				if(GlobalData.g_bLeagueMode)
 				{
-					// Scores are written with index 1 as away and index 0 as home. This is the
-					// reverse of SetLineup, which reads m_Team[1] as home.
-					GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager.m_Team[1].m_Score = away;
-					GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager.m_Team[0].m_Score = home;
+					GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager.m_Team[0].m_Score = away;
+					GlobalData.GetLevelManager().m_GameDataStorage.m_AILeagueSimulationManager.m_Team[1].m_Score = home;
 
 					if(GlobalData.GetLevelManager().m_GameDataStorage.m_LeagueData.m_PostSeasion == true)
 					{

@@ -243,8 +243,9 @@ static partial class Handlers
 			.Int32(otherUID).Byte(otherIndex).Byte(otherPosition).Byte(c != null ? 0 : 1));
 	}
 
-	// R_TEAMCARD_ENCHANT (type, card, stat, item). A_TEAMCARD_ENCHANT: type, card, stat points,
-	// item, result, stat, enchant, point
+	// R_TEAMCARD_ENCHANT (type, card, stat, item): the card's RULE_ENCHANT cost is paid in points.
+	// A_TEAMCARD_ENCHANT: type, card, stat, item, result, success flag (1: the stat and the enchant
+	// rise), enchant, point
 	static void TeamCardEnchant(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -258,15 +259,22 @@ static partial class Handlers
 			s.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, R().Byte(type).Int32(uid).Byte(0).Int32(itemUID).Byte(1).Byte(stat).Byte(0).Int32(a.Point));
 			return;
 		}
+		// BRuleEnchant (cost in column 3): each kind's costs by enchant from its first row
+		int[] firstRow = { 0, 2, 5, 10, 15, 25 };
+		int kind = Tables.Int(Tables.Find("BPlayerCardTBL", c.CardID), 1) - 2;
+		List<string[]> rules = Tables.Rows("BRuleEnchant");
+		if (kind >= 0 && kind < firstRow.Length && firstRow[kind] + c.Enchant < rules.Count)
+			a.Point -= Tables.Int(rules[firstRow[kind] + c.Enchant], 3);
 		c.AddStat[stat]++;
 		c.Enchant++;
 		c.AccrueEnchant++;
-		s.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, R().Byte(type).Int32(uid).Byte(c.AddStat[stat]).Int32(itemUID).Byte(0).Byte(stat).Byte(c.Enchant).Int32(a.Point));
+		c.Exp = 0;
+		s.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, R().Byte(type).Int32(uid).Byte(stat).Int32(itemUID).Byte(0).Byte(1).Byte(c.Enchant).Int32(a.Point));
 	}
 
 	// R_TEAMCARD_UPDATEEXP_GABAGECARD (count, (type, card), target type, target): the cards are
 	// used up and the target gains GAME_COMMON eGCOM_ENCHANT_PLAYERGRADE<grade>_CHANGEEXP for each.
-	// A_TEAMCARD_UPDATEEXP_GABAGECARD: count, (type, card), target type, target, result, exp
+	// A_TEAMCARD_UPDATEEXP_GABAGECARD: count, (type, card), target type, target, result, exp gained
 	static void TeamCardUpdateExp(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -290,7 +298,7 @@ static partial class Handlers
 		Card target = a.FindCard(targetUID);
 		if (target != null)
 			target.Exp += gain;
-		byte[] tail = R().Byte(targetType).Int32(targetUID).Byte(target != null ? 0 : 1).Float(target != null ? target.Exp : 0).ToArray();
+		byte[] tail = R().Byte(targetType).Int32(targetUID).Byte(target != null ? 0 : 1).Float(target != null ? gain : 0).ToArray();
 		s.Send(PROTOCAL_TYPE.A_TEAMCARD_UPDATEEXP_GABAGECARD, s.ReplyEncrypt(), Concat(new byte[] { count }, used.ToArray(), tail));
 	}
 
@@ -336,10 +344,11 @@ static partial class Handlers
 		s.Send(PROTOCAL_TYPE.A_TEAMCARD_MIX, s.ReplyEncrypt(), Concat(new byte[] { count }, used.ToArray(), tail.ToArray()));
 	}
 
-	// R_TEAMCARD_MIXUP (type, card, type, material, star flag): the material is used up; the card
-	// becomes a random card one grade higher when there is one. A_TEAMCARD_MIXUP: type, card, type,
-	// material, kind, result, upgraded flag, new card type, card, PLAYERCARD id, accrued enchant,
-	// stamina, condition, 10 added stats, point, cash (totals)
+	// R_TEAMCARD_MIXUP (type, card, type, material, star flag): the RULE_MIXUP cost of the card's
+	// kind is paid in points (or stars with the flag), the material is used up; the card becomes a
+	// random card (batter or pitcher as it was) one grade higher when there is one. A_TEAMCARD_MIXUP:
+	// type, card, type, material, kind, result, upgraded flag, new card type, card, PLAYERCARD id,
+	// accrued enchant, stamina, condition, 10 added stats, point, cash (totals)
 	static void TeamCardMixUp(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -347,7 +356,7 @@ static partial class Handlers
 		int c1 = r.ReadInt32();
 		byte t2 = r.ReadByte();
 		int c2 = r.ReadInt32();
-		r.ReadByte();
+		byte star = r.ReadByte();
 		Card card = a.FindCard(c1);
 		Card material = a.FindCard(c2);
 		Reply p = R().Byte(t1).Int32(c1).Byte(t2).Int32(c2);
@@ -360,7 +369,19 @@ static partial class Handlers
 			return;
 		}
 		a.Cards.Remove(material);
-		string[] upper = Tables.Rows("BPlayerCardTBL").Find(x => Tables.Int(x, 3) == Tables.Int(Tables.Find("BPlayerCardTBL", card.CardID), 3) && Tables.Int(x, 2) == CardGrade(card) + 1);
+		// BRuleMixUp rows: REGULAR, STAR, GOLDEN kinds; gold in column 3, stars in column 4
+		string[] cardRow = Tables.Find("BPlayerCardTBL", card.CardID);
+		List<string[]> rules = Tables.Rows("BRuleMixUp");
+		int rule = Tables.Int(cardRow, 1) - 2;
+		if (rule >= 0 && rule < rules.Count)
+		{
+			if (star == 1)
+				a.Cash -= Tables.Int(rules[rule], 4);
+			else
+				a.Point -= Tables.Int(rules[rule], 3);
+		}
+		List<string[]> uppers = Tables.Rows("BPlayerCardTBL").FindAll(x => IsPitcherCard(x) == IsPitcherCard(cardRow) && Tables.Int(x, 2) == CardGrade(card) + 1);
+		string[] upper = uppers.Count == 0 ? null : uppers[s_Random.Next(uppers.Count)];
 		byte mask = 0;
 		if (upper != null)
 		{

@@ -177,6 +177,8 @@ static class UIKitSceneWiring
 		new[] { "LeagueMatchResultScene", "BreakDayNextMatchButton", "LeagueMatchResultSceneManager", "OnNextMatchButton" },
 		new[] { "LeagueMatchResultScene", "MonthPlayerCloseButton", "LeagueMatchResultSceneManager", "OnMonthPlayerCloseButton" },
 		new[] { "LeagueMatchResultScene", "LeagueResultCloseButton", "LeagueMatchResultSceneManager", "OnLeagueResultCloseButton" },
+		new[] { "PostSeasonMatchResultScene", "NextMatchButton", "PostSeasonMatchResultSceneManager", "OnNextMatchButton" },
+		new[] { "PostSeasonResultScene", "MonthPlayerCloseButton", "PostSeasonResultSceneManager", "OnMonthPlayerCloseButton" },
 		// The season result's NextButton and PrevButton, LeagueEndRewardButton1-3 (whose parts are
 		// ...ItemIcon and ...ItemIconBack) and NextLeagueSelectButton1-2 (labelled ...Text) are
 		// named here

@@ -2,9 +2,10 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The match from the single-play menu: an exercise game (OtherTeamSelectScene, PlaySettingScene,
-// R_GAME_START, LoadingScene, HitDefenceLocalScene) played to its result, and the home-run derby
-// (HitLocalScene) played to its last out. Frames run straight through EngineHost.RunFrame.
+// The match from the single-play menu: an exercise or league game (OtherTeamSelectScene,
+// PlaySettingScene, R_GAME_START, LoadingScene, HitDefenceLocalScene) played to its result, and
+// the home-run derby (HitLocalScene) played to its last out. The match's frames run straight
+// through EngineHost.RunFrame.
 [Collection("engine")]
 public class MatchTests
 {
@@ -23,33 +24,27 @@ public class MatchTests
 		return output;
 	}
 
-	// An exercise game against the opponent the selection scene offers, started with the play
-	// type set. The exercise scenes offer no play type (PlaySettingScene's type buttons belong to
-	// the league and in the match the auto-play button is off outside the league), so the type
-	// is set on the simulation the exercise game plays with, as PlaySettingScene.StartGame does
-	// for the league's.
-	static StringWriter ToExerciseMatch(eGAME_PLAY_TYPE type)
-	{
-		StringWriter output = ToMenu();
-		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click SelectCompleteButton", "frames 100");
-		AISimulationManager simulation = Level.m_GameDataStorage.m_AISimulationManager;
-		simulation.m_Type = type;
-		simulation.m_TextBroadCast = type == eGAME_PLAY_TYPE.eGPT_AI;
-		Run.Commands(output, "click PlayGameButton", "frames 200");
-		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
-		return output;
-	}
-
 	static string Text(string name)
 	{
 		return GameObject.Find(name).GetComponent<SpriteText>().Text;
 	}
 
+	// A league match with the AI play type chosen on PlaySettingScene: the text broadcast plays the
+	// innings and hands the result to LeagueMatchResultScene.
 	[Fact]
-	public void ExerciseMatchPlayedByTheAIEndsWithAScoreForEachSide()
+	public void LeagueMatchPlayedByTheAIEndsWithAScoreForEachSide()
 	{
-		StringWriter output = ToExerciseMatch(eGAME_PLAY_TYPE.eGPT_AI);
-		AISimulationManager simulation = Level.m_GameDataStorage.m_AISimulationManager;
+		Run.StartServer();
+		StringWriter output = Run.Start();
+		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
+			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn Team" + Run.Unique(), "frames 30",
+			"click CreateBtn", "frames 200", "click LeagueButton", "frames 100", "click CompleteButton", "frames 100",
+			"click 3Button", "frames 5", "click CompleteButton", "frames 10", "click CompleteButton", "frames 10",
+			"click CompleteButton", "frames 10", "click CompleteButton", "frames 100", "click GameStartButton", "frames 100",
+			"click SelectCompleteButton", "frames 100", "click AIPlayButton", "frames 5", "click PlayGameButton", "frames 200");
+		Assert.EndsWith("level PlaySettingScene\nlevel LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
+		AISimulationManager simulation = Level.m_GameDataStorage.m_AILeagueSimulationManager;
+		Assert.Equal(eGAME_PLAY_TYPE.eGPT_AI, simulation.m_Type);
 		string away = null, home = null;
 		int inning = 0, awayScore = 0, homeScore = 0;
 		for (int i = 0; i < 10000 && Application.loadedLevelName == "HitDefenceLocalScene"; i++)
@@ -62,17 +57,25 @@ public class MatchTests
 			EngineHost.RunFrame();
 		}
 
-		// the text broadcast plays the innings and hands back to the menu
-		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+		Assert.EndsWith("level LeagueMatchResultScene", output.ToString().TrimEnd());
 		Assert.True(inning >= 9);
 		Assert.Equal(awayScore.ToString(), away);
 		Assert.Equal(homeScore.ToString(), home);
 	}
 
+	// An exercise game against the opponent the selection scene offers, with the batting play type:
+	// the player bats (his team fields by text broadcast). The exercise scenes offer no play type
+	// (PlaySettingScene's type buttons belong to the league group and StartGame to the league), so
+	// the type is set on the simulation the exercise game plays with, as StartGame does for the
+	// league's.
 	[Fact]
 	public void ExerciseMatchWithTheBatterPlayedByHandEndsWithAScoreForEachSide()
 	{
-		ToExerciseMatch(eGAME_PLAY_TYPE.eGPT_ATTACK);
+		StringWriter output = ToMenu();
+		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click SelectCompleteButton", "frames 100");
+		Level.m_GameDataStorage.m_AISimulationManager.m_Type = eGAME_PLAY_TYPE.eGPT_ATTACK;
+		Run.Commands(output, "click PlayGameButton", "frames 200");
+		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
 		HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
 		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
 		int state = -1, since = 0, tutorial = 0;
