@@ -525,7 +525,14 @@ public enum PLAYERCARD_ADD_STAT
 	/// <summary>
 	/// Equals 10, covering five common (C_), three batter (B_) and two pitcher (P_) stats.
 	/// </summary>
-	MAX
+	MAX,
+
+	// The five stats an enchant can raise, in the order of the card's added-stat values.
+	HIT = 0,
+	PWR,
+	SPD,
+	FDG,
+	ARM,
 } // PLAYERCARD_ADD_STAT;
 
 

@@ -637,7 +637,9 @@ public enum BPLAYER_POSITION
 	eBPP_SPITCHER,
 	eBPP_RPITCHER,
 	eBPP_CPITCHER,
-	eBPP_MAX
+	eBPP_MAX,
+	// DH and the bench: every value from here on
+	eBPP_SUB_BATTER = eBPP_MAX,
 }
 
 public enum BPLAYER_RP_SLOT

@@ -324,7 +324,7 @@ public class HitLocalSceneState : SceneState
             }
         }
 
-        GlobalData.GetTutorialManager().ActiveTutorial( 25, false );
+        GlobalData.GetTutorialManager().ActiveTutorial( (int)TutorialList.TL_HomerunMode, false );
     }
 
     void OnExitStealBase()

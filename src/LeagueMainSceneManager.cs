@@ -163,7 +163,7 @@ public class LeagueMainSceneManager : MonoBehaviourExtend, INetwork
       if(GlobalUIManager.Instance != null)
         GlobalUIManager.Instance.SceneChangeSetting();
 
-      GlobalData.GetTutorialManager().ActiveTutorial(22, false);//튜토리얼 자동 활성화 메시지
+      GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialList.TL_League, false);//튜토리얼 자동 활성화 메시지
 
       // Entering the menu records 1 for ENTRY_LEAGUEMENU, and OnDisable records 0 when the menu is
       // left.

@@ -113,7 +113,7 @@ public class OtherTeamSelectSceneManager : MonoBehaviourExtend, INetwork {
             m_SceneUI.SetHomeTeamProgress(LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_teamUID);
 
 
-            GlobalData.GetTutorialManager().ActiveTutorial(0, false);
+            GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialList.TL_OtherTeamSelect, false);
         }
       
 

@@ -7,6 +7,12 @@ using UnityEngine;
 /// </summary>
 public class PlayerCardDisplay
 {
+    // Slot indices at or past eCSI_ADD are the inventory's extend-slot button (the marker
+    // TeamManagementSceneUI.GetSelectedTwoSlotInven returns).
+    public enum CARD_SLOT_INDEX
+    {
+        eCSI_ADD = 100,
+    }
 
     private GameObject m_RootObj = null;
 

@@ -107,7 +107,7 @@ public class ShopSceneManager : MonoBehaviourExtend , INetwork
                 GlobalUIManager.Instance.SceneChangeSetting();
             }
 
-            GlobalData.GetTutorialManager().ActiveTutorial(23, false);
+            GlobalData.GetTutorialManager().ActiveTutorial((int)TutorialList.TL_Shop, false);
 
             m_BuyPlayerCardResult = new PlayerCard[10];
 

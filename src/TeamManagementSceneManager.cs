@@ -677,9 +677,9 @@ public class TeamManagementSceneManager : MonoBehaviourExtend ,INetwork
 			if(cardInfo != null && cardInfo.GetUniqueID() > 0)
 			{
 				BPLAYER_POSITION position = GetBatterPosition((BATTER_POSITION_SLOT)i);
-				// eBPP_MAX (DH and the bench) is past the fielding positions, so DH is always shown as
-				// valid.
-				if(position >= BPLAYER_POSITION.eBPP_MAX)
+				// eBPP_MAX and the sub-batter values are at or beyond eBPP_SUB_BATTER, so DH is
+				// always shown as valid.
+				if(position >= BPLAYER_POSITION.eBPP_SUB_BATTER)
 				{
 					m_SceneUI.SetColor_BatterPosName(i,true);
 				}
@@ -769,7 +769,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend ,INetwork
 		m_SceneUI.SetEntrySelectSlot(m_SelectedEntrySlotType, (int)m_SelectedEntryBatterPositionSlotIndex);
 		m_SceneUI.ClearTwoSlotInven_UnableChangeCover();
 		
-		if((int)checkPos < (int)BPLAYER_POSITION.eBPP_MAX)
+		if((int)checkPos < (int)BPLAYER_POSITION.eBPP_SUB_BATTER)
 		{
 			CheckChangeBatterPosition(checkPos);
 		}
@@ -982,7 +982,7 @@ public class TeamManagementSceneManager : MonoBehaviourExtend ,INetwork
 			}
 			// A fielding slot requires the incoming card to have a positive rating for that
 			// position. DH and bench slots skip this check.
-			if( m_SelectedEntryBatterPosition < BPLAYER_POSITION.eBPP_MAX )
+			if( m_SelectedEntryBatterPosition < BPLAYER_POSITION.eBPP_SUB_BATTER )
 			{
 				PlayerCard invenCard = LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCard(m_SelectedInvenSlotType, m_SelectedInvenSlotIndex);
 				if(invenCard.GetBatterPosValue((int)m_SelectedEntryBatterPosition) <= 0)
@@ -2040,9 +2040,8 @@ public class TeamManagementSceneManager : MonoBehaviourExtend ,INetwork
 			return;
 		}
 		GameObject.Find("Eff_Select").audio.Play();
-		// Indices at or above 100 (the marker GetSelectedTwoSlotInven returns) belong to the
-		// extend-slot button, not to a card.
-		if(selectIndex >= 100)
+		// Indices at or above eCSI_ADD belong to the extend-slot button, not to a card.
+		if(selectIndex >= (int)PlayerCardDisplay.CARD_SLOT_INDEX.eCSI_ADD)
 		{
 			m_SceneUI.SetActive_UseItemPopup(true);
 			BItemTBL itemTbl = LEVEL_MANAGER.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
@@ -3405,27 +3404,27 @@ public class TeamManagementSceneManager : MonoBehaviourExtend ,INetwork
 
 	private void OnEnchantPopup_SelectedStat1()
 	{
-		m_EnchantPopup_SelectedStat = 0;
+		m_EnchantPopup_SelectedStat = (int)PLAYERCARD_ADD_STAT.HIT;
 	}
 	
 	private void OnEnchantPopup_SelectedStat2()
 	{
-		m_EnchantPopup_SelectedStat = 1;
+		m_EnchantPopup_SelectedStat = (int)PLAYERCARD_ADD_STAT.PWR;
 	}
 	
 	private void OnEnchantPopup_SelectedStat3()
 	{
-		m_EnchantPopup_SelectedStat = 2;
+		m_EnchantPopup_SelectedStat = (int)PLAYERCARD_ADD_STAT.SPD;
 	}
 	
 	private void OnEnchantPopup_SelectedStat4()
 	{
-		m_EnchantPopup_SelectedStat = 3;
+		m_EnchantPopup_SelectedStat = (int)PLAYERCARD_ADD_STAT.FDG;
 	}
 	
 	private void OnEnchantPopup_SelectedStat5()
 	{
-		m_EnchantPopup_SelectedStat = 4;
+		m_EnchantPopup_SelectedStat = (int)PLAYERCARD_ADD_STAT.ARM;
 	}
 
 	private void OnGoShopBtn()

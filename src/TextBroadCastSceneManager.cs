@@ -563,15 +563,15 @@ public class TextBroadCastSceneManager : MonoBehaviour
 				}
 				else if(GlobalData.g_bNetworkBattleMode)
 				{
-					GlobalData.GetLevelManager().m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[1].m_Score = away;
-					GlobalData.GetLevelManager().m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[0].m_Score = home;
+					GlobalData.GetLevelManager().m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[0].m_Score = away;
+					GlobalData.GetLevelManager().m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[1].m_Score = home;
 
 					GlobalData.GetLevelManager().PushScene(GameScene.Network_BattleModeResultScene, true);
 				}
 				else
 				{
-					GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager.m_Team[1].m_Score = away;
-					GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager.m_Team[0].m_Score = home;
+					GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager.m_Team[0].m_Score = away;
+					GlobalData.GetLevelManager().m_GameDataStorage.m_AISimulationManager.m_Team[1].m_Score = home;
 					
 					// Only the plain single-play mode deletes the in-progress game data on finish.
 					// League and network results keep theirs for their result scenes.

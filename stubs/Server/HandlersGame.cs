@@ -172,15 +172,15 @@ static partial class Handlers
 	}
 
 	// HDLSceneManager A_GAME_BUFF: state (0 bought, 1 not enough), buff, cash, point (totals).
-	// GAME_BUFF: 0 UID, 1 InningType, 2 Type, 3 ValueType, 4 Value, 5 CostType (as the shop's buy
-	// method: 2 cash, else point), 6 Cost
+	// GAME_BUFF: 0 UID, 1 InningType, 2 Name, 3 Type, 4 ValueType, 5 Value, 6 CostType (as the shop's
+	// buy method: 2 cash, else point), 7 Cost
 	static void GameBuff(Session s, PacketReader r)
 	{
 		Account a = s.Account;
 		byte buff = r.ReadByte();
 		string[] row = Tables.Find("BGameBuff", buff);
-		int cost = Tables.Int(row, 6);
-		bool cash = Tables.Int(row, 5) == 2;
+		int cost = Tables.Int(row, 7);
+		bool cash = Tables.Int(row, 6) == 2;
 		byte state = 1;
 		if (row != null && (cash ? a.Cash : a.Point) >= cost)
 		{
