@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // Network battle from the single-play menu's NetworkButton: the battle lobby (Network_MainScene)
 // with its ranking lists, the exhibition match found at random or by team name, battle mode
@@ -9,27 +10,6 @@ using Xunit;
 [Collection("engine")]
 public class BattleTests
 {
-	// A new guest with a new team, at the single-play menu.
-	static StringWriter ToMenu(string team)
-	{
-		Run.StartServer();
-		StringWriter output = Run.Start();
-		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
-			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn " + team, "frames 30",
-			"click CreateBtn", "frames 200");
-		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
-		return output;
-	}
-
-	static s_LevelManager Level
-	{
-		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
-	}
-
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<SpriteText>().Text;
-	}
 
 	static string RowText(string list, int row, string label)
 	{

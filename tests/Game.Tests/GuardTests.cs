@@ -30,14 +30,14 @@ public class GuardTests
 		Run.Commands(output, "frames 1", "show");
 		Assert.Equal(stops, output.ToString().Contains("Ok_OK: UIButton"));
 		if (stops)
-			AssertQuitPopup(SaveTests.LevelManager());
+			AssertQuitPopup(Run.Level);
 	}
 
 	[Fact]
 	public void SecondLoginOnOneAccountIsRefused()
 	{
 		Run.StartServer();
-		SaveTests.CreateTeam(Run.Start());
+		Run.CreateTeam(Run.Start());
 		// the first run stays connected while the same device starts again
 		s_NetManager first = GameObject.Find("NetManager").GetComponent<s_NetManager>();
 		StringWriter output = SaveTests.StartAgain();
@@ -46,7 +46,7 @@ public class GuardTests
 		Assert.Contains("Ok_Desc: SpriteText text='STR_220790'", text);
 		Assert.DoesNotContain("level PreLoadingScene", text);
 		Assert.False(GameObject.Find("NetManager").GetComponent<s_NetManager>().IsConnected());
-		AssertQuitPopup(SaveTests.LevelManager());
+		AssertQuitPopup(Run.Level);
 		Assert.True(first.IsConnected());
 		first.Disconnect();
 	}

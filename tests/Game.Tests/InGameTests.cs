@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // The requests sent during a match (HitDefenceLocalScene): a team buff bought while batting
 // (R_GAME_BUFF, the game waiting under its buff lock for A_GAME_BUFF) and the entry into play
@@ -9,10 +10,6 @@ using Xunit;
 [Collection("engine")]
 public class InGameTests
 {
-	static s_LevelManager Level
-	{
-		get { return ShortcutTests.Level; }
-	}
 
 	// ITEM: cash (category E_CASH) and a league play entry item (effect E_LEAGUE_PLAY_ENTER)
 	const int CASH = 43000015;
@@ -34,7 +31,7 @@ public class InGameTests
 	public void ABuffBoughtWhileBattingIsPaidAndAppliedWhenGameBuffIsAnswered()
 	{
 		string team = "Team" + Run.Unique();
-		StringWriter output = ShortcutTests.ToMenu(team);
+		StringWriter output = ToMenu(team);
 		ShortcutTests.ReceiveGift(output, team, CASH, 50);
 		Assert.Equal(50, Level.m_GameDataStorage.m_PersonalInfo.m_nCash);
 		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click SelectCompleteButton", "frames 100");
@@ -69,7 +66,7 @@ public class InGameTests
 	public void AChancePlayTextBroadcastIsEnteredWithAnEntryItemAndGameEntrance()
 	{
 		string team = "Team" + Run.Unique();
-		StringWriter output = ShortcutTests.ToMenu(team);
+		StringWriter output = ToMenu(team);
 		ShortcutTests.ReceiveGift(output, team, PLAY_ENTER, 1);
 		BItemTBL items = Level.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
 		uint uid;
@@ -99,7 +96,7 @@ public class InGameTests
 	public void ALeagueMatchIsPlayedAgainWithAReplayItemAndGameRematch()
 	{
 		string team = "Team" + Run.Unique();
-		StringWriter output = ShortcutTests.ToMenu(team);
+		StringWriter output = ToMenu(team);
 		ShortcutTests.ReceiveGift(output, team, REPLAY, 1);
 		BItemTBL items = Level.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
 		uint uid;

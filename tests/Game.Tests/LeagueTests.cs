@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // The league from the single-play menu's LeagueButton: setting up a season (LeagueIntroScene,
 // LeagueSettingScene), its schedule, the league main scene, auto-played and simulated rounds
@@ -11,19 +12,10 @@ using Xunit;
 [Collection("engine")]
 public class LeagueTests
 {
-	static s_LevelManager Level
-	{
-		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
-	}
 
 	static GameDataStorage Data
 	{
 		get { return Level.m_GameDataStorage; }
-	}
-
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<SpriteText>().Text;
 	}
 
 	// A new team at the league main scene, after a season set up with the season length button
@@ -31,11 +23,8 @@ public class LeagueTests
 	// season: the season about to start (the seasons before it taken as played)
 	internal static StringWriter ToLeagueMain(string lengthButton, int season = 1)
 	{
-		Run.StartServer();
-		StringWriter output = Run.Start();
-		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
-			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn Team" + Run.Unique(), "frames 30",
-			"click CreateBtn", "frames 200", "click LeagueButton", "frames 100", "click CompleteButton", "frames 100",
+		StringWriter output = ToMenu();
+		Run.Commands(output, "click LeagueButton", "frames 100", "click CompleteButton", "frames 100",
 			"click " + lengthButton, "frames 5", "click CompleteButton", "frames 10", "click CompleteButton", "frames 10",
 			"click CompleteButton", "frames 10");
 		Data.m_LeagueData.m_LeagueSeason = (byte)(season - 1);

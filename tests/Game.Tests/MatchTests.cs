@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // The match from the single-play menu: an exercise or league game (OtherTeamSelectScene,
 // PlaySettingScene, R_GAME_START, LoadingScene, HitDefenceLocalScene) played to its result, and
@@ -9,38 +10,14 @@ using Xunit;
 [Collection("engine")]
 public class MatchTests
 {
-	static s_LevelManager Level
-	{
-		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
-	}
-
-	static StringWriter ToMenu()
-	{
-		Run.StartServer();
-		StringWriter output = Run.Start();
-		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
-			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn Team" + Run.Unique(), "frames 30",
-			"click CreateBtn", "frames 200");
-		return output;
-	}
-
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<SpriteText>().Text;
-	}
 
 	// A league match with the AI play type chosen on PlaySettingScene: the text broadcast plays the
 	// innings and hands the result to LeagueMatchResultScene.
 	[Fact]
 	public void LeagueMatchPlayedByTheAIEndsWithAScoreForEachSide()
 	{
-		Run.StartServer();
-		StringWriter output = Run.Start();
-		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
-			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn Team" + Run.Unique(), "frames 30",
-			"click CreateBtn", "frames 200", "click LeagueButton", "frames 100", "click CompleteButton", "frames 100",
-			"click 3Button", "frames 5", "click CompleteButton", "frames 10", "click CompleteButton", "frames 10",
-			"click CompleteButton", "frames 10", "click CompleteButton", "frames 100", "click GameStartButton", "frames 100",
+		StringWriter output = LeagueTests.ToLeagueMain("3Button");
+		Run.Commands(output, "click GameStartButton", "frames 100",
 			"click SelectCompleteButton", "frames 100", "click AIPlayButton", "frames 5", "click PlayGameButton", "frames 200");
 		Assert.EndsWith("level PlaySettingScene\nlevel LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
 		AISimulationManager simulation = Level.m_GameDataStorage.m_AILeagueSimulationManager;

@@ -14,8 +14,8 @@ public class MissionManagerTests
 	{
 		Run.StartServer();
 		StringWriter output = Run.Start();
-		SaveTests.CreateTeam(output);
-		s_LevelManager levelManager = SaveTests.LevelManager();
+		Run.CreateTeam(output);
+		s_LevelManager levelManager = Run.Level;
 		MissionManager missions = levelManager.m_MissionManager;
 		int points = levelManager.m_GameDataStorage.m_PersonalInfo.m_nPoint;
 
@@ -58,8 +58,8 @@ public class MissionManagerTests
 	{
 		Run.StartServer();
 		StringWriter output = Run.Start();
-		SaveTests.CreateTeam(output);
-		s_LevelManager levelManager = SaveTests.LevelManager();
+		Run.CreateTeam(output);
+		s_LevelManager levelManager = Run.Level;
 		MissionManager missions = levelManager.m_MissionManager;
 		// the mission manager's requests go to this test's end of a connection, not to the server
 		s_NetManager net = new GameObject("MissionNet").AddComponent<s_NetManager>();

@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // The postseason: the season's top four (LeagueMatchResultSceneManager at the season's end), its
 // series (semi play-off, play-off, final series), their games (PostSeasonMatchResultScene) and
@@ -8,10 +9,6 @@ using Xunit;
 [Collection("engine")]
 public class PostSeasonTests
 {
-	static s_LevelManager Level
-	{
-		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
-	}
 
 	static GameDataStorage Data
 	{

@@ -11,8 +11,8 @@ public class PurchaseTests
 	{
 		Run.StartServer();
 		StringWriter output = Run.Start();
-		SaveTests.CreateTeam(output);
-		PersonalInfo info = SaveTests.LevelManager().m_GameDataStorage.m_PersonalInfo;
+		Run.CreateTeam(output);
+		PersonalInfo info = Run.Level.m_GameDataStorage.m_PersonalInfo;
 		int cash = info.m_nCash;
 		// the first star product, confirmed
 		Run.Commands(output, "click StarChargeButton", "frames 5", "click Star1Button", "frames 5", "click OkCancel_OK", "frames 60", "show");

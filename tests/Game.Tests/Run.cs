@@ -43,6 +43,36 @@ public static class Run
 			PlayerHost.Command(line, output);
 	}
 
+	public static s_LevelManager Level
+	{
+		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
+	}
+
+	public static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<SpriteText>().Text;
+	}
+
+	// A new guest names a team and reaches the menu; returns the team name.
+	public static string CreateTeam(StringWriter output, string team = null)
+	{
+		team = team ?? "Team" + Unique();
+		Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
+			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn " + team, "frames 30",
+			"click CreateBtn", "frames 200");
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+		return team;
+	}
+
+	// A new guest with a new team, at the single-play menu.
+	public static StringWriter ToMenu(string team = null)
+	{
+		StartServer();
+		StringWriter output = Start();
+		CreateTeam(output, team);
+		return output;
+	}
+
 	public static StringWriter Start()
 	{
 		EngineHost.Reset();

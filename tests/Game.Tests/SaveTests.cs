@@ -2,27 +2,13 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // Save and load (GameDataStorage): the certification and config .bin files in the data folder and
 // the save database opened at login, read back by the next start from the same data folder.
 [Collection("engine")]
 public class SaveTests
 {
-	internal static s_LevelManager LevelManager()
-	{
-		return GameObject.Find("LevelManager").GetComponent<s_LevelManager>();
-	}
-
-	// A new guest names a team and reaches the menu; returns the team name.
-	internal static string CreateTeam(StringWriter output)
-	{
-		string team = "Team" + Run.Unique();
-		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
-			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn " + team, "frames 30",
-			"click CreateBtn", "frames 200");
-		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
-		return team;
-	}
 
 	// The program quits (its connection closes) and starts again on the same data folder and device.
 	static StringWriter Restart()
@@ -48,13 +34,13 @@ public class SaveTests
 		Run.StartServer();
 		StringWriter first = Run.Start();
 		string team = CreateTeam(first);
-		uint teamUID = LevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID;
+		uint teamUID = Level.m_GameDataStorage.m_MyTeamData.m_teamUID;
 
 		// no guest button this time: the saved certification logs in and the team is found
 		StringWriter output = Restart();
 		Run.Commands(output, "frames 450", "click Touch", "frames 100");
 		Assert.Equal("level LogoScene\nlevel PreLoadingScene\nlevel SinglePlayMenuScene", output.ToString().Replace("\r", "").TrimEnd());
-		GameDataStorage storage = LevelManager().m_GameDataStorage;
+		GameDataStorage storage = Level.m_GameDataStorage;
 		Assert.Equal(team, storage.m_MyTeamData.m_teamName);
 		// the team record written at creation is in the save database
 		storage.m_MyTeamData.m_teamUID = 0;
@@ -68,11 +54,11 @@ public class SaveTests
 		Run.StartServer();
 		StringWriter first = Run.Start();
 		Run.Commands(first, "frames 300");
-		LevelManager().UpdateHomerunModeBestScore(4321);
+		Level.UpdateHomerunModeBestScore(4321);
 
 		StringWriter output = Restart();
 		Run.Commands(output, "frames 300");
-		Assert.Equal(4321u, LevelManager().m_GameDataStorage.m_gameConfig.m_uiHomerunModeBestScore);
+		Assert.Equal(4321u, Level.m_GameDataStorage.m_gameConfig.m_uiHomerunModeBestScore);
 	}
 
 	[Fact]
@@ -80,7 +66,7 @@ public class SaveTests
 	{
 		StringWriter output = Run.Start();
 		Run.Commands(output, "frames 10");
-		GameDataStorage storage = LevelManager().m_GameDataStorage;
+		GameDataStorage storage = Level.m_GameDataStorage;
 		storage.m_MyTeamData.m_teamUID = 77;
 		storage.WriteMyTeamData();
 		storage.m_MyTeamData.m_teamUID = 5;
@@ -97,7 +83,7 @@ public class SaveTests
 	{
 		StringWriter output = Run.Start();
 		Run.Commands(output, "frames 10");
-		GameDataStorage storage = LevelManager().m_GameDataStorage;
+		GameDataStorage storage = Level.m_GameDataStorage;
 		storage.m_LocalGameData.m_IsLeaguePlayLevelHard = true;
 		storage.WriteLocalGameDataOld();
 		storage.m_LocalGameData.m_IsLeaguePlayLevelHard = false;
@@ -124,7 +110,7 @@ public class SaveTests
 	{
 		StringWriter output = Run.Start();
 		Run.Commands(output, "frames 10");
-		GameDataStorage storage = LevelManager().m_GameDataStorage;
+		GameDataStorage storage = Level.m_GameDataStorage;
 		for (int version = 1; version <= 6; version++)
 		{
 			storage.m_version = version;

@@ -2,6 +2,7 @@ extern alias server;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // The shortcut bar (GlobalUIManager) the menu scenes share, and the scenes it opens: shop (points,
 // and a cash purchase through the charge popup that stays unpaid), mailbox, missions, ranking,
@@ -9,27 +10,6 @@ using Xunit;
 [Collection("engine")]
 public class ShortcutTests
 {
-	// A new guest with a new team, at the single-play menu.
-	internal static StringWriter ToMenu(string team)
-	{
-		Run.StartServer();
-		StringWriter output = Run.Start();
-		Run.Commands(output, "frames 450", "click GameStart_GuestBtn", "frames 200", "click Touch", "frames 100",
-			"click TeamNameBtn", "frames 5", "click Ok_OK", "frames 5", "type TeamNameBtn " + team, "frames 30",
-			"click CreateBtn", "frames 200");
-		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
-		return output;
-	}
-
-	internal static s_LevelManager Level
-	{
-		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
-	}
-
-	internal static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<SpriteText>().Text;
-	}
 
 	// the cards in the batter and pitcher inventories
 	internal static int InventoryCards()

@@ -2,13 +2,13 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Run;
 
 // Team management's card jobs beyond the lineup: enchanting a card with material cards, the
 // upgrade mix of two inventory cards, and applying a team deck (shown on the single-play menu).
 [Collection("engine")]
 public class TeamCardTests
 {
-	static s_LevelManager Level { get { return ShortcutTests.Level; } }
 	static MyTeamPlayerCardManager Cards { get { return Level.m_MyTeamPlayerCardManager; } }
 
 	// A new team with count new cards in its inventories (card boxes from the mailbox, opened in the
@@ -16,7 +16,7 @@ public class TeamCardTests
 	static StringWriter ToTeamManagementWithCards(int count)
 	{
 		string team = "Team" + Run.Unique();
-		StringWriter output = ShortcutTests.ToMenu(team);
+		StringWriter output = ToMenu(team);
 		ShortcutTests.ReceiveGift(output, team, ShortcutTests.CARD_BOX, count);
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
 			"click TeamItemRadioBtn", "frames 30");
@@ -36,7 +36,7 @@ public class TeamCardTests
 	[Fact]
 	public void AnAvailableTeamDeckAppliedInTheLineupGivesItsBonusAndShowsOnTheMenu()
 	{
-		StringWriter output = ShortcutTests.ToMenu("Team" + Run.Unique());
+		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
 			"click LineUp_TeamDeckBtn", "frames 60", "click tuto_Image", "frames 30");
 		// all three decks, and the two the new team's lineup meets
@@ -57,7 +57,7 @@ public class TeamCardTests
 
 		Run.Commands(output, "click Shortcut_BackButton", "frames 100");
 		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
-		Assert.Equal("Deck 1", ShortcutTests.Text("TeamDeckText"));
+		Assert.Equal("Deck 1", Text("TeamDeckText"));
 	}
 
 	[Fact]
@@ -74,7 +74,7 @@ public class TeamCardTests
 		ClickInventorySlot(0);
 		ClickInventorySlot(1);
 		// RULE_MIXUP: a REGULAR card's mix costs 1000 points or 10 stars
-		Assert.Equal("1000", ShortcutTests.Text("CardUpgradeMix_Money_Text"));
+		Assert.Equal("1000", Text("CardUpgradeMix_Money_Text"));
 		Run.Commands(output, "click CardUpgradeMix_MixBtn", "frames 5", "click OkCancel_OK", "frames 60");
 
 		Assert.Equal(point - 1000, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
@@ -136,7 +136,7 @@ public class TeamCardTests
 	[Fact]
 	public void ADeckWhoseCardsAreNotInTheLineupIsNotApplied()
 	{
-		StringWriter output = ShortcutTests.ToMenu("Team" + Run.Unique());
+		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
 			"click LineUp_TeamDeckBtn", "frames 60", "click tuto_Image", "frames 30");
 		// deck 3 names another team's batters
@@ -149,12 +149,12 @@ public class TeamCardTests
 	[Fact]
 	public void AnEnchantBeforeTheExpBarIsFullIsRefused()
 	{
-		StringWriter output = ShortcutTests.ToMenu("Team" + Run.Unique());
+		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
 			"click EntryRadioBtn", "frames 60", "click tuto_Image", "frames 30",
 			"click EntryMemberSP1_ClickZone", "frames 5", "click Entry_Starting_EnchantBtn", "frames 60",
 			"click tuto_Image", "frames 30", "click PlayerCardEnchant_EnchantBtn", "frames 5");
-		Assert.Equal("STR_220248", ShortcutTests.Text("Ok_Desc"));
+		Assert.Equal("STR_220248", Text("Ok_Desc"));
 		Assert.False(GameObject.Find("EnchantTryPopup").activeSelf);
 	}
 }
