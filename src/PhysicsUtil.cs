@@ -126,21 +126,10 @@ public class PhysicsUtil
     /// </summary>
     public static bool GetNearestPosition( BallPhysics3 ball, Vector3 playerPos, out Vector3 nearestPos, out float fballTime)
     {
-        Vector3 ballPoint = ball.GetImpactPosition(BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT);
+        // The point lies at its distance along the ball's direction; only its time is the chain's.
+        nearestPos = GetNearestPosition( ball, BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT, playerPos, out fballTime );
 
-        float x = Utility.Vector2Angle( new Vector2( 0, 0 ), new Vector2( playerPos.x, playerPos.z));
-
-        float y = Utility.Vector2Angle( new Vector2( 0, 0 ), new Vector2( ballPoint.x, ballPoint.z));
-
-        float fAngle = Utility.FABS(x - y);
-
-        float fBallPlayerLen = Vector2.Distance( Vector2.zero, new Vector2( playerPos.x, playerPos.z ) );
-
-        float fCatchBall = Utility.FABS( fBallPlayerLen * Mathf.Cos( fAngle * cfRadian ) );
-
-        fballTime = ball.GetZPosTime( fCatchBall );
-
-        nearestPos = ball.GetRotation() * new Vector3( 0, 0, fCatchBall );
+        fballTime = ball.GetZPosTime( nearestPos.magnitude );
 
         return fballTime > 0.0f;
     }
