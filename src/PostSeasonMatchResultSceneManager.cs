@@ -463,57 +463,10 @@ public class PostSeasonMatchResultSceneManager : MonoBehaviourExtend, INetwork {
 		{
 			byte result = NETMANAGER.Read.ReadByte();
 			if(result == 0) {
-				byte bat_count = NETMANAGER.Read.ReadByte();
-				for(int i=0; i < bat_count; ++i) {
-					int cardUID	= NETMANAGER.Read.ReadInt32();
-					byte condi	= NETMANAGER.Read.ReadByte();
-					byte stamina = NETMANAGER.Read.ReadByte();
-					float exp = NETMANAGER.Read.ReadFloat();
-
-					int slot = 0;
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCardtoUID(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, (uint)cardUID, out slot);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateCondition(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, slot, condi);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateStamina(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, slot, stamina);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateExp(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, slot, exp);
-				}
-
-				byte pitch_count = NETMANAGER.Read.ReadByte();
-				for(int i=0; i < pitch_count; ++i) {
-					int cardUID	= NETMANAGER.Read.ReadInt32();
-					byte condi	= NETMANAGER.Read.ReadByte();
-					byte stamina = NETMANAGER.Read.ReadByte();
-					float exp = NETMANAGER.Read.ReadFloat();
-
-					int slot = 0;
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCardtoUID(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, (uint)cardUID, out slot);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateCondition(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, slot, condi);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateStamina(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, slot, stamina);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateExp(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, slot, exp);
-				}
-
-				byte inven_bat_count = NETMANAGER.Read.ReadByte();
-				for(int i=0; i < inven_bat_count; ++i) {
-					int cardUID	= NETMANAGER.Read.ReadInt32();
-					byte condi	= NETMANAGER.Read.ReadByte();
-					byte stamina = NETMANAGER.Read.ReadByte();
-
-					int slot = 0;
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCardtoUID(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER, (uint)cardUID, out slot);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateCondition(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER, slot, condi);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateStamina(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER, slot, stamina);
-				}
-
-				byte inven_pitch_count = NETMANAGER.Read.ReadByte();
-				for(int i=0; i < inven_pitch_count; ++i) {
-					int cardUID	= NETMANAGER.Read.ReadInt32();
-					byte condi	= NETMANAGER.Read.ReadByte();
-					byte stamina = NETMANAGER.Read.ReadByte();
-
-					int slot = 0;
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCardtoUID(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_PITCHER, (uint)cardUID, out slot);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateCondition(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_PITCHER, slot, condi);
-					LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateStamina(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_PITCHER, slot, stamina);
-				}
+				ReadCardUpdates(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, true);
+				ReadCardUpdates(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, true);
+				ReadCardUpdates(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER, false);
+				ReadCardUpdates(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_PITCHER, false);
 
 				int ageamePoint = NETMANAGER.Read.ReadInt32();
 				int cash = NETMANAGER.Read.ReadInt32();
@@ -528,6 +481,24 @@ public class PostSeasonMatchResultSceneManager : MonoBehaviourExtend, INetwork {
 			// Even when the end report fails, the game counts in its series and the scene moves on.
 			SaveAndExit();
 		} break;
+		}
+	}
+
+	// One card list of A_GAME_END: each card's condition and stamina, then its experience for the
+	// lineup's cards.
+	private void ReadCardUpdates(PLAYERCARD_SLOT_TYPE slotType, bool bExp) {
+		byte count = NETMANAGER.Read.ReadByte();
+		for(int i=0; i < count; ++i) {
+			int cardUID	= NETMANAGER.Read.ReadInt32();
+			byte condi	= NETMANAGER.Read.ReadByte();
+			byte stamina = NETMANAGER.Read.ReadByte();
+
+			int slot = 0;
+			LEVEL_MANAGER.m_MyTeamPlayerCardManager.GetPlayerCardtoUID(slotType, (uint)cardUID, out slot);
+			LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateCondition(slotType, slot, condi);
+			LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateStamina(slotType, slot, stamina);
+			if(bExp)
+				LEVEL_MANAGER.m_MyTeamPlayerCardManager.UpdateExp(slotType, slot, NETMANAGER.Read.ReadFloat());
 		}
 	}
 

@@ -45,9 +45,14 @@ public class SpriteRoot : MonoBehaviour
 			return;
 		m_bStarted = true;
 		if (renderCamera == null)
-			renderCamera = Camera.main;
-		if (renderCamera == null)
-			renderCamera = GameObject.Find("UICamera").GetComponent<Camera>();
+			renderCamera = SpriteRoot.DefaultCamera();
+	}
+
+	// The main camera, else the scene's "UICamera".
+	internal static Camera DefaultCamera()
+	{
+		Camera camera = Camera.main;
+		return camera != null ? camera : GameObject.Find("UICamera").GetComponent<Camera>();
 	}
 
 	public void UpdateCamera()

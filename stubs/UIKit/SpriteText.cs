@@ -26,9 +26,7 @@ public class SpriteText : MonoBehaviour
 			return;
 		m_bStarted = true;
 		if (renderCamera == null)
-			renderCamera = Camera.main;
-		if (renderCamera == null)
-			renderCamera = GameObject.Find("UICamera").GetComponent<Camera>();
+			renderCamera = SpriteRoot.DefaultCamera();
 	}
 
 	public void UpdateCamera()
