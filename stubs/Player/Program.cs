@@ -2,7 +2,7 @@
 // this console program does its part and no more: it loads the first level, "LogoScene", makes
 // the root script objects of each level that Application.LoadLevel / LoadLevelAsync asks for,
 // runs frames, and reads typed commands from standard input, one a line:
-//   frames N | click NAME | type NAME TEXT | key KEYCODE | show | quit
+//   frames N | click NAME | type NAME TEXT | press X Y | release | key KEYCODE | show | quit
 // Usage: Player [DATA_FOLDER] [RESOURCES_FOLDER]
 using System;
 using System.Collections.Generic;
@@ -248,6 +248,12 @@ public static class PlayerHost
 				: go != null && UIKitHost.Type(go, text) || EngineHost.TypeOnKeyboard(text);
 			if (!done)
 				output.WriteLine("no control " + (parts.Length > 1 ? parts[1] : ""));
+			break;
+		case "press":
+			EngineHost.Press(new Vector2(float.Parse(parts[1]), float.Parse(parts[2])));
+			break;
+		case "release":
+			EngineHost.Release();
 			break;
 		case "key":
 			EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true));

@@ -67,22 +67,29 @@ namespace UnityEngine
 			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 2, delegate { s_Held.Remove(key); s_Up.Add(key); }));
 		}
 
-		internal static void Tap(Vector2 pos, int frame)
+		// A finger (and the left mouse button) put down at pos on the next frame, or moved there if it is down;
+		// it stays down until Release.
+		internal static void Press(Vector2 pos, int frame)
 		{
-			int finger = s_NextFinger++;
 			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 1, delegate
 			{
 				s_MousePosition = new Vector3(pos.x, pos.y, 0f);
+				int i = s_Touches.FindIndex(delegate(Touch t) { return t.m_Phase != TouchPhase.Ended; });
+				if (i >= 0) { Touch t = s_Touches[i]; t.m_Position = pos; t.m_Phase = TouchPhase.Moved; s_Touches[i] = t; return; }
 				s_Down.Add(KeyCode.Mouse0); s_Held.Add(KeyCode.Mouse0);
-				Touch t = new Touch();
-				t.m_FingerId = finger; t.m_Position = pos; t.m_Phase = TouchPhase.Began;
-				s_Touches.Add(t);
+				Touch n = new Touch();
+				n.m_FingerId = s_NextFinger++; n.m_Position = pos; n.m_Phase = TouchPhase.Began;
+				s_Touches.Add(n);
 			}));
-			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 2, delegate
+		}
+
+		// The finger put down by Press is lifted on the next frame, where it was.
+		internal static void Release(int frame)
+		{
+			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 1, delegate
 			{
-				s_Held.Remove(KeyCode.Mouse0); s_Up.Add(KeyCode.Mouse0);
-				for (int i = 0; i < s_Touches.Count; i++)
-					if (s_Touches[i].m_FingerId == finger) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Ended; s_Touches[i] = t; }
+				if (s_Held.Remove(KeyCode.Mouse0)) s_Up.Add(KeyCode.Mouse0);
+				for (int i = 0; i < s_Touches.Count; i++) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Ended; s_Touches[i] = t; }
 			}));
 		}
 

@@ -59,7 +59,8 @@ namespace UnityEngine
 		}
 
 		public static void PressKey(KeyCode key) { Input.PressKey(key, Time.s_FrameCount); }
-		public static void Tap(Vector2 screenPos) { Input.Tap(screenPos, Time.s_FrameCount); }
+		public static void Press(Vector2 screenPos) { Input.Press(screenPos, Time.s_FrameCount); }
+		public static void Release() { Input.Release(Time.s_FrameCount); }
 
 		// enters text on the on-screen keyboard the scripts opened last (TouchScreenKeyboard.Open) and closes it as done;
 		// false if no keyboard is open
