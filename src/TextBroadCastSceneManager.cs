@@ -545,7 +545,7 @@ public class TextBroadCastSceneManager : MonoBehaviour
 				int away;
 				int home;
 
-				m_SimulationManager.GameResult(out away, out home);
+				m_SimulationManager.GameResult(out home, out away);
 
 				if(GlobalData.g_bLeagueMode)
 				{

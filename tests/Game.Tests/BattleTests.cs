@@ -103,11 +103,10 @@ public class BattleTests
 		Assert.StartsWith(next + " ", Text("Lineup_Desc"));
 	}
 
-	// From battle mode through the opponent and play settings to the battle start; then the match
-	// (helper "match"'s part) is stood for by what it leaves: the scores in the network-mode
-	// simulation (home team at TEAM_TYPE.eTM_HOME), and the result scene pushed as
-	// TextBroadCastSceneManager does at its end. Gives the points held before the result.
-	static int PlayOneBattle(StringWriter output, int myScore, int otherScore, bool away = false)
+	// From battle mode through the opponent and play settings to the battle, which the text
+	// broadcast plays inning by inning to its end; the result scene shows the board's last score.
+	// Gives the points held before the battle and my and the opponent's score.
+	static int PlayOneBattle(StringWriter output, out int mine, out int theirs, bool away = false)
 	{
 		Run.Commands(output, "click NetworkButton", "frames 200", "click BattleModeEnter", "frames 200");
 		// the side A_BATTLE_MYINFO gives a team whose match count is odd
@@ -117,35 +116,49 @@ public class BattleTests
 		Assert.EndsWith("level OtherTeamSelectScene", output.ToString().TrimEnd());
 		Run.Commands(output, "frames 50", "click SelectCompleteButton", "frames 100");
 		Assert.EndsWith("level PlaySettingScene", output.ToString().TrimEnd());
-		Run.Commands(output, "click PlayGameButton", "frames 30");
-		Assert.Contains("level LoadingScene", output.ToString());
-
-		AISimulationManager simulation = Level.m_GameDataStorage.m_AINetworkModeSimulationManager;
-		bool home = GlobalData.g_bMyHomeGround;
-		simulation.m_Team[(int)TEAM_TYPE.eTM_HOME].m_Score = home ? myScore : otherScore;
-		simulation.m_Team[(int)TEAM_TYPE.eTM_AWAY].m_Score = home ? otherScore : myScore;
 		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
-		Level.PushScene(GameScene.Network_BattleModeResultScene, true);
+		Run.Commands(output, "click PlayGameButton", "frames 200");
+		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().TrimEnd());
+
+		string awayScore = null, homeScore = null;
+		for (int i = 0; i < 20000 && Application.loadedLevelName == "HitDefenceLocalScene"; i++)
+		{
+			awayScore = Text("TBCAwayR");
+			homeScore = Text("TBCHomeR");
+			EngineHost.RunFrame();
+		}
 		Run.Commands(output, "frames 100");
 		Assert.EndsWith("level Network_BattleModeResultScene", output.ToString().TrimEnd());
+		Assert.Equal(awayScore, Text("AwayTeamScore"));
+		Assert.Equal(homeScore, Text("HomeTeamScore"));
+		mine = int.Parse(GlobalData.g_bMyHomeGround ? homeScore : awayScore);
+		theirs = int.Parse(GlobalData.g_bMyHomeGround ? awayScore : homeScore);
 		return points;
 	}
 
+	// The result scene lights the winner's icon, and the server pays my outcome's points.
+	static void AssertPaidForTheOutcome(int before, int mine, int theirs)
+	{
+		int home = GlobalData.g_bMyHomeGround ? mine : theirs, away = GlobalData.g_bMyHomeGround ? theirs : mine;
+		Assert.Equal(home > away, GameObject.Find("HomeWinIcon").activeSelf);
+		Assert.Equal(away > home, GameObject.Find("AwayWinIcon").activeSelf);
+		BBattleModeCommonTBL common = (BBattleModeCommonTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL);
+		int reward = mine > theirs ? common.GetWinMatchPoint(0) : mine < theirs ? common.GetLosePoint() : common.GetDrawPoint();
+		Assert.Equal(reward.ToString(), Text("ResultRewardValue"));
+		Assert.Equal(before + reward, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+	}
+
 	[Fact]
-	public void AWonBattleIsRecordedAndTheResultSceneAppliesTheReward()
+	public void ABattleIsPlayedToItsEndAndTheResultScenePaysTheWinner()
 	{
 		ToMenu("Team" + Run.Unique());
 		StringWriter output = ToMenu("Team" + Run.Unique());
-		int before = PlayOneBattle(output, 5, 2);
+		int mine, theirs;
+		int before = PlayOneBattle(output, out mine, out theirs);
 
-		// the first battle of a team is at home; the server's outcome lights the home win icon
+		// the first battle of a team is at home
 		Assert.True(GlobalData.g_bMyHomeGround);
-		Assert.True(GameObject.Find("HomeWinIcon").activeSelf);
-		Assert.False(GameObject.Find("AwayWinIcon").activeSelf);
-		BBattleModeCommonTBL common = (BBattleModeCommonTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL);
-		int win = common.GetWinMatchPoint(0);
-		Assert.Equal(win.ToString(), Text("ResultRewardValue"));
-		Assert.Equal(before + win, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		AssertPaidForTheOutcome(before, mine, theirs);
 	}
 
 	[Fact]
@@ -153,12 +166,9 @@ public class BattleTests
 	{
 		ToMenu("Team" + Run.Unique());
 		StringWriter output = ToMenu("Team" + Run.Unique());
-		int before = PlayOneBattle(output, 4, 1, true);
-
-		Assert.True(GameObject.Find("AwayWinIcon").activeSelf);
-		Assert.False(GameObject.Find("HomeWinIcon").activeSelf);
-		BBattleModeCommonTBL common = (BBattleModeCommonTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL);
-		Assert.Equal(before + common.GetWinMatchPoint(0), Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		int mine, theirs;
+		int before = PlayOneBattle(output, out mine, out theirs, true);
+		AssertPaidForTheOutcome(before, mine, theirs);
 	}
 
 	[Fact]
@@ -166,19 +176,20 @@ public class BattleTests
 	{
 		ToMenu("Team" + Run.Unique());
 		StringWriter output = ToMenu("Team" + Run.Unique());
-		PlayOneBattle(output, 3, 1);
+		int mine, theirs;
+		PlayOneBattle(output, out mine, out theirs);
 		string opponent = Level.m_GameDataStorage.m_NetworkOtherTeamData.m_teamName;
+		string reward = Text("ResultRewardValue");
 		Run.Commands(output, "click NextButton", "frames 200");
 		Assert.EndsWith("level Network_BattleModeScene", output.ToString().TrimEnd());
-		Assert.Equal("1", Text("R_WinCount"));
-		BBattleModeCommonTBL common = (BBattleModeCommonTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL);
-		Assert.Equal(common.GetWinMatchPoint(0).ToString(), Text("R_CurPoint"));
+		Assert.Equal(mine > theirs ? "1" : "0", Text("R_WinCount"));
+		Assert.Equal(reward, Text("R_CurPoint"));
 
 		Run.Commands(output, "click HistoryListButton", "frames 50");
 		Assert.Equal(1, GameObject.Find("HistoryList").GetComponent<UIScrollList>().Count);
 		Assert.Equal(opponent, RowText("HistoryList", 0, "BattleModeEnemy_Name"));
-		Assert.Equal("3", RowText("HistoryList", 0, "BattleModeEnemy_ScoreMe"));
-		Assert.Equal("1", RowText("HistoryList", 0, "BattleModeEnemy_ScoreEnemy"));
+		Assert.Equal(mine.ToString(), RowText("HistoryList", 0, "BattleModeEnemy_ScoreMe"));
+		Assert.Equal(theirs.ToString(), RowText("HistoryList", 0, "BattleModeEnemy_ScoreEnemy"));
 
 		// the day's one ticket is spent: the start is refused with a notice
 		Assert.Equal("0", Text("BattleTicketCount"));

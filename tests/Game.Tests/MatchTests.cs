@@ -12,7 +12,8 @@ public class MatchTests
 {
 
 	// A league match with the AI play type chosen on PlaySettingScene: the text broadcast plays the
-	// innings and hands the result to LeagueMatchResultScene.
+	// innings and hands the result to LeagueMatchResultScene, which shows the board's score and the
+	// reward of my side's outcome; the server pays that reward at the next match.
 	[Fact]
 	public void LeagueMatchPlayedByTheAIEndsWithAScoreForEachSide()
 	{
@@ -23,21 +24,30 @@ public class MatchTests
 		AISimulationManager simulation = Level.m_GameDataStorage.m_AILeagueSimulationManager;
 		Assert.Equal(eGAME_PLAY_TYPE.eGPT_AI, simulation.m_Type);
 		string away = null, home = null;
-		int inning = 0, awayScore = 0, homeScore = 0;
+		int inning = 0;
 		for (int i = 0; i < 10000 && Application.loadedLevelName == "HitDefenceLocalScene"; i++)
 		{
 			away = Text("TBCAwayR");
 			home = Text("TBCHomeR");
 			inning = simulation.m_Inning;
-			awayScore = simulation.m_Team[0].m_Score;
-			homeScore = simulation.m_Team[1].m_Score;
 			EngineHost.RunFrame();
 		}
+		Run.Commands(output, "frames 100");
 
 		Assert.EndsWith("level LeagueMatchResultScene", output.ToString().TrimEnd());
 		Assert.True(inning >= 9);
-		Assert.Equal(awayScore.ToString(), away);
-		Assert.Equal(homeScore.ToString(), home);
+		Assert.Equal(away, Text("MyMatchAwayTeamScore"));
+		Assert.Equal(home, Text("MyMatchHomeTeamScore"));
+		int mine = int.Parse(GlobalData.g_bMyHomeGround ? home : away);
+		int theirs = int.Parse(GlobalData.g_bMyHomeGround ? away : home);
+		BLeagueMatchResult reward;
+		((BLeagueMatchResultTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_LEAGUE_MATCH_RESULT_TBL)).FindFromTBL(0, out reward);
+		int bonus = mine > theirs ? reward.m_WinBonus : mine < theirs ? reward.m_LoseBonus : reward.m_DrawBonus;
+		Assert.Equal(bonus.ToString(), Text("ResultRewardValue"));
+
+		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint + int.Parse(Text("RewardValue").Split(' ')[0]);
+		Run.Commands(output, "click NextMatchButton", "frames 100");
+		Assert.Equal(points, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 	}
 
 	// An exercise game against the opponent the selection scene offers, with the batting play type:
