@@ -377,6 +377,12 @@ public class PostSeasonMatchResultSceneManager : MonoBehaviourExtend, INetwork {
 	}
 
 	private void UpdateNextRound() {
+		if(m_SeriesEnd) {
+			EndSeries();
+		} else {
+			LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueRound++;
+		}
+
 		LEVEL_MANAGER.m_GameDataStorage.LeagueTeamPlayerStaminaRecovery();
 		LEVEL_MANAGER.m_GameDataStorage.LeagueTeamPlayerClearTodayRecord();
 		LEVEL_MANAGER.m_MyTeamPlayerCardManager.MyteamCardPlayerDataClearTodayRecord();
@@ -384,12 +390,6 @@ public class PostSeasonMatchResultSceneManager : MonoBehaviourExtend, INetwork {
 		LEVEL_MANAGER.m_MyTeamPlayerCardManager.CalcMyteamCardPlayerDataGongPoint();
 		LEVEL_MANAGER.m_GameDataStorage.WriteLeagueTeamPlayerData();
 		LEVEL_MANAGER.m_MyTeamPlayerCardManager.SaveMyteamPlayerCardRecord();
-
-		if(m_SeriesEnd) {
-			EndSeries();
-		} else {
-			LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_LeagueRound++;
-		}
 
 		LEVEL_MANAGER.m_GameDataStorage.WriteLeagueData();
 		LEVEL_MANAGER.m_GameDataStorage.WritePostSeasonScheduleData();

@@ -160,6 +160,9 @@ public class PostSeasonTests
 			Assert.Equal(4, (int)Data.m_LeagueData.GetSeasonRank(0));
 			Assert.False(Data.m_LeagueData.m_OnLeague);
 			Assert.Empty(Data.m_PostSeasonInfo.m_PlayOffInfo);
+			// back: the postseason's best player, of the champion's simulated series, has points
+			Run.Commands(output, "click Shortcut_BackButton", "frames 10");
+			Assert.True(int.Parse(Text("MonthPlayerGPText")) > 0);
 		}
 		Assert.Empty(EngineHost.Exceptions);
 	}
