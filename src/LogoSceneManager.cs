@@ -1008,6 +1008,7 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
         try
         {
             LEVEL_MANAGER.m_GameDataStorage.ReadLocalGameData();
+            LEVEL_MANAGER.m_GameDataStorage.ReadMyTeamData();
         }
         catch (Exception ex)
         {

@@ -106,7 +106,7 @@ public class BattleTests
 	// From battle mode through the opponent and play settings to the battle, which the text
 	// broadcast plays inning by inning to its end; the result scene shows the board's last score.
 	// Gives the points held before the battle and my and the opponent's score.
-	static int PlayOneBattle(StringWriter output, out int mine, out int theirs, bool away = false)
+	internal static int PlayOneBattle(StringWriter output, out int mine, out int theirs, bool away = false)
 	{
 		Run.Commands(output, "click NetworkButton", "frames 200", "click BattleModeEnter", "frames 200");
 		// the side A_BATTLE_MYINFO gives a team whose match count is odd

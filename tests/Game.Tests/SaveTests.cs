@@ -28,24 +28,34 @@ public class SaveTests
 		return output;
 	}
 
+	// The team is found again by the saved certification; what the device saved of it (the exercise
+	// game count, the team rate a battle reported) is read back and kept by the battle lobby.
 	[Fact]
-	public void TeamSavedAtCreationIsThereOnTheNextStart()
+	public void TeamSavedIsThereOnTheNextStart()
 	{
-		Run.StartServer();
+		// another account, the battle's opponent
+		ToMenu();
 		StringWriter first = Run.Start();
 		string team = CreateTeam(first);
-		uint teamUID = Level.m_GameDataStorage.m_MyTeamData.m_teamUID;
+		Run.Commands(first, "click ExercisePlayButton", "frames 100", "click SelectCompleteButton", "frames 100",
+			"click PlayGameButton", "frames 30");
+		Assert.Equal(1u, Level.m_GameDataStorage.m_MyTeamData.m_ExerciseGameCount);
 
 		// no guest button this time: the saved certification logs in and the team is found
 		StringWriter output = Restart();
 		Run.Commands(output, "frames 450", "click Touch", "frames 100");
 		Assert.Equal("level LogoScene\nlevel PreLoadingScene\nlevel SinglePlayMenuScene", output.ToString().Replace("\r", "").TrimEnd());
-		GameDataStorage storage = Level.m_GameDataStorage;
-		Assert.Equal(team, storage.m_MyTeamData.m_teamName);
-		// the team record written at creation is in the save database
-		storage.m_MyTeamData.m_teamUID = 0;
-		storage.ReadMyTeamData();
-		Assert.Equal(teamUID, storage.m_MyTeamData.m_teamUID);
+		Assert.Equal(team, Level.m_GameDataStorage.m_MyTeamData.m_teamName);
+		int mine, theirs;
+		BattleTests.PlayOneBattle(output, out mine, out theirs);
+		short rate = Level.m_GameDataStorage.m_MyTeamData.m_sServerTeamRate;
+		Assert.NotEqual(0, rate);
+
+		output = Restart();
+		Run.Commands(output, "frames 450", "click Touch", "frames 100", "click NetworkButton", "frames 200");
+		Assert.EndsWith("level Network_MainScene", output.ToString().TrimEnd());
+		Assert.Equal(1u, Level.m_GameDataStorage.m_MyTeamData.m_ExerciseGameCount);
+		Assert.Equal(rate, Level.m_GameDataStorage.m_MyTeamData.m_sServerTeamRate);
 	}
 
 	[Fact]
