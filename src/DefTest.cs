@@ -31,6 +31,7 @@ public class DefTest : MonoBehaviourExtend
 	void Start () 
 	{
 		GlobalData.SetLevelManager( GameObject.Find("LevelManager").GetComponent<s_LevelManager>() );
+		GlobalData.CreateBallCacheManager();
 	}
 
 	void OnHit()

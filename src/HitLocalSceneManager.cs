@@ -259,6 +259,9 @@ public class HitLocalSceneManager : MonoBehaviourExtend {
             return false;
         }
 
+        // The stadium's suffix, as LoadingScene sets it from the same ground.
+        GlobalData.g_groundFileName = bGround.m_Resource.Replace("stadium", string.Empty);
+
         // 1. Load Stadium Data.
         string stadiumFileName = string.Format("Stadium/Stadium" + GlobalData.g_groundFileName + "/{0}", bGround.m_Resource);
 		var stadiumPrefab = AssetBundleManager.LoadAssetBundleData("AssetBundle_Stadium" + GlobalData.g_groundFileName, stadiumFileName);

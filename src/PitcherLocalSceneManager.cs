@@ -49,7 +49,6 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
     public float m_fHitTime;
     bool m_bAIHit = false;
     float m_PitchGaugeScaleValue = 1.0f;
-    int m_PrecdictNo = -1;
     GameObject m_THPoint;
 
     float m_fThrowForce;
@@ -179,7 +178,7 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
     /// </summary>
     public void InitPredict()
     {
-        m_PrecdictNo = -1;
+        m_SceneUI.m_PrecdictNo = -1;
         m_PitchGaugeScaleValue = 1.0f;
     }
 
@@ -839,14 +838,14 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
         m_SceneUI.SetActiveBallIndicator(true);
         m_SceneUI.SetBallIndicatorPos(new Vector3(m_throwPos.x, m_throwPos.y, 0.06f));
 
-        // A negative value means no pitch was chosen in the predict group, so the pitcher's
-        // default pitch is used.
-        if (m_PrecdictNo < 0)
+        // A negative value means no pitch was chosen on the left stick (the scene UI's
+        // PrecdictSelect), so the pitcher's default pitch is used.
+        if (m_SceneUI.m_PrecdictNo < 0)
         {
-            m_PrecdictNo = GameRule.GetDefaultPicherPitchPos(m_PlayerPitcher.GetPlayerData());
+            m_SceneUI.m_PrecdictNo = GameRule.GetDefaultPicherPitchPos(m_PlayerPitcher.GetPlayerData());
         }
 
-        m_currBallTypeID = m_PrecdictNo;
+        m_currBallTypeID = m_SceneUI.m_PrecdictNo;
 
         m_PlayerPitcher.PlayAnimation(PLAYER_MOTION_TYPE.ePMT_P_THROW_1);
         // build and calc 

@@ -1,12 +1,15 @@
 // Stand-in for the Unity player: the start program. Unity is the host and does not run here, so
-// this console program does its part and no more: it loads the first level, "LogoScene", makes
-// the root script objects of each level that Application.LoadLevel / LoadLevelAsync asks for,
-// runs frames, and reads typed commands from standard input, one a line:
+// this console program does its part and no more: it loads the first level, "LogoScene" or the
+// one named (as the editor plays the scene that is open), makes the root script objects of each
+// level that Application.LoadLevel / LoadLevelAsync asks for, runs frames, and reads typed
+// commands from standard input, one a line:
 //   frames N | click NAME | type NAME TEXT | press X Y | release | key KEYCODE | show | quit
-// Usage: Player [DATA_FOLDER] [RESOURCES_FOLDER]
+//   gui LABEL | add NAME ENTRY (the editor's part: an OnGUI button pressed, a component added)
+// Usage: Player [DATA_FOLDER] [RESOURCES_FOLDER] [FIRST_LEVEL]
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public static class PlayerHost
@@ -65,10 +68,17 @@ public static class PlayerHost
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=" } } },
+		// the developer scenes, which the editor plays as the first level, hold their own level manager
+		// (one kept from an earlier level stands for it); the pitching practice's hit camera follows
+		// the ball along its spline
 		{ "ThrowLocalScene", new[] {
+			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "SoundManager", "SoundManager" },
-			new[] { "GameManager", "PitcherLocalSceneManager" } } },
-		{ "MenuScene", new[] { new[] { "MenuManager", "MenuManager" } } },
+			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
+			new[] { "GameManager", "PitcherLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=HitCamera" } } },
+		{ "MenuScene", new[] {
+			new[] { "LevelManager", "s_LevelManager" },
+			new[] { "MenuManager", "MenuManager" } } },
 		{ "GameOptionScene", new[] { new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
 		{ "GameHelpScene", new[] { new[] { "GameHelpSceneManager", "GameHelpSceneManager" } } },
 		{ "RankScene", new[] { new[] { "RankSceneManager", "RankSceneManager" } } },
@@ -82,10 +92,16 @@ public static class PlayerHost
 		new[] { "L_Hand_throw" }, new[] { "R_Hand_throw" }, new[] { "L_Hand_catch" }, new[] { "R_Hand_catch" } };
 
 	// Prefab path -> its child objects (name, components), for the prefabs whose controls the
-	// scripts look up by name; any other prefab stays blank.
+	// scripts look up by name, or whose own components ("" names the prefab) they list; any other
+	// prefab stays blank.
 	public static readonly Dictionary<string, string[][]> Prefabs = new Dictionary<string, string[][]>
 	{
-		{ "Player/PlayerCommon", PlayerBones },
+		// the common player model: its bones, and clips of its animation that the animation tool lists (the pitcher's)
+		{ "Player/PlayerCommon", PlayerBones.Concat(new[] { new[] { "", "Animation:P_wait_1:P_wait_2:P_throw_1:P_throw_2:P_throw_end:P_return:"
+			+ "P_return_2:P_stretch:P_hold_1b:P_hold_2b:P_hold_3b:P_hold_1b_return:P_hold_2b_return:P_hold_3b_return" } }).ToArray() },
+		// the shadow test's and the skin mesh tool's player models
+		{ "Player/PlayerCommon_SH_1", PlayerBones },
+		{ "Player/PlayerCommon_LOD", PlayerBones },
 		{ "Player/PRDefender_L", PlayerBones },
 		{ "Player/PRDefender_R", PlayerBones },
 		{ "Player/PRBatter_L", PlayerBones },
@@ -126,7 +142,13 @@ public static class PlayerHost
 		if (!Prefabs.TryGetValue(path, out children))
 			return;
 		foreach (string[] child in children)
-			Make(child).transform.parent = prefab.transform;
+		{
+			// "": the prefab itself
+			if (child[0].Length == 0)
+				Make(child, prefab);
+			else
+				Make(child).transform.parent = prefab.transform;
+		}
 	}
 
 	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager.
@@ -156,34 +178,64 @@ public static class PlayerHost
 	}
 
 	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
-	// (an audio source playing that clip), or "Component:field=Object:..." (the scene set the
-	// component's field to that object's component of the field's type; "field=" is an empty array).
-	// A "Parent/Child" name is a part of the object Parent.
-	static GameObject Make(string[] entry)
+	// (an audio source playing that clip; "Animation:a:b", an animation holding those clips), or
+	// "Component:field=Object:..." (the scene set the component's field to that object's component
+	// of the field's type, or to the object itself for a GameObject field, which a prefab field may
+	// be: Instantiate copies it alike; an array takes "field=A,B", "field=" is an empty array; a
+	// number or bool field takes its value).
+	// A "Parent/Child" name is a part of the object Parent. With go given, the components go on that
+	// object, and a component it has already gets the fields (as the inspector sets them).
+	static GameObject Make(string[] entry, GameObject go = null)
 	{
+		bool given = go != null;
 		// "Parent/Child": a part of the object Parent (made, blank, under it)
-		GameObject go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0]);
+		if (go == null)
+			go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0]);
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');
 			Type type = Type.GetType(parts[0] + ", Game") ?? Type.GetType("UnityEngine." + parts[0] + ", Game");
-			Component component = go.AddComponent(type);
+			Component[] had = given && type != null ? go.GetComponents(type) : new Component[0];
+			Component component = had.Length > 0 ? had[0] : go.AddComponent(type);
 			for (int k = 1; k < parts.Length; k++)
 			{
 				int eq = parts[k].IndexOf('=');
 				if (eq < 0)
 				{
-					((AudioSource)component).clip = (AudioClip)Resources.Load(parts[k], typeof(AudioClip));
+					Animation animation = component as Animation;
+					if (animation == null)
+					{
+						((AudioSource)component).clip = (AudioClip)Resources.Load(parts[k], typeof(AudioClip));
+						continue;
+					}
+					AnimationClip clip = new AnimationClip();
+					clip.name = parts[k];
+					animation.AddClip(clip, parts[k]);
 					continue;
 				}
 				System.Reflection.FieldInfo field = type.GetField(parts[k].Substring(0, eq));
 				string target = parts[k].Substring(eq + 1);
-				field.SetValue(component, target.Length == 0
-					? (object)Array.CreateInstance(field.FieldType.GetElementType(), 0)
-					: GameObject.Find(target).GetComponent(field.FieldType));
+				if (!field.FieldType.IsArray)
+				{
+					field.SetValue(component, ObjectOf(target, field.FieldType));
+					continue;
+				}
+				string[] names = target.Length == 0 ? new string[0] : target.Split(',');
+				Array array = Array.CreateInstance(field.FieldType.GetElementType(), names.Length);
+				for (int n = 0; n < names.Length; n++)
+					array.SetValue(ObjectOf(names[n], field.FieldType.GetElementType()), n);
+				field.SetValue(component, array);
 			}
 		}
 		return go;
+	}
+
+	static object ObjectOf(string name, Type type)
+	{
+		if (type.IsPrimitive)
+			return Convert.ChangeType(name, type, System.Globalization.CultureInfo.InvariantCulture);
+		GameObject go = GameObject.Find(name);
+		return type == typeof(GameObject) ? (object)go : go.GetComponent(type);
 	}
 
 	static bool Any(this IEnumerable<GameObject> all, string name)
@@ -206,7 +258,7 @@ public static class PlayerHost
 		return null;
 	}
 
-	public static void Start(string dataFolder, string resourcesFolder, TextWriter output)
+	public static void Start(string dataFolder, string resourcesFolder, TextWriter output, string firstLevel = "LogoScene")
 	{
 		// The tables are written with '.' decimals, as the device's locale had them.
 		System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
@@ -217,8 +269,8 @@ public static class PlayerHost
 		EngineHost.LevelBuilder = BuildLevel;
 		EngineHost.PrefabBuilder = BuildPrefab;
 		EngineHost.LevelLoaded = level => output.WriteLine("level " + level);
-		EngineHost.LoadLevelNow("LogoScene");
-		EngineHost.LevelLoaded("LogoScene");
+		EngineHost.LoadLevelNow(firstLevel);
+		EngineHost.LevelLoaded(firstLevel);
 	}
 
 	// Runs one command line; false when the run is over.
@@ -269,6 +321,21 @@ public static class PlayerHost
 					output.WriteLine("  " + each.name + ": " + state);
 			}
 			break;
+		case "gui":
+			// the rest of the line is the label
+			EngineHost.PressGUIButton(line.Trim().Substring(3).Trim());
+			break;
+		case "add":
+			// "add NAME Component[:field=Object...]", as a level table entry
+			try
+			{
+				Make(new[] { parts[1], parts[2] }, GameObject.Find(parts[1]));
+			}
+			catch (Exception e)
+			{
+				output.WriteLine("cannot add " + line.Trim().Substring(3).Trim() + ": " + e.Message);
+			}
+			break;
 		case "quit":
 			return false;
 		default:
@@ -282,7 +349,11 @@ public static class PlayerHost
 	{
 		string data = args.Length > 0 ? args[0] : "data";
 		string resources = args.Length > 1 ? args[1] : "Resources";
-		Start(data, resources, Console.Out);
+		Start(data, resources, Console.Out, args.Length > 2 ? args[2] : "LogoScene");
+		// The editor runs in its project folder: the files the tools write on their editor paths
+		// (./Assets/Resources/...) go under the data folder.
+		Directory.CreateDirectory(Path.Combine(data, "Assets", "Resources"));
+		Directory.SetCurrentDirectory(data);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{

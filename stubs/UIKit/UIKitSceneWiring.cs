@@ -207,6 +207,26 @@ static class UIKitSceneWiring
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton2", "LeagueHiddenSelectSceneManager", "OnSelect2Button" },
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Enable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonEnable" },
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Disable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonDisable" },
+		// MenuScene (developer menu): the buttons' names and their dialogs (the ones MenuSceneUI shows
+		// one at a time) are this stand-in's own, except HitterButton and PitcherButton
+		new[] { "MenuScene", "UIMenuDlg/HitModeButton", "MenuManager", "OnHitModeButton" },
+		new[] { "MenuScene", "UIMenuDlg/ThrowModeButton", "MenuManager", "OnThrowModeButton" },
+		new[] { "MenuScene", "UIMenuDlg/PlayModeButton", "MenuManager", "OnPlayModeButton" },
+		new[] { "MenuScene", "UIMenuDlg/NetworkModeButton", "MenuManager", "OnNetworkModeButton" },
+		new[] { "MenuScene", "UIMenuDlg/CloseButton", "MenuManager", "OnCloseButton" },
+		new[] { "MenuScene", "UINetworkDlg/ReStartButton", "MenuManager", "OnReStartLevel" },
+		new[] { "MenuScene", "UINetworkStandByDlg/PrevButton", "MenuManager", "OnPrevButton" },
+		new[] { "MenuScene", "UISelectRoleDlg/HitterButton", "MenuManager", "OnSelectHitterButton" },
+		new[] { "MenuScene", "UISelectRoleDlg/PitcherButton", "MenuManager", "OnSelectPitcherButton" },
+		new[] { "MenuScene", "UISelectRoleDlg/ReadyButton", "MenuManager", "OnSelectReady" },
+		new[] { "MenuScene", "UISelectRoleDlg/CancelButton", "MenuManager", "OnConnectCancel" },
+		// ThrowLocalScene (pitching practice): MenuButton is this stand-in's name
+		new[] { "ThrowLocalScene", "MenuButton", "PitcherLocalSceneManager", "OnMenuButton" },
+		// the time scale tool's buttons, on any level ("": a tool is added to an object of the level
+		// that runs); their names are this stand-in's own
+		new[] { "", "TimeScaleIncButton", "TimeScale", "IncTimeScale" },
+		new[] { "", "TimeScaleDecButton", "TimeScale", "DecTimeScale" },
+		new[] { "", "TimeScaleResetButton", "TimeScale", "ResetTimeScale" },
 	};
 
 	// The script each row was last wired to; a new instance (the level loaded again) is wired again.
@@ -227,7 +247,7 @@ static class UIKitSceneWiring
 		{
 			foreach (string[] row in s_Rows)
 			{
-				if (row[0] != level)
+				if (row[0] != level && row[0].Length > 0)
 					continue;
 				Type type = Type.GetType(row[2]);
 				MonoBehaviour script = type == null ? null : UnityEngine.Object.FindObjectOfType(type) as MonoBehaviour;

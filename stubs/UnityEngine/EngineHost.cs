@@ -61,6 +61,9 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) { Input.PressKey(key, Time.s_FrameCount); }
 		public static void Press(Vector2 screenPos) { Input.Press(screenPos, Time.s_FrameCount); }
 		public static void Release() { Input.Release(Time.s_FrameCount); }
+		// the OnGUI button labelled so reports pressed in the next OnGUI pass
+		public static void PressGUIButton(string label) { s_GUIPress = label; }
+		static string s_GUIPress;
 
 		// enters text on the on-screen keyboard the scripts opened last (TouchScreenKeyboard.Open) and closes it as done;
 		// false if no keyboard is open
@@ -134,8 +137,11 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines(false);
 			// OnGUI runs once a frame (nothing is drawn; some scripts drive their work from it)
+			GUI.s_Pressed = s_GUIPress;
+			s_GUIPress = null;
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 				if (mb.m_Started && Runs(mb) && HasMethod(mb, "OnGUI")) Call(mb, "OnGUI");
+			GUI.s_Pressed = null;
 			RunCoroutines(true);
 			RunDestroys();
 
@@ -160,6 +166,7 @@ namespace UnityEngine
 			s_PendingLevelOps.Clear();
 			OpenedURLs.Clear();
 			TouchScreenKeyboard.s_Last = null;
+			s_GUIPress = null;
 			s_QuitRequested = false;
 			s_FixedTime = 0f;
 			s_Reported.Clear();
@@ -519,7 +526,8 @@ namespace UnityEngine
 			MethodInfo m;
 			if (s_Methods.TryGetValue(key, out m)) return m;
 			for (Type t = type; t != null && m == null; t = t.BaseType)
-				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				// (a message method may be static, as Unity calls those too)
+				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (mi.Name == name && mi.GetParameters().Length == args && !mi.ContainsGenericParameters) { m = mi; break; }
 			s_Methods[key] = m;
 			return m;

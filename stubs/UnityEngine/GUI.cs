@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: the immediate-mode GUI (GUI, GUILayout, GUIStyle).
-// Nothing is drawn; EngineHost calls OnGUI once a frame, where buttons report not pressed.
+// Nothing is drawn; EngineHost calls OnGUI once a frame, where a button reports pressed once in
+// the pass after EngineHost.PressGUIButton named its label, and not pressed otherwise.
 using System;
 
 namespace UnityEngine
@@ -26,7 +27,14 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text) { }
 		public static void Label(Rect position, string text, GUIStyle style) { }
-		public static bool Button(Rect position, string text) { return false; }
+		internal static string s_Pressed;   // the label pressed in this OnGUI pass, until a button with it reports it
+
+		public static bool Button(Rect position, string text)
+		{
+			if (text != s_Pressed) return false;
+			s_Pressed = null;
+			return true;
+		}
 		public static string TextField(Rect position, string text, int maxLength) { return text; }
 	}
 

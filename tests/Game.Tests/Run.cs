@@ -73,16 +73,19 @@ public static class Run
 		return output;
 	}
 
-	public static StringWriter Start()
+	// level: the first level, as the editor plays the open scene
+	public static StringWriter Start(string level = "LogoScene")
 	{
 		EngineHost.Reset();
 		// each run is a new device to the server, which keeps its accounts for its whole run
 		UnityToApp.UUID = Guid.NewGuid().ToString();
 		// and a new process: the first start of one shows PreLoadingScene
 		GlobalData.g_PreLoading = false;
+		// whose ball cache is not yet made
+		GlobalData.g_BallCacheManager = null;
 		string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		StringWriter output = new StringWriter();
-		PlayerHost.Start(data, ResourcesFolder, output);
+		PlayerHost.Start(data, ResourcesFolder, output, level);
 		return output;
 	}
 }
