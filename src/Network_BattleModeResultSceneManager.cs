@@ -80,9 +80,9 @@ public class Network_BattleModeResultSceneManager : MonoBehaviourExtend, INetwor
 		GlobalData.g_bNetworkBattleMode = true;
 
 		// The average rate is truncated to short. It is saved locally and sent to the server only
-		// when it differs from the configured server value.
+		// when it differs from the value saved last.
 		short teamRate = (short)LEVEL_MANAGER.m_GameDataStorage.m_MyTeamRate.GetAvg();
-		if(LEVEL_MANAGER.m_GameDataStorage.m_gameConfig.m_sServerTeamRate != teamRate)
+		if(LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_sServerTeamRate != teamRate)
 		{
 			LEVEL_MANAGER.m_GameDataStorage.m_MyTeamData.m_sServerTeamRate = teamRate;
 			LEVEL_MANAGER.m_GameDataStorage.WriteMyTeamData();
