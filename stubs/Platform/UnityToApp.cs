@@ -1,6 +1,9 @@
 // Stands in for the native bridge to the phone app (UnityToApp): ads, platform sign-in state,
 // device ids, language, store (vendor) and version. Ads show nothing; no account is signed in,
-// so the scripts take their guest path.
+// so the scripts take their guest path. The device keeps its id and push setting with the app's
+// data (persistentDataPath): a new data folder is a new device.
+using System;
+using System.IO;
 using UnityEngine;
 
 public static class UnityToApp
@@ -8,14 +11,21 @@ public static class UnityToApp
 	// The store the build is for, as E_VENDER. KT has no branch of its own in the scripts, so the
 	// plain default paths run (no Google billing, no App Store items, no store page).
 	public static int Vendor = 2;
-	public static string UUID = "00000000-0000-0000-0000-000000000001";
 	public static string UDID = "000000000000001";
 	public static string PhoneNumber = "";
 	public static string Language = "en_US";
 	public static string VersionName = "1.0.0";
 
 	static GameObject s_Listener;
-	static bool s_bAcceptC2dm = true;
+
+	// A value the device keeps in the data folder, made by make the first time it is asked for.
+	static string DeviceValue(string name, Func<string> make)
+	{
+		string path = Path.Combine(Application.persistentDataPath, name);
+		if (!File.Exists(path))
+			File.WriteAllText(path, make());
+		return File.ReadAllText(path);
+	}
 
 	/// <summary>
 	/// The object that hears the app's events (Unity's SendMessage by method name).
@@ -48,7 +58,7 @@ public static class UnityToApp
 
 	public static string getUUID()
 	{
-		return UUID;
+		return DeviceValue("DeviceUUID.txt", () => Guid.NewGuid().ToString());
 	}
 
 	public static string getUDID()
@@ -102,14 +112,15 @@ public static class UnityToApp
 		return false;
 	}
 
+	// Push starts accepted on a new device.
 	public static bool isUserAcceptC2dm()
 	{
-		return s_bAcceptC2dm;
+		return DeviceValue("DevicePush.txt", () => bool.TrueString) == bool.TrueString;
 	}
 
 	public static void setUserAcceptC2dm(bool accept)
 	{
-		s_bAcceptC2dm = accept;
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, "DevicePush.txt"), accept.ToString());
 	}
 
 	public static void GameExit()

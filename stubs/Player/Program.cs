@@ -129,14 +129,15 @@ public static class PlayerHost
 			Make(child).transform.parent = prefab.transform;
 	}
 
-	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager.
+	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager
+	// (nothing when there is no such component).
 	static string[][] RootsOf(string level)
 	{
 		string[][] roots;
 		if (Levels.TryGetValue(level, out roots))
 			return roots;
 		string manager = level + "Manager";
-		if (Type.GetType(manager + ", Game") == null)
+		if (!typeof(Component).IsAssignableFrom(Type.GetType(manager + ", Game")))
 			return new string[0][];
 		return new[] { new[] { manager, manager } };
 	}
@@ -158,11 +159,11 @@ public static class PlayerHost
 	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
 	// (an audio source playing that clip), or "Component:field=Object:..." (the scene set the
 	// component's field to that object's component of the field's type; "field=" is an empty array).
-	// A "Parent/Child" name is a part of the object Parent.
+	// A "Parent/Child" name is a part of the object Parent; any other entry holds just what it names.
 	static GameObject Make(string[] entry)
 	{
 		// "Parent/Child": a part of the object Parent (made, blank, under it)
-		GameObject go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0]);
+		GameObject go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0], new Type[0]);
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');

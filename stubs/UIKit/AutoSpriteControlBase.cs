@@ -80,7 +80,7 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 
 	/// <summary>
 	/// Calls the named method without arguments on the script (public or not, as Unity's Invoke).
-	/// Nothing happens when either is missing.
+	/// Nothing happens when either is missing; an exception it throws is logged and the run goes on.
 	/// </summary>
 	internal static void InvokeMethod(MonoBehaviour script, string method)
 	{
@@ -91,7 +91,14 @@ public abstract class AutoSpriteControlBase : SpriteRoot, IUIObject
 			MethodInfo mi = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 			if (mi != null)
 			{
-				mi.Invoke(script, null);
+				try
+				{
+					mi.Invoke(script, null);
+				}
+				catch (TargetInvocationException e)
+				{
+					EngineHost.Report(e, t.Name + "." + method);
+				}
 				return;
 			}
 		}

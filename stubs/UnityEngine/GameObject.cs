@@ -21,8 +21,10 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, EngineHost.s_BuildingAsset) { }
+		// made with its components named, it holds just those (even as a part of a prefab)
 		public GameObject(string name, params Type[] components) : this(name, EngineHost.s_BuildingAsset)
 		{
+			m_Placeholder = false;
 			foreach (Type t in components) AddComponent(t);
 		}
 		internal GameObject(string name, bool asset)

@@ -38,6 +38,8 @@ public class MatchTests
 		Assert.True(inning >= 9);
 		Assert.Equal(awayScore.ToString(), away);
 		Assert.Equal(homeScore.ToString(), home);
+		// the match's scripts (the players' LevelOfDetail among them) ran without an exception
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	// An exercise game against the opponent the selection scene offers, with the batting play type:

@@ -43,6 +43,21 @@ public static class Run
 			PlayerHost.Command(line, output);
 	}
 
+	// The process ends (its connection with it) and starts again on the same data folder: the same
+	// device, which logs in again and is at the menu.
+	public static StringWriter Restart()
+	{
+		string data = Application.persistentDataPath;
+		GameObject.Find("NetManager").GetComponent<s_NetManager>().Disconnect();
+		EngineHost.Reset();
+		GlobalData.g_PreLoading = false;
+		StringWriter output = new StringWriter();
+		PlayerHost.Start(data, ResourcesFolder, output);
+		Commands(output, "frames 450", "click Touch", "frames 150");
+		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
+		return output;
+	}
+
 	public static s_LevelManager Level
 	{
 		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }
@@ -76,9 +91,7 @@ public static class Run
 	public static StringWriter Start()
 	{
 		EngineHost.Reset();
-		// each run is a new device to the server, which keeps its accounts for its whole run
-		UnityToApp.UUID = Guid.NewGuid().ToString();
-		// and a new process: the first start of one shows PreLoadingScene
+		// each run is a new process (on a new data folder: a new device): the first start of one shows PreLoadingScene
 		GlobalData.g_PreLoading = false;
 		string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		StringWriter output = new StringWriter();
