@@ -88,7 +88,7 @@ static partial class Handlers
 			case PROTOCAL_TYPE.R_BATTLE_END: BattleEnd(s, r); break;
 			case PROTOCAL_TYPE.R_BATTLE_HISTORY: BattleHistory(s, r); break;
 
-			// payment (GlobalUIManager): always answered unpaid
+			// payment (GlobalUIManager): real money answered unpaid; stars exchanged for gold
 			case PROTOCAL_TYPE.R_PAY_START: PayStart(s, r); break;
 			case PROTOCAL_TYPE.R_PAY_END: PayEnd(s, r); break;
 			case PROTOCAL_TYPE.R_GOOGLE_START: GoogleStart(s, r); break;

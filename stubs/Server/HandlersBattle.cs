@@ -41,20 +41,22 @@ static partial class Handlers
 		return Teams().FindAll(x => x != a);
 	}
 
-	// Network_MainSceneManager A_BATTLE_MYRANKING: grade, now, season end (OADate), season, team
-	// grade, extra, weekly wins, league point, rank
+	// Network_MainSceneManager A_BATTLE_MYRANKING: season type (Network_MainSceneUI: the column of
+	// the BATTLEMODE_REWARD row the season's reward comes from; this stand-in's weekly season pays
+	// the first), now, season end (OADate), season, team grade, extra, weekly wins, league point, rank
 	static void BattleMyRanking(Session s, PacketReader r)
 	{
 		Account a = s.Account;
 		r.ReadUInt16();
 		int rank = BattleRanking().IndexOf(a) + 1;
-		s.Send(PROTOCAL_TYPE.A_BATTLE_MYRANKING, R().Byte(0).Double(DateTime.Now.ToOADate()).Double(SeasonEnd().ToOADate()).UInt16(Season())
-			.Byte(0).Byte(0).Int32(a.BattleWin).Int32(a.BattlePoint).Int32(rank));
+		s.Send(PROTOCAL_TYPE.A_BATTLE_MYRANKING, R().Byte(1).Double(DateTime.Now.ToOADate()).Double(SeasonEnd().ToOADate()).UInt16(Season())
+			.Byte(a.RateGrade).Byte(0).Int32(a.BattleWin).Int32(a.BattlePoint).Int32(rank));
 	}
 
+	// the grades on the wire are the team grades (TEAM_RATE) the clients told with N_TEAMINFO_RATING
 	static void RankRow(Reply p, Account x, int rank)
 	{
-		p.Byte(0).Byte(x.Team).Int32(x.GameIndex).Int32(rank).Int32(x.BattlePoint).String(x.TeamName);
+		p.Byte(x.RateGrade).Byte(x.Team).Int32(x.GameIndex).Int32(rank).Int32(x.BattlePoint).String(x.TeamName);
 	}
 
 	// Network_MainSceneManager A_BATTLE_RANKINGLIST: count, (grade, team, game index, rank, league
@@ -133,24 +135,25 @@ static partial class Handlers
 		return enemy;
 	}
 
-	// Network_BattleModeSceneManager A_BATTLE_MYINFO: win, lose, draw, winning and losing streaks,
-	// recent games, season record, season reward, best record (the UI shows it as the current
-	// point: the league point), rank, point, match count, recent
-	// opponents (level, team, game index, match, team name), then the next opponent (flag 0 when
-	// there is one, team, game index, match, team name)
+	// Network_BattleModeSceneManager A_BATTLE_MYINFO, as Network_BattleModeSceneUI.SetMyInfo shows
+	// it: win, lose, draw, match score (1000 and the points of the match results), winning streak
+	// points, longest winning streak, revenge points, revenge count (no revenge bonus is given
+	// here), league point, rank, current winning streak, match count; recent opponents (grade,
+	// team, game index, match, team name), then the next opponent (flag 0 when there is one, team,
+	// game index, match, team name)
 	static void BattleMyInfo(Session s, PacketReader r)
 	{
 		Account a = s.Account;
 		r.ReadUInt16();
-		Reply p = R().Int32(a.BattleWin).Int32(a.BattleLose).Int32(a.BattleDraw).Int32(a.BattleWinning).Int32(a.BattleLosing)
-			.UInt16(a.Battles.Count).Int32(a.BattleWin).UInt16(0).Int32(a.BattlePoint).Int32(BattleRanking().IndexOf(a) + 1)
-			.UInt16(a.BattlePoint).Int32(a.Battles.Count);
+		Reply p = R().Int32(a.BattleWin).Int32(a.BattleLose).Int32(a.BattleDraw).Int32(1000 + a.BattleMatchPoint).Int32(a.BattleStreakPoint)
+			.UInt16(a.BattleMaxWinning).Int32(0).UInt16(0).Int32(a.BattlePoint).Int32(BattleRanking().IndexOf(a) + 1)
+			.UInt16(a.BattleWinning).Int32(a.Battles.Count);
 		List<BattleRecord> recent = a.Battles.GetRange(Math.Max(0, a.Battles.Count - 10), Math.Min(10, a.Battles.Count));
 		p.Byte(recent.Count);
 		foreach (BattleRecord b in recent)
 		{
 			Account e = Store.ByGameIndex(b.EnemyGameIndex);
-			p.Byte(0).Byte(e != null ? e.Team : 0).Int32(b.EnemyGameIndex).Int32(b.MatchUID).String(e != null ? e.TeamName : string.Empty);
+			p.Byte(e != null ? e.RateGrade : 0).Byte(e != null ? e.Team : 0).Int32(b.EnemyGameIndex).Int32(b.MatchUID).String(e != null ? e.TeamName : string.Empty);
 		}
 		NextOpponentFields(p, a);
 		s.Send(PROTOCAL_TYPE.A_BATTLE_MYINFO, p);
@@ -166,7 +169,7 @@ static partial class Handlers
 			p.Byte(0).Byte(e.Team).Int32(e.GameIndex).Int32(matchUID).String(e.TeamName);
 	}
 
-	// Network_BattleModeSceneManager A_BATTLE_ENEMYSEARCH: flag (0 found), level, team, game index,
+	// Network_BattleModeSceneManager A_BATTLE_ENEMYSEARCH: flag (0 found), grade, team, game index,
 	// match, team name
 	static void BattleEnemySearch(Session s, PacketReader r)
 	{
@@ -176,11 +179,13 @@ static partial class Handlers
 		if (e == null)
 			s.Send(PROTOCAL_TYPE.A_BATTLE_ENEMYSEARCH, R().Byte(1));
 		else
-			s.Send(PROTOCAL_TYPE.A_BATTLE_ENEMYSEARCH, R().Byte(0).Byte(0).Byte(e.Team).Int32(e.GameIndex).Int32(matchUID).String(e.TeamName));
+			s.Send(PROTOCAL_TYPE.A_BATTLE_ENEMYSEARCH, R().Byte(0).Byte(e.RateGrade).Byte(e.Team).Int32(e.GameIndex).Int32(matchUID).String(e.TeamName));
 	}
 
 	// Network_MainSceneManager A_BATTLE_RANDOMENEMY: game index, team name, team, manager type,
-	// manager level, stadium level (game index 0: none)
+	// manager level, stadium level (game index 0: none). The search result popup
+	// (Network_MainSceneUI.ActiveSearchResultPopup) shows the last three as the team grade, the
+	// battle rank and the league point.
 	static void BattleRandomEnemy(Session s, PacketReader r)
 	{
 		r.ReadByte();
@@ -191,11 +196,12 @@ static partial class Handlers
 			return;
 		}
 		Account e = list[s_Random.Next(list.Count)];
-		s.Send(PROTOCAL_TYPE.A_BATTLE_RANDOMENEMY, R().Int32(e.GameIndex).String(e.TeamName).Byte(e.Team).Byte(0).Int32(0).Int32(0));
+		s.Send(PROTOCAL_TYPE.A_BATTLE_RANDOMENEMY, R().Int32(e.GameIndex).String(e.TeamName).Byte(e.Team)
+			.Byte(e.RateGrade).Int32(BattleRanking().IndexOf(e) + 1).Int32(e.BattlePoint));
 	}
 
 	// Network_MainSceneManager A_BATTLE_SEARCH_TEAMNAME: team name, error (0 found, 1 none), game
-	// index, team, manager type, manager level, stadium level
+	// index, team, manager type, manager level, stadium level (as A_BATTLE_RANDOMENEMY's)
 	static void BattleSearchTeamName(Session s, PacketReader r)
 	{
 		string name = r.ReadString();
@@ -203,7 +209,8 @@ static partial class Handlers
 		if (e == null)
 			s.Send(PROTOCAL_TYPE.A_BATTLE_SEARCH_TEAMNAME, R().String(name).Byte(1).Int32(0).Byte(0).Byte(0).Int32(0).Int32(0));
 		else
-			s.Send(PROTOCAL_TYPE.A_BATTLE_SEARCH_TEAMNAME, R().String(name).Byte(0).Int32(e.GameIndex).Byte(e.Team).Byte(0).Int32(0).Int32(0));
+			s.Send(PROTOCAL_TYPE.A_BATTLE_SEARCH_TEAMNAME, R().String(name).Byte(0).Int32(e.GameIndex).Byte(e.Team)
+				.Byte(e.RateGrade).Int32(BattleRanking().IndexOf(e) + 1).Int32(e.BattlePoint));
 	}
 
 	// A_BATTLE_ENEMYLINEUP (Network_Main / Network_BattleMode): count 26, then 15 batter and 11
@@ -375,6 +382,9 @@ static partial class Handlers
 			resultReward = BattleCommon(10);
 		}
 		a.Battles.Add(b);
+		a.BattleMatchPoint += resultReward;
+		a.BattleStreakPoint += streakBonus;
+		a.BattleMaxWinning = Math.Max(a.BattleMaxWinning, a.BattleWinning);
 		a.BattlePoint += resultReward + streakBonus;
 		a.Point += resultReward + streakBonus;
 

@@ -164,7 +164,7 @@ static partial class Handlers
 			p.Byte(cards.Count);
 			foreach (Card c in cards)
 			{
-				c.Stamina = (byte)Math.Min(100, c.Stamina + recover);
+				c.Stamina = (byte)Math.Min(Tables.MaxStamina(c.CardID), c.Stamina + recover);
 				p.Int32(c.UID).Byte(c.Condition).Byte(c.Stamina);
 			}
 		}
@@ -212,13 +212,20 @@ static partial class Handlers
 			c.Stamina = stamina;
 	}
 
-	// R_LEAGUE_END: season rank first. LeagueResultSceneManager A_LEAGUE_END: season rank, hidden
-	// rank, average, misses (read and not used further)
+	// R_LEAGUE_END: season rank, team batting average, ERA rank, home runs, steals, batter and
+	// pitcher season goals met (1 each), then the titles. LeagueResultSceneManager A_LEAGUE_END:
+	// season rank, hidden rank (the ERA rank), average (in thousandths), misses (the two season
+	// goals not met); read and not used further
 	static void LeagueEnd(Session s, PacketReader r)
 	{
 		byte rank = r.ReadByte();
+		float avg = r.ReadFloat();
+		byte eraRank = r.ReadByte();
+		r.ReadUInt16();
+		r.ReadUInt16();
+		int goals = r.ReadByte() + r.ReadByte();
 		s.Account.LeagueSeasonRank = rank;
-		s.Send(PROTOCAL_TYPE.A_LEAGUE_END, R().Int32(rank).Int32(0).Int32(0).Int32(0));
+		s.Send(PROTOCAL_TYPE.A_LEAGUE_END, R().Int32(rank).Int32(eraRank).Int32((int)Math.Round(avg * 1000)).Int32(Math.Max(0, 2 - goals)));
 	}
 
 	// R_LEAGUE_FINAL (again-last-season flag). LeagueEndSceneManager A_LEAGUE_FINAL: reward item,
@@ -248,16 +255,21 @@ static partial class Handlers
 		a.Mails.Add(m);
 	}
 
-	// HitLocalSceneManager N_HOMERUNDERBY_RESULT: card, best combo, best score
+	// HitLocalSceneManager N_HOMERUNDERBY_RESULT: batter's PLAYERCARD id, best combo, best score
 	static void HomerunDerbyResult(Session s, PacketReader r)
 	{
 		int card = r.ReadInt32();
-		r.ReadUInt16();
+		int combo = r.ReadUInt16();
 		int score = r.ReadInt32();
 		if (score > s.Account.HomerunBest)
 		{
 			s.Account.HomerunBest = score;
-			s.Account.HomerunPlayer = Tables.Int(Tables.Find("BPlayerCardTBL", card), 3);
+			s.Account.HomerunPlayer = card;
+		}
+		if (combo > s.Account.HomerunCombo)
+		{
+			s.Account.HomerunCombo = combo;
+			s.Account.HomerunComboPlayer = card;
 		}
 	}
 
@@ -580,20 +592,46 @@ static partial class Handlers
 		return Store.Accounts.FindAll(x => x.Team >= 0);
 	}
 
+	/// <summary>A team's rank in list by value: one more than the teams with a higher value, so
+	/// equal values share a rank; -1 when the team is not in the list.</summary>
+	static int RankOf(List<Account> list, Account a, Func<Account, int> value)
+	{
+		return list.Contains(a) ? 1 + list.FindAll(x => value(x) > value(a)).Count : -1;
+	}
+
+	static List<Account> Sorted(List<Account> list, Func<Account, int> value)
+	{
+		list.Sort((x, y) => value(y).CompareTo(value(x)));
+		return list;
+	}
+
+	/// <summary>The points gained since the week (the battle season) began, or since the team was made.</summary>
+	static int WeekPoint(Account a)
+	{
+		if (a.Week != Season())
+		{
+			a.Week = Season();
+			a.WeekStartPoint = a.Point;
+		}
+		return Math.Max(0, a.Point - a.WeekStartPoint);
+	}
+
 	// UI_RankScene A_RANKING_WINNING_LIST: type, rating, my rank, my team name, my rate, my team,
-	// my point, count, (rank, team name, team, rate, point). Ranked by points.
+	// my point, count, (rank, team name, team, rate, point). The teams of the team grade asked for
+	// (TEAM_RATE, as N_TEAMINFO_RATING told it), ranked by points: all of them (WINNING_RANKTYPE
+	// eWR_ALL, 1) or those of this week (eWR_WEEKLY, 2).
 	static void RankingWinningList(Session s, PacketReader r)
 	{
 		Account a = s.Account;
 		byte type = r.ReadByte();
 		byte rating = r.ReadByte();
-		List<Account> list = Teams();
-		list.Sort((x, y) => y.Point.CompareTo(x.Point));
-		Reply p = R().Byte(type).Byte(rating).Int32(list.IndexOf(a) + 1).String(a.TeamName).Byte(a.RateGrade).Byte(a.Team).Int32(a.Point);
+		Func<Account, int> point = x => type == 2 ? WeekPoint(x) : x.Point;
+		List<Account> list = Sorted(Teams().FindAll(x => x.RateGrade == rating), point);
+		Reply p = R().Byte(type).Byte(rating).Int32(RankOf(list, a, point)).String(a.TeamName).Byte(a.RateGrade).Byte(a.Team).Int32(point(a));
 		int n = Math.Min(list.Count, 100);
 		p.Byte(n);
 		for (int i = 0; i < n; i++)
-			p.Int32(i + 1).String(list[i].TeamName).Byte(list[i].Team).Byte(list[i].RateGrade).Int32(list[i].Point);
+			p.Int32(RankOf(list, list[i], point)).String(list[i].TeamName).Byte(list[i].Team).Byte(list[i].RateGrade).Int32(point(list[i]));
 		s.Send(PROTOCAL_TYPE.A_RANKING_WINNING_LIST, p);
 	}
 
@@ -610,9 +648,8 @@ static partial class Handlers
 	static void RankingMyAmblum(Session s, PacketReader r)
 	{
 		int emblem = r.ReadInt32();
-		List<Account> list = Teams();
-		list.Sort((x, y) => EmblemCount(y, emblem).CompareTo(EmblemCount(x, emblem)));
-		s.Send(PROTOCAL_TYPE.A_RANKING_MYAMBLUM, R().Int32(emblem).Int32(list.IndexOf(s.Account) + 1).Int32(EmblemCount(s.Account, emblem)));
+		Func<Account, int> count = x => EmblemCount(x, emblem);
+		s.Send(PROTOCAL_TYPE.A_RANKING_MYAMBLUM, R().Int32(emblem).Int32(RankOf(Teams(), s.Account, count)).Int32(count(s.Account)));
 	}
 
 	// UI_RankScene A_RANKING_AMBLUM_LIST: emblem, my rank, my team name, my team, my count, count,
@@ -621,39 +658,57 @@ static partial class Handlers
 	{
 		Account a = s.Account;
 		int emblem = r.ReadInt32();
-		List<Account> list = Teams();
-		list.Sort((x, y) => EmblemCount(y, emblem).CompareTo(EmblemCount(x, emblem)));
-		Reply p = R().Int32(emblem).Int32(list.IndexOf(a) + 1).String(a.TeamName).Byte(a.Team).Int32(EmblemCount(a, emblem));
+		Func<Account, int> count = x => EmblemCount(x, emblem);
+		List<Account> list = Sorted(Teams(), count);
+		Reply p = R().Int32(emblem).Int32(RankOf(list, a, count)).String(a.TeamName).Byte(a.Team).Int32(count(a));
 		int n = Math.Min(list.Count, 100);
 		p.Byte(n);
 		for (int i = 0; i < n; i++)
-			p.Int32(i + 1).String(list[i].TeamName).Byte(list[i].Team).Int32(EmblemCount(list[i], emblem));
+			p.Int32(RankOf(list, list[i], count)).String(list[i].TeamName).Byte(list[i].Team).Int32(count(list[i]));
 		s.Send(PROTOCAL_TYPE.A_RANKING_AMBLUM_LIST, p);
 	}
 
 	// UI_RankScene A_RANKING_HOMERUN_LIST: type, my rank, my team name, my player, my score, count,
-	// (rank, team name, player, score). From N_HOMERUNDERBY_RESULT.
+	// (rank, team name, player, score). From N_HOMERUNDERBY_RESULT: the best scores
+	// (HOMERUN_RANKTYPE eHR_MAXSCORE, 1) or the best combos (eHR_MAXCOMBO, 2), with their batters'
+	// PLAYERCARD ids (RankSceneUI shows the card).
 	static void RankingHomerunList(Session s, PacketReader r)
 	{
 		Account a = s.Account;
 		byte type = r.ReadByte();
-		List<Account> list = Teams().FindAll(x => x.HomerunBest > 0);
-		list.Sort((x, y) => y.HomerunBest.CompareTo(x.HomerunBest));
-		Reply p = R().Byte(type).Int32(list.IndexOf(a) + 1).String(a.TeamName).Int32(a.HomerunPlayer).Int32(a.HomerunBest);
+		Func<Account, int> best = x => type == 2 ? x.HomerunCombo : x.HomerunBest;
+		Func<Account, int> player = x => type == 2 ? x.HomerunComboPlayer : x.HomerunPlayer;
+		List<Account> list = Sorted(Teams().FindAll(x => best(x) > 0), best);
+		Reply p = R().Byte(type).Int32(RankOf(list, a, best)).String(a.TeamName).Int32(player(a)).Int32(best(a));
 		int n = Math.Min(list.Count, 100);
 		p.Byte(n);
 		for (int i = 0; i < n; i++)
-			p.Int32(i + 1).String(list[i].TeamName).Int32(list[i].HomerunPlayer).Int32(list[i].HomerunBest);
+			p.Int32(RankOf(list, list[i], best)).String(list[i].TeamName).Int32(player(list[i])).Int32(best(list[i]));
 		s.Send(PROTOCAL_TYPE.A_RANKING_HOMERUN_LIST, p);
 	}
 
-	// ------------------------------------------------------------------ payment: answered unpaid
+	// ------------------------------------------------------------------ payment: real money answered unpaid
 
-	// GlobalUIManager A_PAY_START: product, result (nonzero refused), payload
+	// GlobalUIManager A_PAY_START: product, result (nonzero refused), payload. A COMMON_CHARGE row
+	// of type 1 (0 UID, 1 Name, 2 Type, 6 GoldCost, 7 Gold, 8 GoldBonus) is the game's own exchange
+	// of stars for gold, carried out from the account: E_CHARGE_RESULT (stars spent, gold gained)
+	// follows. A real-money product is refused.
 	static void PayStart(Session s, PacketReader r)
 	{
+		Account a = s.Account;
 		int uid = r.ReadInt32();
-		s.Send(PROTOCAL_TYPE.A_PAY_START, R().Int32(uid).Byte(1).String(string.Empty));
+		string[] row = Tables.Find("BCommonChargeTBL", uid);
+		int cost = Tables.Int(row, 6);
+		if (Tables.Int(row, 2) != 1 || a.Cash < cost)
+		{
+			s.Send(PROTOCAL_TYPE.A_PAY_START, R().Int32(uid).Byte(1).String(string.Empty));
+			return;
+		}
+		int gold = Tables.Int(row, 7) + Tables.Int(row, 8);
+		a.Cash -= cost;
+		a.Point += gold;
+		s.Send(PROTOCAL_TYPE.A_PAY_START, R().Int32(uid).Byte(0).String(string.Empty));
+		s.Send(PROTOCAL_TYPE.E_CHARGE_RESULT, R().Int32(cost).Int32(gold));
 	}
 
 	// GlobalUIManager A_PAY_END: two results (nonzero refused)

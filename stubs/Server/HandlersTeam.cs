@@ -62,7 +62,7 @@ static partial class Handlers
 		if (effect == EFFECT_CONDITION_UP)
 			result = c.Condition = (byte)Math.Min(4, c.Condition + Math.Max(1, value));
 		else
-			result = c.Stamina = (byte)Math.Min(100, c.Stamina + (value > 0 ? value : 100));
+			result = c.Stamina = (byte)Math.Min(Tables.MaxStamina(c.CardID), c.Stamina + (value > 0 ? value : 100));
 		s.Send(PROTOCAL_TYPE.A_TEAMITEM_USECARD, R().Byte(type).Int32(cardUID).Int32(itemUID).Byte(0).Byte(effect).Byte(result));
 	}
 
@@ -245,7 +245,7 @@ static partial class Handlers
 
 	// R_TEAMCARD_ENCHANT (type, card, stat, item): the card's RULE_ENCHANT cost is paid in points.
 	// A_TEAMCARD_ENCHANT: type, card, stat, item, result, success flag (1: the stat and the enchant
-	// rise), enchant, point
+	// rise), enchant, point. The accrued enchant is what a card brought from before its upgrade mix.
 	static void TeamCardEnchant(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -267,7 +267,6 @@ static partial class Handlers
 			a.Point -= Tables.Int(rules[firstRow[kind] + c.Enchant], 3);
 		c.AddStat[stat]++;
 		c.Enchant++;
-		c.AccrueEnchant++;
 		c.Exp = 0;
 		s.Send(PROTOCAL_TYPE.A_TEAMCARD_ENCHANT, R().Byte(type).Int32(uid).Byte(stat).Int32(itemUID).Byte(0).Byte(1).Byte(c.Enchant).Int32(a.Point));
 	}
@@ -389,7 +388,7 @@ static partial class Handlers
 			Card n = Store.NewCard(a, Tables.Int(upper, 0), card.Type);
 			n.Slot = card.Slot;
 			n.Position = card.Position;
-			n.AccrueEnchant = card.AccrueEnchant;
+			n.AccrueEnchant = (byte)(card.AccrueEnchant + card.Enchant);
 			n.AddStat = card.AddStat;
 			card = n;
 			mask = 1;

@@ -14,7 +14,7 @@ class Card
 	public byte AccrueEnchant;
 	public byte Enchant;
 	public float Exp;
-	public byte Stamina = 100;
+	public byte Stamina;        // up to the card's strength (Tables.MaxStamina)
 	public byte[] AddStat = new byte[10];
 }
 
@@ -82,7 +82,9 @@ class Account
 	public Dictionary<int, Match> Matches = new Dictionary<int, Match>();
 	public List<BattleRecord> Battles = new List<BattleRecord>();
 	public int BattleWin, BattleLose, BattleDraw, BattleWinning, BattleLosing, BattlePoint;
-	public int HomerunBest, HomerunPlayer;
+	public int BattleMatchPoint, BattleStreakPoint, BattleMaxWinning;   // the league point's parts; the longest streak
+	public int HomerunBest, HomerunPlayer, HomerunCombo, HomerunComboPlayer;
+	public int Week, WeekStartPoint;   // the week (battle season) the weekly points count from
 	public int Rating;
 	public byte RateGrade;
 	public int LeagueSeasonRank;
@@ -138,6 +140,8 @@ static class Store
 		a.UniformInven = (byte)Tables.GameCommon(Tables.eGCOM_TEAMMANAGE_INVENTORY_UNIFORM_DEFAULT);
 		a.ItemInven = (byte)Tables.GameCommon(Tables.eGCOM_TEAMMANAGE_INVENTORY_ITEM_DEFAULT);
 		a.CouponInven = (byte)Tables.GameCommon(Tables.eGCOM_TEAMMANAGE_INVENTORY_COUPON_DEFAULT);
+		a.Week = System.Globalization.ISOWeek.GetWeekOfYear(DateTime.Now);
+		a.WeekStartPoint = a.Point;
 		Accounts.Add(a);
 		return a;
 	}
@@ -182,6 +186,7 @@ static class Store
 		c.Type = type;
 		c.Slot = slot;
 		c.Position = position;
+		c.Stamina = Tables.MaxStamina(cardID);
 		a.Cards.Add(c);
 	}
 
@@ -193,6 +198,7 @@ static class Store
 		c.Type = type;
 		c.Slot = (byte)a.Cards.FindAll(x => x.Type == type).Count;
 		c.Position = (byte)(type == 3 ? 101 : 100);
+		c.Stamina = Tables.MaxStamina(cardID);
 		a.Cards.Add(c);
 		return c;
 	}

@@ -102,6 +102,12 @@ static class Tables
 		return best == null ? 0 : Int(best, 0);
 	}
 
+	/// <summary>A card's full stamina: its strength (PLAYERCARD column 5, the first common stat).</summary>
+	public static byte MaxStamina(int cardID)
+	{
+		return (byte)Int(Find("BPlayerCardTBL", cardID), 5);
+	}
+
 	// ---- TEAM_GROUP (BTeamGroupTBL): 0 UID, then 9 team UIDs by KBO_TEAM ----
 	public static int TeamUID(int group, int kboTeam)
 	{

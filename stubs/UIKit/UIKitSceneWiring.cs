@@ -207,6 +207,24 @@ static class UIKitSceneWiring
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton2", "LeagueHiddenSelectSceneManager", "OnSelect2Button" },
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Enable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonEnable" },
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Disable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonDisable" },
+		// the ranking's tabs; the point tab's grade buttons PointRankGradeButton1-5 (beside their
+		// ...Select marks) and all-time/weekly buttons PointRankTypeButton1-2 (labelled ...Text1-2),
+		// the home-run tab's score/combo buttons HomerunRankButton1-2 (labelled HomerunRankText1-2)
+		// and the emblem tab's MissionRankTotalButton are named here
+		new[] { "RankScene", "PointBtn", "RankSceneManager", "OnPointButton", "UIRadioBtn" },
+		new[] { "RankScene", "MissionBtn", "RankSceneManager", "OnMissionButton", "UIRadioBtn" },
+		new[] { "RankScene", "HomerunBtn", "RankSceneManager", "OnHomerunButton", "UIRadioBtn" },
+		new[] { "RankScene", "PointRankGroup/PointRankGradeButton1", "RankSceneManager", "OnPointRankGradeButton1" },
+		new[] { "RankScene", "PointRankGroup/PointRankGradeButton2", "RankSceneManager", "OnPointRankGradeButton2" },
+		new[] { "RankScene", "PointRankGroup/PointRankGradeButton3", "RankSceneManager", "OnPointRankGradeButton3" },
+		new[] { "RankScene", "PointRankGroup/PointRankGradeButton4", "RankSceneManager", "OnPointRankGradeButton4" },
+		new[] { "RankScene", "PointRankGroup/PointRankGradeButton5", "RankSceneManager", "OnPointRankGradeButton5" },
+		new[] { "RankScene", "PointRankGroup/PointRankTypeButton1", "RankSceneManager", "OnPointRankTypeButton1" },
+		new[] { "RankScene", "PointRankGroup/PointRankTypeButton2", "RankSceneManager", "OnPointRankTypeButton2" },
+		new[] { "RankScene", "HomerunRankGroup/HomerunRankButton1", "RankSceneManager", "OnHomerunRankButton1" },
+		new[] { "RankScene", "HomerunRankGroup/HomerunRankButton2", "RankSceneManager", "OnHomerunRankButton2" },
+		new[] { "RankScene", "MissionRankMenuGroup/MissionRankTotalButton", "RankSceneManager", "OnMissionRankTotalButton" },
+		new[] { "RankScene", "MissionRankSubTypeList", "RankSceneManager", "OnMissionRankSubTypeList", "UIScrollList" },
 	};
 
 	// The script each row was last wired to; a new instance (the level loaded again) is wired again.

@@ -36,6 +36,12 @@ public class BattleTests
 		UIScrollList mine = GameObject.Find("MyNetworkRankList").GetComponent<UIScrollList>();
 		Assert.Equal(team, RowText("MyNetworkRankList", mine.Count - 1, "RankingName"));
 		Assert.Equal(Text("MyRankingRank"), RowText("MyNetworkRankList", mine.Count - 1, "RankingRank"));
+
+		// a team found by name shows its battle rank and league point
+		Run.Commands(output, "click SearchBtn", "frames 5", "click Search_TeamNameBtn", "frames 5",
+			"type Search_TeamNameBtn " + team, "frames 5", "click SearchPopup_SearchBtn", "frames 50");
+		Assert.Equal(Text("MyRankingRank"), Text("SearchResult_Elem_Rank"));
+		Assert.Equal("0", Text("SearchResult_Elem_Record"));
 	}
 
 	[Fact]
@@ -173,6 +179,8 @@ public class BattleTests
 		Assert.Equal("1", Text("R_WinCount"));
 		BBattleModeCommonTBL common = (BBattleModeCommonTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL);
 		Assert.Equal(common.GetWinMatchPoint(0).ToString(), Text("R_CurPoint"));
+		// the match score (sent based at 1000) holds the win's point
+		Assert.Equal(common.GetWinMatchPoint(0).ToString(), Text("R_MatchScore"));
 
 		Run.Commands(output, "click HistoryListButton", "frames 50");
 		Assert.Equal(1, GameObject.Find("HistoryList").GetComponent<UIScrollList>().Count);

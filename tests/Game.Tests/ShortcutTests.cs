@@ -20,9 +20,8 @@ public class ShortcutTests
 	// Gold (ITEM category E_POINT) and a condition-up coupon (effect E_CONDITION_UP).
 	const int GOLD = 43000016;
 	const int CONDITION_UP = 41000001;
-	// a player card box (effect E_PLAYER_CARD_RANDOMBOX) and a team reset coupon (effect E_DELETE_TEAM)
+	// a player card box (effect E_PLAYER_CARD_RANDOMBOX)
 	internal const int CARD_BOX = 41000003;
-	const int DELETE_TEAM = 41000012;
 
 	// A gift mail of count ITEM item, taken from the mailbox; back (the first closes the popup that
 	// tells what came) at the menu.
@@ -102,11 +101,11 @@ public class ShortcutTests
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
 		int slots = Level.m_MyTeamPlayerCardManager.GetPlayerCardCount(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER);
-		// the function tab's batter inventory extension: 600 points
+		// the function tab's batter inventory extension (the good team management's lineup names): 800 points
 		Run.Commands(output, "click Shortcut_ShopButton", "frames 100", "click UIBtnFunctionItem", "frames 60");
-		SelectGood("Product 3300006");
+		SelectGood("Product 3300008");
 		Run.Commands(output, "frames 5", "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
-		Assert.Equal(point - 600, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		Assert.Equal(point - 800, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 		Assert.Equal(1, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_BATTER_INVEN_EXTEND));
 
 		// the shop offers to use it: R_TEAMITEM_USEITEM widens the inventory
@@ -156,18 +155,47 @@ public class ShortcutTests
 		Assert.Equal("0%", Text("Slot_Rate"));
 	}
 
+	static string RowText(string list, int row, string label)
+	{
+		return GameObject.Find(list).GetComponent<UIScrollList>().GetItem(row).transform.FindChild(label).GetComponent<SpriteText>().Text;
+	}
+
 	[Fact]
 	public void RankSceneShowsMyTeamInThePointRanking()
 	{
+		ToMenu("Team" + Run.Unique());
 		string team = "Team" + Run.Unique();
 		StringWriter output = ToMenu(team);
 		Run.Commands(output, "click Shortcut_RankingButton", "frames 100");
-		// my team's line, and the list (its first ten) from rank 1
+		// my team's line, and the list (its first ten) from rank 1: all-time points of my grade (basic)
 		Assert.Equal(Level.m_GameDataStorage.m_PersonalInfo.m_nPoint.ToString(), Text("PointRankMyTeamPoint"));
 		Assert.True(int.Parse(Text("PointRankMyTeamRank")) >= 1);
 		UIScrollList list = GameObject.Find("PointRankList").GetComponent<UIScrollList>();
 		Assert.InRange(list.Count, 1, 10);
-		Assert.Equal("1", list.GetItem(0).transform.FindChild("PointRankPrefabRank").GetComponent<SpriteText>().Text);
+		Assert.Equal("1", RowText("PointRankList", 0, "PointRankPrefabRank"));
+
+		// the week's points: none gained yet
+		Run.Commands(output, "click PointRankTypeButton2", "frames 50");
+		Assert.Equal("0", Text("PointRankMyTeamPoint"));
+		// the legend grade holds no team: mine is not ranked in it
+		Run.Commands(output, "click PointRankGradeButton5", "frames 50");
+		Assert.Equal(0, list.Count);
+		Assert.Equal("STR_220498", Text("PointRankMyTeamRank"));
+
+		// the home-run ranks (no derby played: not ranked), by score and by combo
+		Run.Commands(output, "click HomerunBtn", "frames 50", "click HomerunRankButton2", "frames 50");
+		Assert.True(GameObject.Find("RankSceneManager").GetComponent<RankSceneManager>().m_RankManager.m_HomerunComboRank.m_have);
+		Assert.Equal("STR_220498", Text("HomerunRankMyTeamRank"));
+
+		// the emblem tab's whole list (R_RANKING_AMBLUM_LIST): a team without the emblem shares its
+		// rank with every other team without it
+		Run.Commands(output, "click MissionBtn", "frames 50", "click MissionRankTotalButton", "frames 50");
+		UIScrollList emblems = GameObject.Find("MissionRankList").GetComponent<UIScrollList>();
+		Assert.InRange(emblems.Count, 1, 10);
+		Assert.Equal("0", Text("MissionRankMyTeamPoint"));
+		for (int i = 0; i < emblems.Count; i++)
+			if (RowText("MissionRankList", i, "MissionRankPrefabPoint") == "0")
+				Assert.Equal(Text("MissionRankMyTeamRank"), RowText("MissionRankList", i, "MissionRankPrefabRank"));
 	}
 
 	[Fact]
@@ -181,17 +209,22 @@ public class ShortcutTests
 	}
 
 	[Fact]
-	public void OptionVolumeIsSavedWhenLeavingTheScene()
+	public void OptionVolumeIsSavedWhenLeavingTheSceneAndPushOffIsKeptByTheDevice()
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "type BgSoundVolumeSlider 0.25", "frames 5",
-			"click Shortcut_BackButton", "frames 100");
+			"click PushButton", "frames 5", "click Shortcut_BackButton", "frames 100");
 		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
 
 		// read back from the saved config file
 		Level.m_GameDataStorage.m_gameConfig.m_bgmVolume = 1f;
 		Level.m_GameDataStorage.ReadGameConfigData();
 		Assert.Equal(0.25f, Level.m_GameDataStorage.m_gameConfig.m_bgmVolume);
+
+		// push, turned off, is still off after a restart
+		output = Run.Restart();
+		Run.Commands(output, "click Shortcut_SettingButton", "frames 100");
+		Assert.Equal(0, GameObject.Find("PushButton").GetComponent<UIStateToggleBtn>().StateNum);
 	}
 
 	[Fact]
@@ -220,6 +253,8 @@ public class ShortcutTests
 		uint first = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID();
 		uint second = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID();
 
+		// a new team's cards have their full stamina
+		Assert.Equal(1f, GameObject.Find("PitcherSlot1_Stamina").GetComponent<UIProgressBar>().Value);
 		// the first starter (selected) becomes the target, a tap on the second swaps them
 		Run.Commands(output, "click ChangeLineUpBtn", "frames 5", "click PitcherSlot2", "frames 60");
 		Assert.Equal(second, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID());
@@ -271,12 +306,20 @@ public class ShortcutTests
 	[Fact]
 	public void ResettingTheTeamWithACouponGoesBackToTeamCreation()
 	{
-		string team = "Team" + Run.Unique();
-		StringWriter output = ToMenu(team);
-		ReceiveGift(output, team, DELETE_TEAM, 1);
-
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
+		// no coupon: the reset popup's buy button opens the shop on its good, bought for 1400 points
 		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click InitTeamButton", "frames 5",
-			"click UseItem_OK", "frames 100");
+			"click UseItem_Buy", "frames 100");
+		Assert.EndsWith("level ShopScene", output.ToString().TrimEnd());
+		Assert.Equal("Product 3300014", Text("TxtProductTitle"));
+		Run.Commands(output, "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
+		Assert.Equal(point - 1400, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		Assert.Equal(1, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_DELETE_TEAM));
+
+		// back (the first closes the popup that tells what came) at the menu, and to the options to use it
+		Run.Commands(output, "click Shortcut_BackButton", "frames 5", "click Shortcut_BackButton", "frames 100",
+			"click Shortcut_SettingButton", "frames 100", "click InitTeamButton", "frames 5", "click UseItem_OK", "frames 100");
 		Assert.EndsWith("level TeamCreateScene", output.ToString().TrimEnd());
 		Assert.Equal(0, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_DELETE_TEAM));
 		Assert.True(Level.m_MyTeamPlayerCardManager.IsEmptyStartingPlayerCard());

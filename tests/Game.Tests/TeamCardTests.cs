@@ -131,6 +131,12 @@ public class TeamCardTests
 		// RULE_ENCHANT: a REGULAR card's first enchant costs 100 points
 		Assert.Equal(point - 100, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 		Assert.Equal(0f, GameObject.Find("PlayerCardEnchant_ExpGauge").GetComponent<UIProgressBar>().Value);
+
+		// after a restart the server's card shows the one enchant (accrued and current together)
+		Run.Restart();
+		target = Cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0);
+		Assert.Equal(1, target.GetAccrueEnchant() + target.GetCurrentEnchant());
+		Assert.Equal(control + 1, target.GetAddStatus(PLAYERCARD_ADD_STAT.P_CONTROL));
 	}
 
 	[Fact]
