@@ -151,14 +151,15 @@ public static class PlayerHost
 		}
 	}
 
-	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager.
+	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager
+	// (nothing when there is no such component).
 	static string[][] RootsOf(string level)
 	{
 		string[][] roots;
 		if (Levels.TryGetValue(level, out roots))
 			return roots;
 		string manager = level + "Manager";
-		if (Type.GetType(manager + ", Game") == null)
+		if (!typeof(Component).IsAssignableFrom(Type.GetType(manager + ", Game")))
 			return new string[0][];
 		return new[] { new[] { manager, manager } };
 	}
@@ -183,14 +184,15 @@ public static class PlayerHost
 	// of the field's type, or to the object itself for a GameObject field, which a prefab field may
 	// be: Instantiate copies it alike; an array takes "field=A,B", "field=" is an empty array; a
 	// number or bool field takes its value).
-	// A "Parent/Child" name is a part of the object Parent. With go given, the components go on that
-	// object, and a component it has already gets the fields (as the inspector sets them).
+	// A "Parent/Child" name is a part of the object Parent; any other entry holds just what it names.
+	// With go given, the components go on that object, and a component it has already gets the
+	// fields (as the inspector sets them).
 	static GameObject Make(string[] entry, GameObject go = null)
 	{
 		bool given = go != null;
 		// "Parent/Child": a part of the object Parent (made, blank, under it)
 		if (go == null)
-			go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0]);
+			go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0], new Type[0]);
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');

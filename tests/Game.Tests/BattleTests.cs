@@ -36,6 +36,12 @@ public class BattleTests
 		UIScrollList mine = GameObject.Find("MyNetworkRankList").GetComponent<UIScrollList>();
 		Assert.Equal(team, RowText("MyNetworkRankList", mine.Count - 1, "RankingName"));
 		Assert.Equal(Text("MyRankingRank"), RowText("MyNetworkRankList", mine.Count - 1, "RankingRank"));
+
+		// a team found by name shows its battle rank and league point
+		Run.Commands(output, "click SearchBtn", "frames 5", "click Search_TeamNameBtn", "frames 5",
+			"type Search_TeamNameBtn " + team, "frames 5", "click SearchPopup_SearchBtn", "frames 50");
+		Assert.Equal(Text("MyRankingRank"), Text("SearchResult_Elem_Rank"));
+		Assert.Equal("0", Text("SearchResult_Elem_Record"));
 	}
 
 	[Fact]
@@ -184,6 +190,8 @@ public class BattleTests
 		Assert.EndsWith("level Network_BattleModeScene", output.ToString().TrimEnd());
 		Assert.Equal(mine > theirs ? "1" : "0", Text("R_WinCount"));
 		Assert.Equal(reward, Text("R_CurPoint"));
+		// the match score (sent based at 1000) holds the match's point
+		Assert.Equal(reward, Text("R_MatchScore"));
 
 		Run.Commands(output, "click HistoryListButton", "frames 50");
 		Assert.Equal(1, GameObject.Find("HistoryList").GetComponent<UIScrollList>().Count);

@@ -367,8 +367,7 @@ public class LeagueTests
 		string score = played.m_homeTeamScore + ":" + played.m_awayTeamScore;
 
 		// the program quits and starts again on the same data folder and device
-		GameObject.Find("NetManager").GetComponent<s_NetManager>().Disconnect();
-		StringWriter output = SaveTests.StartAgain();
+		StringWriter output = SaveTests.Restart();
 		Run.Commands(output, "frames 450", "click Touch", "frames 100", "click LeagueButton", "frames 100");
 
 		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());

@@ -48,6 +48,8 @@ public class MatchTests
 		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint + int.Parse(Text("RewardValue").Split(' ')[0]);
 		Run.Commands(output, "click NextMatchButton", "frames 100");
 		Assert.Equal(points, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
+		// the match's scripts (the players' LevelOfDetail among them) ran without an exception
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	// An exercise game against the opponent the selection scene offers, with the batting play type:

@@ -11,7 +11,7 @@ public class SaveTests
 {
 
 	// The program quits (its connection closes) and starts again on the same data folder and device.
-	static StringWriter Restart()
+	internal static StringWriter Restart()
 	{
 		GameObject.Find("NetManager").GetComponent<s_NetManager>().Disconnect();
 		return StartAgain();
