@@ -2,7 +2,7 @@
 // this console program does its part and no more: it loads the first level, "LogoScene", makes
 // the root script objects of each level that Application.LoadLevel / LoadLevelAsync asks for,
 // runs frames, and reads typed commands from standard input, one a line:
-//   frames N | click NAME | type NAME TEXT | press X Y | release | key KEYCODE | show | quit
+//   frames N | click NAME [N] | type NAME TEXT | press X Y | release | key KEYCODE | show | quit
 // Usage: Player [DATA_FOLDER] [RESOURCES_FOLDER]
 using System;
 using System.Collections.Generic;
@@ -70,7 +70,39 @@ public static class PlayerHost
 			new[] { "GameManager", "PitcherLocalSceneManager" } } },
 		{ "MenuScene", new[] { new[] { "MenuManager", "MenuManager" } } },
 		{ "GameOptionScene", new[] { new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
-		{ "GameHelpScene", new[] { new[] { "GameHelpSceneManager", "GameHelpSceneManager" } } },
+		// the player ranks' all/my buttons are parts of their group, shown with the player tabs
+		{ "LeagueRankScene", new[] {
+			new[] { "PlayerRankGroup/AllPlayerRadioButton" }, new[] { "PlayerRankGroup/MyPlayerRadioButton" },
+			new[] { "LeagueRankSceneManager", "LeagueRankSceneManager" } } },
+		// the hall of fame's pages hold their buttons: the seasons of the rank table, the title
+		// holders of a season, the season table
+		{ "LeagueHallOfFameScene", new[] {
+			new[] { "LeagueEndRankTableGroup/Season1Button" }, new[] { "LeagueEndRankTableGroup/Season2Button" },
+			new[] { "LeagueEndRankTableGroup/Season3Button" }, new[] { "LeagueEndRankTableGroup/Season4Button" },
+			new[] { "LeagueEndRankTableGroup/Season5Button" }, new[] { "LeagueEndRankTableGroup/Season6Button" },
+			new[] { "LeagueEndRankTableGroup/Season7Button" },
+			new[] { "TilteHolderGroup/AVG1Button" }, new[] { "TilteHolderGroup/HR1Button" }, new[] { "TilteHolderGroup/RBI1Button" },
+			new[] { "TilteHolderGroup/SB1Button" }, new[] { "TilteHolderGroup/ERA1Button" }, new[] { "TilteHolderGroup/S1Button" },
+			new[] { "TilteHolderGroup/SO1Button" }, new[] { "TilteHolderGroup/W1Button" }, new[] { "TilteHolderGroup/BestPositionButton" },
+			new[] { "SeasonTableGroup/SeasonTableButton1" }, new[] { "SeasonTableGroup/SeasonTableButton2" },
+			new[] { "SeasonTableGroup/SeasonTableButton3" }, new[] { "SeasonTableGroup/SeasonTableButton4" },
+			new[] { "SeasonTableGroup/SeasonTableButton5" }, new[] { "SeasonTableGroup/SeasonTableButton6" },
+			new[] { "SeasonTableGroup/SeasonTableButton7" },
+			new[] { "LeagueHallOfFameSceneManager", "LeagueHallOfFameSceneManager" } } },
+		// the inventory lists are parts of their groups, which the pages show and hide
+		{ "TeamManagementScene", new[] {
+			new[] { "TwoSlotInvenGroup/TwoSlotInvenList" }, new[] { "FourSlotInvenGroup/FourSlotInvenList" },
+			new[] { "TeamManagementSceneManager", "TeamManagementSceneManager" } } },
+		// the use-item popup (insurance) holds its buttons
+		{ "PlaySettingScene", new[] {
+			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "PlaySettingSceneManager", "PlaySettingSceneManager" } } },
+		// the help, FAQ and staff pages hold their controls: the one shown is the open page
+		{ "GameHelpScene", new[] {
+			new[] { "HelpGroup/HelpStringList" },
+			new[] { "FAQGroup/Text2_1" }, new[] { "FAQGroup/Text2_2" }, new[] { "FAQGroup/Text2_3" },
+			new[] { "StaffGroup/StaffStringList" }, new[] { "StaffGroup/StaffBackGround1" }, new[] { "StaffGroup/StaffBackGround2" },
+			new[] { "GameHelpSceneManager", "GameHelpSceneManager" } } },
 		{ "RankScene", new[] { new[] { "RankSceneManager", "RankSceneManager" } } },
 	};
 
@@ -104,6 +136,14 @@ public static class PlayerHost
 			new[] { "Slot2Card_ClickEventArea", "UIButton" },
 			new[] { "Slot3Card_ClickEventArea", "UIButton" },
 			new[] { "Slot4Card_ClickEventArea", "UIButton" } } },
+		// the entry page's two-column inventory rows and its row that widens the inventory
+		{ "UI/Inven2SlotCardElement", new[] {
+			new[] { "Slot1Card_ClickEventArea", "UIButton" },
+			new[] { "Slot2Card_ClickEventArea", "UIButton" } } },
+		{ "UI/Inven2SlotCardAddSlot", new[] {
+			new[] { "Info_AddSlot", "UIButton" } } },
+		{ "UI/MissionSlotElement", new[] {
+			new[] { "Slot_ClickArea", "UIButton" } } },
 		{ "UI/ItemInvenSlot", new[] {
 			new[] { "Slot_ItemIcon", "UIButton" },
 			new[] { "Slot_EquipBtn", "UIButton" },
@@ -127,6 +167,7 @@ public static class PlayerHost
 			return;
 		foreach (string[] child in children)
 			Make(child).transform.parent = prefab.transform;
+		UIKitSceneWiring.WirePrefab(path, prefab);
 	}
 
 	// The other levels hold one object named after their manager class: "XScene" -> XSceneManager.
@@ -194,16 +235,51 @@ public static class PlayerHost
 		return false;
 	}
 
-	// The active object named NAME (the first found), or null.
-	public static GameObject FindActive(string name)
+	// The n-th (from 1) shown object named NAME, in the order `show` lists them; with none shown,
+	// the first of that name (hidden: it takes a touch and does nothing); else null.
+	public static GameObject FindActive(string name, int n = 1)
 	{
-		foreach (GameObject go in EngineHost.AllGameObjects())
-			if (go != null && go.name == name && go.activeInHierarchy)
+		bool shown = false;
+		foreach (GameObject go in Shown())
+		{
+			if (go.name != name)
+				continue;
+			if (--n == 0)
 				return go;
-		foreach (GameObject go in EngineHost.AllGameObjects())
-			if (go != null && go.name == name)
-				return go;
+			shown = true;
+		}
+		if (!shown)
+			foreach (GameObject go in EngineHost.AllGameObjects())
+				if (go != null && go.name == name)
+					return go;
 		return null;
+	}
+
+	// The shown objects (UIKitHost.Shown), as `show` lists them: each root object in the order
+	// made, before its children; a scroll list's items in the list's order.
+	static List<GameObject> Shown()
+	{
+		List<GameObject> shown = new List<GameObject>();
+		HashSet<object> seen = new HashSet<object>(ReferenceEqualityComparer.Instance);
+		foreach (GameObject go in EngineHost.AllGameObjects())
+			if (go != null && go.transform.parent == null)
+				AddShown(go.transform, shown, seen);
+		return shown;
+	}
+
+	static void AddShown(Transform t, List<GameObject> shown, HashSet<object> seen)
+	{
+		if (!UIKitHost.Shown(t.gameObject) || !seen.Add(t.gameObject))
+			return;
+		shown.Add(t.gameObject);
+		List<Transform> children = new List<Transform>();
+		foreach (UIScrollList list in t.gameObject.GetComponents<UIScrollList>())
+			for (int i = 0; i < list.Count; i++)
+				children.Add(list.GetItem(i).transform);
+		foreach (Transform child in t)
+			children.Add(child);
+		foreach (Transform child in children)
+			AddShown(child, shown, seen);
 	}
 
 	public static void Start(string dataFolder, string resourcesFolder, TextWriter output)
@@ -240,7 +316,11 @@ public static class PlayerHost
 			break;
 		case "click":
 		case "type":
-			GameObject go = parts.Length > 1 ? FindActive(parts[1]) : null;
+			// click NAME N: the N-th shown control of that name
+			int nth = 1;
+			if (parts[0] == "click" && parts.Length > 2 && !int.TryParse(parts[2], out nth))
+				nth = 1;
+			GameObject go = parts.Length > 1 ? FindActive(parts[1], nth) : null;
 			string text = parts.Length > 2 ? parts[2] : "";
 			// Text goes into the field NAME, or else into the on-screen keyboard the scripts opened.
 			bool done = parts[0] == "click"
@@ -260,10 +340,8 @@ public static class PlayerHost
 			break;
 		case "show":
 			output.WriteLine("level " + Application.loadedLevelName);
-			foreach (GameObject each in EngineHost.AllGameObjects())
+			foreach (GameObject each in Shown())
 			{
-				if (each == null || !each.activeInHierarchy)
-					continue;
 				string state = UIKitHost.Describe(each);
 				if (state != null)
 					output.WriteLine("  " + each.name + ": " + state);

@@ -166,7 +166,8 @@ static partial class Handlers
 
 	// R_TEAMCARD_EQUIPUPDATE (inventory type, card, lineup type, card, index, position): the
 	// inventory card takes the lineup slot and the lineup card goes to the inventory.
-	// A_TEAMCARD_EQUIPUPDATE: lineup type, card, inventory type, card, index, position, result
+	// A_TEAMCARD_EQUIPUPDATE: inventory type, card, lineup type, card, index, position, result (the
+	// client finds each card in its list by that type and swaps them on the lineup type)
 	static void TeamCardEquipUpdate(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -193,7 +194,7 @@ static partial class Handlers
 			inven.Position = position;
 			result = 0;
 		}
-		s.Send(PROTOCAL_TYPE.A_TEAMCARD_EQUIPUPDATE, R().Byte(lineupType).Int32(lineupUID).Byte(invenType).Int32(invenUID).Byte(index).Byte(position).Byte(result));
+		s.Send(PROTOCAL_TYPE.A_TEAMCARD_EQUIPUPDATE, R().Byte(invenType).Int32(invenUID).Byte(lineupType).Int32(lineupUID).Byte(index).Byte(position).Byte(result));
 	}
 
 	// A_TEAMCARD_UPDATE_POSITION: type, card, new position, other card, its new position, result

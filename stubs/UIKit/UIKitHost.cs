@@ -16,7 +16,8 @@ public static class UIKitHost
 	///    scriptWithMethodToInvoke.methodToInvoke runs;
 	/// 4. the control's scriptWithMethodToInvoke.methodToInvoke runs (by reflection, at once).
 	/// A list item (UIListItemContainer) itself: steps 3 with the item as the clicked control.
-	/// False if go holds no control; a disabled or hidden control takes the touch and does nothing.
+	/// False if go holds no control; a disabled control, or one not shown (Shown), takes the touch
+	/// and does nothing.
 	/// </summary>
 	public static bool Click(GameObject go)
 	{
@@ -31,7 +32,7 @@ public static class UIKitHost
 				return false;
 			item = items[0];
 		}
-		if (!go.activeInHierarchy || (control != null && !control.controlIsEnabled))
+		if (!Shown(go) || (control != null && !control.controlIsEnabled))
 			return true;
 
 		if (control != null)
@@ -93,6 +94,21 @@ public static class UIKitHost
 		if (texts.Length > 0 && texts[0].m_Owner == null)
 			return "SpriteText text='" + texts[0].Text + "'";
 		return null;
+	}
+
+	/// <summary>
+	/// Whether go is shown: active, and not in a row that its list has let go (taken out and left
+	/// active off screen, as pooled rows are).
+	/// </summary>
+	public static bool Shown(GameObject go)
+	{
+		if (!go.activeInHierarchy)
+			return false;
+		for (Transform t = go.transform; t != null; t = t.parent)
+			foreach (UIListItemContainer c in t.GetComponents<UIListItemContainer>())
+				if (c.m_LetGo)
+					return false;
+		return true;
 	}
 
 	// The control on go, without adding one to a placeholder.

@@ -4,12 +4,14 @@
 // the root), the script class on the level's manager object and the method; the method is one the
 // scripts never call themselves (private, no callers), so only a tap reaches it.
 // The object names the scripts do not look up (TeamNameBtn, GameStart_ConnectBtn) are this
-// stand-in's own.
+// stand-in's own. A sixth column gives a radio button its radio group (tabs lit one at a time).
+// A row whose first column is a prefab path wires a control of that prefab to a script on the
+// prefab's root object (WirePrefab).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-static class UIKitSceneWiring
+public static class UIKitSceneWiring
 {
 	static readonly string[][] s_Rows =
 	{
@@ -45,11 +47,11 @@ static class UIKitSceneWiring
 		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star4Button", "GlobalUIManager", "OnChargeStar4Button" },
 		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star5Button", "GlobalUIManager", "OnChargeStar5Button" },
 		new[] { "PreLoadingScene", "GlobalUIManager/PaymentGroup/PaymentStarGroup/Star6Button", "GlobalUIManager", "OnChargeStar6Button" },
-		new[] { "ShopScene", "UIBtnCardItem", "ShopSceneManager", "OnChangeCardItem", "UIRadioBtn" },
-		new[] { "ShopScene", "UIBtnFunctionItem", "ShopSceneManager", "OnChangeFunctionItem", "UIRadioBtn" },
-		new[] { "ShopScene", "UIBtnPopularItem", "ShopSceneManager", "OnChangePopularItem", "UIRadioBtn" },
-		new[] { "ShopScene", "UIBtnTeamItem", "ShopSceneManager", "OnChangeTeamItem", "UIRadioBtn" },
-		new[] { "ShopScene", "UIBtnMileageItem", "ShopSceneManager", "OnChangeMileageItem", "UIRadioBtn" },
+		new[] { "ShopScene", "UIBtnCardItem", "ShopSceneManager", "OnChangeCardItem", "UIRadioBtn", "1" },
+		new[] { "ShopScene", "UIBtnFunctionItem", "ShopSceneManager", "OnChangeFunctionItem", "UIRadioBtn", "1" },
+		new[] { "ShopScene", "UIBtnPopularItem", "ShopSceneManager", "OnChangePopularItem", "UIRadioBtn", "1" },
+		new[] { "ShopScene", "UIBtnTeamItem", "ShopSceneManager", "OnChangeTeamItem", "UIRadioBtn", "1" },
+		new[] { "ShopScene", "UIBtnMileageItem", "ShopSceneManager", "OnChangeMileageItem", "UIRadioBtn", "1" },
 		new[] { "ShopScene", "BtnProductBtn", "ShopSceneManager", "OnBuyProduct" },
 		new[] { "GameOptionScene", "BgSoundVolumeSlider", "GameOptionSceneManager", "OnBgSoundVolumeSlider", "UISlider" },
 		new[] { "GameOptionScene", "EffectSoundVolumeSlider", "GameOptionSceneManager", "OnEffectSoundVolumeSlider", "UISlider" },
@@ -63,12 +65,12 @@ static class UIKitSceneWiring
 		new[] { "GameOptionScene", "UseItem_Cancle", "GameOptionSceneManager", "OnUseItem_CancleButton" },
 		new[] { "GameOptionScene", "InitLeague_OK", "GameOptionSceneManager", "OnInitLeague_OKButton" },
 		new[] { "GameOptionScene", "InitLeague_Cancle", "GameOptionSceneManager", "OnInitLeague_CancleButton" },
-		new[] { "TeamManagementScene", "LineupRadioBtn", "TeamManagementSceneManager", "OnLineupRadioBtn", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "EntryRadioBtn", "TeamManagementSceneManager", "OnEntryRadioBtn", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "CardMixRadioBtn", "TeamManagementSceneManager", "OnPlayerCardMixRadioBtn", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "TeamItemRadioBtn", "TeamManagementSceneManager", "OnTeamItemRadioBtn", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "LineUp_BatterBtn", "TeamManagementSceneManager", "OnLineup_BatterBtn", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "LineUp_PitcherBtn", "TeamManagementSceneManager", "OnLineup_PitcherBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "LineupRadioBtn", "TeamManagementSceneManager", "OnLineupRadioBtn", "UIRadioBtn", "2" },
+		new[] { "TeamManagementScene", "EntryRadioBtn", "TeamManagementSceneManager", "OnEntryRadioBtn", "UIRadioBtn", "2" },
+		new[] { "TeamManagementScene", "CardMixRadioBtn", "TeamManagementSceneManager", "OnPlayerCardMixRadioBtn", "UIRadioBtn", "2" },
+		new[] { "TeamManagementScene", "TeamItemRadioBtn", "TeamManagementSceneManager", "OnTeamItemRadioBtn", "UIRadioBtn", "2" },
+		new[] { "TeamManagementScene", "LineUp_BatterBtn", "TeamManagementSceneManager", "OnLineup_BatterBtn", "UIRadioBtn", "3" },
+		new[] { "TeamManagementScene", "LineUp_PitcherBtn", "TeamManagementSceneManager", "OnLineup_PitcherBtn", "UIRadioBtn", "3" },
 		new[] { "TeamManagementScene", "ChangeLineUpBtn", "TeamManagementSceneManager", "OnChangeLineupBtn" },
 		new[] { "TeamManagementScene", "PitcherSlot1", "TeamManagementSceneManager", "OnLineupPitcherSlot1Btn" },
 		new[] { "TeamManagementScene", "PitcherSlot2", "TeamManagementSceneManager", "OnLineupPitcherSlot2Btn" },
@@ -88,22 +90,22 @@ static class UIKitSceneWiring
 		new[] { "TeamManagementScene", "PlayerCardEnchant_AddExpBtn", "TeamManagementSceneManager", "OnAddExpBtn" },
 		new[] { "TeamManagementScene", "PlayerCardEnchant_EnchantBtn", "TeamManagementSceneManager", "OnEnchantTryBtn" },
 		new[] { "TeamManagementScene", "PlayerCardEnchant_ReturnBtn", "TeamManagementSceneManager", "OnReturnBtn" },
-		new[] { "TeamManagementScene", "EnchantTryPopup_Stat1", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat1", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "EnchantTryPopup_Stat2", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat2", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "EnchantTryPopup_Stat3", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat3", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "EnchantTryPopup_Stat4", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat4", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "EnchantTryPopup_Stat5", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat5", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "EnchantTryPopup_Stat1", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat1", "UIRadioBtn", "4" },
+		new[] { "TeamManagementScene", "EnchantTryPopup_Stat2", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat2", "UIRadioBtn", "4" },
+		new[] { "TeamManagementScene", "EnchantTryPopup_Stat3", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat3", "UIRadioBtn", "4" },
+		new[] { "TeamManagementScene", "EnchantTryPopup_Stat4", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat4", "UIRadioBtn", "4" },
+		new[] { "TeamManagementScene", "EnchantTryPopup_Stat5", "TeamManagementSceneManager", "OnEnchantPopup_SelectedStat5", "UIRadioBtn", "4" },
 		new[] { "TeamManagementScene", "EnchantTryPopup_OK", "TeamManagementSceneManager", "OnEnchantPopup_OKBtn" },
 		new[] { "TeamManagementScene", "EnchantTryPopup_Cancle", "TeamManagementSceneManager", "OnEnchantPopup_CancleBtn" },
 		new[] { "TeamManagementScene", "Eff_Card_Enchant_OK", "TeamManagementSceneManager", "OnEffCardEnchantExitBtn" },
-		new[] { "TeamManagementScene", "CardRandomMix_MixType_Upgrade", "TeamManagementSceneManager", "OnPlayerCardMix_UpgradeMixTab", "UIRadioBtn" },
-		new[] { "TeamManagementScene", "CardUpgradeMix_MixType_Random", "TeamManagementSceneManager", "OnPlayerCardMix_RandomMixTab", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "CardRandomMix_MixType_Upgrade", "TeamManagementSceneManager", "OnPlayerCardMix_UpgradeMixTab", "UIRadioBtn", "5" },
+		new[] { "TeamManagementScene", "CardUpgradeMix_MixType_Random", "TeamManagementSceneManager", "OnPlayerCardMix_RandomMixTab", "UIRadioBtn", "6" },
 		new[] { "TeamManagementScene", "CardUpgradeMix_InvenChangeToggleBtn", "TeamManagementSceneManager", "OnUpgradeMix_InvenChangeBtn", "UIStateToggleBtn" },
 		new[] { "TeamManagementScene", "CardUpgradeMix_MixBtn", "TeamManagementSceneManager", "OnUpgradeMix_NormalBtn" },
 		new[] { "TeamManagementScene", "CardUpgradeMix_CashMixBtn", "TeamManagementSceneManager", "OnUpgradeMix_CashBtn" },
 		new[] { "TeamManagementScene", "Eff_Card_Add_two_Success_OK", "TeamManagementSceneManager", "OnEffCardUpgradeMixExitBtn" },
 		new[] { "TeamManagementScene", "Eff_Card_Add_two_fail_OK", "TeamManagementSceneManager", "OnEffCardUpgradeMixExitBtn" },
-		new[] { "TeamManagementScene", "LineUp_TeamDeckBtn", "TeamManagementSceneManager", "OnLineup_TeamDeckBtn", "UIRadioBtn" },
+		new[] { "TeamManagementScene", "LineUp_TeamDeckBtn", "TeamManagementSceneManager", "OnLineup_TeamDeckBtn", "UIRadioBtn", "3" },
 		new[] { "TeamManagementScene", "TeamDeckApplyBtn", "TeamManagementSceneManager", "OnTeamDeckApplyButton" },
 		new[] { "TeamManagementScene", "TeamDeckRemoveBtn", "TeamManagementSceneManager", "OnTeamDeckRemoveButton" },
 		new[] { "TeamCreateScene", "CreateBtn", "TeamCreateSceneManager", "OnCreateCompleteButton" },
@@ -140,11 +142,11 @@ static class UIKitSceneWiring
 		new[] { "OtherTeamSelectScene", "SelectCompleteButton", "OtherTeamSelectSceneManager", "OnSelectCompleteButton" },
 		new[] { "PlaySettingScene", "PlayGameButton", "PlaySettingSceneManager", "OnPlayButton" },
 		// the play types offered for a league match (the scene's league button group)
-		new[] { "PlaySettingScene", "AllPlayButton", "PlaySettingSceneManager", "OnAllPlayButton", "UIRadioBtn" },
-		new[] { "PlaySettingScene", "AttackPlayButton", "PlaySettingSceneManager", "OnAttackPlayButton", "UIRadioBtn" },
-		new[] { "PlaySettingScene", "AIPlayButton", "PlaySettingSceneManager", "OnAIPlayButton", "UIRadioBtn" },
-		new[] { "PlaySettingScene", "ChancePlayButton", "PlaySettingSceneManager", "OnChancePlayButton", "UIRadioBtn" },
-		new[] { "PlaySettingScene", "AutoPlayButton", "PlaySettingSceneManager", "OnAutoPlayButton", "UIRadioBtn" },
+		new[] { "PlaySettingScene", "AllPlayButton", "PlaySettingSceneManager", "OnAllPlayButton", "UIRadioBtn", "7" },
+		new[] { "PlaySettingScene", "AttackPlayButton", "PlaySettingSceneManager", "OnAttackPlayButton", "UIRadioBtn", "7" },
+		new[] { "PlaySettingScene", "AIPlayButton", "PlaySettingSceneManager", "OnAIPlayButton", "UIRadioBtn", "7" },
+		new[] { "PlaySettingScene", "ChancePlayButton", "PlaySettingSceneManager", "OnChancePlayButton", "UIRadioBtn", "7" },
+		new[] { "PlaySettingScene", "AutoPlayButton", "PlaySettingSceneManager", "OnAutoPlayButton", "UIRadioBtn", "7" },
 		// the home-run derby's line-up: start with the batter picked in BatterList
 		new[] { "HitLocalScene", "LineupStartButton", "HitLocalSceneManager", "OnStart" },
 		// League: a fifth column names the control's class where it is not a UIButton. The League
@@ -154,11 +156,11 @@ static class UIKitSceneWiring
 		// editor. LeagueStartButton (under LeagueButtonGroup, shown in league mode) and GPRankButton
 		// (under GPRankButtonGroup, with its label GPRankText) are named here.
 		new[] { "LeagueIntroScene", "CompleteButton", "LeagueIntroSceneManager", "OnCompleteButton" },
-		new[] { "LeagueSettingScene", "1Button", "LeagueSettingSceneManager", "OnFullTimeSeasonButton", "UIRadioBtn" },
-		new[] { "LeagueSettingScene", "2Button", "LeagueSettingSceneManager", "OnHalfSeasonButton", "UIRadioBtn" },
-		new[] { "LeagueSettingScene", "3Button", "LeagueSettingSceneManager", "OnQuarterSeasonButton", "UIRadioBtn" },
-		new[] { "LeagueSettingScene", "4Button", "LeagueSettingSceneManager", "OnOneEighthSeasonButton", "UIRadioBtn" },
-		new[] { "LeagueSettingScene", "5Button", "LeagueSettingSceneManager", "OnPostSeasonButton", "UIRadioBtn" },
+		new[] { "LeagueSettingScene", "1Button", "LeagueSettingSceneManager", "OnFullTimeSeasonButton", "UIRadioBtn", "8" },
+		new[] { "LeagueSettingScene", "2Button", "LeagueSettingSceneManager", "OnHalfSeasonButton", "UIRadioBtn", "8" },
+		new[] { "LeagueSettingScene", "3Button", "LeagueSettingSceneManager", "OnQuarterSeasonButton", "UIRadioBtn", "8" },
+		new[] { "LeagueSettingScene", "4Button", "LeagueSettingSceneManager", "OnOneEighthSeasonButton", "UIRadioBtn", "8" },
+		new[] { "LeagueSettingScene", "5Button", "LeagueSettingSceneManager", "OnPostSeasonButton", "UIRadioBtn", "8" },
 		new[] { "LeagueSettingScene", "CompleteButton", "LeagueSettingSceneManager", "OnCompleteButton" },
 		new[] { "LeagueMainScene", "GameStartButton", "LeagueMainSceneManager", "OnGameStartButton" },
 		new[] { "LeagueMainScene", "TestButton/GameSimulButton", "LeagueMainSceneManager", "OnGameSimulButton" },
@@ -207,6 +209,240 @@ static class UIKitSceneWiring
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton2", "LeagueHiddenSelectSceneManager", "OnSelect2Button" },
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Enable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonEnable" },
 		new[] { "LeagueHiddenSelectScene", "NextLeagueSelectButton3Disable", "LeagueHiddenSelectSceneManager", "OnSelect3ButtonDisable" },
+		// the common OK popup (prefab UI/CommonDlg_Ok): opened without a script, its OK closes it
+		new[] { "UI/CommonDlg_Ok", "Ok_OK", "UIConnector", "OnCommonDlg_Ok_btn" },
+		// play setting: the ground pager, difficulty, insurance (league) and its popup, starting pitchers
+		new[] { "PlaySettingScene", "GroundNextBtn", "PlaySettingSceneManager", "OnNextGroundBtn" },
+		new[] { "PlaySettingScene", "GroundPrevBtn", "PlaySettingSceneManager", "OnPrevGroundBtn" },
+		new[] { "PlaySettingScene", "PlaylevelBtn", "PlaySettingSceneManager", "OnPlaylevelToggleBtn", "UIStateToggleBtn" },
+		new[] { "PlaySettingScene", "InsuranceBtn", "PlaySettingSceneManager", "OnInsuranceButton", "UIStateToggleBtn" },
+		new[] { "PlaySettingScene", "UseItem_OK", "PlaySettingSceneManager", "OnUseItem_OKButton" },
+		new[] { "PlaySettingScene", "UseItem_Buy", "PlaySettingSceneManager", "OnUseItem_BuyButton" },
+		new[] { "PlaySettingScene", "UseItem_Cancle", "PlaySettingSceneManager", "OnUseItem_CancleButton" },
+		new[] { "PlaySettingScene", "HomePitcher1", "PlaySettingSceneManager", "OnHomeTeamPitcherSlect", "UIRadioBtn", "9" },
+		new[] { "PlaySettingScene", "HomePitcher2", "PlaySettingSceneManager", "OnHomeTeamPitcherSlect", "UIRadioBtn", "9" },
+		new[] { "PlaySettingScene", "HomePitcher3", "PlaySettingSceneManager", "OnHomeTeamPitcherSlect", "UIRadioBtn", "9" },
+		new[] { "PlaySettingScene", "HomePitcher4", "PlaySettingSceneManager", "OnHomeTeamPitcherSlect", "UIRadioBtn", "9" },
+		new[] { "PlaySettingScene", "HomePitcher5", "PlaySettingSceneManager", "OnHomeTeamPitcherSlect", "UIRadioBtn", "9" },
+		new[] { "PlaySettingScene", "HomePitcher_Rand", "PlaySettingSceneManager", "OnHomeTeamPitcherSlect", "UIRadioBtn", "9" },
+		new[] { "PlaySettingScene", "AwayPitcher1", "PlaySettingSceneManager", "OnAwayTeamPitcherSlect", "UIRadioBtn", "10" },
+		new[] { "PlaySettingScene", "AwayPitcher2", "PlaySettingSceneManager", "OnAwayTeamPitcherSlect", "UIRadioBtn", "10" },
+		new[] { "PlaySettingScene", "AwayPitcher3", "PlaySettingSceneManager", "OnAwayTeamPitcherSlect", "UIRadioBtn", "10" },
+		new[] { "PlaySettingScene", "AwayPitcher4", "PlaySettingSceneManager", "OnAwayTeamPitcherSlect", "UIRadioBtn", "10" },
+		new[] { "PlaySettingScene", "AwayPitcher5", "PlaySettingSceneManager", "OnAwayTeamPitcherSlect", "UIRadioBtn", "10" },
+		new[] { "PlaySettingScene", "AwayPitcher_Rand", "PlaySettingSceneManager", "OnAwayTeamPitcherSlect", "UIRadioBtn", "10" },
+		// help: the help, FAQ and staff tabs, named here after their labels (1ButtonText -> 1Button); their
+		// pages are groups of the level (PlayerHost.Levels)
+		new[] { "GameHelpScene", "1Button", "GameHelpSceneManager", "On1Button", "UIRadioBtn", "11" },
+		new[] { "GameHelpScene", "2Button", "GameHelpSceneManager", "On2Button", "UIRadioBtn", "11" },
+		new[] { "GameHelpScene", "3Button", "GameHelpSceneManager", "On3Button", "UIRadioBtn", "11" },
+		// league standings: team, batter and pitcher tabs, the record columns, the pages (NextButton and
+		// PrevButton, named here), all or my players
+		new[] { "LeagueRankScene", "TeamRankTabButton", "LeagueRankSceneManager", "OnTeamRankTabButton", "UIRadioBtn", "12" },
+		new[] { "LeagueRankScene", "BatterRankTabButton", "LeagueRankSceneManager", "OnBatterRankTabButton", "UIRadioBtn", "12" },
+		new[] { "LeagueRankScene", "PitcherRankTabButton", "LeagueRankSceneManager", "OnPitcherRankTabButton", "UIRadioBtn", "12" },
+		new[] { "LeagueRankScene", "Record1Button", "LeagueRankSceneManager", "OnBatterRecord1Button" },
+		new[] { "LeagueRankScene", "Record2Button", "LeagueRankSceneManager", "OnBatterRecord2Button" },
+		new[] { "LeagueRankScene", "Record3Button", "LeagueRankSceneManager", "OnBatterRecord3Button" },
+		new[] { "LeagueRankScene", "Record4Button", "LeagueRankSceneManager", "OnBatterRecord4Button" },
+		new[] { "LeagueRankScene", "Record5Button", "LeagueRankSceneManager", "OnBatterRecord5Button" },
+		new[] { "LeagueRankScene", "Record6Button", "LeagueRankSceneManager", "OnBatterRecord6Button" },
+		new[] { "LeagueRankScene", "Record7Button", "LeagueRankSceneManager", "OnBatterRecord7Button" },
+		new[] { "LeagueRankScene", "NextButton", "LeagueRankSceneManager", "OnNextButton" },
+		new[] { "LeagueRankScene", "PrevButton", "LeagueRankSceneManager", "OnPrevButton" },
+		new[] { "LeagueRankScene", "AllPlayerRadioButton", "LeagueRankSceneManager", "OnAllPlayerRadioButton", "UIRadioBtn", "13" },
+		new[] { "LeagueRankScene", "MyPlayerRadioButton", "LeagueRankSceneManager", "OnMyPlayerRadioButton", "UIRadioBtn", "13" },
+		// month, season and career points; RankTitleRecord1Button-3 (the columns' buttons) are named here
+		new[] { "LeagueGongPointRankScene", "RankTitleRecord1Button", "LeagueGongPointRankSceneManager", "OnRankTitleRecord1Button", "UIRadioBtn", "14" },
+		new[] { "LeagueGongPointRankScene", "RankTitleRecord2Button", "LeagueGongPointRankSceneManager", "OnRankTitleRecord2Button", "UIRadioBtn", "14" },
+		new[] { "LeagueGongPointRankScene", "RankTitleRecord3Button", "LeagueGongPointRankSceneManager", "OnRankTitleRecord3Button", "UIRadioBtn", "14" },
+		// hall of fame: a season of the rank table (Season1Button-7, named here), the season table, the title
+		// holders (the buttons with their text) and best positions (BestPositionButton, named here), the pager;
+		// the pages' groups hold them (PlayerHost.Levels)
+		new[] { "LeagueHallOfFameScene", "Season1Button", "LeagueHallOfFameSceneManager", "OnSeason1Button" },
+		new[] { "LeagueHallOfFameScene", "Season2Button", "LeagueHallOfFameSceneManager", "OnSeason2Button" },
+		new[] { "LeagueHallOfFameScene", "Season3Button", "LeagueHallOfFameSceneManager", "OnSeason3Button" },
+		new[] { "LeagueHallOfFameScene", "Season4Button", "LeagueHallOfFameSceneManager", "OnSeason4Button" },
+		new[] { "LeagueHallOfFameScene", "Season5Button", "LeagueHallOfFameSceneManager", "OnSeason5Button" },
+		new[] { "LeagueHallOfFameScene", "Season6Button", "LeagueHallOfFameSceneManager", "OnSeason6Button" },
+		new[] { "LeagueHallOfFameScene", "Season7Button", "LeagueHallOfFameSceneManager", "OnSeason7Button" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton1", "LeagueHallOfFameSceneManager", "OnSeasonTableButton1", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton2", "LeagueHallOfFameSceneManager", "OnSeasonTableButton2", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton3", "LeagueHallOfFameSceneManager", "OnSeasonTableButton3", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton4", "LeagueHallOfFameSceneManager", "OnSeasonTableButton4", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton5", "LeagueHallOfFameSceneManager", "OnSeasonTableButton5", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton6", "LeagueHallOfFameSceneManager", "OnSeasonTableButton6", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "SeasonTableButton7", "LeagueHallOfFameSceneManager", "OnSeasonTableButton7", "UIRadioBtn", "15" },
+		new[] { "LeagueHallOfFameScene", "AVG1Button", "LeagueHallOfFameSceneManager", "OnAVGButton" },
+		new[] { "LeagueHallOfFameScene", "HR1Button", "LeagueHallOfFameSceneManager", "OnHRButton" },
+		new[] { "LeagueHallOfFameScene", "RBI1Button", "LeagueHallOfFameSceneManager", "OnRBIButton" },
+		new[] { "LeagueHallOfFameScene", "SB1Button", "LeagueHallOfFameSceneManager", "OnSBButton" },
+		new[] { "LeagueHallOfFameScene", "ERA1Button", "LeagueHallOfFameSceneManager", "OnERAButton" },
+		new[] { "LeagueHallOfFameScene", "S1Button", "LeagueHallOfFameSceneManager", "OnSButton" },
+		new[] { "LeagueHallOfFameScene", "SO1Button", "LeagueHallOfFameSceneManager", "OnSOButton" },
+		new[] { "LeagueHallOfFameScene", "W1Button", "LeagueHallOfFameSceneManager", "OnWButton" },
+		new[] { "LeagueHallOfFameScene", "BestPositionButton", "LeagueHallOfFameSceneManager", "OnBestPositionButton" },
+		new[] { "LeagueHallOfFameScene", "BackButton", "LeagueHallOfFameSceneManager", "OnPrevButton" },
+		new[] { "LeagueHallOfFameScene", "NextButton", "LeagueHallOfFameSceneManager", "OnNextButton" },
+		// league main: the lineup panel (LineUpOpenButton, LineUpCloseButton named here) and the card shortcuts
+		// (PlayerCardShopButton, PlayerCardMixButton, PlayerCardUpgradeButton named here)
+		new[] { "LeagueMainScene", "LineUpCloseGroup/LineUpOpenButton", "LeagueMainSceneManager", "OnLineUpOpenButton" },
+		new[] { "LeagueMainScene", "LineUpOpenGroup/LineUpCloseButton", "LeagueMainSceneManager", "OnLineUpCloseButton" },
+		new[] { "LeagueMainScene", "PlayerCardShopButton", "LeagueMainSceneManager", "OnPlayerCardShopBtn" },
+		new[] { "LeagueMainScene", "PlayerCardMixButton", "LeagueMainSceneManager", "OnPlayerCardMixBtn" },
+		new[] { "LeagueMainScene", "PlayerCardUpgradeButton", "LeagueMainSceneManager", "OnPlayerCardUpgradeBtn" },
+		// the schedule's month pager (PrevMonthButton, NextMonthButton named here)
+		new[] { "LeagueScheduleScene", "PrevMonthButton", "LeagueScheduleSceneManager", "OnPrevMonthButton" },
+		new[] { "LeagueScheduleScene", "NextMonthButton", "LeagueScheduleSceneManager", "OnNextMonthButton" },
+		// the season goals (TeamTargetButton, BatterTargetButton, PitcherTargetButton named here, in LeagueTargetGroup)
+		new[] { "LeagueTargetScene", "LeagueTargetGroup/TeamTargetButton", "LeagueTargetSceneManager", "OnTeamTarget", "UIRadioBtn", "17" },
+		new[] { "LeagueTargetScene", "LeagueTargetGroup/BatterTargetButton", "LeagueTargetSceneManager", "OnBatterTarget", "UIRadioBtn", "17" },
+		new[] { "LeagueTargetScene", "LeagueTargetGroup/PitcherTargetButton", "LeagueTargetSceneManager", "OnPitcherTarget", "UIRadioBtn", "17" },
+		new[] { "LeagueResultScene", "LeagueTargetGroup/TeamTargetButton", "LeagueResultSceneManager", "OnTeamTarget", "UIRadioBtn", "17" },
+		new[] { "LeagueResultScene", "LeagueTargetGroup/BatterTargetButton", "LeagueResultSceneManager", "OnBatterTarget", "UIRadioBtn", "17" },
+		new[] { "LeagueResultScene", "LeagueTargetGroup/PitcherTargetButton", "LeagueResultSceneManager", "OnPitcherTarget", "UIRadioBtn", "17" },
+		// a round's result: my match or the other matches; the insurance popup's shop button
+		new[] { "LeagueMatchResultScene", "MyMatchButton", "LeagueMatchResultSceneManager", "OnMyMatchButton", "UIRadioBtn", "16" },
+		new[] { "LeagueMatchResultScene", "OtherMatchButton", "LeagueMatchResultSceneManager", "OnOtherMatchButton", "UIRadioBtn", "16" },
+		new[] { "LeagueMatchResultScene", "UseItem_Buy", "LeagueMatchResultSceneManager", "OnUseItem_BuyButton" },
+		// exercise opponents' level
+		new[] { "OtherTeamSelectScene", "Level1", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level2", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level3", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level4", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level5", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level6", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level7", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		new[] { "OtherTeamSelectScene", "Level8", "OtherTeamSelectSceneManager", "OnLevelSelect", "UIRadioBtn", "19" },
+		// missions: the emblem and mission tabs, a mission or an emblem of the lists, the emblem popup's close
+		new[] { "MissionScene", "EmblemBtn", "MissionSceneManager", "OnEmblemButton", "UIRadioBtn", "18" },
+		new[] { "MissionScene", "MissionBtn", "MissionSceneManager", "OnMissionButton", "UIRadioBtn", "18" },
+		new[] { "MissionScene", "ProgressList", "MissionSceneManager", "OnSelectItem", "UIScrollList" },
+		new[] { "MissionScene", "EmblemList", "MissionSceneManager", "OnSelectEmblemSlot", "UIScrollList" },
+		new[] { "MissionScene", "CloseBtn", "MissionSceneManager", "OnEmblemStepDlgCloseBtn" },
+		// the shop's count drop-down
+		new[] { "ShopScene", "DropBack", "ShopSceneManager", "OnDropDownButton" },
+		// battle lobby and battle mode popups; RewardCheckPopup_CloseBtn, LineupPopup_CloseBtn and PointTablePopup_CloseBtn
+		// are named here
+		new[] { "Network_MainScene", "RewardCheckBtn", "Network_MainSceneManager", "ActiveRewardPopup" },
+		new[] { "Network_MainScene", "RewardUpButton", "Network_MainSceneManager", "RewardCheckPopup_UpButton" },
+		new[] { "Network_MainScene", "RewardDownButton", "Network_MainSceneManager", "RewardCheckPopup_DownButton" },
+		new[] { "Network_MainScene", "RewardCheckPopup_CloseBtn", "Network_MainSceneManager", "DeActiveRewardPopup" },
+		new[] { "Network_MainScene", "RankRewardPopup_OKBtn", "Network_MainSceneManager", "DeActiveRankRewardPopup" },
+		new[] { "Network_BattleModeScene", "LineupPopup_CloseBtn", "Network_BattleModeSceneManager", "DeactiveLineupPopup" },
+		new[] { "Network_BattleModeScene", "PointTablePopup_CloseBtn", "Network_BattleModeSceneManager", "DeactivePointPopup" },
+		// team management. Lineup: the batter and pitcher slots, the selected slot's detail button, the shop
+		// buttons, the team deck list toggle (TeamDeckListToggle, named here) and the use-item popup's shop button
+		new[] { "TeamManagementScene", "BatterSlot1", "TeamManagementSceneManager", "OnLineupBatterSlot1Btn" },
+		new[] { "TeamManagementScene", "BatterSlot2", "TeamManagementSceneManager", "OnLineupBatterSlot2Btn" },
+		new[] { "TeamManagementScene", "BatterSlot3", "TeamManagementSceneManager", "OnLineupBatterSlot3Btn" },
+		new[] { "TeamManagementScene", "BatterSlot4", "TeamManagementSceneManager", "OnLineupBatterSlot4Btn" },
+		new[] { "TeamManagementScene", "BatterSlot5", "TeamManagementSceneManager", "OnLineupBatterSlot5Btn" },
+		new[] { "TeamManagementScene", "BatterSlot6", "TeamManagementSceneManager", "OnLineupBatterSlot6Btn" },
+		new[] { "TeamManagementScene", "BatterSlot7", "TeamManagementSceneManager", "OnLineupBatterSlot7Btn" },
+		new[] { "TeamManagementScene", "BatterSlot8", "TeamManagementSceneManager", "OnLineupBatterSlot8Btn" },
+		new[] { "TeamManagementScene", "BatterSlot9", "TeamManagementSceneManager", "OnLineupBatterSlot9Btn" },
+		new[] { "TeamManagementScene", "BatterSlot10", "TeamManagementSceneManager", "OnLineupBatterSlot10Btn" },
+		new[] { "TeamManagementScene", "BatterSlot11", "TeamManagementSceneManager", "OnLineupBatterSlot11Btn" },
+		new[] { "TeamManagementScene", "BatterSlot12", "TeamManagementSceneManager", "OnLineupBatterSlot12Btn" },
+		new[] { "TeamManagementScene", "BatterSlot13", "TeamManagementSceneManager", "OnLineupBatterSlot13Btn" },
+		new[] { "TeamManagementScene", "BatterSlot14", "TeamManagementSceneManager", "OnLineupBatterSlot14Btn" },
+		new[] { "TeamManagementScene", "BatterSlot15", "TeamManagementSceneManager", "OnLineupBatterSlot15Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot3", "TeamManagementSceneManager", "OnLineupPitcherSlot3Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot4", "TeamManagementSceneManager", "OnLineupPitcherSlot4Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot5", "TeamManagementSceneManager", "OnLineupPitcherSlot5Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot6", "TeamManagementSceneManager", "OnLineupPitcherSlot6Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot7", "TeamManagementSceneManager", "OnLineupPitcherSlot7Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot8", "TeamManagementSceneManager", "OnLineupPitcherSlot8Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot9", "TeamManagementSceneManager", "OnLineupPitcherSlot9Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot10", "TeamManagementSceneManager", "OnLineupPitcherSlot10Btn" },
+		new[] { "TeamManagementScene", "PitcherSlot11", "TeamManagementSceneManager", "OnLineupPitcherSlot11Btn" },
+		new[] { "TeamManagementScene", "BatterSlot1_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot2_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot3_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot4_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot5_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot6_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot7_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot8_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot9_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot10_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot11_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot12_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot13_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot14_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterSlot15_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot1_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot2_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot3_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot4_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot5_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot6_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot7_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot8_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot9_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot10_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "PitcherSlot11_DetailBtn", "TeamManagementSceneManager", "OnLineupDetailBtn" },
+		new[] { "TeamManagementScene", "BatterLineUp_ShopBtn", "TeamManagementSceneManager", "OnPlayerCardShopBtn" },
+		new[] { "TeamManagementScene", "PitcherLineUp_ShopBtn", "TeamManagementSceneManager", "OnPlayerCardShopBtn" },
+		new[] { "TeamManagementScene", "FourSlotInvenShopBtn", "TeamManagementSceneManager", "OnPlayerCardShopBtn" },
+		new[] { "TeamManagementScene", "TeamDeckListToggle", "TeamManagementSceneManager", "OnListToggle" },
+		new[] { "TeamManagementScene", "UseItemPopup_Buy", "TeamManagementSceneManager", "OnGoShopBtn" },
+		// entry: the batters' and pitchers' places, the two-column inventory, the change, position change,
+		// delete, detail and turn-over buttons; the card detail popup's close (CardDetailInfo_CloseBtn, named here)
+		new[] { "TeamManagementScene", "EntryMemberLF_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberLF_Click" },
+		new[] { "TeamManagementScene", "EntryMemberCF_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberCF_Click" },
+		new[] { "TeamManagementScene", "EntryMemberRF_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberRF_Click" },
+		new[] { "TeamManagementScene", "EntryMember3B_ClickZone", "TeamManagementSceneManager", "OnEnter_Member3B_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSS_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSS_Click" },
+		new[] { "TeamManagementScene", "EntryMember2B_ClickZone", "TeamManagementSceneManager", "OnEnter_Member2B_Click" },
+		new[] { "TeamManagementScene", "EntryMember1B_ClickZone", "TeamManagementSceneManager", "OnEnter_Member1B_Click" },
+		new[] { "TeamManagementScene", "EntryMemberDH_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberDH_Click" },
+		new[] { "TeamManagementScene", "EntryMemberC_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberC_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSUB1_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSUB1_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSUB2_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSUB2_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSUB3_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSUB3_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSUB4_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSUB4_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSUB5_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSUB5_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSUB6_ClickZone", "TeamManagementSceneManager", "OnEnter_MemberSUB6_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSP2_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberSP2_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSP3_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberSP3_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSP4_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberSP4_Click" },
+		new[] { "TeamManagementScene", "EntryMemberSP5_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberSP5_Click" },
+		new[] { "TeamManagementScene", "EntryMemberRP1_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberRP1_Click" },
+		new[] { "TeamManagementScene", "EntryMemberRP2_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberRP2_Click" },
+		new[] { "TeamManagementScene", "EntryMemberRP3_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberRP3_Click" },
+		new[] { "TeamManagementScene", "EntryMemberRP4_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberRP4_Click" },
+		new[] { "TeamManagementScene", "EntryMemberRP5_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberRP5_Click" },
+		new[] { "TeamManagementScene", "EntryMemberCP1_ClickZone", "TeamManagementSceneManager", "OnEntry_MemberCP1_Click" },
+		new[] { "TeamManagementScene", "TwoSlotInvenList", "TeamManagementSceneManager", "OnSelect_TwoSlotInven", "UIScrollList" },
+		new[] { "TeamManagementScene", "Entry_CardChangeButton", "TeamManagementSceneManager", "OnEntry_CardChangeBtn" },
+		new[] { "TeamManagementScene", "Entry_PositionChangeButton", "TeamManagementSceneManager", "OnEntry_PositioinChangeBtn" },
+		new[] { "TeamManagementScene", "Entry_InvenChangeToggleBtn", "TeamManagementSceneManager", "OnEntry_InvenChangeToggleBtn", "UIStateToggleBtn" },
+		new[] { "TeamManagementScene", "Entry_Inven_DeleteBtn", "TeamManagementSceneManager", "OnEntry_CardDeleteBtn" },
+		new[] { "TeamManagementScene", "Entry_Starting_DetailBtn", "TeamManagementSceneManager", "OnEntry_StartingCardDetailBtn" },
+		new[] { "TeamManagementScene", "Entry_Inven_DetailBtn", "TeamManagementSceneManager", "OnEntry_InvenDetailBtn" },
+		new[] { "TeamManagementScene", "Entry_SelectedEntryCard_ClickEventArea", "TeamManagementSceneManager", "OnSelectedEntryCardBtn" },
+		new[] { "TeamManagementScene", "Entry_SelectedInvenCard_ClickEventArea", "TeamManagementSceneManager", "OnSelectedInvenCardBtn" },
+		new[] { "TeamManagementScene", "CardDetailInfo_CloseBtn", "TeamManagementSceneManager", "OnCardDetailCloseBtn" },
+		// mix: the mix type tab of each page itself, the cash random mix, the upgrade mix's two cards, the mix effect's OK
+		new[] { "TeamManagementScene", "CardRandomMix_MixType_Random", "TeamManagementSceneManager", "OnPlayerCardMix_RandomMixTab", "UIRadioBtn", "5" },
+		new[] { "TeamManagementScene", "CardUpgradeMix_MixType_Upgrade", "TeamManagementSceneManager", "OnPlayerCardMix_UpgradeMixTab", "UIRadioBtn", "6" },
+		new[] { "TeamManagementScene", "CardRandomMix_CashMixBtn", "TeamManagementSceneManager", "OnRandomMix_CashBtn" },
+		new[] { "TeamManagementScene", "CardUpgradeMix_TargetCard_ClickEventArea", "TeamManagementSceneManager", "OnClickTargetCard" },
+		new[] { "TeamManagementScene", "CardUpgradeMix_MaterialCard_ClickEventArea", "TeamManagementSceneManager", "OnClickMaterialCard" },
+		new[] { "TeamManagementScene", "Eff_Card_Add_OK", "TeamManagementSceneManager", "OnEffCardMixExitBtn" },
+		// team items: the item and uniform categories, home or away uniform, taking off what is worn, the detail popup's close
+		new[] { "TeamManagementScene", "TeamItem_ItemBtn", "TeamManagementSceneManager", "OnTeamItem_ChangeCategory_Coupon", "UIRadioBtn", "20" },
+		new[] { "TeamManagementScene", "TeamItem_UniformBtn", "TeamManagementSceneManager", "OnTeamItem_ChangeCategory_Uniform", "UIRadioBtn", "20" },
+		new[] { "TeamManagementScene", "TeamItem_HomeAwayToggle", "TeamManagementSceneManager", "OnTeamItemUniformToggleCtn", "UIStateToggleBtn" },
+		new[] { "TeamManagementScene", "TeamItem_EquipUniformHome", "TeamManagementSceneManager", "OnTakeOffUniform" },
+		new[] { "TeamManagementScene", "TeamItem_EquipUniformAway", "TeamManagementSceneManager", "OnTakeOffUniform" },
+		new[] { "TeamManagementScene", "TeamItem_EquipItem1", "TeamManagementSceneManager", "OnTakeOffItem1" },
+		new[] { "TeamManagementScene", "TeamItem_EquipItem2", "TeamManagementSceneManager", "OnTakeOffItem2" },
+		new[] { "TeamManagementScene", "TeamItem_EquipItem3", "TeamManagementSceneManager", "OnTakeOffItem3" },
+		new[] { "TeamManagementScene", "TeamItem_EquipItem4", "TeamManagementSceneManager", "OnTakeOffItem4" },
+		new[] { "TeamManagementScene", "TeamItemDetailPopup_CloseBtn", "TeamManagementSceneManager", "OnTeamItemCloseBtn" },
 	};
 
 	// The script each row was last wired to; a new instance (the level loaded again) is wired again.
@@ -239,6 +475,8 @@ static class UIKitSceneWiring
 					continue;
 				s_Wired[key] = script;
 				Component control = GameObject.Find(row[1]).GetComponent(row.Length > 4 ? Type.GetType(row[4]) : typeof(UIButton));
+				if (row.Length > 5)
+					((UIRadioBtn)control).radioGroup = int.Parse(row[5]);
 				AutoSpriteControlBase button = control as AutoSpriteControlBase;
 				if (button != null && button.scriptWithMethodToInvoke == null)
 				{
@@ -257,6 +495,27 @@ static class UIKitSceneWiring
 		finally
 		{
 			s_bBusy = false;
+		}
+	}
+
+	/// <summary>
+	/// Called when the prefab at path is loaded, with its children made: each row of the prefab
+	/// puts its script on the prefab's root object and wires the named child control to it.
+	/// </summary>
+	public static void WirePrefab(string path, GameObject prefab)
+	{
+		foreach (string[] row in s_Rows)
+		{
+			if (row[0] != path)
+				continue;
+			Type type = Type.GetType(row[2]);
+			MonoBehaviour script = (MonoBehaviour)(prefab.GetComponent(type) ?? prefab.AddComponent(type));
+			foreach (AutoSpriteControlBase control in prefab.GetComponentsInChildren<AutoSpriteControlBase>(true))
+				if (control.name == row[1])
+				{
+					control.scriptWithMethodToInvoke = script;
+					control.methodToInvoke = row[3];
+				}
 		}
 	}
 }

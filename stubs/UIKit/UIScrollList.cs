@@ -10,6 +10,8 @@ public class UIListItemContainer : MonoBehaviour, IUIListObject
 	public int Alignment;
 	// The list holding this item, set by UIScrollList.AddItem.
 	internal UIScrollList m_List;
+	// Taken out of its list and not given to one again (a pooled row left active off screen).
+	internal bool m_LetGo;
 
 	// The place of the item in its list, or -1.
 	public int Index
@@ -134,6 +136,7 @@ public class UIScrollList : MonoBehaviour, IUIObject
 		if (c.OrigIndex < 0)
 			c.OrigIndex = m_Items.Count;
 		c.m_List = this;
+		c.m_LetGo = false;
 		c.transform.parent = transform;
 		// the list shows what it is given (the league's pooled rows come to it inactive)
 		c.gameObject.SetActive(true);
@@ -169,6 +172,7 @@ public class UIScrollList : MonoBehaviour, IUIObject
 	void Forget(UIListItemContainer c)
 	{
 		c.m_List = null;
+		c.m_LetGo = true;
 		if (m_Selected == c)
 			m_Selected = null;
 		if (m_Snapped == c)
