@@ -20,10 +20,11 @@ public class LeagueTests
 
 	// A new team at the league main scene, after a season set up with the season length button
 	// (1Button full, 2Button half, 3Button quarter) and the first goals offered.
-	// season: the season about to start (the seasons before it taken as played)
-	internal static StringWriter ToLeagueMain(string lengthButton, int season = 1)
+	// season: the season about to start (the seasons before it taken as played); output: a run at
+	// the menu, else a new one
+	internal static StringWriter ToLeagueMain(string lengthButton, int season = 1, StringWriter output = null)
 	{
-		StringWriter output = ToMenu();
+		output = output ?? ToMenu();
 		Run.Commands(output, "click LeagueButton", "frames 100", "click CompleteButton", "frames 100",
 			"click " + lengthButton, "frames 5", "click CompleteButton", "frames 10", "click CompleteButton", "frames 10",
 			"click CompleteButton", "frames 10");
@@ -244,6 +245,18 @@ public class LeagueTests
 		Assert.EndsWith("level LeagueEndScene", output.ToString().TrimEnd());
 		Run.Commands(output, "click CompleteButton", "frames 100");
 		Assert.EndsWith("level LeagueSettingScene", output.ToString().TrimEnd());
+
+		// the next season's main scene; the hall of fame: the first season's title holders (my
+		// team's only lit), then its best players by position
+		Run.Commands(output, "click 3Button", "frames 5", "click CompleteButton", "frames 10", "click CompleteButton", "frames 10",
+			"click CompleteButton", "frames 10", "click CompleteButton", "frames 100", "click HOFButton", "frames 100",
+			"click Season1Button", "frames 5");
+		Assert.True(GameObject.Find("BestPositionButton").activeInHierarchy);
+		Run.Commands(output, "click BestPositionButton", "frames 5");
+		Assert.Equal("1STR_220143 STR_220194 - STR_220165", Text("TitleText"));
+		Run.Commands(output, "click Shortcut_BackButton", "frames 5", "click Shortcut_BackButton", "frames 5",
+			"click Shortcut_BackButton", "frames 100");
+		Assert.EndsWith("level LeagueMainScene", output.ToString().TrimEnd());
 	}
 
 	[Fact]
@@ -267,8 +280,7 @@ public class LeagueTests
 		Run.Commands(output, "click ScheduleButton", "frames 100");
 		UIScrollList list = GameObject.Find("CalendarScheduleList").GetComponent<UIScrollList>();
 		Assert.Equal(7, list.Count);
-		UIKitHost.Click(list.GetItem(0).transform.FindChild("MatchBack").gameObject);
-		Run.Commands(output, "frames 100");
+		Run.Commands(output, "click MatchBack 1", "frames 100");
 		Assert.EndsWith("level PostSeasonMatchInfoScene", output.ToString().TrimEnd());
 		Assert.Empty(EngineHost.Exceptions);
 	}
@@ -312,8 +324,14 @@ public class LeagueTests
 		switch (level)
 		{
 		case "LeagueRankScene":
-			// the team standings: nine teams
-			Assert.Equal(9, GameObject.Find("RankList").GetComponent<UIScrollList>().Count);
+			// the team standings: nine teams; the pitchers' tab, all of them or my team's eleven
+			UIScrollList ranks = GameObject.Find("RankList").GetComponent<UIScrollList>();
+			Assert.Equal(9, ranks.Count);
+			Run.Commands(output, "click PitcherRankTabButton", "frames 5");
+			int pitchers = ranks.Count;
+			Assert.True(pitchers > 11);
+			Run.Commands(output, "click MyPlayerRadioButton", "frames 5");
+			Assert.InRange(ranks.Count, 1, 11);
 			break;
 		case "LeagueScheduleScene":
 			// the first month's rounds
@@ -337,11 +355,22 @@ public class LeagueTests
 		StringWriter output = ToLeagueMain("3Button");
 		Run.Commands(output, "click MonthSimulButton", "frames 2000", "click ScheduleButton", "frames 100");
 
-		// a tap on the fourth row of the month: that round's matches and results
-		IUIListObject row = GameObject.Find("CalendarScheduleList").GetComponent<UIScrollList>().GetItem(3);
+		// a tap on the fourth row of the month (its back: the n-th shown of its name) opens that
+		// round's matches and results
+		UIScrollList list = GameObject.Find("CalendarScheduleList").GetComponent<UIScrollList>();
 		foreach (string back in new[] { "MatchBack", "MatchBack2", "BreakDayBack", "BreakDayBack2" })
-			if (row.transform.FindChild(back).gameObject.activeSelf)
-				UIKitHost.Click(row.transform.FindChild(back).gameObject);
+		{
+			int n = 0;
+			for (int row = 0; row <= 3; row++)
+			{
+				Transform t = list.GetItem(row).transform.FindChild(back);
+				if (t == null || !t.gameObject.activeSelf)
+					continue;
+				n++;
+				if (row == 3)
+					Run.Commands(output, "click " + back + " " + n);
+			}
+		}
 		Run.Commands(output, "frames 100");
 		Assert.EndsWith("level LeagueMatchInfoScene", output.ToString().TrimEnd());
 		Assert.Equal(3, GlobalData.g_matchInfoRount);

@@ -34,7 +34,7 @@ public class ShortcutTests
 		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().TrimEnd());
 	}
 
-	static int CouponCount(ItemInfo.E_EFFECT_CATEGORY effect)
+	internal static int CouponCount(ItemInfo.E_EFFECT_CATEGORY effect)
 	{
 		BItemTBL items = Level.m_TBLManager.GetTable(TBL_NAME.eTN_ITEM_TBL) as BItemTBL;
 		uint uid;
@@ -77,22 +77,24 @@ public class ShortcutTests
 		Assert.Equal(cards + 1, InventoryCards());
 	}
 
-	// Selects the shop's good NAME: the radio button beside its title in the list.
-	static void SelectGood(string name)
+	// Selects the shop's good NAME: a click on the radio button beside its title, the n-th of its
+	// name shown in the list.
+	static void SelectGood(StringWriter output, string name)
 	{
 		UIScrollList list = GameObject.Find("UIShopScrollList").GetComponent<UIScrollList>();
-		for (int i = 0; i < list.Count; i++)
-			for (int k = 1; k <= 2; k++)
-			{
-				Transform row = list.GetItem(i).transform;
-				if (row.FindChild("UIShopElement" + k + "_Title").GetComponent<SpriteText>().Text != name)
-					continue;
-				GameObject button = row.FindChild("UIShopElement" + k + "Btn1").gameObject;
-				if (!button.activeSelf)
-					button = row.FindChild("UIShopElement" + k + "Btn2").gameObject;
-				UIKitHost.Click(button);
-				return;
-			}
+		for (int k = 1; k <= 2; k++)
+			foreach (string button in new[] { "UIShopElement" + k + "Btn1", "UIShopElement" + k + "Btn2" })
+				for (int i = 0, n = 0; i < list.Count; i++)
+				{
+					Transform row = list.GetItem(i).transform;
+					if (row.FindChild(button).gameObject.activeSelf)
+						n++;
+					if (row.FindChild(button).gameObject.activeSelf && row.FindChild("UIShopElement" + k + "_Title").GetComponent<SpriteText>().Text == name)
+					{
+						Run.Commands(output, "click " + button + " " + n);
+						return;
+					}
+				}
 		Assert.Fail("no good " + name);
 	}
 
@@ -104,7 +106,7 @@ public class ShortcutTests
 		int slots = Level.m_MyTeamPlayerCardManager.GetPlayerCardCount(PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER);
 		// the function tab's batter inventory extension: 600 points
 		Run.Commands(output, "click Shortcut_ShopButton", "frames 100", "click UIBtnFunctionItem", "frames 60");
-		SelectGood("Product 3300006");
+		SelectGood(output, "Product 3300006");
 		Run.Commands(output, "frames 5", "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
 		Assert.Equal(point - 600, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 		Assert.Equal(1, CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_BATTER_INVEN_EXTEND));
@@ -171,13 +173,27 @@ public class ShortcutTests
 	}
 
 	[Fact]
-	public void HelpSceneListsTheHelpTexts()
+	public void HelpTabsOpenTheirPagesAndTheStaffRollPlaysItsMusic()
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_HelpButton", "frames 100");
 		// the COMMON_HELP table and UI/HelpString, read locally
 		Assert.True(GameObject.Find("HelpStringList").GetComponent<UIScrollList>().Count > 0);
 		Assert.True(GameObject.Find("StaffStringList").GetComponent<UIScrollList>().Count > 0);
+
+		// the FAQ page: only its texts are shown
+		Run.Commands(output, "click 2Button", "frames 5", "show");
+		string page = output.ToString().Substring(output.ToString().LastIndexOf("level GameHelpScene"));
+		Assert.Contains("Text2_3: SpriteText", page);
+		Assert.DoesNotContain("HelpStringList", page);
+		Assert.DoesNotContain("StaffStringList", page);
+
+		// the staff roll's music starts after 3 s; the help page stops it
+		Run.Commands(output, "click 3Button", "frames 100");
+		Assert.True(GameObject.Find("StaffBGM").audio.isPlaying);
+		Run.Commands(output, "click 1Button", "frames 5");
+		Assert.False(GameObject.Find("StaffBGM").audio.isPlaying);
+		Assert.True(GameObject.Find("HelpStringList").activeInHierarchy);
 	}
 
 	[Fact]
@@ -212,18 +228,32 @@ public class ShortcutTests
 	}
 
 	[Fact]
-	public void TwoStartingPitchersChangePlacesInTheLineup()
+	public void LineupSlotsChangePlaces()
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100");
 		MyTeamPlayerCardManager cards = Level.m_MyTeamPlayerCardManager;
-		uint first = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID();
-		uint second = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID();
+		uint[] pitchers = { cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID(),
+			cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID(),
+			cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 3).GetUniqueID(),
+			cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 10).GetUniqueID() };
+		uint second = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 1).GetUniqueID();
+		uint ninth = cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 8).GetUniqueID();
 
 		// the first starter (selected) becomes the target, a tap on the second swaps them
 		Run.Commands(output, "click ChangeLineUpBtn", "frames 5", "click PitcherSlot2", "frames 60");
-		Assert.Equal(second, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID());
-		Assert.Equal(first, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID());
+		Assert.Equal(pitchers[1], cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetUniqueID());
+		Assert.Equal(pitchers[0], cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 1).GetUniqueID());
+
+		// a tap selects a slot: the second and ninth batters, the fourth starter and the closer
+		Run.Commands(output, "click LineUp_BatterBtn", "frames 5", "click BatterSlot2", "frames 5",
+			"click ChangeLineUpBtn", "frames 5", "click BatterSlot9", "frames 60",
+			"click LineUp_PitcherBtn", "frames 5", "click PitcherSlot4", "frames 5",
+			"click ChangeLineUpBtn", "frames 5", "click PitcherSlot11", "frames 60");
+		Assert.Equal(ninth, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 1).GetUniqueID());
+		Assert.Equal(second, cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 8).GetUniqueID());
+		Assert.Equal(pitchers[3], cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 3).GetUniqueID());
+		Assert.Equal(pitchers[2], cards.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 10).GetUniqueID());
 	}
 
 	[Fact]
@@ -259,10 +289,8 @@ public class ShortcutTests
 		Run.Commands(output, "click CardMixRadioBtn", "frames 30", "click tuto_Image", "frames 30");
 		if (Level.m_MyTeamPlayerCardManager.GetInvenBatterLastSlotIndex() >= 2)
 			Run.Commands(output, "click CardRandomMix_InvenChangeToggleBtn", "frames 10");
-		Transform row = GameObject.Find("FourSlotInvenList").GetComponent<UIScrollList>().GetItem(0).transform;
-		UIKitHost.Click(row.FindChild("Slot1Card_ClickEventArea").gameObject);
-		UIKitHost.Click(row.FindChild("Slot2Card_ClickEventArea").gameObject);
-		Run.Commands(output, "frames 5", "click CardRandomMix_MixBtn", "frames 100");
+		Run.Commands(output, "click Slot1Card_ClickEventArea", "click Slot2Card_ClickEventArea", "frames 5",
+			"click CardRandomMix_MixBtn", "frames 100");
 
 		// R_TEAMCARD_MIX: the two are used up for one new card
 		Assert.Equal(2, InventoryCards());

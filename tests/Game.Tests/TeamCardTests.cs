@@ -26,11 +26,10 @@ public class TeamCardTests
 		return output;
 	}
 
-	// Taps slot index (from 0) of the four-column inventory shown.
-	static void ClickInventorySlot(int index)
+	// Taps slot index (from 0) of the inventory shown, of columns columns: its row's slot.
+	static void ClickInventorySlot(StringWriter output, int index, int columns = 4)
 	{
-		Transform row = GameObject.Find("FourSlotInvenList").GetComponent<UIScrollList>().GetItem(index / 4).transform;
-		UIKitHost.Click(row.FindChild("Slot" + (index % 4 + 1) + "Card_ClickEventArea").gameObject);
+		Run.Commands(output, "click Slot" + (index % columns + 1) + "Card_ClickEventArea " + (index / columns + 1));
 	}
 
 	[Fact]
@@ -44,9 +43,7 @@ public class TeamCardTests
 		Assert.Equal(2, GameObject.Find("TeamDeckList_Able").GetComponent<UIScrollList>().Count);
 
 		// deck 1 (two of the lineup's batters): +3 left and right contact and power
-		Transform row = GameObject.Find("TeamDeckList").GetComponent<UIScrollList>().GetItem(0).transform;
-		UIKitHost.Click(row.FindChild("TeamDeckList_Touch").gameObject);
-		Run.Commands(output, "frames 5", "click TeamDeckApplyBtn", "frames 5", "click OkCancel_OK", "frames 30");
+		Run.Commands(output, "click TeamDeckList_Touch 1", "frames 5", "click TeamDeckApplyBtn", "frames 5", "click OkCancel_OK", "frames 30");
 		Assert.Equal(1, Cards.m_TeamDeckManager.GetCurAppliedTeamDeck());
 		PlayerCard[] batters;
 		Cards.GetEquipBatterCardList(out batters);
@@ -71,8 +68,8 @@ public class TeamCardTests
 			"click CardRandomMix_MixType_Upgrade", "frames 30", "click tuto_Image", "frames 30");
 		if (Cards.GetInvenBatterLastSlotIndex() >= 2)
 			Run.Commands(output, "click CardUpgradeMix_InvenChangeToggleBtn", "frames 10");
-		ClickInventorySlot(0);
-		ClickInventorySlot(1);
+		ClickInventorySlot(output, 0);
+		ClickInventorySlot(output, 1);
 		// RULE_MIXUP: a REGULAR card's mix costs 1000 points or 10 stars
 		Assert.Equal("1000", Text("CardUpgradeMix_Money_Text"));
 		Run.Commands(output, "click CardUpgradeMix_MixBtn", "frames 5", "click OkCancel_OK", "frames 60");
@@ -107,7 +104,7 @@ public class TeamCardTests
 			}
 			int cards = ShortcutTests.InventoryCards();
 			for (int i = 0; i < Math.Min(5, count); i++)
-				ClickInventorySlot(i);
+				ClickInventorySlot(output, i);
 			// the bar the selected materials would fill
 			float preview = GameObject.Find("PlayerCardEnchant_AddExpGauge").GetComponent<UISlider>().Value;
 			Run.Commands(output, "click PlayerCardEnchant_AddExpBtn", "frames 60", "click Ok_OK", "frames 5");
@@ -140,9 +137,7 @@ public class TeamCardTests
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
 			"click LineUp_TeamDeckBtn", "frames 60", "click tuto_Image", "frames 30");
 		// deck 3 names another team's batters
-		Transform row = GameObject.Find("TeamDeckList").GetComponent<UIScrollList>().GetItem(2).transform;
-		UIKitHost.Click(row.FindChild("TeamDeckList_Touch").gameObject);
-		Run.Commands(output, "frames 5", "click TeamDeckApplyBtn", "frames 5", "click OkCancel_OK", "frames 30");
+		Run.Commands(output, "click TeamDeckList_Touch 3", "frames 5", "click TeamDeckApplyBtn", "frames 5", "click OkCancel_OK", "frames 30");
 		Assert.Equal(0, Cards.m_TeamDeckManager.GetCurAppliedTeamDeck());
 	}
 
@@ -156,5 +151,58 @@ public class TeamCardTests
 			"click tuto_Image", "frames 30", "click PlayerCardEnchant_EnchantBtn", "frames 5");
 		Assert.Equal("STR_220248", Text("Ok_Desc"));
 		Assert.False(GameObject.Find("EnchantTryPopup").activeSelf);
+		// opened with no OK method, the popup's own OK closes it
+		Run.Commands(output, "click Ok_OK", "frames 1");
+		Assert.Null(GameObject.Find("CommonDlg_Ok(Clone)"));
+	}
+
+	// A uniform (ITEM category E_UNIFORM, worn: E_EQUIP).
+	const int UNIFORM = 42000001;
+
+	[Fact]
+	public void AnInventoryCardTakesAStartingPlaceOnTheEntryPage()
+	{
+		StringWriter output = ToTeamManagementWithCards(4);
+		Run.Commands(output, "click EntryRadioBtn", "frames 60", "click tuto_Image", "frames 30");
+		// the page opens on the pitchers: the first starter's place; else the batters' first bench place
+		bool pitchers = Cards.GetInvenPitcherLastSlotIndex() > 0;
+		if (!pitchers)
+			Run.Commands(output, "click Entry_InvenChangeToggleBtn", "frames 10");
+		PLAYERCARD_SLOT_TYPE inven = pitchers ? PLAYERCARD_SLOT_TYPE.ePCT_INVEN_PITCHER : PLAYERCARD_SLOT_TYPE.ePCT_INVEN_BATTER;
+		// a card whose player is not in the lineup
+		int card = 0;
+		while (pitchers ? Cards.IsDuplicationPitcherCard(-1, card) : Cards.IsDuplicationBatterCard(-1, card))
+			card++;
+		uint uid = Cards.GetPlayerCard(inven, card).GetUniqueID();
+		Run.Commands(output, "click " + (pitchers ? "EntryMemberSP1_ClickZone" : "EntryMemberSUB1_ClickZone"), "frames 5");
+		ClickInventorySlot(output, card, 2);
+		Run.Commands(output, "frames 5", "click Entry_CardChangeButton", "frames 60");
+
+		// R_TEAMCARD_EQUIPUPDATE: the card is in the lineup, the one it replaced in the inventory
+		PlayerCard[] lineup;
+		if (pitchers)
+			Cards.GetEquipPitcherCardList(out lineup);
+		else
+			Cards.GetEquipBatterCardList(out lineup);
+		Assert.Contains(lineup, c => c.GetUniqueID() == uid);
+		Assert.NotEqual(uid, Cards.GetPlayerCard(inven, card).GetUniqueID());
+	}
+
+	[Fact]
+	public void AUniformIsWornFromItsCategoryAndTakenOff()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		ShortcutTests.ReceiveGift(output, team, UNIFORM, 1);
+		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
+			"click TeamItemRadioBtn", "frames 30", "click TeamItem_UniformBtn", "frames 10");
+		Assert.Equal("Uniform 1", Text("Slot_ItemName"));
+
+		// R_TEAMITEM_EQUIP: worn in the home uniform's slot, shown there; a tap on it takes it off
+		Run.Commands(output, "click Slot_EquipBtn", "frames 60");
+		Assert.Contains(Level.m_MyItemManager.GetList(E_ITEM.E_EQUIP_ITEM), i => i.ItemUID == UNIFORM && i.ItemEquipSlot == 1);
+		Assert.True(GameObject.Find("TeamItem_EquipUniformHome").activeInHierarchy);
+		Run.Commands(output, "click TeamItem_EquipUniformHome", "frames 60");
+		Assert.DoesNotContain(Level.m_MyItemManager.GetList(E_ITEM.E_EQUIP_ITEM), i => i.ItemUID == UNIFORM);
 	}
 }
