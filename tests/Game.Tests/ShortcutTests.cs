@@ -70,6 +70,8 @@ public class ShortcutTests
 		// the card tab's second good: a player card for 1000 points
 		Run.Commands(output, "click Shortcut_ShopButton", "frames 100", "click UIBtnCardItem", "frames 60");
 		Assert.Equal("Product 3100002", Text("UIShopElement2_Title"));
+		// the tabs are one radio group: the popular tab the shop opened on goes off
+		Assert.False(GameObject.Find("UIBtnPopularItem").GetComponent<UIRadioBtn>().Value);
 		Run.Commands(output, "click UIShopElement2Btn2", "frames 5", "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
 
 		Assert.Equal(point - 1000, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
