@@ -142,6 +142,7 @@ public static class PlayerHost
 			new[] { "Slot2Card_ClickEventArea", "UIButton" } } },
 		{ "UI/Inven2SlotCardAddSlot", new[] {
 			new[] { "Info_AddSlot", "UIButton" } } },
+		// a row of the mission list
 		{ "UI/MissionSlotElement", new[] {
 			new[] { "Slot_ClickArea", "UIButton" } } },
 		{ "UI/ItemInvenSlot", new[] {
