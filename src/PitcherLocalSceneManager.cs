@@ -49,6 +49,7 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
     public float m_fHitTime;
     bool m_bAIHit = false;
     float m_PitchGaugeScaleValue = 1.0f;
+    int m_PrecdictNo = -1;
     GameObject m_THPoint;
 
     float m_fThrowForce;
