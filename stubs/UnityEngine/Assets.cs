@@ -345,7 +345,9 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
-		internal float m_Length = 1f;
+		// the sources give no clip lengths: a blank clip's placeholder, short enough that a batter's
+		// swing (judged as its clip ends) pressed as the pitch leaves the hand meets the ball
+		internal float m_Length = 0.3f;
 		public AnimationClip() { }
 		public float length { get { return m_Length; } }
 	}
