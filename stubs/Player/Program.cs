@@ -60,6 +60,8 @@ public static class PlayerHost
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
 		{ "HitDefenceLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
+			// the bases, at the points the scripts face runners to (home is the origin)
+			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		// the players' MotionEvent reports to the scene manager on "GameManager"
 		{ "HitLocalScene", new[] {
@@ -146,7 +148,7 @@ public static class PlayerHost
 		foreach (string[] root in RootsOf(level))
 		{
 			// An object kept from an earlier level (DontDestroyOnLoad) is not made twice.
-			if (EngineHost.AllGameObjects().Any(root[0]))
+			if (EngineHost.AllGameObjects().Any(root[0].Split('@')[0]))
 				continue;
 			GameObject go = Make(root);
 			// The level and net managers live for the whole run, as every level finds them by name.
@@ -158,11 +160,17 @@ public static class PlayerHost
 	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
 	// (an audio source playing that clip), or "Component:field=Object:..." (the scene set the
 	// component's field to that object's component of the field's type; "field=" is an empty array).
-	// A "Parent/Child" name is a part of the object Parent.
+	// A "Parent/Child" name is a part of the object Parent; "Name@x,y,z" stands at that position.
 	static GameObject Make(string[] entry)
 	{
+		string[] at = entry[0].Split('@');
 		// "Parent/Child": a part of the object Parent (made, blank, under it)
-		GameObject go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0]);
+		GameObject go = at[0].IndexOf('/') > 0 ? GameObject.Find(at[0]) : new GameObject(at[0]);
+		if (at.Length > 1)
+		{
+			string[] xyz = at[1].Split(',');
+			go.transform.position = new Vector3(float.Parse(xyz[0]), float.Parse(xyz[1]), float.Parse(xyz[2]));
+		}
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');
