@@ -341,6 +341,12 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
 
         m_LineUpUI.ShowLineUp2Group(false);
         m_LineUpUI.ShowInningChangeGroup(true);
+        m_LineUpUI.SetHomeTeamRun(m_HomeTeamPoint);
+        m_LineUpUI.SetAwayTeamRun(m_AwayTeamPoint);
+        m_LineUpUI.SetHomeTeamHit(m_AIPlayerManager.m_TeamManager[1].GetHit());
+        m_LineUpUI.SetAwayTeamHit(m_AIPlayerManager.m_TeamManager[0].GetHit());
+        m_LineUpUI.SetHomeTeamBall(m_AIPlayerManager.m_TeamManager[1].GetBall());
+        m_LineUpUI.SetAwayTeamBall(m_AIPlayerManager.m_TeamManager[0].GetBall());
         m_LineUpUI.ShowGameResultGroup(false);
         m_LineUpUI.ShowTotalScoreBoardGroup(false);
         m_LineUpUI.ShowGameOpenningBoardGroup(false);

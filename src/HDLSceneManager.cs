@@ -520,6 +520,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         {
             m_HDLHitScene.m_SceneUI.SetActiveHitResult(true, HIT_RESULT_TYPE.eHRT_FOUL);
             m_AIPlayerManager.m_BaseRunnerManager.SetRunnerPositionReset();
+            m_AIPlayerManager.InitilaizeResetHitter();
             StartScene();
         }
         else if (m_AIPlayerManager.GetAIBallStatus() == AI_BALL_STATUS.eABS_STEAL_STATUS)

@@ -352,17 +352,11 @@ public class Minimap
 		}
 	}
 	
-	/// <summary>
-	/// Markers are destroyed rather than pushed back to the cache, so they do not return to the
-	/// pool.
-	/// </summary>
 	public void ClearAllPlayer()
 	{
 		foreach (MinimapItem miItem in m_PlayerList)
 		{
-			miItem.m_AIPlayer = null;
-			
-			UnityEngine.Object.Destroy(miItem.m_MM_BaseGroup);
+			PushMinimapItem2Cache(miItem);
 		}
 		m_PlayerList.Clear();
 	}
