@@ -63,6 +63,8 @@ public static class PlayerHost
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
 		{ "HitDefenceLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
+			// the bases, at the points the scripts face runners to (home is the origin)
+			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		// the players' MotionEvent reports to the scene manager on "GameManager"
 		{ "HitLocalScene", new[] {
@@ -211,7 +213,7 @@ public static class PlayerHost
 		foreach (string[] root in RootsOf(level))
 		{
 			// An object kept from an earlier level (DontDestroyOnLoad) is not made twice.
-			if (EngineHost.AllGameObjects().Any(root[0]))
+			if (EngineHost.AllGameObjects().Any(root[0].Split('@')[0]))
 				continue;
 			GameObject go = Make(root);
 			// The level and net managers live for the whole run, as every level finds them by name.
@@ -226,15 +228,21 @@ public static class PlayerHost
 	// of the field's type, or to the object itself for a GameObject field, which a prefab field may
 	// be: Instantiate copies it alike; an array takes "field=A,B", "field=" is an empty array; a
 	// number or bool field takes its value).
-	// A "Parent/Child" name is a part of the object Parent; any other entry holds just what it names.
-	// With go given, the components go on that object, and a component it has already gets the
-	// fields (as the inspector sets them).
+	// A "Parent/Child" name is a part of the object Parent; "Name@x,y,z" stands at that position; any
+	// other entry holds just what it names. With go given, the components go on that object, and a
+	// component it has already gets the fields (as the inspector sets them).
 	static GameObject Make(string[] entry, GameObject go = null)
 	{
 		bool given = go != null;
+		string[] at = entry[0].Split('@');
 		// "Parent/Child": a part of the object Parent (made, blank, under it)
 		if (go == null)
-			go = entry[0].IndexOf('/') > 0 ? GameObject.Find(entry[0]) : new GameObject(entry[0], new Type[0]);
+			go = at[0].IndexOf('/') > 0 ? GameObject.Find(at[0]) : new GameObject(at[0], new Type[0]);
+		if (at.Length > 1)
+		{
+			string[] xyz = at[1].Split(',');
+			go.transform.position = new Vector3(float.Parse(xyz[0]), float.Parse(xyz[1]), float.Parse(xyz[2]));
+		}
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');
