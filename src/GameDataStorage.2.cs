@@ -574,17 +574,18 @@ public partial class GameDataStorage {
 
 
 	/// <summary>
-	/// Fills the home roster from the team table and the away roster from the player's own equipped
-	/// cards, clearing each player's exhibition record for the day.
+	/// Fills the away roster (the opponent's, entry 0) from the team table and the home roster (entry
+	/// 1, the player's team) from the player's own equipped cards, clearing each player's exhibition
+	/// record for the day.
 	/// </summary>
 	public void EntryTeamPlayerData()
 	{
 		BTeamTBL teamtbl = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL;
 		BTeam team = null;
 
-		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_teamUID, out team))
+		if(false==teamtbl.FindFromTBL(m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_teamUID, out team))
 		{
-			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_teamUID);
+			Debug.LogError("BTeamTBL ID not Exist!! ID : " + m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_teamUID);
 			return;
 		}
 
@@ -597,7 +598,7 @@ public partial class GameDataStorage {
 		for(int i = 0;i < ConstValue.s_BatterForUniformNum; ++i)//스타아팅 + 보조
 		{
 			//LineUp
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetCardID(team.m_StartingBatterLineUp[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingBatterLineUp[i], out card))
 			{
@@ -605,21 +606,21 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetTeamID(team.m_UID);	
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetDefensePosition((int)team.m_BatterPosition[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetTeamID(team.m_UID);	
 
 			// Clearing the day's exhibition record after assignment makes the match start from
 			// zero stats for this slot.
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].ClearExTodayRecord();
 		}
 		
 		for(int i = 0;i < ConstValue.s_BatterForTeamUpgradeNum-ConstValue.s_BatterForUniformNum; ++i)//후보선수
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetCardID(team.m_SubBatter[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubBatter[i], out card))
 			{
@@ -627,13 +628,13 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardType(1);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetBattingOrder(cnt++);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetDefensePosition( 100 );
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetTeamID(team.m_UID);	
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetCardType(1);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetBattingOrder(cnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetDefensePosition( 100 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetTeamID(team.m_UID);	
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].ClearExTodayRecord();
 		}
 
 		int subpitchercnt = 0;
@@ -641,7 +642,7 @@ public partial class GameDataStorage {
 		for(int i = 0;i < ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			//LineUp.
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetCardID(team.m_StartingPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_StartingPitcher[i], out card))
 			{
@@ -649,20 +650,20 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetDefensePosition( (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetDefensePosition( (int)BPLAYER_DEF_POSITION.eBPDP_PITCHER);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetTeamID(team.m_UID);
 			
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].ClearExTodayRecord();
 		}
 		
 
 		for(int i = 0;i < ConstValue.s_PitcherForTeamUpgradeNum-ConstValue.s_PitcherForUniformNum; ++i)
 		{
 			//Sub.
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetCardID(team.m_SubPitcher[i]);
 
 			if(false==cardtbl.FindFromTBL(team.m_SubPitcher[i], out card))
 			{
@@ -670,26 +671,26 @@ public partial class GameDataStorage {
 				return;
 			}
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardType(2);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetDefensePosition( 101 );
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetTeamID(team.m_UID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetPlayerID(card.m_PlayerUID);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetCardType(2);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetBattingOrder(subpitchercnt++);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetDefensePosition( 101 );
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetTeamID(team.m_UID);
 			
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].ClearExTodayRecord();
 		}
 
-		// The away side is always the player's team here; batting and pitching slots are read from
+		// The home side is always the player's team here; batting and pitching slots are read from
 		// the equipped cards with no team-table lookup, so no ID check stops these loops.
 		for(int i = 0;i < ConstValue.s_BatterForUniformNum; ++i)
 		{
 			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, i);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetCardInfo(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetCardInfo(pcard);
 			
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].SetLinkRecord(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingBatterList[i].ClearExTodayRecord();
 		}
 
 		for(int i = 0;i < ConstValue.s_BatterForTeamUpgradeNum-ConstValue.s_BatterForUniformNum; ++i)
@@ -698,11 +699,11 @@ public partial class GameDataStorage {
 			// first substitute batter is slot 9.
 			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, ConstValue.s_BatterForUniformNum + i);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetCardInfo(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetCardInfo(pcard);
 			
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].SetLinkRecord(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubBatterList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubBatterList[i].ClearExTodayRecord();
 
 		}
 
@@ -710,11 +711,11 @@ public partial class GameDataStorage {
 		{
 			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, i);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetCardInfo(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetCardInfo(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].SetLinkRecord(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_StartingPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_StartingPitcherList[i].ClearExTodayRecord();
 		}
 
 		for(int i = 0;i < ConstValue.s_PitcherForTeamUpgradeNum-ConstValue.s_PitcherForUniformNum; ++i)
@@ -722,11 +723,11 @@ public partial class GameDataStorage {
 			// Substitute pitchers likewise start right after the last starting pitcher slot.
 			PlayerCard pcard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, ConstValue.s_PitcherForUniformNum + i);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetCardInfo(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetCardInfo(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].SetLinkRecord(pcard);
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].SetLinkRecord(pcard);
 
-			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_AWAY].m_SubPitcherList[i].ClearExTodayRecord();
+			m_ExercisePlayTeamPlayerList[(int)TEAM_TYPE.eTM_HOME].m_SubPitcherList[i].ClearExTodayRecord();
 		}
 	}
 }

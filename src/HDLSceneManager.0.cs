@@ -151,8 +151,21 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         return false;
     }
 
+    /// <summary>
+    /// The hit ball reports here (GlobalData.MakeSMBall): its first landing, and a landing over
+    /// the fence, which plays the home run.
+    /// </summary>
     public override void OnReport(OBJECT_REPORT_TYPE reportType, GameObject go)
     {
+        switch (reportType)
+        {
+            case OBJECT_REPORT_TYPE.eORT_BALL_IMPACT:
+                m_HDLHitScene.OnHitballImpact();
+                break;
+            case OBJECT_REPORT_TYPE.eORT_BALL_DEAD:
+                m_HDLHitScene.StartHomeRunScene();
+                break;
+        }
     }
 
     public override void OnUIEvent(GameObject go, POINTER_INFO pInfo)

@@ -807,9 +807,9 @@ public class HitLocalSceneState : SceneState
 	
 	void OnFUpdateHit()
 	{
-        // The hold timer only starts once the hit ball has impacted. Returning to PREPARE also
-        // needs the main camera to be disabled, and if it is still enabled the state stays here
-        // with the timer inactive.
+        // The hold timer only starts once the hit ball has impacted. Returning to the next pitch
+        // (as the ball's end report does) also needs the main camera to be disabled, and if it is
+        // still enabled the state stays here with the timer inactive.
         if (GlobalData.GetSMHitBall() != null)
         {
             BallPhysics3 ballPhysics = GlobalData.GetSMHitBall().GetComponent<BallPhysics3>();
@@ -829,7 +829,7 @@ public class HitLocalSceneState : SceneState
 
                     if (m_SceneManager.m_MainCamera.enabled == false)
                     {
-                        SetSceneState((int)PITCHER_SCENESTATE.ePS_PREPARE);
+                        SetSceneState((int)HD_STATE.eHDS_STEAL_BASE);
                     }
                 }
             }

@@ -66,10 +66,12 @@ public static class PlayerHost
 			// the bases, at the points the scripts face runners to (home is the origin)
 			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
-		// the players' MotionEvent reports to the scene manager on "GameManager"
+		// the players' MotionEvent reports to the scene manager on "GameManager"; the derby's hit
+		// camera follows a ball landing 30 m out or more along its spline
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
-			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=" } } },
+			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
+			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=HitCamera" } } },
 		// the developer scenes, which the editor plays as the first level, hold their own level manager
 		// (one kept from an earlier level stands for it); the pitching practice's hit camera follows
 		// the ball along its spline
@@ -125,6 +127,35 @@ public static class PlayerHost
 		new[] { "Bip001 Prop2" }, new[] { "Root_Dummy" }, new[] { "SHProjector", "Projector" }, new[] { "NSShadow" },
 		new[] { "L_Hand_throw" }, new[] { "R_Hand_throw" }, new[] { "L_Hand_catch" }, new[] { "R_Hand_catch" } };
 
+	// A stadium's parts that the ball's flight casts its rays at (BallBounceItem2, BallRollItem2,
+	// BallPhysics3; the AI fielders' rays stop at them), its art being blank: the fence
+	// (FS_FENSE, on layer VIS_COLLISION) round fair territory (45 degrees either side of centre,
+	// where AISimulationManager places its hits) at the ground's length (BCommonGroundTBL's last
+	// column, past which AISimulationManager counts a fly a home run), in six straight lengths,
+	// from the ground to 3 m, above the best jump catch (2.8 m, AIConstantsManager) that the
+	// fielders make of a ball striking it (AIPlayer.CheckMiddleCatching); and over its back half,
+	// from its top to 100 m, the home-run checker (HR_HOMERUN_CHECKER, on layer INV_COLLISION),
+	// that a flight crosses over the fence (BallBounceItem2.CheckImpactWallbyIntersect).
+	static string[][] Stadium(float length)
+	{
+		List<string[]> parts = new List<string[]>();
+		float half = 7.5f * Mathf.Deg2Rad;
+		// each length as the chord of its 15 degrees, a little longer so that they overlap
+		IFormatProvider f = System.Globalization.CultureInfo.InvariantCulture;
+		string width = (2f * length * Mathf.Sin(half) + 1f).ToString("F2", f);
+		for (int i = 0; i < 6; i++)
+		{
+			float yaw = -37.5f + 15f * i;
+			float d = length * Mathf.Cos(half);
+			string at = string.Format(f, "@{0:F2},0,{1:F2},{2}", d * Mathf.Sin(yaw * Mathf.Deg2Rad), d * Mathf.Cos(yaw * Mathf.Deg2Rad), yaw);
+			parts.Add(new[] { "Fence" + i + at, "GameObject:layer=13", "BoxCollider:center=0,1.5,0.5:size=" + width + ",3,1",
+				"Attribute:m_MeshAttrib=eMATTR_FS_FENSE" });
+			parts.Add(new[] { "HomerunChecker" + i + at, "GameObject:layer=12", "BoxCollider:center=0,51.5,0.75:size=" + width + ",97,0.5",
+				"Attribute:m_MeshAttrib=eMATTR_HR_HOMERUN_CHECKER" });
+		}
+		return parts.ToArray();
+	}
+
 	// Prefab path -> its child objects (name, components), for the prefabs whose controls the
 	// scripts look up by name, or whose own components ("" names the prefab) they list; any other
 	// prefab stays blank.
@@ -138,8 +169,12 @@ public static class PlayerHost
 		{ "Player/PlayerCommon_LOD", PlayerBones },
 		{ "Player/PRDefender_L", PlayerBones },
 		{ "Player/PRDefender_R", PlayerBones },
-		{ "Player/PRBatter_L", PlayerBones },
-		{ "Player/PRBatter_R", PlayerBones },
+		// the batter models, with the clips of the swing and the bunt (of their hand's motion list,
+		// BPartsFormHitTBL): the scripts judge the contact as the clip ends and meet only a ball then
+		// at the plate, which it reaches 0.4 to 0.6 s after leaving the pitcher's hand, so a swing
+		// pressed as the ball leaves the hand is judged 0.3 s on (the sources give no lengths)
+		{ "Player/PRBatter_L", PlayerBones.Concat(new[] { new[] { "", "Animation:B_L_hit@0.3:B_L_bunt_hit@0.3" } }).ToArray() },
+		{ "Player/PRBatter_R", PlayerBones.Concat(new[] { new[] { "", "Animation:B_hit@0.3:B_bunt_hit@0.3" } }).ToArray() },
 		{ "Player_ETC/Judgment/Judgment_A_01", PlayerBones },
 		{ "Player_ETC/Judgment/Judgment_B_01", PlayerBones },
 		// a pitch's mark on the match's strike-zone panel (HDLSceneUI.AddPitchZoneBall)
@@ -172,6 +207,12 @@ public static class PlayerHost
 			new[] { "Slot_DeleteBtn", "UIButton" },
 			new[] { "Slot_ItemName", "SpriteText" },
 			new[] { "Slot_ItemRemain", "SpriteText" } } },
+		// the stadiums of the grounds 200001 to 200009 (BCommonGroundTBL), each at its ground's length
+		{ "Stadium/Stadium01/stadium01", Stadium(115) }, { "Stadium/Stadium02/stadium02", Stadium(116) },
+		{ "Stadium/Stadium03/stadium03", Stadium(117) }, { "Stadium/Stadium04/stadium04", Stadium(118) },
+		{ "Stadium/Stadium05/stadium05", Stadium(119) }, { "Stadium/Stadium06/stadium06", Stadium(120) },
+		{ "Stadium/Stadium07/stadium07", Stadium(121) }, { "Stadium/Stadium08/stadium08", Stadium(122) },
+		{ "Stadium/Stadium09/stadium09", Stadium(123) },
 		{ "UI/CommonDlg_OkCancel", new[] {
 			new[] { "OkCancel_Title", "SpriteText" },
 			new[] { "OkCancel_Desc", "SpriteText" },
@@ -223,12 +264,15 @@ public static class PlayerHost
 	}
 
 	// An object named entry[0] with the components entry[1..]: "Component" or "Component:clip"
-	// (an audio source playing that clip; "Animation:a:b", an animation holding those clips), or
+	// (an audio source playing that clip; "Animation:a:b", an animation holding those clips,
+	// "Animation:a@1" one lasting 1 s), or
 	// "Component:field=Object:..." (the scene set the component's field to that object's component
 	// of the field's type, or to the object itself for a GameObject field, which a prefab field may
 	// be: Instantiate copies it alike; an array takes "field=A,B", "field=" is an empty array; a
 	// number or bool field takes its value).
-	// A "Parent/Child" name is a part of the object Parent; "Name@x,y,z" stands at that position; any
+	// A "Parent/Child" name is a part of the object Parent; "Name@x,y,z" stands at that position
+	// ("Name@x,y,z,yaw" also turned by yaw degrees about the vertical); a field takes an enum's
+	// member by name and a Vector3 as "x,y,z"; "GameObject:layer=N" sets the object's own field; any
 	// other entry holds just what it names. With go given, the components go on that object, and a
 	// component it has already gets the fields (as the inspector sets them).
 	static GameObject Make(string[] entry, GameObject go = null)
@@ -242,13 +286,17 @@ public static class PlayerHost
 		{
 			string[] xyz = at[1].Split(',');
 			go.transform.position = new Vector3(float.Parse(xyz[0]), float.Parse(xyz[1]), float.Parse(xyz[2]));
+			if (xyz.Length > 3)
+				go.transform.rotation = Quaternion.Euler(0f, float.Parse(xyz[3]), 0f);
 		}
 		for (int i = 1; i < entry.Length; i++)
 		{
 			string[] parts = entry[i].Split(':');
 			Type type = Type.GetType(parts[0] + ", Game") ?? Type.GetType("UnityEngine." + parts[0] + ", Game");
 			Component[] had = given && type != null ? go.GetComponents(type) : new Component[0];
-			Component component = had.Length > 0 ? had[0] : go.AddComponent(type);
+			// "GameObject:field=...": the object's own fields (its layer)
+			object owner = type == typeof(GameObject) ? go : had.Length > 0 ? had[0] : go.AddComponent(type);
+			Component component = owner as Component;
 			for (int k = 1; k < parts.Length; k++)
 			{
 				int eq = parts[k].IndexOf('=');
@@ -260,23 +308,28 @@ public static class PlayerHost
 						((AudioSource)component).clip = (AudioClip)Resources.Load(parts[k], typeof(AudioClip));
 						continue;
 					}
+					// "clip@seconds": a blank clip of that length
+					string[] named = parts[k].Split('@');
 					AnimationClip clip = new AnimationClip();
-					clip.name = parts[k];
-					animation.AddClip(clip, parts[k]);
+					clip.name = named[0];
+					if (named.Length > 1)
+						typeof(AnimationClip).GetField("m_Length", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+							.SetValue(clip, float.Parse(named[1], System.Globalization.CultureInfo.InvariantCulture));
+					animation.AddClip(clip, named[0]);
 					continue;
 				}
 				System.Reflection.FieldInfo field = type.GetField(parts[k].Substring(0, eq));
 				string target = parts[k].Substring(eq + 1);
 				if (!field.FieldType.IsArray)
 				{
-					field.SetValue(component, ObjectOf(target, field.FieldType));
+					field.SetValue(owner, ObjectOf(target, field.FieldType));
 					continue;
 				}
 				string[] names = target.Length == 0 ? new string[0] : target.Split(',');
 				Array array = Array.CreateInstance(field.FieldType.GetElementType(), names.Length);
 				for (int n = 0; n < names.Length; n++)
 					array.SetValue(ObjectOf(names[n], field.FieldType.GetElementType()), n);
-				field.SetValue(component, array);
+				field.SetValue(owner, array);
 			}
 		}
 		return go;
@@ -286,6 +339,13 @@ public static class PlayerHost
 	{
 		if (type.IsPrimitive)
 			return Convert.ChangeType(name, type, System.Globalization.CultureInfo.InvariantCulture);
+		if (type.IsEnum)
+			return Enum.Parse(type, name);
+		if (type == typeof(Vector3))
+		{
+			float[] xyz = Array.ConvertAll(name.Split(','), float.Parse);
+			return new Vector3(xyz[0], xyz[1], xyz[2]);
+		}
 		GameObject go = GameObject.Find(name);
 		return type == typeof(GameObject) ? (object)go : go.GetComponent(type);
 	}

@@ -565,8 +565,8 @@ static partial class Handlers
 		s.Send(PROTOCAL_TYPE.A_MISSION_OBTAIN, R().Int32(missionID).Int32(assignID).Byte(0));
 	}
 
-	// MissionManager A_MISSION_DAILY: result, count, missions. One daily mission (BDailyMissionTBL)
-	// not completed yet, taken in turn by the day of the year.
+	// MissionManager A_MISSION_DAILY: result, count, missions: the daily missions (BDailyMissionTBL)
+	// not completed yet.
 	static void MissionDaily(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -574,15 +574,14 @@ static partial class Handlers
 		foreach (string[] row in Tables.Rows("BDailyMissionTBL"))
 			if (Tables.Int(row, 0) == 3 && !a.CompleteMissions.Contains(Tables.Int(row, 1)))   // MIS_DAILY
 				daily.Add(Tables.Int(row, 1));
-		if (daily.Count == 0)
+		Reply w = R().Byte(0).Byte(daily.Count);
+		foreach (int id in daily)
 		{
-			s.Send(PROTOCAL_TYPE.A_MISSION_DAILY, R().Byte(0).Byte(0));
-			return;
+			if (!a.AcceptMissions.Contains(id))
+				a.AcceptMissions.Add(id);
+			w.Int32(id);
 		}
-		int id = daily[DateTime.Now.DayOfYear % daily.Count];
-		if (!a.AcceptMissions.Contains(id))
-			a.AcceptMissions.Add(id);
-		s.Send(PROTOCAL_TYPE.A_MISSION_DAILY, R().Byte(0).Byte(1).Int32(id));
+		s.Send(PROTOCAL_TYPE.A_MISSION_DAILY, w);
 	}
 
 	// ------------------------------------------------------------------ rankings (accounts of this run)

@@ -345,9 +345,11 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
-		// the sources give no clip lengths: a blank clip's placeholder, short enough that a batter's
-		// swing (judged as its clip ends) pressed as the pitch leaves the hand meets the ball
-		internal float m_Length = 0.3f;
+		// the sources give no clip lengths: a blank clip's placeholder, longer than the 0.5 s after
+		// which the scripts await the batter's take and ball-four motions (HDLHitScene.CalcBall), and
+		// a fielder's catch motions cover the ball's coming; the start program's tables give the
+		// batter's swing, judged as it ends against the pitch, a shorter one
+		internal float m_Length = 0.6f;
 		public AnimationClip() { }
 		public float length { get { return m_Length; } }
 	}

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine: AudioSource, Animation and AnimationState. Nothing is heard or
-// animated; a sound plays for its clip's length and an animation state for its length (0.3 s for blank clips) in game time.
+// animated; a sound plays for its clip's length and an animation state for its length (0.6 s for blank clips) in game time.
 using System;
 using System.Collections;
 using System.Collections.Generic;

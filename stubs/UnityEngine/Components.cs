@@ -176,7 +176,11 @@ namespace UnityEngine
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 	}
 
-	public class BoxCollider : Collider { }
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+	}
 
 	public class MeshCollider : Collider
 	{

@@ -184,13 +184,63 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// no colliders are simulated: nothing is ever hit
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+		public const int DefaultRaycastLayers = ~(1 << 2);
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray.origin, ray.direction, out hitInfo, distance, DefaultRaycastLayers); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { return Raycast(ray.origin, ray.direction, out hitInfo, distance, layerMask); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { return Raycast(origin, direction, out hitInfo, distance, DefaultRaycastLayers); }
+
+		// The nearest hit within distance on the enabled box colliders of the active objects whose layer is
+		// in the mask (a box: its center and size in its object's space); as in Unity, a ray that starts
+		// inside a box does not hit it. Other colliders have no shape here (a mesh collider's mesh is blank).
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
+		{
+			hitInfo = new RaycastHit();
+			Vector3 dir = direction.normalized;
+			bool found = false;
+			foreach (GameObject go in EngineHost.AllGameObjects())
+			{
+				if ((layerMask & (1 << go.layer)) == 0 || !go.activeInHierarchy) continue;
+				Transform t = go.transform;
+				Quaternion inverse = Quaternion.Inverse(t.rotation);
+				Vector3 scale = t.lossyScale;
+				foreach (BoxCollider box in go.GetComponents<BoxCollider>())
+				{
+					if (!box.enabled) continue;
+					// the ray in the box's space, where the box spans center +- size / 2
+					Vector3 o = Vector3.Scale(inverse * (origin - t.position), Inverse(scale)) - box.center;
+					Vector3 d = Vector3.Scale(inverse * dir, Inverse(scale));
+					float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+					int axis = -1;
+					for (int i = 0; i < 3 && enter <= exit; i++)
+					{
+						float half = Math.Abs(box.size[i]) * 0.5f;
+						if (Math.Abs(d[i]) < 1e-9f)
+						{
+							if (Math.Abs(o[i]) > half) exit = float.NegativeInfinity;
+							continue;
+						}
+						float a = (-half - o[i]) / d[i], b = (half - o[i]) / d[i];
+						if (a > b) { float x = a; a = b; b = x; }
+						if (a > enter) { enter = a; axis = i; }
+						if (b < exit) exit = b;
+					}
+					if (axis < 0 || enter > exit || enter <= 0f || enter > distance || (found && enter >= hitInfo.distance)) continue;
+					Vector3 normal = Vector3.zero;
+					normal[axis] = d[axis] > 0f ? -1f : 1f;
+					hitInfo.distance = enter;
+					hitInfo.point = origin + dir * enter;
+					hitInfo.normal = (t.rotation * Vector3.Scale(normal, Inverse(scale))).normalized;
+					hitInfo.collider = box;
+					found = true;
+				}
+			}
+			return found;
+		}
+
+		static Vector3 Inverse(Vector3 s) { return new Vector3(1f / s.x, 1f / s.y, 1f / s.z); }
 	}
 
 	public static class Gizmos

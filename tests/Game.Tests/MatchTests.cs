@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -52,22 +53,21 @@ public class MatchTests
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// Whether a swing pressed now meets the pitch, judged from the ball as the batter sees it: the
-	// swing is judged as its clip ends, nine frames on, and meets a ball then between the strike
-	// zone's start and end lines. lastZ is the ball's distance from home a frame before.
-	static bool InTime(ref float lastZ)
+	// Whether a swing pressed now meets the pitch that has flown so many frames along its spline
+	// for its flight time: the swing starts in the frame after the press and is judged as its clip
+	// (0.3 s) ends, ten frames on, and meets a ball then between the strike zone's start and end
+	// lines (1.8 m apart, about a frame's flight). The press falls in the frame whose judging,
+	// within half a frame, finds the ball at the middle of the two.
+	static bool InTime(Spline spline, float flight, int flown)
 	{
-		GameObject ball = GlobalData.GetPitcherThrowBall();
 		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
-		float z = ball == null ? float.MaxValue : ball.transform.position.z;
 		float middle = config.GetData(GAME_CONFIG.eGC_THROW_DISTANCE) - 1f
 			- (config.GetData(GAME_CONFIG.eGC_SZONE_START_PERONE) + config.GetData(GAME_CONFIG.eGC_SZONE_END_PERONE)) * 0.5f;
-		bool now = ball != null && lastZ != float.MaxValue && z - 9.5f * (lastZ - z) <= middle;
-		lastZ = z;
-		return now;
+		return spline.FindPosition((flown + 11.5f) * EngineHost.FrameTime / flight).z <= middle;
 	}
 
-	// The base button of the base the lead runner runs to, or null when no runner runs.
+	// The base button of the base the lead runner runs to, or has to go back to after a catch, or
+	// null when no runner runs.
 	static string Ahead(HDLSceneManager game)
 	{
 		int lead = 0;
@@ -77,27 +77,34 @@ public class MatchTests
 			// eABR_TO_1B..eABR_TO_HOME are 1..4, eABR_BACK_TO_1B..3B are 5..7
 			if (runner != null && !runner.IsBaseReach() && runner.m_CurrRunningState != AI_BASE_RUNNING.eABR_NONE)
 				lead = System.Math.Max(lead, ((int)runner.m_CurrRunningState - 1) % 4 + 1);
+			// a runner who has to go back to his base after a catch (and is not going)
+			else if (runner != null && runner.m_BoundenReturn != AI_BASE_RUNNING.eABR_NONE && runner.m_BoundenReturn != runner.m_CurrRunningState)
+				lead = System.Math.Max(lead, ((int)runner.m_BoundenReturn - 1) % 4 + 1);
 		}
 		return lead == 0 ? null : new[] { "1BButton", "2BButton", "3BButton", "HBButton" }[lead - 1];
 	}
 
-	// An exercise game played all by hand (the play type exercise mode gives): the player picks a pitch
-	// on the left stick and throws with the right one, throws the fielded ball ahead of the lead
-	// runner, and at bat readies with the right stick and swings in time until his team's first hit,
-	// then too early. The result goes to the server (N_GAME_RESULT, R_GAME_END), whose answer pays
-	// the points; the hits count toward the day's mission, and a tap leaves for the menu.
+	// An exercise game played all by hand (the play type exercise mode gives) against another team:
+	// the player picks a pitch on the left stick and throws with the right one, throws the fielded
+	// ball ahead of the lead runner; at bat, with auto contact off, he moves the batting box with the
+	// left stick to where the pitch will cross and swings in time with the right stick until his
+	// team's first single, then too early. The result goes to the server (N_GAME_RESULT, R_GAME_END),
+	// whose answer pays the points, and a tap leaves for the menu. The hits are the day's records,
+	// and MissionScene shows the single toward the daily hit mission (the server gives each daily
+	// mission not done yet).
 	[Fact]
 	public void ExerciseMatchPlayedByHandReachesItsResultWithAHit()
 	{
 		StringWriter output = ToMenu();
-		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click SelectCompleteButton", "frames 300",
-			"click PlayGameButton", "frames 200");
+		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
+			"click Shortcut_BackButton", "frames 100", "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
+			"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
 		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
 		HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
 		TeamManager mine = game.GetAIPlayerManager().m_TeamManager[GlobalData.g_bMyHomeGround ? 1 : 0];
+		MissionRecord records = Level.m_MissionManager.GetMissionRecordData();
 		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
 		int state = -1, since = 0, tutorial = 0;
-		float ballZ = float.MaxValue;
 		for (int i = 0; i < 60000 && state != (int)HDLS_BASESET.HDLS_GAMERESULT; i++)
 		{
 			Run.Commands(output, "frames 1");
@@ -107,15 +114,15 @@ public class MatchTests
 				Run.Commands(output, "click tuto_Image");
 			int s = game.m_HDLHitScene.m_SceneState.GetSceneState();
 			since = s == state ? since + 1 : 0;
-			if (since == 0)
-				ballZ = float.MaxValue;
 			state = s;
 			bool pitching = game.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER;
 			string press = null;
+			if (!pitching && s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE && since == 1 && records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1) == 0)
+				MoveBox(output, game.m_HDLHitScene.m_PitchFinalPos, game.m_HDLHitScene.m_PlayerBatter, game.m_HDLHitScene.m_PlayerPitcher, 0f);
 			if (pitching && s == (int)HDLS_BASESET.HDLS_PREPARATION && since % 60 == 10)
 				press = "press 144 240";
 			else if (s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && !pitching
-				&& (mine.GetHit() == 0 ? InTime(ref ballZ) : since == 0))
+				&& (records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1) == 0 ? InTime(game.m_HDLHitScene.m_Spline, game.m_HDLHitScene.m_fSecPrtMeter, since + 1) : since == 0))
 				press = "press 816 160";
 			else if (since % 60 == 10 && (s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND || s == (int)HDLS_BASESET.HDLS_BATTING_PLAY
 				|| s == (int)HDLS_BASESET.HDLS_CALCPITCHING || s == (int)HDLS_BASESET.HDLS_DEADBALLWAIT))
@@ -136,48 +143,105 @@ public class MatchTests
 		Assert.Equal(game.m_HomeTeamPoint.ToString(), Text("BPoint"));
 		Assert.True(mine.GetHit() >= 1);
 		Assert.True(Level.m_GameDataStorage.m_PersonalInfo.m_nPoint > points);
-		Assert.True(Level.m_MissionManager.GetMissionRecordData().GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1)
-			+ Level.m_MissionManager.GetMissionRecordData().GetDailyRecord(MISSION_RECORD_TYPE.B_HIT2) >= 1);
+		// the hits of the user's cards are the day's records
+		Assert.Equal(1, records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1));
+		Assert.Equal(mine.GetHit(), records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1) + records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT2)
+			+ records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT3) + records.GetDailyRecord(MISSION_RECORD_TYPE.B_HOMERUN));
 
 		Run.Commands(output, "press 480 320", "frames 2", "release", "frames 200", "click Shortcut_MissionButton", "frames 100");
 		Assert.EndsWith("level SinglePlayMenuScene\nlevel MissionScene", output.ToString().Replace("\r", "").TrimEnd());
+		// the day's hit mission, among the accepted missions the scene lists, shows the single
+		List<MissionInfo> listed = Level.m_MissionManager.GetAcceptedMissionList().ConvertAll(Level.m_MissionManager.GetProgressMissionInfo)
+			.FindAll(m => m != null && m.State != MISSION_STATE.COMPLETE && (m.Type == MISSION_TYPE.ASSIGN || m.Type == MISSION_TYPE.DAILY));
+		int row = listed.FindIndex(m => m.m_SuccessConditionList[0].m_eVariable == MISSION_VARIABLES.TODAY_GET_B_HIT1);
+		Run.Commands(output, "click Slot_ClickArea " + (row + 1), "frames 5");
+		Assert.Equal("1/" + listed[row].m_SuccessConditionList[0].GetMaxValue(), Text("DetailGroup_ConditionCount1"));
 	}
 
-	// The home-run derby: a tap on the right stick asks for each pitch and one in time swings; the
-	// swings meet the ball and score, the best score is kept, and the result's main menu button
-	// leaves for the menu.
-	[Fact]
-	public void HomerunDerbySwingsInTimeKeepTheBestScoreAndItsResultLeavesForTheMenu()
+	// With auto contact off, a press on the left stick's board moves the batting box: here to where
+	// the pitch will cross, lift boxes under it (the ball meets the box's upper part and is lifted).
+	// False, and the box left, when the box cannot reach there.
+	static bool MoveBox(StringWriter output, Vector3 pitch, AIPlayer batter, AIPlayer pitcher, float lift)
 	{
-		StringWriter output = ToMenu();
-		// a best score from an earlier derby
-		Level.UpdateHomerunModeBestScore(50);
-		Run.Commands(output, "click HomerunButton", "frames 300", "click EventClick2", "frames 5", "click LineupStartButton", "frames 5");
-		Assert.EndsWith("level LoadingScene\nlevel HitLocalScene", output.ToString().Replace("\r", "").TrimEnd());
-		HitLocalSceneManager derby = GameObject.Find("GameManager").GetComponent<HitLocalSceneManager>();
-		int state = -1, since = 0, hits = 0;
-		float ballZ = float.MaxValue;
+		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
+		Rect board = GameObject.Find("LeftStick").GetComponent<GUITexture>().pixelInset;
+		float contact = pitcher.GetCardBaseInfo().IsLeftThrowHand() ? batter.m_AIPlayerData.BatterContactL() : batter.m_AIPlayerData.BatterContactR();
+		float box = Mathf.Lerp(config.GetData(GAME_CONFIG.eGC_CONTACTBOX_MIN), config.GetData(GAME_CONFIG.eGC_CONTACTBOX_MAX), (contact - 40f) / 60f);
+		// the box's centre on the board, from its middle, as a part of the board
+		float x = pitch.x / config.GetData(GAME_CONFIG.eGC_SZONE_XWIDTH);
+		float y = (pitch.y - lift * box - config.GetData(GAME_CONFIG.eGC_SZONE_YHEIGHT)) / config.GetData(GAME_CONFIG.eGC_SZONE_YWIDTH) - 0.5f;
+		if (Mathf.Abs(x) >= 0.55f || Mathf.Abs(y) >= 0.55f)
+			return false;
+		Run.Commands(output, "press " + (int)(board.center.x + board.width * x / GameUI.s_BattingAdjust)
+			+ " " + (int)(board.center.y + board.height * y / GameUI.s_BattingAdjust), "frames 2", "release");
+		return true;
+	}
+
+	// One derby to its result: until his first home run (a ball over the fence takes the derby out
+	// of the play zone) the player, with auto contact off, moves the batting box with the left stick,
+	// before each pitch, a little under where it will cross (the ball meets the box's upper part and
+	// is lifted) and swings in time with the right stick, taking a pitch the box cannot reach; then
+	// he swings early at every pitch, each a strike, up to the fifth out. A tap on the right stick
+	// asks for the next pitch.
+	static void PlayDerby(StringWriter output, HitLocalSceneManager derby, bool homer)
+	{
+		int state = -1, since = 0;
+		bool swing = false;
 		for (int i = 0; i < 5000 && state != (int)HD_STATE.eHDS_RESULT; i++)
 		{
 			Run.Commands(output, "frames 1");
 			int s = derby.m_SceneState.GetSceneState();
 			since = s == state ? since + 1 : 0;
-			if (since == 0)
-				ballZ = float.MaxValue;
 			state = s;
-			if (s == (int)HD_STATE.eHDS_ENTER_HIT && since == 0)
-				hits++;
-			// a tap asks for the next pitch; one in time swings
-			if (s == (int)HD_STATE.eHDS_THROW_BALL ? InTime(ref ballZ) : since % 45 == 30)
+			homer |= s == (int)HD_STATE.eHDS_OUT_PLAY_ZONE;
+			if (s == (int)HD_STATE.eHDS_THROW_WAIT && since == 1 && !homer)
+			{
+				swing = MoveBox(output, derby.m_PitchFinalPos, derby.m_PlayerBatter, derby.m_PlayerPitcher, 0.4f);
+			}
+			if (s == (int)HD_STATE.eHDS_THROW_BALL ? (homer ? since == 0 : swing && InTime(derby.m_Spline, derby.m_fSecPrtMeter, since)) : since % 45 == 30)
 				Run.Commands(output, "press 816 160", "frames 2", "release");
 		}
-
 		Assert.Equal((int)HD_STATE.eHDS_RESULT, state);
-		Assert.True(hits >= 1);
-		// the best score kept and shown is the higher of the earlier best and this derby's score
+	}
+
+	// The home-run derby, with the team's strongest batter (the highest power the lineup shows): the
+	// swings lift the ball over the fence, and the result counts the home runs; the best score is
+	// the derby's and stays the higher when a second derby is played; the result's main menu button
+	// leaves for the menu.
+	[Fact]
+	public void HomerunDerbySwingsInTimeKeepTheBestScoreAndItsResultLeavesForTheMenu()
+	{
+		StringWriter output = ToMenu();
+		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
+			"click Shortcut_BackButton", "frames 100", "click HomerunButton", "frames 300");
+		Assert.EndsWith("level LoadingScene\nlevel HitLocalScene", output.ToString().Replace("\r", "").TrimEnd());
+		Run.Commands(output, "show");
+		int strongest = 0, power = -1, row = 0;
+		foreach (string line in output.ToString().Split('\n'))
+		{
+			if (!line.Contains("Info_Power:"))
+				continue;
+			int pow = int.Parse(line.Substring(line.IndexOf("POW ") + 4).TrimEnd('\'', '\r'));
+			row++;
+			if (pow > power)
+			{
+				power = pow;
+				strongest = row;
+			}
+		}
+		Run.Commands(output, "click EventClick2 " + strongest, "frames 5", "click LineupStartButton", "frames 5");
+		HitLocalSceneManager derby = GameObject.Find("GameManager").GetComponent<HitLocalSceneManager>();
+
+		PlayDerby(output, derby, false);
+		Assert.True(int.Parse(Text("HomerunCount")) >= 1);
 		int score = int.Parse(Text("Score"));
-		Assert.True(score > 0);
-		uint best = (uint)System.Math.Max(50, score);
+		Assert.Equal((uint)score, Level.m_GameDataStorage.m_gameConfig.m_uiHomerunModeBestScore);
+		Assert.Equal(score.ToString(), Text("BestScore"));
+
+		// a second derby all swung early scores less
+		Run.Commands(output, "click ResultRestartButton", "frames 5");
+		PlayDerby(output, derby, true);
+		uint best = (uint)System.Math.Max(score, int.Parse(Text("Score")));
 		Assert.Equal(best, Level.m_GameDataStorage.m_gameConfig.m_uiHomerunModeBestScore);
 		Assert.Equal(best.ToString(), Text("BestScore"));
 		Run.Commands(output, "click ResultMainMenuButton", "frames 100");
