@@ -154,8 +154,8 @@ public class ShortcutTests
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		Run.Commands(output, "click Shortcut_MissionButton", "frames 100");
-		// team creation asked for the daily mission; the server gave one, not yet begun
-		Assert.Equal(1, GameObject.Find("ProgressList").GetComponent<UIScrollList>().Count);
+		// team creation asked for the daily missions; the server gave each (BDailyMissionTBL), not yet begun
+		Assert.Equal(2, GameObject.Find("ProgressList").GetComponent<UIScrollList>().Count);
 		Assert.Equal("0%", Text("Slot_Rate"));
 	}
 
