@@ -53,6 +53,11 @@ public class MatchTests
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
+	// The option scene's auto contact button, from the menu, turns auto contact off: the batting box
+	// then follows the left stick.
+	static readonly string[] AutoContactOff = { "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
+		"click Shortcut_BackButton", "frames 100" };
+
 	// Whether a swing pressed now meets the pitch that has flown so many frames along its spline
 	// for its flight time: the swing starts in the frame after the press and is judged as its clip
 	// (0.3 s) ends, ten frames on, and meets a ball then between the strike zone's start and end
@@ -96,11 +101,12 @@ public class MatchTests
 	public void ExerciseMatchPlayedByHandReachesItsResultWithAHit()
 	{
 		StringWriter output = ToMenu();
-		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
-			"click Shortcut_BackButton", "frames 100", "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
+		Run.Commands(output, AutoContactOff);
+		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
 			"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
 		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
 		HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+		HDLHitScene hit = game.m_HDLHitScene;
 		TeamManager mine = game.GetAIPlayerManager().m_TeamManager[GlobalData.g_bMyHomeGround ? 1 : 0];
 		MissionRecord records = Level.m_MissionManager.GetMissionRecordData();
 		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
@@ -112,17 +118,18 @@ public class MatchTests
 			tutorial = GlobalData.GetTutorialManager().IsOnTutorial() ? tutorial + 1 : 0;
 			if (tutorial > 0 && tutorial % 30 == 0)
 				Run.Commands(output, "click tuto_Image");
-			int s = game.m_HDLHitScene.m_SceneState.GetSceneState();
+			int s = hit.m_SceneState.GetSceneState();
 			since = s == state ? since + 1 : 0;
 			state = s;
 			bool pitching = game.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER;
+			bool single = records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1) > 0;
 			string press = null;
-			if (!pitching && s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE && since == 1 && records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1) == 0)
-				MoveBox(output, game.m_HDLHitScene.m_PitchFinalPos, game.m_HDLHitScene.m_PlayerBatter, game.m_HDLHitScene.m_PlayerPitcher, 0f);
+			if (!pitching && s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE && since == 1 && !single)
+				MoveBox(output, hit.m_PitchFinalPos, hit.m_PlayerBatter, hit.m_PlayerPitcher, 0f);
 			if (pitching && s == (int)HDLS_BASESET.HDLS_PREPARATION && since % 60 == 10)
 				press = "press 144 240";
 			else if (s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && !pitching
-				&& (records.GetDailyRecord(MISSION_RECORD_TYPE.B_HIT1) == 0 ? InTime(game.m_HDLHitScene.m_Spline, game.m_HDLHitScene.m_fSecPrtMeter, since + 1) : since == 0))
+				&& (single ? since == 0 : InTime(hit.m_Spline, hit.m_fSecPrtMeter, since + 1)))
 				press = "press 816 160";
 			else if (since % 60 == 10 && (s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND || s == (int)HDLS_BASESET.HDLS_BATTING_PLAY
 				|| s == (int)HDLS_BASESET.HDLS_CALCPITCHING || s == (int)HDLS_BASESET.HDLS_DEADBALLWAIT))
@@ -212,8 +219,8 @@ public class MatchTests
 	public void HomerunDerbySwingsInTimeKeepTheBestScoreAndItsResultLeavesForTheMenu()
 	{
 		StringWriter output = ToMenu();
-		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
-			"click Shortcut_BackButton", "frames 100", "click HomerunButton", "frames 300");
+		Run.Commands(output, AutoContactOff);
+		Run.Commands(output, "click HomerunButton", "frames 300");
 		Assert.EndsWith("level LoadingScene\nlevel HitLocalScene", output.ToString().Replace("\r", "").TrimEnd());
 		Run.Commands(output, "show");
 		int strongest = 0, power = -1, row = 0;
