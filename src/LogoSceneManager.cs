@@ -683,6 +683,8 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
                     m_NextScene = GameScene.SinglePlayMenuScene;
 
                     GlobalData.GetLevelManager().m_GameDataStorage.CalcMyTeamRate();
+                    // the server ranks the team under the grade its rate gives
+                    _NOTIFY_TEAMINFO_RATING((short)GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamRate.GetAvg());
                 }
                 break;
         }

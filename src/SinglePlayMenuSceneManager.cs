@@ -77,6 +77,8 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork
 			GlobalUIManager.Instance.Init();
 			GlobalUIManager.Instance.ShowShortcut( true );
 			GlobalUIManager.Instance.SceneChangeSetting();
+			// the top bar's stars and gold, as the login gave them
+			GlobalUIManager.Instance.RefreshPointAndCash();
 		}
 
 		BGMManager.Instance.PlayMenuBGM();
@@ -170,6 +172,8 @@ public class SinglePlayMenuSceneManager : MonoBehaviourExtend, INetwork
 
 		if ( LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.m_OnLeague )
 		{
+			// the league's teams and their rates, which the save does not hold
+			LEVEL_MANAGER.m_GameDataStorage.m_LeagueData.ApplyLeagueTeamUID();
 			LEVEL_MANAGER.PushScene( GameScene.LeagueMainScene, false );
 		}
 		else

@@ -264,7 +264,8 @@ static partial class Handlers
 	}
 
 	// LogoSceneManager / TeamCreateSceneManager A_GAME_BASEINFO: team, team name, team deck;
-	// N_GAME_PLAYINFO: cards, items, open matches, completed, accepted and daily missions
+	// N_GAME_PLAYINFO: cards, items (uid, item, equip slot, expiry, worn, count), open matches,
+	// completed, accepted and daily missions
 	static void SendBaseInfo(Session s)
 	{
 		Account a = s.Account;
@@ -277,7 +278,7 @@ static partial class Handlers
 
 		p.Byte(a.Items.Count);
 		foreach (Item i in a.Items)
-			p.Int32(i.UID).Int32(i.ItemID).Byte(i.Upgrade).Double(i.Expire).Byte(i.Equip).UInt16(i.Count);
+			p.Int32(i.UID).Int32(i.ItemID).Byte(Math.Max(0, i.Equip - 1)).Double(i.Expire).Byte(i.Equip).UInt16(i.Count);
 
 		List<Match> open = new List<Match>();
 		foreach (Match m in a.Matches.Values)

@@ -360,7 +360,8 @@ static partial class Handlers
 			a.BattleWin++;
 			a.BattleWinning++;
 			a.BattleLosing = 0;
-			resultReward = BattleCommon(5);
+			// the win point of the match count (before this one) modulo 5: columns 5-9
+			resultReward = BattleCommon(5 + a.Battles.Count % 5);
 			int repeat = BattleCommon(20);
 			if (repeat > 0 && a.BattleWinning % repeat == 0)
 				streakBonus = BattleCommon(21);

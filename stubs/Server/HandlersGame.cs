@@ -39,14 +39,30 @@ static partial class Handlers
 			s.Send(PROTOCAL_TYPE.A_GAME_START, R().Byte(0).Int32(m.UID).Int32(m.Chance).Int32(m.Insurance));
 	}
 
-	// N_GAME_RESULT (HDLSceneManager, LeagueMatchResultSceneManager): match UID first, home and
-	// away score last
+	// N_GAME_RESULT (HDLSceneManager, LeagueMatchResultSceneManager): match UID first, batters
+	// (card, result), pitchers (card, result, stamina left: none in an exercise), home and away
+	// score last
 	static void GameResult(Session s, PacketReader r, byte[] plain)
 	{
 		int uid = r.ReadInt32();
 		Match m;
 		if (!s.Account.Matches.TryGetValue(uid, out m) || plain.Length < 6)
 			return;
+		byte n = r.ReadByte();
+		for (int i = 0; i < n; i++)
+		{
+			r.ReadInt32();
+			r.ReadByte();
+		}
+		n = r.ReadByte();
+		for (int i = 0; i < n; i++)
+		{
+			Card c = s.Account.FindCard(r.ReadInt32());
+			r.ReadByte();
+			byte stamina = r.ReadByte();
+			if (c != null)
+				c.Stamina = stamina;
+		}
 		m.HomeScore = plain[plain.Length - 2];
 		m.AwayScore = plain[plain.Length - 1];
 		// the league's result ends with 1, play count, play count, team rate, scores
@@ -410,8 +426,9 @@ static partial class Handlers
 
 	// MailBoxSceneManager A_MAIL_RECV: result, mail, item, item category, received, consumed,
 	// count left, equipped, point, inventory item, mail item. Point and cash come as the amount in
-	// point; a new inventory item as equipped = 1 with its count in point and its UID as the mail
-	// item; more of a stacked one as consumed = 1 with the count added in count left.
+	// point; a new inventory item as equipped = 1 with its count in point (a time-limited one: its
+	// days, received = 0) and its UID as the mail item; more of a stacked one as consumed = 1 with
+	// the count added in count left.
 	static void MailRecv(Session s, PacketReader r)
 	{
 		Account a = s.Account;
@@ -426,6 +443,7 @@ static partial class Handlers
 		}
 		m.Received = 1;
 		int category = Tables.Int(Tables.Find("BItemTBL", m.ItemID), Tables.ITEM_CATEGORY);
+		byte received = (byte)(Tables.Int(Tables.Find("BItemTBL", m.ItemID), Tables.ITEM_PROPERTY) == 2 ? 0 : 1);
 		int point = 0;
 		int itemUID = 0;
 		int newUID = 0;
@@ -458,7 +476,7 @@ static partial class Handlers
 				left = (ushort)m.Count;
 			}
 		}
-		s.Send(PROTOCAL_TYPE.A_MAIL_RECV, R().Byte(0).Int32(uid).Int32(m.ItemID).Byte(category).Byte(1).Byte(consumed)
+		s.Send(PROTOCAL_TYPE.A_MAIL_RECV, R().Byte(0).Int32(uid).Int32(m.ItemID).Byte(category).Byte(received).Byte(consumed)
 			.UInt16(left).Byte(equipped).Int32(point).Int32(itemUID).Int32(newUID));
 	}
 

@@ -22,7 +22,6 @@ class Item
 {
 	public int UID;
 	public int ItemID;          // ITEM UID
-	public byte Upgrade;
 	public double Expire;       // OADate, 0 for none
 	public byte Equip;          // equip slot + 1, 0 when not worn
 	public ushort Count = 1;
@@ -203,12 +202,20 @@ static class Store
 		return c;
 	}
 
-	/// <summary>Adds count of ITEM itemID: onto a stack when the item stacks, else as a new item.</summary>
+	/// <summary>Adds count of ITEM itemID: onto a stack when the item stacks, else as a new item; a
+	/// time-limited one (E_TIMELIMIT) is one item whose count is its days, as the shop and the
+	/// mailbox show it.</summary>
 	public static Item AddItem(Account a, int itemID, int count, out bool bNew)
 	{
 		string[] row = Tables.Find("BItemTBL", itemID);
 		bool stacked = Tables.Int(row, Tables.ITEM_STACKED) == 1;
 		bNew = false;
+		double expire = 0;
+		if (Tables.Int(row, Tables.ITEM_PROPERTY) == 2)
+		{
+			expire = DateTime.Now.AddDays(count).ToOADate();
+			count = 1;
+		}
 		if (stacked)
 		{
 			Item have = a.Items.Find(i => i.ItemID == itemID);
@@ -222,6 +229,7 @@ static class Store
 		item.UID = NewUID();
 		item.ItemID = itemID;
 		item.Count = (ushort)count;
+		item.Expire = expire;
 		a.Items.Add(item);
 		bNew = true;
 		return item;

@@ -128,6 +128,7 @@ static class Tables
 	// ---- ITEM (BItemTBL): 0 UID, 1 Name, 2 Category, 3 Property, 4 Using, 5 EffectCategory,
 	// 6 EffectValue, 7-12 stats, 13 IsStacked, 14 MaxStack ----
 	public const int ITEM_CATEGORY = 2;
+	public const int ITEM_PROPERTY = 3;
 	public const int ITEM_EFFECT_CATEGORY = 5;
 	public const int ITEM_EFFECT_VALUE = 6;
 	public const int ITEM_STACKED = 13;

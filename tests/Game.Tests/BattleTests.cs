@@ -142,14 +142,15 @@ public class BattleTests
 		return points;
 	}
 
-	// The result scene lights the winner's icon, and the server pays my outcome's points.
-	static void AssertPaidForTheOutcome(int before, int mine, int theirs)
+	// The result scene lights the winner's icon, and the server pays my outcome's points (a win's
+	// by the team's match count before it).
+	static void AssertPaidForTheOutcome(int before, int mine, int theirs, uint matches = 0)
 	{
 		int home = GlobalData.g_bMyHomeGround ? mine : theirs, away = GlobalData.g_bMyHomeGround ? theirs : mine;
 		Assert.Equal(home > away, GameObject.Find("HomeWinIcon").activeSelf);
 		Assert.Equal(away > home, GameObject.Find("AwayWinIcon").activeSelf);
 		BBattleModeCommonTBL common = (BBattleModeCommonTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_BATTLEMODE_COMMON_TBL);
-		int reward = mine > theirs ? common.GetWinMatchPoint(0) : mine < theirs ? common.GetLosePoint() : common.GetDrawPoint();
+		int reward = mine > theirs ? common.GetWinMatchPoint(matches % 5) : mine < theirs ? common.GetLosePoint() : common.GetDrawPoint();
 		Assert.Equal(reward.ToString(), Text("ResultRewardValue"));
 		Assert.Equal(before + reward, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 	}
@@ -205,5 +206,12 @@ public class BattleTests
 		Assert.EndsWith("level Network_BattleModeScene", output.ToString().TrimEnd());
 		BCommonStringTBL strings = (BCommonStringTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_STRING_TBL);
 		Assert.Equal(strings.GetString(220862), Text("Ok_Desc"));
+
+		// a ticket from the mailbox: the second battle, whose win pays the table's second match point
+		Run.Commands(output, "click Ok_OK", "frames 5", "click tuto_Image", "frames 30", "click Shortcut_BackButton", "frames 100",
+			"click Shortcut_BackButton", "frames 100");
+		ShortcutTests.ReceiveGift(output, Level.m_GameDataStorage.m_MyTeamData.m_teamName, 41000015, 1);
+		int before = PlayOneBattle(output, out mine, out theirs);
+		AssertPaidForTheOutcome(before, mine, theirs, 1);
 	}
 }

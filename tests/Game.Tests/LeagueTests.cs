@@ -394,6 +394,10 @@ public class LeagueTests
 			wins[i] = Data.m_TeamResult[i].m_Record.m_Win;
 		TeamRoundInfo played = Data.m_RoundInfo[10].m_TeamRoundInfo[1];
 		string score = played.m_homeTeamScore + ":" + played.m_awayTeamScore;
+		// the stamina the month's AI-played matches left the first starter (N_GAME_RESULT tells it)
+		PlayerCard starter = Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0);
+		float stamina = starter.GetCurrentLeagueStamina();
+		Assert.True(stamina < starter.GetMaxStamina());
 
 		// the program quits and starts again on the same data folder and device
 		StringWriter output = SaveTests.Restart();
@@ -407,5 +411,14 @@ public class LeagueTests
 		played = Data.m_RoundInfo[10].m_TeamRoundInfo[1];
 		Assert.True(played.m_result);
 		Assert.Equal(score, played.m_homeTeamScore + ":" + played.m_awayTeamScore);
+		Assert.Equal(stamina, Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 0).GetCurrentLeagueStamina());
+
+		// its next match (mine) is played: the opponent scene finds the league's teams
+		Assert.True(Data.IsThisRoundMyMatch(24));
+		Run.Commands(output, "click GameStartButton", "frames 100", "click SelectCompleteButton", "frames 100",
+			"click AutoPlayButton", "frames 5", "click LeagueStartButton", "frames 200");
+		Assert.EndsWith("level LeagueMatchResultScene", output.ToString().TrimEnd());
+		Assert.True(Data.m_RoundInfo[24].m_TeamRoundInfo[0].m_result);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }

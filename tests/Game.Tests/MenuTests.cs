@@ -11,6 +11,10 @@ public class MenuTests
 	public void NewTeamReachesTheMenu()
 	{
 		Assert.EndsWith("level SinglePlayMenuScene", ToMenu().ToString().TrimEnd());
+		// the top bar shows the account's gold and stars
+		PersonalInfo info = Run.Level.m_GameDataStorage.m_PersonalInfo;
+		Assert.Equal(info.m_nPoint.ToString(), Run.Text("MoneyText"));
+		Assert.Equal(info.m_nCash.ToString(), Run.Text("CashText"));
 	}
 
 	[Theory]

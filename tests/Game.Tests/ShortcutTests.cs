@@ -200,6 +200,13 @@ public class ShortcutTests
 		for (int i = 0; i < emblems.Count; i++)
 			if (RowText("MissionRankList", i, "MissionRankPrefabPoint") == "0")
 				Assert.Equal(Text("MissionRankMyTeamRank"), RowText("MissionRankList", i, "MissionRankPrefabRank"));
+
+		// the start tells the server the team's grade (N_TEAMINFO_RATING): ranked under it, never
+		// having battled
+		output = Run.Restart();
+		int grade = (int)Utility.GetTeamRate((int)Level.m_GameDataStorage.m_MyTeamRate.GetAvg());
+		Run.Commands(output, "click Shortcut_RankingButton", "frames 100", "click PointRankGradeButton" + (grade + 1), "frames 50");
+		Assert.True(int.Parse(Text("PointRankMyTeamRank")) >= 1);
 	}
 
 	[Fact]

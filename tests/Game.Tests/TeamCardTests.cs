@@ -203,11 +203,20 @@ public class TeamCardTests
 		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click tuto_Image", "frames 30",
 			"click TeamItemRadioBtn", "frames 30", "click TeamItem_UniformBtn", "frames 10");
 		Assert.Equal("Uniform 1", Text("Slot_ItemName"));
+		// time-limited: the mail's count is its days
+		Assert.Equal("1STR_220055", Text("Slot_ItemRemain"));
 
-		// R_TEAMITEM_EQUIP: worn in the home uniform's slot, shown there; a tap on it takes it off
+		// R_TEAMITEM_EQUIP: worn in the home uniform's slot, shown there
 		Run.Commands(output, "click Slot_EquipBtn", "frames 60");
 		Assert.Contains(Level.m_MyItemManager.GetList(E_ITEM.E_EQUIP_ITEM), i => i.ItemUID == UNIFORM && i.ItemEquipSlot == 1);
 		Assert.True(GameObject.Find("TeamItem_EquipUniformHome").activeInHierarchy);
+
+		// still worn after a restart, with the days the server keeps; a tap on it takes it off
+		output = Run.Restart();
+		Run.Commands(output, "click Shortcut_TeamButton", "frames 100", "click TeamItemRadioBtn", "frames 30",
+			"click TeamItem_UniformBtn", "frames 10");
+		Assert.Contains(Level.m_MyItemManager.GetList(E_ITEM.E_EQUIP_ITEM), i => i.ItemUID == UNIFORM && i.ItemEquipSlot == 1);
+		Assert.Equal("1STR_220055", Text("TeamItem_EquipedItemText"));
 		Run.Commands(output, "click TeamItem_EquipUniformHome", "frames 60");
 		Assert.DoesNotContain(Level.m_MyItemManager.GetList(E_ITEM.E_EQUIP_ITEM), i => i.ItemUID == UNIFORM);
 	}
