@@ -114,8 +114,6 @@ public class Rotator : MonoBehaviour
 		
 		if(m_RotSequance == ROT_SEQ.eRD_1STMODE)
 		{
-			// The 1st mode never snaps to m_qEnd when time runs out, so the last frame may stop
-			// short of the target.
 			if(m_Timer.Time < m_fSpeed)
 			{
 				t = m_Timer.Time/m_fSpeed;
@@ -123,6 +121,7 @@ public class Rotator : MonoBehaviour
 			}
 			else
 			{
+				transform.rotation = m_qEnd;
 				m_Timer.Active = false;	
 			}
 		}

@@ -79,7 +79,16 @@ public static class PlayerHost
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
+			// the sticks of its layout (ThrowLocalScene_UIInfo), the controls under the UI root
+			new[] { "UIRoot/LeftStick", "GUITexture" }, new[] { "UIRoot/LeftControl", "GUITexture" },
+			new[] { "UIRoot/RightStick", "GUITexture" }, new[] { "UIRoot/RightControl", "GUITexture" },
 			new[] { "GameManager", "PitcherLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=HitCamera" } } },
+		// the tools' scenes: the objects their scripts look up and turn or aim at
+		{ "HitBallTest", new[] {
+			new[] { "TestPlayer", "Rotator" }, new[] { "StartLook@10,0,10" }, new[] { "EndLook@-10,0,0" } } },
+		{ "PHTest", new[] {
+			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" } } },
+		{ "TextureChange", new[] { new[] { "Target@5,0,5" } } },
 		{ "MenuScene", new[] {
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "MenuManager", "MenuManager" } } },
@@ -164,10 +173,20 @@ public static class PlayerHost
 		// the common player model: its bones, and clips of its animation that the animation tool lists (the pitcher's)
 		{ "Player/PlayerCommon", PlayerBones.Concat(new[] { new[] { "", "Animation:P_wait_1:P_wait_2:P_throw_1:P_throw_2:P_throw_end:P_return:"
 			+ "P_return_2:P_stretch:P_hold_1b:P_hold_2b:P_hold_3b:P_hold_1b_return:P_hold_2b_return:P_hold_3b_return" } }).ToArray() },
-		// the shadow test's and the skin mesh tool's player models
-		{ "Player/PlayerCommon_SH_1", PlayerBones },
-		{ "Player/PlayerCommon_LOD", PlayerBones },
-		{ "Player/PRDefender_L", PlayerBones },
+		// the shadow test's and the skin mesh tool's player models, with the skinned parts that the
+		// tool binds to its model's bones: the body and pants, and the body's three levels of detail
+		{ "Player/PlayerCommon_SH_1", PlayerBones.Concat(new[] {
+			new[] { "body", "SkinnedMeshRenderer:sharedMesh=body:bones=Bip001,Bip001 Head,Root_Dummy" },
+			new[] { "pants", "SkinnedMeshRenderer:sharedMesh=pants:bones=Bip001,Bip001 Footsteps" } }).ToArray() },
+		{ "Player/PlayerCommon_LOD", PlayerBones.Concat(new[] {
+			new[] { "body_LOD0", "SkinnedMeshRenderer:sharedMesh=body_LOD0:bones=Bip001,Bip001 Head,Root_Dummy" },
+			new[] { "body_LOD1", "SkinnedMeshRenderer:sharedMesh=body_LOD1:bones=Bip001,Bip001 Head" },
+			new[] { "body_LOD2", "SkinnedMeshRenderer:sharedMesh=body_LOD2:bones=Bip001" },
+			new[] { "body", "LevelOfDetail:LOD_OBJECT=body_LOD0,body_LOD1,body_LOD2" } }).ToArray() },
+		// the left-handed fielder, with the clips of its motions (PLAYER_MOTION2's D_L_), which the
+		// motion test lists
+		{ "Player/PRDefender_L", PlayerBones.Concat(new[] { new[] { "", "Animation:"
+			+ string.Join(":", Enum.GetNames(typeof(PLAYER_MOTION2)).Where(m => m.StartsWith("D_L_"))) } }).ToArray() },
 		{ "Player/PRDefender_R", PlayerBones },
 		// the batter models, with the clips of the swing and the bunt (of their hand's motion list,
 		// BPartsFormHitTBL): the scripts judge the contact as the clip ends and meet only a ball then
@@ -225,6 +244,8 @@ public static class PlayerHost
 		string[][] children;
 		if (!Prefabs.TryGetValue(path, out children))
 			return;
+		Transform building = s_Prefab;
+		s_Prefab = prefab.transform;
 		foreach (string[] child in children)
 		{
 			// "": the prefab itself
@@ -233,6 +254,7 @@ public static class PlayerHost
 			else
 				Make(child).transform.parent = prefab.transform;
 		}
+		s_Prefab = building;
 		UIKitSceneWiring.WirePrefab(path, prefab);
 	}
 
@@ -270,7 +292,8 @@ public static class PlayerHost
 	// of the field's type, or to the object itself for a GameObject field, which a prefab field may
 	// be: Instantiate copies it alike; an array takes "field=A,B", "field=" is an empty array; a
 	// number or bool field takes its value).
-	// A "Parent/Child" name is a part of the object Parent; "Name@x,y,z" stands at that position
+	// A "Parent/Child" name is a part of the object Parent (blank, or holding just the components
+	// named); "Name@x,y,z" stands at that position
 	// ("Name@x,y,z,yaw" also turned by yaw degrees about the vertical); a field takes an enum's
 	// member by name and a Vector3 as "x,y,z"; "GameObject:layer=N" sets the object's own field; any
 	// other entry holds just what it names. With go given, the components go on that object, and a
@@ -279,9 +302,12 @@ public static class PlayerHost
 	{
 		bool given = go != null;
 		string[] at = entry[0].Split('@');
-		// "Parent/Child": a part of the object Parent (made, blank, under it)
+		// "Parent/Child": a part of the object Parent (made under it, blank when it names no components)
+		int slash = at[0].LastIndexOf('/');
 		if (go == null)
-			go = at[0].IndexOf('/') > 0 ? GameObject.Find(at[0]) : new GameObject(at[0], new Type[0]);
+			go = slash > 0 && entry.Length == 1 ? GameObject.Find(at[0]) : new GameObject(at[0].Substring(slash + 1), new Type[0]);
+		if (!given && slash > 0 && entry.Length > 1)
+			go.transform.parent = GameObject.Find(at[0].Substring(0, slash)).transform;
 		if (at.Length > 1)
 		{
 			string[] xyz = at[1].Split(',');
@@ -335,8 +361,13 @@ public static class PlayerHost
 		return go;
 	}
 
+	// the prefab being built, whose parts its entries name
+	static Transform s_Prefab;
+
 	static object ObjectOf(string name, Type type)
 	{
+		if (type == typeof(string))
+			return name;
 		if (type.IsPrimitive)
 			return Convert.ChangeType(name, type, System.Globalization.CultureInfo.InvariantCulture);
 		if (type.IsEnum)
@@ -346,7 +377,12 @@ public static class PlayerHost
 			float[] xyz = Array.ConvertAll(name.Split(','), float.Parse);
 			return new Vector3(xyz[0], xyz[1], xyz[2]);
 		}
-		GameObject go = GameObject.Find(name);
+		// an asset that is not an object (a mesh) by its name
+		if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+			return Resources.Load(name, type);
+		// a prefab of the table by its path, a part of the prefab being built, or the level's object
+		GameObject go = Prefabs.ContainsKey(name) ? (GameObject)Resources.Load(name, typeof(GameObject))
+			: s_Prefab != null ? s_Prefab.Find(name).gameObject : GameObject.Find(name);
 		return type == typeof(GameObject) ? (object)go : go.GetComponent(type);
 	}
 
@@ -475,10 +511,13 @@ public static class PlayerHost
 			EngineHost.PressGUIButton(line.Trim().Substring(3).Trim());
 			break;
 		case "add":
-			// "add NAME Component[:field=Object...]", as a level table entry
+			// "add NAME[@x,y,z] Component[:field=Object...]", as a level table entry: the object NAME
+			// (placed there), or a new one if the level lacks it
 			try
 			{
-				Make(new[] { parts[1], parts[2] }, GameObject.Find(parts[1]));
+				string name = parts[1].Split('@')[0];
+				bool has = EngineHost.AllGameObjects().Any(name.Substring(name.LastIndexOf('/') + 1));
+				Make(new[] { parts[1], parts[2] }, has ? GameObject.Find(name) : null);
 			}
 			catch (Exception e)
 			{

@@ -57,7 +57,7 @@ public class DeveloperTests
 
 	// A tool added to the running level with the prefab and values its inspector held, and its
 	// OnGUI buttons: nine fielders placed, a ball hit toward the second baseman, and the point of
-	// its flight nearest him marked.
+	// its flight nearest him marked; the scene's test player turned to one point, then to another.
 	[Fact]
 	public void ToolAddedByCommandRunsItsGUIButtons()
 	{
@@ -70,5 +70,10 @@ public class DeveloperTests
 		Assert.True(second.transform.position.z > 20f);
 		Assert.NotNull(GlobalData.GetSMHitBall());
 		Assert.True(Vector3.Distance(GameObject.Find("Sphere").transform.position, second.transform.position) < 1.5f);
+		Transform player = GameObject.Find("TestPlayer").transform;
+		Run.Commands(output, "gui LOOK", "frames 1");
+		Assert.Equal(45f, player.eulerAngles.y, 2);
+		Run.Commands(output, "gui TURN", "frames 70");
+		Assert.Equal(270f, player.eulerAngles.y, 2);
 	}
 }
