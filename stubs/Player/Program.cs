@@ -512,12 +512,12 @@ public static class PlayerHost
 			break;
 		case "add":
 			// "add NAME[@x,y,z] Component[:field=Object...]", as a level table entry: the object NAME
-			// (placed there), or a new one if the level lacks it
+			// (placed there); a part "Parent/NAME" the level lacks is made holding just what it names
 			try
 			{
 				string name = parts[1].Split('@')[0];
-				bool has = EngineHost.AllGameObjects().Any(name.Substring(name.LastIndexOf('/') + 1));
-				Make(new[] { parts[1], parts[2] }, has ? GameObject.Find(name) : null);
+				bool part = name.IndexOf('/') > 0 && !EngineHost.AllGameObjects().Any(name.Substring(name.LastIndexOf('/') + 1));
+				Make(new[] { parts[1], parts[2] }, part ? null : GameObject.Find(name));
 			}
 			catch (Exception e)
 			{
