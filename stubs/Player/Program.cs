@@ -65,12 +65,21 @@ public static class PlayerHost
 			new[] { "SoundManager", "SoundManager" },
 			// the bases, at the points the scripts face runners to (home is the origin)
 			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
+			// the text broadcast's popups and intervention button are parts of the groups the scripts show and hide;
+			// its speed starts at the normal one (OnTBCNormalButton)
+			new[] { "InterventionPopupGroup/InterventionPopup_OK" }, new[] { "InterventionPopupGroup/InterventionPopup_Cancle" },
+			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "InterventionButtonGroup/InterventionButton" },
+			new[] { "TBCNormalButton", "UIRadioBtn:defaultValue=true" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		// the players' MotionEvent reports to the scene manager on "GameManager"; the derby's hit
 		// camera follows a ball landing 30 m out or more along its spline
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
 			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
+			// the line-up's and the play's controls are parts of their UI layers, one shown at a time
+			new[] { "UILayerLineUp/BatterList" }, new[] { "UILayerLineUp/LineupStartButton" }, new[] { "UILayerLineUp/LineupMainMenuButton" },
+			new[] { "UILayerGamePlay/UIMenuButton" },
 			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=HitCamera" } } },
 		// the developer scenes, which the editor plays as the first level, hold their own level manager
 		// (one kept from an earlier level stands for it); the pitching practice's hit camera follows
@@ -83,7 +92,31 @@ public static class PlayerHost
 		{ "MenuScene", new[] {
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "MenuManager", "MenuManager" } } },
-		{ "GameOptionScene", new[] { new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
+		// the use-item and league reset popups hold their buttons
+		{ "GameOptionScene", new[] {
+			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "InitLeagueGroup/InitLeague_OK" }, new[] { "InitLeagueGroup/InitLeague_Cancle" },
+			new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
+		// the battle lobby's popups hold their buttons
+		{ "Network_MainScene", new[] {
+			new[] { "ExhibitionMatchPopup/ExhibitionMatchPopup_OKBtn" }, new[] { "ExhibitionMatchPopup/ExhibitionMatchPopup_CancelBtn" },
+			new[] { "SearchPopup/SearchPopup_SearchBtn" }, new[] { "SearchPopup/SearchPopup_RandomBtn" },
+			new[] { "SearchPopup/SearchPopup_CancelBtn" }, new[] { "SearchPopup/SearchPopup_CancelBtn2" },
+			new[] { "SearchResultPopup/SearchResultPopup_OKBtn" }, new[] { "SearchResultPopup/SearchResult_Elem_MatchBtn" },
+			new[] { "RewardCheckPopup/RewardUpButton" }, new[] { "RewardCheckPopup/RewardDownButton" },
+			new[] { "RewardCheckPopup/RewardCheckPopup_CloseBtn" }, new[] { "RankRewardPopup/RankRewardPopup_OKBtn" },
+			new[] { "Network_MainSceneManager", "Network_MainSceneManager" } } },
+		// a round's result: the insurance popup, the month's best player and the season's result popups hold their buttons
+		{ "LeagueMatchResultScene", new[] {
+			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" }, new[] { "LeagueResultGroup/LeagueResultCloseButton" },
+			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
+		{ "PostSeasonResultScene", new[] {
+			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" },
+			new[] { "PostSeasonResultSceneManager", "PostSeasonResultSceneManager" } } },
+		{ "Network_BattleModeScene", new[] {
+			new[] { "__LineupPopup/LineupPopup_CloseBtn" }, new[] { "__PointTablePopup/PointTablePopup_CloseBtn" },
+			new[] { "Network_BattleModeSceneManager", "Network_BattleModeSceneManager" } } },
 		// the player ranks' all/my buttons are parts of their group, shown with the player tabs
 		{ "LeagueRankScene", new[] {
 			new[] { "PlayerRankGroup/AllPlayerRadioButton" }, new[] { "PlayerRankGroup/MyPlayerRadioButton" },
@@ -110,6 +143,9 @@ public static class PlayerHost
 		// the use-item popup (insurance) holds its buttons
 		{ "PlaySettingScene", new[] {
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			// the league's play types, in the group shown for a league match
+			new[] { "LeagueButtonGroup/AllPlayButton" }, new[] { "LeagueButtonGroup/AttackPlayButton" }, new[] { "LeagueButtonGroup/AIPlayButton" },
+			new[] { "LeagueButtonGroup/ChancePlayButton" }, new[] { "LeagueButtonGroup/AutoPlayButton" },
 			new[] { "PlaySettingSceneManager", "PlaySettingSceneManager" } } },
 		// the help, FAQ and staff pages hold their controls: the one shown is the open page
 		{ "GameHelpScene", new[] {

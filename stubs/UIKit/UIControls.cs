@@ -33,6 +33,8 @@ public class UIRadioBtn : AutoSpriteControlBase
 {
 	public int radioGroup;
 	public AudioSource soundToPlay;
+	// whether the button is lit when it starts (the scene's setting)
+	public bool defaultValue;
 
 	bool m_Value;
 	int m_State;
@@ -54,6 +56,13 @@ public class UIRadioBtn : AutoSpriteControlBase
 	public void SetState(int state)
 	{
 		m_State = state;
+	}
+
+	public override void Start()
+	{
+		if (!Started && defaultValue)
+			Value = true;
+		base.Start();
 	}
 
 	protected override void OnTap()

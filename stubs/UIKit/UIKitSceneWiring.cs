@@ -147,8 +147,15 @@ public static class UIKitSceneWiring
 		new[] { "PlaySettingScene", "AIPlayButton", "PlaySettingSceneManager", "OnAIPlayButton", "UIRadioBtn", "7" },
 		new[] { "PlaySettingScene", "ChancePlayButton", "PlaySettingSceneManager", "OnChancePlayButton", "UIRadioBtn", "7" },
 		new[] { "PlaySettingScene", "AutoPlayButton", "PlaySettingSceneManager", "OnAutoPlayButton", "UIRadioBtn", "7" },
-		// the home-run derby's line-up: start with the batter picked in BatterList
+		// the home-run derby's line-up: start with the batter picked in BatterList, or back to the menu
 		new[] { "HitLocalScene", "LineupStartButton", "HitLocalSceneManager", "OnStart" },
+		new[] { "HitLocalScene", "LineupMainMenuButton", "HitLocalSceneManager", "OnMainMenuButton" },
+		// the derby's menu button in play, and its menu's buttons (named here after their labels MenuString...)
+		new[] { "HitLocalScene", "UIMenuButton", "HitLocalSceneManager", "OnMenuButton" },
+		new[] { "HitLocalScene", "UILayerMenu/MenuBatterSelButton", "HitLocalSceneManager", "OnBatterReselectButton" },
+		new[] { "HitLocalScene", "UILayerMenu/MenuMainMenuButton", "HitLocalSceneManager", "OnMainMenuButton" },
+		new[] { "HitLocalScene", "UILayerMenu/MenuRestartButton", "HitLocalSceneManager", "OnRestartButton" },
+		new[] { "HitLocalScene", "UILayerMenu/MenuReturnButton", "HitLocalSceneManager", "OnMenuCloseButton" },
 		// League: a fifth column names the control's class where it is not a UIButton. The League
 		// main buttons other than RankButton and SeasonTargetButton are named here after their
 		// labels (GameStartButtonText -> GameStartButton); the three simulation buttons are named
@@ -194,9 +201,9 @@ public static class UIKitSceneWiring
 		new[] { "HitDefenceLocalScene", "HBButton", "HDLSceneManager", "OnHomeButton" },
 		new[] { "HitDefenceLocalScene", "ThrowRelayButton", "HDLSceneManager", "OnThrowRelayButton" },
 		new[] { "HitDefenceLocalScene", "AutoPlayButton", "HDLSceneManager", "OnAutoPlayButton" },
-		new[] { "HitDefenceLocalScene", "TBCFastButton", "HDLSceneManager", "OnTBCFastButton", "UIRadioBtn" },
-		new[] { "HitDefenceLocalScene", "TBCNormalButton", "HDLSceneManager", "OnTBCNormalButton", "UIRadioBtn" },
-		new[] { "HitDefenceLocalScene", "TBCSlowButton", "HDLSceneManager", "OnTBCSlowButton", "UIRadioBtn" },
+		new[] { "HitDefenceLocalScene", "TBCFastButton", "HDLSceneManager", "OnTBCFastButton", "UIRadioBtn", "22" },
+		new[] { "HitDefenceLocalScene", "TBCNormalButton", "HDLSceneManager", "OnTBCNormalButton", "UIRadioBtn", "22" },
+		new[] { "HitDefenceLocalScene", "TBCSlowButton", "HDLSceneManager", "OnTBCSlowButton", "UIRadioBtn", "22" },
 		new[] { "HitDefenceLocalScene", "TBCPauseButton", "HDLSceneManager", "OnTBCPauseButton" },
 		new[] { "HitDefenceLocalScene", "ChanceAlarmButton", "HDLSceneManager", "OnChanceAlarmButton", "UIStateToggleBtn" },
 		new[] { "HitDefenceLocalScene", "InterventionPopup_OK", "HDLSceneManager", "OnChancePlayOKButton" },
