@@ -57,7 +57,10 @@ public class BattleTests
 		Assert.False(string.IsNullOrEmpty(random));
 		Assert.NotEqual(Level.m_GameDataStorage.m_MyTeamData.m_teamName, random);
 
-		Run.Commands(output, "click ExhibitionMatchPopup_CancelBtn", "click ExhibitionModeEnter", "frames 5",
+		// the popup closed, its OK takes no tap
+		Run.Commands(output, "click ExhibitionMatchPopup_CancelBtn", "click ExhibitionMatchPopup_OKBtn", "frames 100");
+		Assert.EndsWith("level Network_MainScene", output.ToString().TrimEnd());
+		Run.Commands(output, "click ExhibitionModeEnter", "frames 5",
 			"click Search_TeamNameBtn", "frames 5", "type Search_TeamNameBtn " + other, "frames 5",
 			"click SearchPopup_SearchBtn", "frames 50");
 

@@ -24,6 +24,11 @@ public class MatchTests
 		Assert.EndsWith("level PlaySettingScene\nlevel LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
 		AISimulationManager simulation = Level.m_GameDataStorage.m_AILeagueSimulationManager;
 		Assert.Equal(eGAME_PLAY_TYPE.eGPT_AI, simulation.m_Type);
+		// the speed in effect (normal) is lit, then only the one tapped; the chance popup, hidden, takes no tap
+		Assert.True(Lit("TBCNormalButton"));
+		Run.Commands(output, "click TBCSlowButton", "click TBCFastButton", "click InterventionPopup_OK", "frames 5");
+		Assert.True(Lit("TBCFastButton") && !Lit("TBCSlowButton") && !Lit("TBCNormalButton"));
+		Assert.True(GameObject.Find("GameManager").GetComponent<HDLSceneManager>().m_TBCManager.m_On);
 		string away = null, home = null;
 		int inning = 0;
 		for (int i = 0; i < 10000 && Application.loadedLevelName == "HitDefenceLocalScene"; i++)
@@ -51,6 +56,11 @@ public class MatchTests
 		Assert.Equal(points, Level.m_GameDataStorage.m_PersonalInfo.m_nPoint);
 		// the match's scripts (the players' LevelOfDetail among them) ran without an exception
 		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	static bool Lit(string name)
+	{
+		return GameObject.Find(name).GetComponent<UIRadioBtn>().Value;
 	}
 
 	// The option scene's auto contact button, from the menu, turns auto contact off: the batting box
@@ -213,8 +223,9 @@ public class MatchTests
 
 	// The home-run derby, with the team's strongest batter (the highest power the lineup shows): the
 	// swings lift the ball over the fence, and the result counts the home runs; the best score is
-	// the derby's and stays the higher when a second derby is played; the result's main menu button
-	// leaves for the menu.
+	// the derby's and stays the higher when a second derby is played; the menu button opens the menu
+	// in play; the result's batter selection goes back to the line-up, whose main menu button leaves
+	// for the menu.
 	[Fact]
 	public void HomerunDerbySwingsInTimeKeepTheBestScoreAndItsResultLeavesForTheMenu()
 	{
@@ -238,6 +249,11 @@ public class MatchTests
 		}
 		Run.Commands(output, "click EventClick2 " + strongest, "frames 5", "click LineupStartButton", "frames 5");
 		HitLocalSceneManager derby = GameObject.Find("GameManager").GetComponent<HitLocalSceneManager>();
+		// the menu button opens the menu, where the line-up's start button, hidden, takes no tap; the menu's return closes it
+		Run.Commands(output, "click UIMenuButton", "click LineupStartButton", "frames 5");
+		Assert.True(GameObject.Find("UILayerMenu").activeSelf);
+		Run.Commands(output, "click MenuReturnButton");
+		Assert.True(GameObject.Find("UILayerGamePlay").activeSelf);
 
 		PlayDerby(output, derby, false);
 		Assert.True(int.Parse(Text("HomerunCount")) >= 1);
@@ -251,7 +267,7 @@ public class MatchTests
 		uint best = (uint)System.Math.Max(score, int.Parse(Text("Score")));
 		Assert.Equal(best, Level.m_GameDataStorage.m_gameConfig.m_uiHomerunModeBestScore);
 		Assert.Equal(best.ToString(), Text("BestScore"));
-		Run.Commands(output, "click ResultMainMenuButton", "frames 100");
+		Run.Commands(output, "click ResultBatterSelButton", "frames 5", "click LineupMainMenuButton", "frames 100");
 		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().Replace("\r", "").TrimEnd());
 	}
 }

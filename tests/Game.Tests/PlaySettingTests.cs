@@ -20,9 +20,11 @@ public class PlaySettingTests
 		// the third opponent of the list
 		Assert.Equal(2, GameObject.Find("OtherTeamList").GetComponent<UIScrollList>().SnappedItem.OrigIndex);
 
-		Run.Commands(output, "click SelectCompleteButton", "frames 100", "click GroundNextBtn", "frames 5",
+		Run.Commands(output, "click SelectCompleteButton", "frames 100", "show", "click GroundNextBtn", "frames 5",
 			"click GroundNextBtn", "frames 5", "click PlaylevelBtn", "frames 5", "click HomePitcher3", "frames 5",
 			"click AwayPitcher2", "frames 5", "click PlayGameButton", "frames 5");
+		// no league play type is offered (their group hidden)
+		Assert.DoesNotContain("PlayButton: UIRadioBtn", output.ToString());
 		// the third ground of the table, the hard level, the third and second starters
 		List<uint> grounds = new List<uint>(((BCommonGroundTBL)Level.m_TBLManager.GetTable(TBL_NAME.eTN_COMMON_GROUND_TBL)).GetTBL().Keys);
 		Assert.Equal(grounds[2], GlobalData.g_PlayGround);

@@ -338,8 +338,11 @@ public class ShortcutTests
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
+		// the popups, hidden, take no tap
+		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click UseItem_OK", "click InitLeague_OK", "frames 100");
+		Assert.EndsWith("level GameOptionScene", output.ToString().TrimEnd());
 		// no coupon: the reset popup's buy button opens the shop on its good, bought for 1400 points
-		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click InitTeamButton", "frames 5",
+		Run.Commands(output, "click InitTeamButton", "frames 5",
 			"click UseItem_Buy", "frames 100");
 		Assert.EndsWith("level ShopScene", output.ToString().TrimEnd());
 		Assert.Equal("Product 3300014", Text("TxtProductTitle"));
