@@ -71,6 +71,11 @@ public static class PlayerHost
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
 			new[] { "InterventionButtonGroup/InterventionButton" },
 			new[] { "TBCNormalButton", "UIRadioBtn:defaultValue=true" },
+			// the team buffs of the side at bat or in the field, shown before a pitch
+			new[] { "BuffButtonGroup/BatterBuffGroup/BatterBuff1Button" }, new[] { "BuffButtonGroup/BatterBuffGroup/BatterBuff2Button" },
+			new[] { "BuffButtonGroup/BatterBuffGroup/BatterBuff3Button" }, new[] { "BuffButtonGroup/BatterBuffGroup/BatterBuff4Button" },
+			new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff1Button" }, new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff2Button" },
+			new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff3Button" }, new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff4Button" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		// the players' MotionEvent reports to the scene manager on "GameManager"; the derby's hit
 		// camera follows a ball landing 30 m out or more along its spline
@@ -139,6 +144,16 @@ public static class PlayerHost
 		// the inventory lists are parts of their groups, which the pages show and hide
 		{ "TeamManagementScene", new[] {
 			new[] { "TwoSlotInvenGroup/TwoSlotInvenList" }, new[] { "FourSlotInvenGroup/FourSlotInvenList" },
+			// and the popups hold their buttons: use item, enchant, card and item details, the mix and enchant effects
+			new[] { "UseItemPopup/UseItemPopup_OK" }, new[] { "UseItemPopup/UseItemPopup_Buy" }, new[] { "UseItemPopup/UseItemPopup_Cancle" },
+			new[] { "EnchantTryPopup/EnchantTryPopup_Stat1" }, new[] { "EnchantTryPopup/EnchantTryPopup_Stat2" },
+			new[] { "EnchantTryPopup/EnchantTryPopup_Stat3" }, new[] { "EnchantTryPopup/EnchantTryPopup_Stat4" },
+			new[] { "EnchantTryPopup/EnchantTryPopup_Stat5" }, new[] { "EnchantTryPopup/EnchantTryPopup_OK" },
+			new[] { "EnchantTryPopup/EnchantTryPopup_Cancle" },
+			new[] { "CardDetailInfo_Popup/CardDetailInfo_CloseBtn" }, new[] { "TeamItemDetailPopup/TeamItemDetailPopup_CloseBtn" },
+			new[] { "Eff_Card_Enchant/Eff_Card_Enchant_OK" }, new[] { "Eff_Card_add/Eff_Card_Add_OK" },
+			new[] { "Eff_Card_add_two/Eff_Card_add_two_Success/Eff_Card_Add_two_Success_OK" },
+			new[] { "Eff_Card_add_two/Eff_Card_add_two_Fail/Eff_Card_Add_two_fail_OK" },
 			new[] { "TeamManagementSceneManager", "TeamManagementSceneManager" } } },
 		// the use-item popup (insurance) holds its buttons
 		{ "PlaySettingScene", new[] {
