@@ -122,6 +122,18 @@ public static class PlayerHost
 		{ "Network_BattleModeScene", new[] {
 			new[] { "__LineupPopup/LineupPopup_CloseBtn" }, new[] { "__PointTablePopup/PointTablePopup_CloseBtn" },
 			new[] { "Network_BattleModeSceneManager", "Network_BattleModeSceneManager" } } },
+		// the shop's selected good holds its buy button; the missions' and emblems' pages their lists, the emblem popup its close
+		{ "ShopScene", new[] {
+			new[] { "UIShopSelectedInfo/BtnProductBtn" },
+			new[] { "ShopSceneManager", "ShopSceneManager" } } },
+		{ "MissionScene", new[] {
+			new[] { "ProgressGroup/ProgressList" }, new[] { "EmblemGroup/EmblemList" }, new[] { "EmblemStepDlg/CloseBtn" },
+			new[] { "MissionSceneManager", "MissionSceneManager" } } },
+		// the league's end: the reward buttons are parts of the reward choice
+		{ "LeagueEndScene", new[] {
+			new[] { "LeagueEndRewardSelectGroup/LeagueEndRewardButton1" }, new[] { "LeagueEndRewardSelectGroup/LeagueEndRewardButton2" },
+			new[] { "LeagueEndRewardSelectGroup/LeagueEndRewardButton3" },
+			new[] { "LeagueEndSceneManager", "LeagueEndSceneManager" } } },
 		// the player ranks' all/my buttons are parts of their group, shown with the player tabs
 		{ "LeagueRankScene", new[] {
 			new[] { "PlayerRankGroup/AllPlayerRadioButton" }, new[] { "PlayerRankGroup/MyPlayerRadioButton" },
