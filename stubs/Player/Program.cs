@@ -115,6 +115,7 @@ public static class PlayerHost
 		{ "LeagueMatchResultScene", new[] {
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" }, new[] { "LeagueResultGroup/LeagueResultCloseButton" },
+			new[] { "MyMatchGroup/NextMatchButton" }, new[] { "BreakDayMatchGroup/BreakDayNextMatchButton" },
 			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
 		{ "PostSeasonResultScene", new[] {
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" },

@@ -49,11 +49,18 @@ public class LeagueTests
 				team.m_Record.m_Win = best ? 100 : 0;
 				team.m_Record.m_Lose = best ? 0 : 100;
 			}
-		Run.Commands(output, "click GameSimulButton", "frames 200", "click NextMatchButton", "frames 200",
+		Run.Commands(output, "click GameSimulButton", "frames 200");
+		Run.Commands(output, "click " + NextMatch(), "frames 200",
 			"click MonthPlayerCloseButton", "frames 10", "click LeagueResultCloseButton", "frames 200");
 		Assert.EndsWith("level LeagueResultScene", output.ToString().TrimEnd());
 		Assert.Equal(best ? 1 : 9, Level.m_GameRankManager.GetMyTeamRank());
 		return output;
+	}
+
+	// The round's result shows my match, or the break-day layout when my team rested: its next-match button
+	internal static string NextMatch()
+	{
+		return GameObject.Find("MyMatchGroup").activeSelf ? "NextMatchButton" : "BreakDayNextMatchButton";
 	}
 
 	// The season rank the game server holds for the team named team (R_LEAGUE_END reports it).

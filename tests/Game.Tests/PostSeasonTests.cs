@@ -35,7 +35,8 @@ public class PostSeasonTests
 			team.m_Record.m_Win = 90 - 10 * at;
 			team.m_Record.m_Lose = 10 * at;
 		}
-		Run.Commands(output, "click GameSimulButton", "frames 200", "click NextMatchButton", "frames 200",
+		Run.Commands(output, "click GameSimulButton", "frames 200");
+		Run.Commands(output, "click " + LeagueTests.NextMatch(), "frames 200",
 			"click MonthPlayerCloseButton", "frames 10", "click LeagueResultCloseButton", "frames 200");
 		Assert.EndsWith("level LeagueResultScene", output.ToString().TrimEnd());
 		Assert.Equal(rank, Level.m_GameRankManager.GetMyTeamRank());
