@@ -3,7 +3,7 @@
 // one named (as the editor plays the scene that is open), makes the root script objects of each
 // level that Application.LoadLevel / LoadLevelAsync asks for, runs frames, and reads typed
 // commands from standard input, one a line:
-//   frames N | click NAME [N] | type NAME TEXT | press X Y | release | key KEYCODE | show | quit
+//   frames N | click NAME [N] | type NAME TEXT | press [FINGER] X Y | release [FINGER] | key KEYCODE | show | quit
 //   gui LABEL | add NAME ENTRY (the editor's part: an OnGUI button pressed, a component added)
 // Usage: Player [DATA_FOLDER] [RESOURCES_FOLDER] [FIRST_LEVEL]
 using System;
@@ -65,11 +65,19 @@ public static class PlayerHost
 			new[] { "SoundManager", "SoundManager" },
 			// the bases, at the points the scripts face runners to (home is the origin)
 			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
+			// the count's lamps (lit one a ball, strike or out; their group moves and hides them) and the strike board
+			new[] { "BallCountGroup/BallBTN1", "UIButton" }, new[] { "BallCountGroup/BallBTN2", "UIButton" }, new[] { "BallCountGroup/BallBTN3", "UIButton" },
+			new[] { "BallCountGroup/SKBTN1", "UIButton" }, new[] { "BallCountGroup/SKBTN2", "UIButton" },
+			new[] { "BallCountGroup/OUTBTN1", "UIButton" }, new[] { "BallCountGroup/OUTBTN2", "UIButton" },
+			new[] { "StrikeBoard", "UIButton" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		// the players' MotionEvent reports to the scene manager on "GameManager"; the derby's hit
 		// camera follows a ball landing 30 m out or more along its spline
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
+			// the outs' lamps, lit one an out
+			new[] { "OutBall1", "UIButton" }, new[] { "OutBall2", "UIButton" }, new[] { "OutBall3", "UIButton" },
+			new[] { "OutBall4", "UIButton" }, new[] { "OutBall5", "UIButton" },
 			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
 			new[] { "GameManager", "DirtyManager", "HitLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=HitCamera" } } },
 		// the developer scenes, which the editor plays as the first level, hold their own level manager
@@ -78,6 +86,8 @@ public static class PlayerHost
 		{ "ThrowLocalScene", new[] {
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "SoundManager", "SoundManager" },
+			// the last pitch's speed and the icon of its kind
+			new[] { "PictherBallSpeed", "SpriteText" }, new[] { "PictherBallType", "UIButton" },
 			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
 			new[] { "GameManager", "PitcherLocalSceneManager:m_MainCamera=Main Camera:m_CameraSplineMover=HitCamera" } } },
 		{ "MenuScene", new[] {
@@ -453,10 +463,12 @@ public static class PlayerHost
 				output.WriteLine("no control " + (parts.Length > 1 ? parts[1] : ""));
 			break;
 		case "press":
-			EngineHost.Press(new Vector2(float.Parse(parts[1]), float.Parse(parts[2])));
+			// press [FINGER] X Y: finger 1 when not given
+			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			EngineHost.Press(new Vector2(float.Parse(words[words.Length - 2]), float.Parse(words[words.Length - 1])), words.Length > 3 ? int.Parse(words[1]) : 1);
 			break;
 		case "release":
-			EngineHost.Release();
+			EngineHost.Release(parts.Length > 1 ? int.Parse(parts[1]) : 1);
 			break;
 		case "key":
 			EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true));

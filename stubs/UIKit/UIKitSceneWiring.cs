@@ -187,7 +187,7 @@ public static class UIKitSceneWiring
 		new[] { "HitDefenceLocalScene", "UseItem_OK", "HDLSceneManager", "OnUseItem_OKButton" },
 		new[] { "HitDefenceLocalScene", "UseItem_Cancle", "HDLSceneManager", "OnUseItem_CancleButton" },
 		// the match's base buttons (a throw on defence, a run on attack), relay throw (ThrowRelayButton is this
-		// stand-in's name), auto play, and the text broadcast's speed and chance buttons
+		// stand-in's name), auto play, the text broadcast's speed and chance buttons, and the batter's auto contact toggle
 		new[] { "HitDefenceLocalScene", "1BButton", "HDLSceneManager", "On1BButton" },
 		new[] { "HitDefenceLocalScene", "2BButton", "HDLSceneManager", "On2BButton" },
 		new[] { "HitDefenceLocalScene", "3BButton", "HDLSceneManager", "On3BButton" },
@@ -199,6 +199,7 @@ public static class UIKitSceneWiring
 		new[] { "HitDefenceLocalScene", "TBCSlowButton", "HDLSceneManager", "OnTBCSlowButton", "UIRadioBtn" },
 		new[] { "HitDefenceLocalScene", "TBCPauseButton", "HDLSceneManager", "OnTBCPauseButton" },
 		new[] { "HitDefenceLocalScene", "ChanceAlarmButton", "HDLSceneManager", "OnChanceAlarmButton", "UIStateToggleBtn" },
+		new[] { "HitDefenceLocalScene", "PlayAutoContactButton", "HDLSceneManager", "OnPlayAutoContactButton", "UIStateToggleBtn" },
 		new[] { "HitDefenceLocalScene", "InterventionPopup_OK", "HDLSceneManager", "OnChancePlayOKButton" },
 		new[] { "HitDefenceLocalScene", "InterventionPopup_Cancle", "HDLSceneManager", "OnChancePlayCancelButton" },
 		// the home-run derby's result buttons, on its result layer (named here after their labels ResultString...)

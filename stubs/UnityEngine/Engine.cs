@@ -50,13 +50,11 @@ namespace UnityEngine
 		static List<Touch> s_Touches = new List<Touch>();
 		static Vector3 s_MousePosition;
 		static List<KeyValuePair<int, Action>> s_Scheduled = new List<KeyValuePair<int, Action>>();
-		static int s_NextFinger;
 
 		internal static void Reset()
 		{
 			s_Held.Clear(); s_Down.Clear(); s_Up.Clear(); s_Touches.Clear(); s_Scheduled.Clear();
 			s_MousePosition = Vector3.zero;
-			s_NextFinger = 0;
 		}
 
 		static KeyCode Mouse(int button) { return KeyCode.Mouse0 + button; }
@@ -67,29 +65,30 @@ namespace UnityEngine
 			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 2, delegate { s_Held.Remove(key); s_Up.Add(key); }));
 		}
 
-		// A finger (and the left mouse button) put down at pos on the next frame, or moved there if it is down;
-		// it stays down until Release.
-		internal static void Press(Vector2 pos, int frame)
+		// Finger n (from 1; its fingerId is n - 1) put down at pos on the next frame, or moved there if it is down;
+		// it stays down until Release. Finger 1 is also the mouse: its left button and its position.
+		internal static void Press(int finger, Vector2 pos, int frame)
 		{
 			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 1, delegate
 			{
-				s_MousePosition = new Vector3(pos.x, pos.y, 0f);
-				int i = s_Touches.FindIndex(delegate(Touch t) { return t.m_Phase != TouchPhase.Ended; });
+				if (finger == 1) s_MousePosition = new Vector3(pos.x, pos.y, 0f);
+				int i = s_Touches.FindIndex(delegate(Touch t) { return t.m_FingerId == finger - 1 && t.m_Phase != TouchPhase.Ended; });
 				if (i >= 0) { Touch t = s_Touches[i]; t.m_Position = pos; t.m_Phase = TouchPhase.Moved; s_Touches[i] = t; return; }
-				s_Down.Add(KeyCode.Mouse0); s_Held.Add(KeyCode.Mouse0);
+				if (finger == 1) { s_Down.Add(KeyCode.Mouse0); s_Held.Add(KeyCode.Mouse0); }
 				Touch n = new Touch();
-				n.m_FingerId = s_NextFinger++; n.m_Position = pos; n.m_Phase = TouchPhase.Began;
+				n.m_FingerId = finger - 1; n.m_Position = pos; n.m_Phase = TouchPhase.Began;
 				s_Touches.Add(n);
 			}));
 		}
 
-		// The finger put down by Press is lifted on the next frame, where it was.
-		internal static void Release(int frame)
+		// Finger n put down by Press is lifted on the next frame, where it was.
+		internal static void Release(int finger, int frame)
 		{
 			s_Scheduled.Add(new KeyValuePair<int, Action>(frame + 1, delegate
 			{
-				if (s_Held.Remove(KeyCode.Mouse0)) s_Up.Add(KeyCode.Mouse0);
-				for (int i = 0; i < s_Touches.Count; i++) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Ended; s_Touches[i] = t; }
+				if (finger == 1 && s_Held.Remove(KeyCode.Mouse0)) s_Up.Add(KeyCode.Mouse0);
+				for (int i = 0; i < s_Touches.Count; i++)
+					if (s_Touches[i].m_FingerId == finger - 1) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Ended; s_Touches[i] = t; }
 			}));
 		}
 
@@ -101,7 +100,6 @@ namespace UnityEngine
 			for (int i = 0; i < s_Touches.Count; i++) { Touch t = s_Touches[i]; t.m_Phase = TouchPhase.Stationary; s_Touches[i] = t; }
 			foreach (KeyValuePair<int, Action> e in s_Scheduled.ToArray())
 				if (e.Key <= frame) { s_Scheduled.Remove(e); e.Value(); }
-			if (s_Touches.Count == 0) s_NextFinger = 0;
 		}
 
 		public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }

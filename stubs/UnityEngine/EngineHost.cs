@@ -59,8 +59,8 @@ namespace UnityEngine
 		}
 
 		public static void PressKey(KeyCode key) { Input.PressKey(key, Time.s_FrameCount); }
-		public static void Press(Vector2 screenPos) { Input.Press(screenPos, Time.s_FrameCount); }
-		public static void Release() { Input.Release(Time.s_FrameCount); }
+		public static void Press(Vector2 screenPos, int finger = 1) { Input.Press(finger, screenPos, Time.s_FrameCount); }
+		public static void Release(int finger = 1) { Input.Release(finger, Time.s_FrameCount); }
 		// the OnGUI button labelled so reports pressed in the next OnGUI pass
 		public static void PressGUIButton(string label) { s_GUIPress = label; }
 		static string s_GUIPress;

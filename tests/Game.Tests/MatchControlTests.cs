@@ -1,0 +1,137 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+using static Run;
+
+// The match's own controls, in an exercise game played by hand (HitDefenceLocalScene): the
+// batter's auto contact button, the batting box held with one finger while the other swings,
+// and the count's lamps.
+[Collection("engine")]
+public class MatchControlTests
+{
+	// An exercise game against another team, to its first pitch; the player, at home, pitches first.
+	static HDLSceneManager StartExercise(StringWriter output)
+	{
+		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
+			"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
+		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
+		return GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+	}
+
+	// Plays on by hand until done(state, frames in it) holds: the tutorial's pictures tapped, a pitch
+	// picked on the left stick and thrown with the right, the fielded ball thrown to first, the
+	// right stick tapped to go on; at bat every pitch is taken.
+	static void PlayUntil(StringWriter output, HDLSceneManager game, System.Func<int, int, bool> done)
+	{
+		HDLHitScene hit = game.m_HDLHitScene;
+		int state = -1, since = 0;
+		for (int i = 0; i < 30000; i++)
+		{
+			Run.Commands(output, "frames 1");
+			if (GlobalData.GetTutorialManager().IsOnTutorial() && i % 30 == 0)
+				Run.Commands(output, "click tuto_Image");
+			int s = hit.m_SceneState.GetSceneState();
+			since = s == state ? since + 1 : 0;
+			state = s;
+			if (done(s, since))
+				return;
+			bool pitching = game.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER;
+			if (pitching && s == (int)HDLS_BASESET.HDLS_PREPARATION && since % 60 == 10)
+				Run.Commands(output, "press 144 240", "frames 2", "release");
+			else if (since % 60 == 10 && (pitching && s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND || s == (int)HDLS_BASESET.HDLS_BATTING_PLAY
+				|| s == (int)HDLS_BASESET.HDLS_CALCPITCHING || s == (int)HDLS_BASESET.HDLS_DEADBALLWAIT))
+				Run.Commands(output, "press 816 160", "frames 2", "release");
+			if (pitching && s == (int)HDLS_BASESET.HDLS_RESULTWAIT && since % 30 == 20)
+				Run.Commands(output, "click 1BButton");
+		}
+		Assert.Fail("the match did not get there");
+	}
+
+	// The batter's auto contact button, shown before each pitch, turns the setting (on for a new
+	// player) off and back on.
+	[Fact]
+	public void InMatchAutoContactButtonChangesTheSetting()
+	{
+		StringWriter output = ToMenu();
+		HDLSceneManager game = StartExercise(output);
+		PlayUntil(output, game, (s, since) => game.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER && s == (int)HDLS_BASESET.HDLS_BATTING_PLAY && since == 5);
+		GameConfigData config = Level.m_GameDataStorage.m_gameConfig;
+		Assert.True(config.m_AutoTracking);
+		Run.Commands(output, "click PlayAutoContactButton", "frames 5");
+		Assert.False(config.m_AutoTracking);
+		Run.Commands(output, "click PlayAutoContactButton", "frames 5");
+		Assert.True(config.m_AutoTracking);
+	}
+
+	// The option scene's auto contact button, from the menu, turns auto contact off.
+	static readonly string[] AutoContactOff = { "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
+		"click Shortcut_BackButton", "frames 100" };
+
+	// Whether a swing pressed now meets the pitch that has flown so many frames along its spline
+	// for its flight time (as MatchTests.InTime).
+	static bool InTime(Spline spline, float flight, int flown)
+	{
+		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
+		float middle = config.GetData(GAME_CONFIG.eGC_THROW_DISTANCE) - 1f
+			- (config.GetData(GAME_CONFIG.eGC_SZONE_START_PERONE) + config.GetData(GAME_CONFIG.eGC_SZONE_END_PERONE)) * 0.5f;
+		return spline.FindPosition((flown + 11.5f) * EngineHost.FrameTime / flight).z <= middle;
+	}
+
+	// With auto contact off, for a pitch to the left half that the centred box would miss, the
+	// second finger holds the batting box on the left stick's board where the pitch will cross
+	// while the first swings in time on the right stick: the box stays there, and the bat meets
+	// the ball. (One finger alone slides off the board to the right stick, taking the box to its
+	// right edge, and its release would centre it.)
+	[Fact]
+	public void BoxHeldWithOneFingerWhileTheOtherSwingsMeetsThePitch()
+	{
+		StringWriter output = ToMenu();
+		Run.Commands(output, AutoContactOff);
+		HDLSceneManager game = StartExercise(output);
+		HDLHitScene hit = game.m_HDLHitScene;
+		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
+		float width = config.GetData(GAME_CONFIG.eGC_SZONE_XWIDTH), height = config.GetData(GAME_CONFIG.eGC_SZONE_YWIDTH);
+		Vector2 centre = new Vector2(0f, config.GetData(GAME_CONFIG.eGC_SZONE_YHEIGHT) + height * 0.5f);
+		// the pitch's crossing on the board, from its middle, as a part of the board
+		float x = 0f, y = 0f;
+		PlayUntil(output, game, (s, since) =>
+		{
+			if (game.m_PlayType != PLAY_SCENE_TYPE.ePST_BATTER || s != (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE || since < 1
+				|| GlobalData.GetTutorialManager().IsOnTutorial())
+				return false;
+			Vector3 pitch = hit.m_PitchFinalPos;
+			float contact = hit.m_PlayerPitcher.GetCardBaseInfo().IsLeftThrowHand() ? hit.m_PlayerBatter.m_AIPlayerData.BatterContactL() : hit.m_PlayerBatter.m_AIPlayerData.BatterContactR();
+			x = pitch.x / width;
+			y = (pitch.y - centre.y) / height;
+			return pitch.x < 0f && Mathf.Abs(x) < 0.5f && Mathf.Abs(y) < 0.5f && !GameRule.CheckContactBoxExtInside(contact, pitch, centre);
+		});
+		Rect board = GameObject.Find("LeftStick").GetComponent<GUITexture>().pixelInset;
+		Run.Commands(output, "press 2 " + (int)(board.center.x + board.width * x / GameUI.s_BattingAdjust)
+			+ " " + (int)(board.center.y + board.height * y / GameUI.s_BattingAdjust), "frames 1");
+		for (int i = 0; i < 300 && hit.m_SceneState.GetSceneState() != (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING; i++)
+			Run.Commands(output, "frames 1");
+		for (int flown = 0; flown < 100 && !InTime(hit.m_Spline, hit.m_fSecPrtMeter, flown + 1); flown++)
+			Run.Commands(output, "frames 1");
+		Run.Commands(output, "press 816 160", "frames 2", "release", "frames 12");
+		// the ball the bat met flies
+		Assert.NotNull(GlobalData.GetBallPhysic());
+		Run.Commands(output, "release 2");
+	}
+
+	// The count's lamps: as many ball, strike and out lamps are lit (shown) as the count has, at bat
+	// before a pitch with a ball, a strike and an out on the count.
+	[Fact]
+	public void ShowListsTheLampsOfTheCount()
+	{
+		StringWriter output = ToMenu();
+		HDLSceneManager game = StartExercise(output);
+		PlayUntil(output, game, (s, since) => s == (int)HDLS_BASESET.HDLS_BATTING_PLAY && since == 5
+			&& game.GetBallCount() > 0 && game.GetStrikeCount() > 0 && game.GetOutCount() > 0);
+		int start = output.ToString().Length;
+		Run.Commands(output, "show");
+		string shown = output.ToString().Substring(start);
+		Assert.Equal(game.GetBallCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  BallBTN[1-3]: UIButton").Count);
+		Assert.Equal(game.GetStrikeCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  SKBTN[1-2]: UIButton").Count);
+		Assert.Equal(game.GetOutCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  OUTBTN[1-2]: UIButton").Count);
+	}
+}
