@@ -81,7 +81,8 @@ public class MatchControlTests
 	// second finger holds the batting box on the left stick's board where the pitch will cross
 	// while the first swings in time on the right stick: the box stays there, and the bat meets
 	// the ball. (One finger alone slides off the board to the right stick, taking the box to its
-	// right edge, and its release would centre it.)
+	// right edge, and its release would centre it.) The swing's clip ends nine or ten frames on as
+	// the frames' times add up, so a swing that comes early is tried a frame later at such a pitch.
 	[Fact]
 	public void BoxHeldWithOneFingerWhileTheOtherSwingsMeetsThePitch()
 	{
@@ -94,28 +95,34 @@ public class MatchControlTests
 		Vector2 centre = new Vector2(0f, config.GetData(GAME_CONFIG.eGC_SZONE_YHEIGHT) + height * 0.5f);
 		// the pitch's crossing on the board, from its middle, as a part of the board
 		float x = 0f, y = 0f;
-		PlayUntil(output, game, (s, since) =>
+		bool met = false;
+		for (int late = 0; late < 6 && !met; late++)
 		{
-			if (game.m_PlayType != PLAY_SCENE_TYPE.ePST_BATTER || s != (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE || since < 1
-				|| GlobalData.GetTutorialManager().IsOnTutorial())
-				return false;
-			Vector3 pitch = hit.m_PitchFinalPos;
-			float contact = hit.m_PlayerPitcher.GetCardBaseInfo().IsLeftThrowHand() ? hit.m_PlayerBatter.m_AIPlayerData.BatterContactL() : hit.m_PlayerBatter.m_AIPlayerData.BatterContactR();
-			x = pitch.x / width;
-			y = (pitch.y - centre.y) / height;
-			return pitch.x < 0f && Mathf.Abs(x) < 0.5f && Mathf.Abs(y) < 0.5f && !GameRule.CheckContactBoxExtInside(contact, pitch, centre);
-		});
-		Rect board = GameObject.Find("LeftStick").GetComponent<GUITexture>().pixelInset;
-		Run.Commands(output, "press 2 " + (int)(board.center.x + board.width * x / GameUI.s_BattingAdjust)
-			+ " " + (int)(board.center.y + board.height * y / GameUI.s_BattingAdjust), "frames 1");
-		for (int i = 0; i < 300 && hit.m_SceneState.GetSceneState() != (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING; i++)
-			Run.Commands(output, "frames 1");
-		for (int flown = 0; flown < 100 && !InTime(hit.m_Spline, hit.m_fSecPrtMeter, flown + 1); flown++)
-			Run.Commands(output, "frames 1");
-		Run.Commands(output, "press 816 160", "frames 2", "release", "frames 12");
-		// the ball the bat met flies
-		Assert.NotNull(GlobalData.GetBallPhysic());
-		Run.Commands(output, "release 2");
+			PlayUntil(output, game, (s, since) =>
+			{
+				if (game.m_PlayType != PLAY_SCENE_TYPE.ePST_BATTER || s != (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE || since < 1
+					|| GlobalData.GetTutorialManager().IsOnTutorial())
+					return false;
+				Vector3 pitch = hit.m_PitchFinalPos;
+				float contact = hit.m_PlayerPitcher.GetCardBaseInfo().IsLeftThrowHand() ? hit.m_PlayerBatter.m_AIPlayerData.BatterContactL() : hit.m_PlayerBatter.m_AIPlayerData.BatterContactR();
+				x = pitch.x / width;
+				y = (pitch.y - centre.y) / height;
+				return pitch.x < 0f && Mathf.Abs(x) < 0.5f && Mathf.Abs(y) < 0.5f && !GameRule.CheckContactBoxExtInside(contact, pitch, centre);
+			});
+			Rect board = GameObject.Find("LeftStick").GetComponent<GUITexture>().pixelInset;
+			Run.Commands(output, "press 2 " + (int)(board.center.x + board.width * x / GameUI.s_BattingAdjust)
+				+ " " + (int)(board.center.y + board.height * y / GameUI.s_BattingAdjust), "frames 1");
+			for (int i = 0; i < 300 && hit.m_SceneState.GetSceneState() != (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING; i++)
+				Run.Commands(output, "frames 1");
+			for (int flown = 0; flown < 100 && !InTime(hit.m_Spline, hit.m_fSecPrtMeter, flown + 1 - late % 2); flown++)
+				Run.Commands(output, "frames 1");
+			Assert.Null(GlobalData.GetBallPhysic());
+			Run.Commands(output, "press 816 160", "frames 2", "release", "frames 12");
+			// the ball the bat met flies
+			met = GlobalData.GetBallPhysic() != null;
+			Run.Commands(output, "release 2");
+		}
+		Assert.True(met);
 	}
 
 	// The count's lamps: as many ball, strike and out lamps are lit (shown) as the count has, at bat
