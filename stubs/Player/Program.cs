@@ -63,13 +63,13 @@ public static class PlayerHost
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
 		{ "HitDefenceLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
-			// the bases, at the points the scripts face runners to (home is the origin)
-			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			// the count's lamps (lit one a ball, strike or out; their group moves and hides them) and the strike board
 			new[] { "BallCountGroup/BallBTN1", "UIButton" }, new[] { "BallCountGroup/BallBTN2", "UIButton" }, new[] { "BallCountGroup/BallBTN3", "UIButton" },
 			new[] { "BallCountGroup/SKBTN1", "UIButton" }, new[] { "BallCountGroup/SKBTN2", "UIButton" },
 			new[] { "BallCountGroup/OUTBTN1", "UIButton" }, new[] { "BallCountGroup/OUTBTN2", "UIButton" },
 			new[] { "StrikeBoard", "UIButton" },
+			// the bases, at the points the scripts face runners to (home is the origin)
+			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
 		// the players' MotionEvent reports to the scene manager on "GameManager"; the derby's hit
 		// camera follows a ball landing 30 m out or more along its spline
