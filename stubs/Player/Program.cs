@@ -3,7 +3,7 @@
 // one named (as the editor plays the scene that is open), makes the root script objects of each
 // level that Application.LoadLevel / LoadLevelAsync asks for, runs frames, and reads typed
 // commands from standard input, one a line:
-//   frames N | click NAME [N] | type NAME TEXT | press X Y | release | key KEYCODE | show | quit
+//   frames N | click NAME [N] | type NAME TEXT | press [FINGER] X Y | release [FINGER] | key KEYCODE | show | quit
 //   gui LABEL | add NAME ENTRY (the editor's part: an OnGUI button pressed, a component added)
 // Usage: Player [DATA_FOLDER] [RESOURCES_FOLDER] [FIRST_LEVEL]
 using System;
@@ -63,6 +63,11 @@ public static class PlayerHost
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
 		{ "HitDefenceLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
+			// the count's lamps (lit one a ball, strike or out; their group moves and hides them) and the strike board
+			new[] { "BallCountGroup/BallBTN1", "UIButton" }, new[] { "BallCountGroup/BallBTN2", "UIButton" }, new[] { "BallCountGroup/BallBTN3", "UIButton" },
+			new[] { "BallCountGroup/SKBTN1", "UIButton" }, new[] { "BallCountGroup/SKBTN2", "UIButton" },
+			new[] { "BallCountGroup/OUTBTN1", "UIButton" }, new[] { "BallCountGroup/OUTBTN2", "UIButton" },
+			new[] { "StrikeBoard", "UIButton" },
 			// the bases, at the points the scripts face runners to (home is the origin)
 			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			// the text broadcast's popups and intervention button are parts of the groups the scripts show and hide;
@@ -81,6 +86,9 @@ public static class PlayerHost
 		// camera follows a ball landing 30 m out or more along its spline
 		{ "HitLocalScene", new[] {
 			new[] { "SoundManager", "SoundManager" },
+			// the outs' lamps, lit one an out
+			new[] { "OutBall1", "UIButton" }, new[] { "OutBall2", "UIButton" }, new[] { "OutBall3", "UIButton" },
+			new[] { "OutBall4", "UIButton" }, new[] { "OutBall5", "UIButton" },
 			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
 			// the line-up's and the play's controls are parts of their UI layers, one shown at a time
 			new[] { "UILayerLineUp/BatterList" }, new[] { "UILayerLineUp/LineupStartButton" }, new[] { "UILayerLineUp/LineupMainMenuButton" },
@@ -92,6 +100,8 @@ public static class PlayerHost
 		{ "ThrowLocalScene", new[] {
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "SoundManager", "SoundManager" },
+			// the last pitch's speed and the icon of its kind
+			new[] { "PictherBallSpeed", "SpriteText" }, new[] { "PictherBallType", "UIButton" },
 			new[] { "HitCamera", "Camera", "BSplineMover:m_RenderCamera=HitCamera" },
 			// the sticks of its layout (ThrowLocalScene_UIInfo), the controls under the UI root
 			new[] { "UIRoot/LeftStick", "GUITexture" }, new[] { "UIRoot/LeftControl", "GUITexture" },
@@ -553,10 +563,12 @@ public static class PlayerHost
 				output.WriteLine("no control " + (parts.Length > 1 ? parts[1] : ""));
 			break;
 		case "press":
-			EngineHost.Press(new Vector2(float.Parse(parts[1]), float.Parse(parts[2])));
+			// press [FINGER] X Y: finger 1 when not given
+			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			EngineHost.Press(new Vector2(float.Parse(words[words.Length - 2]), float.Parse(words[words.Length - 1])), words.Length > 3 ? int.Parse(words[1]) : 1);
 			break;
 		case "release":
-			EngineHost.Release();
+			EngineHost.Release(parts.Length > 1 ? int.Parse(parts[1]) : 1);
 			break;
 		case "key":
 			EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true));
