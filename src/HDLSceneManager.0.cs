@@ -152,8 +152,9 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
     }
 
     /// <summary>
-    /// The hit ball reports here (GlobalData.MakeSMBall): its first landing, and a landing over
-    /// the fence, which plays the home run.
+    /// The hit ball reports here (GlobalData.MakeSMBall): its first landing, and a ball over the
+    /// fence: a home run when its first landing is over it, else a two-base dead ball (it bounced
+    /// over). The runners are placed when the dead ball ends (OnCallBackBallDead).
     /// </summary>
     public override void OnReport(OBJECT_REPORT_TYPE reportType, GameObject go)
     {
@@ -163,9 +164,26 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
                 m_HDLHitScene.OnHitballImpact();
                 break;
             case OBJECT_REPORT_TYPE.eORT_BALL_DEAD:
-                m_HDLHitScene.StartHomeRunScene();
+                BALL_PHYSICS_STATUS status;
+                go.GetComponent<BallPhysics3>().IsOverFence(out status);
+                if (status == BALL_PHYSICS_STATUS.eBPS_ZERO_IMPACT)
+                {
+                    m_AIPlayerManager.SetAIBallDeadAdvanceType(AI_BALL_DEAD_ADVANCE_TYPE.eABDAT_HOMERUN);
+                    m_HDLHitScene.StartHomeRunScene();
+                }
+                else
+                {
+                    m_AIPlayerManager.SetAIBallDeadAdvanceType(AI_BALL_DEAD_ADVANCE_TYPE.eABDAT_TWO_BASE);
+                    m_HDLHitScene.StartBallDead();
+                }
                 break;
         }
+    }
+
+    // The match's balls go with it, as the derby's do (HitLocalSceneManager.OnDisable).
+    void OnDisable()
+    {
+        GlobalData.DestroyBallCacheManager();
     }
 
     public override void OnUIEvent(GameObject go, POINTER_INFO pInfo)
@@ -330,8 +348,14 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         m_HDLHitScene.StartCalcPitching();
     }
 
+    /// <summary>
+    /// The home-run scene has scored the runners on base (HomeRunScenePreWork): the batter scores
+    /// now. On a two-base dead ball the batter goes to second, the runner from first to third, and
+    /// the others score.
+    /// </summary>
     public void OnCallBackBallDead()
     {
+        m_AIPlayerManager.AdjustBallDeadRunnerPos();
         if (GetHomeInRunnerCount() != 0 && GetOutCount() != (int)OUT_COUNT.eOC_MAX)
         {
             m_HDLHitScene.StartScore();

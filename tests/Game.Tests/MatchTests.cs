@@ -254,4 +254,78 @@ public class MatchTests
 		Run.Commands(output, "click ResultMainMenuButton", "frames 100");
 		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().Replace("\r", "").TrimEnd());
 	}
+
+	// Two exercise matches in one run (the second makes its balls anew: the first's went with its
+	// scene), the player at bat swinging in time at every pitch with the batting box a little under
+	// it, for the fence: a home run scores the runners on base and the batter, each once; a ball
+	// bounced over the fence (a dead ball, not the home-run scene) puts the batter on second; the
+	// board shows the result screen's runs.
+	[Fact]
+	public void ASecondExerciseMatchInOneRunReachesItsResultAndHomeRunsScoreTheBatter()
+	{
+		StringWriter output = ToMenu();
+		Run.Commands(output, AutoContactOff);
+		int homers = 0;
+		for (int match = 0; match < 2; match++)
+		{
+			Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
+				"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
+			HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+			HDLHitScene hit = game.m_HDLHitScene;
+			AIBaseRunnerManager bases = game.GetAIPlayerManager().m_BaseRunnerManager;
+			int state = -1, since = 0, tutorial = 0, before = 0, runners = 0, homer = -1;
+			AIPlayer bounced = null;
+			for (int i = 0; i < 60000 && state != (int)HDLS_BASESET.HDLS_GAMERESULT; i++)
+			{
+				Run.Commands(output, "frames 1");
+				tutorial = GlobalData.GetTutorialManager().IsOnTutorial() ? tutorial + 1 : 0;
+				if (tutorial > 0 && tutorial % 30 == 0)
+					Run.Commands(output, "click tuto_Image");
+				int s = hit.m_SceneState.GetSceneState();
+				since = s == state ? since + 1 : 0;
+				state = s;
+				bool pitching = game.m_PlayType == PLAY_SCENE_TYPE.ePST_PITCHER;
+				int runs = game.m_InningType == INNING_TYPE.eIT_TOP ? game.m_AwayTeamPoint : game.m_HomeTeamPoint;
+				if (since == 0 && s == (int)HDLS_BASESET.HDLS_HOMERUN && !pitching)
+					homer = before + runners + 1;
+				if (since == 0 && s == (int)HDLS_BASESET.HDLS_DEADBALL && !pitching)
+					bounced = hit.m_PlayerBatter;
+				// at the next pitch the play is settled
+				if (!pitching && s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND_DONE && since == 1)
+				{
+					if (homer >= 0)
+						Assert.Equal(homer, runs);
+					homers += homer >= 0 && runners > 0 ? 1 : 0;
+					if (bounced != null)
+						Assert.Same(bounced, bases.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER));
+					homer = -1;
+					bounced = null;
+					before = runs;
+					runners = bases.GetBaseRunnerCount();
+					MoveBox(output, hit.m_PitchFinalPos, hit.m_PlayerBatter, hit.m_PlayerPitcher, 0.3f);
+				}
+				string press = null;
+				if (pitching && s == (int)HDLS_BASESET.HDLS_PREPARATION && since % 60 == 10)
+					press = "press 144 240";
+				else if (s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && !pitching && InTime(hit.m_Spline, hit.m_fSecPrtMeter, since + 1))
+					press = "press 816 160";
+				else if (since % 60 == 10 && (s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND || s == (int)HDLS_BASESET.HDLS_BATTING_PLAY
+					|| s == (int)HDLS_BASESET.HDLS_CALCPITCHING || s == (int)HDLS_BASESET.HDLS_DEADBALLWAIT))
+					press = "press 816 160";
+				if (press != null)
+					Run.Commands(output, press, "frames 2", "release");
+				if (pitching && s == (int)HDLS_BASESET.HDLS_RESULTWAIT && since % 30 == 20 && Ahead(game) != null)
+					Run.Commands(output, "click " + Ahead(game));
+			}
+			Run.Commands(output, "frames 100");
+
+			Assert.Equal((int)HDLS_BASESET.HDLS_GAMERESULT, state);
+			Assert.Equal(Text("GameResultAwayR"), Text("APoint"));
+			Assert.Equal(Text("GameResultHomeR"), Text("BPoint"));
+			Assert.Empty(EngineHost.Exceptions);
+			Run.Commands(output, "press 480 320", "frames 2", "release", "frames 200");
+		}
+		// a home run with a runner on
+		Assert.True(homers >= 1);
+	}
 }

@@ -89,8 +89,6 @@ public static class Run
 		EngineHost.Reset();
 		// each run is a new process (on a new data folder: a new device): the first start of one shows PreLoadingScene
 		GlobalData.g_PreLoading = false;
-		// whose ball cache is not yet made
-		GlobalData.g_BallCacheManager = null;
 		string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		StringWriter output = new StringWriter();
 		PlayerHost.Start(data, ResourcesFolder, output, level);
