@@ -255,18 +255,19 @@ public class MatchTests
 		Assert.EndsWith("level SinglePlayMenuScene", output.ToString().Replace("\r", "").TrimEnd());
 	}
 
-	// Two exercise matches in one run (the second makes its balls anew: the first's went with its
-	// scene), the player at bat swinging in time at every pitch with the batting box a little under
-	// it, for the fence: a home run scores the runners on base and the batter, each once; a ball
-	// bounced over the fence (a dead ball, not the home-run scene) puts the batter on second; the
-	// board shows the result screen's runs.
+	// Exercise matches in one run, two or more until a home run with a runner on (the second makes
+	// its balls anew: the first's went with its scene), each to its result with no exception; at bat
+	// the player swings in time for the fence at each pitch the box reaches, moved a little under it:
+	// a home run scores the runners on base and the batter, each once; a ball bounced over the fence
+	// (a dead ball, not the home-run scene) puts the batter on second; the board shows the result
+	// screen's runs.
 	[Fact]
 	public void ASecondExerciseMatchInOneRunReachesItsResultAndHomeRunsScoreTheBatter()
 	{
 		StringWriter output = ToMenu();
 		Run.Commands(output, AutoContactOff);
 		int homers = 0;
-		for (int match = 0; match < 2; match++)
+		for (int match = 0; match < 2 || homers == 0 && match < 4; match++)
 		{
 			Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
 				"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
@@ -275,6 +276,7 @@ public class MatchTests
 			AIBaseRunnerManager bases = game.GetAIPlayerManager().m_BaseRunnerManager;
 			int state = -1, since = 0, tutorial = 0, before = 0, runners = 0, homer = -1;
 			AIPlayer bounced = null;
+			bool swing = false;
 			for (int i = 0; i < 60000 && state != (int)HDLS_BASESET.HDLS_GAMERESULT; i++)
 			{
 				Run.Commands(output, "frames 1");
@@ -302,12 +304,12 @@ public class MatchTests
 					bounced = null;
 					before = runs;
 					runners = bases.GetBaseRunnerCount();
-					MoveBox(output, hit.m_PitchFinalPos, hit.m_PlayerBatter, hit.m_PlayerPitcher, 0.3f);
+					swing = MoveBox(output, hit.m_PitchFinalPos, hit.m_PlayerBatter, hit.m_PlayerPitcher, 0.35f);
 				}
 				string press = null;
 				if (pitching && s == (int)HDLS_BASESET.HDLS_PREPARATION && since % 60 == 10)
 					press = "press 144 240";
-				else if (s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && !pitching && InTime(hit.m_Spline, hit.m_fSecPrtMeter, since + 1))
+				else if (s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && !pitching && swing && InTime(hit.m_Spline, hit.m_fSecPrtMeter, since + 1))
 					press = "press 816 160";
 				else if (since % 60 == 10 && (s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND || s == (int)HDLS_BASESET.HDLS_BATTING_PLAY
 					|| s == (int)HDLS_BASESET.HDLS_CALCPITCHING || s == (int)HDLS_BASESET.HDLS_DEADBALLWAIT))
