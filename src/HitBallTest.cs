@@ -61,6 +61,12 @@ public class HitBallTest : MonoBehaviourExtend
 		m_TestPlayer = GameObject.Find("TestPlayer");
 	}
 
+	// The ball cache goes with the tool, as BallTool's does, so a later scene makes its own.
+	void OnDisable()
+	{
+		GlobalData.DestroyBallCacheManager();
+	}
+
 	/// <summary>
 	/// Returns true when a manager is already set or is found by name; returns false and leaves the
 	/// field null when no object named LevelManager exists.

@@ -74,6 +74,12 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
         Initialize();
     }
 
+    // The ball cache goes with the scene, as the derby's does, so a later scene makes its own.
+    void OnDisable()
+    {
+        GlobalData.DestroyBallCacheManager();
+    }
+
 
     /// <summary>
     /// The cached manager is kept once it is found. A missing LevelManager object returns false,
