@@ -306,16 +306,10 @@ static partial class Handlers
 		s.Send(PROTOCAL_TYPE.A_BATTLE_ENTER_GAME, R().Byte(0).Int32(s.Account.Point).Int32(0));
 	}
 
-	// R_BATTLE_END (season, home score, away score, batters (card, result), pitchers (card, result,
-	// stamina), play count). Network_BattleModeResultSceneManager A_BATTLE_END: check (0), outcome
-	// (1 won, 2 lost, 3 draw), play reward, result reward, streak bonus, streak, revenge bonus, then
-	// lineup batters, lineup pitchers, inventory batters, inventory pitchers (card, condition, stamina)
-	static void BattleEnd(Session s, PacketReader r)
+	// A result's batters (card, result) and pitchers (card, result, stamina left): the pitchers'
+	// cards keep the stamina the match left them
+	static void ReadStamina(Account a, PacketReader r)
 	{
-		Account a = s.Account;
-		r.ReadUInt16();
-		ushort home = r.ReadUInt16();
-		ushort away = r.ReadUInt16();
 		byte n = r.ReadByte();
 		for (int i = 0; i < n; i++)
 		{
@@ -331,6 +325,19 @@ static partial class Handlers
 			if (c != null)
 				c.Stamina = stamina;
 		}
+	}
+
+	// R_BATTLE_END (season, home score, away score, batters (card, result), pitchers (card, result,
+	// stamina), play count). Network_BattleModeResultSceneManager A_BATTLE_END: check (0), outcome
+	// (1 won, 2 lost, 3 draw), play reward, result reward, streak bonus, streak, revenge bonus, then
+	// lineup batters, lineup pitchers, inventory batters, inventory pitchers (card, condition, stamina)
+	static void BattleEnd(Session s, PacketReader r)
+	{
+		Account a = s.Account;
+		r.ReadUInt16();
+		ushort home = r.ReadUInt16();
+		ushort away = r.ReadUInt16();
+		ReadStamina(a, r);
 
 		Match m;
 		if (!a.Matches.TryGetValue(a.CurrentBattle, out m) || m.Ended)

@@ -48,21 +48,7 @@ static partial class Handlers
 		Match m;
 		if (!s.Account.Matches.TryGetValue(uid, out m) || plain.Length < 6)
 			return;
-		byte n = r.ReadByte();
-		for (int i = 0; i < n; i++)
-		{
-			r.ReadInt32();
-			r.ReadByte();
-		}
-		n = r.ReadByte();
-		for (int i = 0; i < n; i++)
-		{
-			Card c = s.Account.FindCard(r.ReadInt32());
-			r.ReadByte();
-			byte stamina = r.ReadByte();
-			if (c != null)
-				c.Stamina = stamina;
-		}
+		ReadStamina(s.Account, r);
 		m.HomeScore = plain[plain.Length - 2];
 		m.AwayScore = plain[plain.Length - 1];
 		// the league's result ends with 1, play count, play count, team rate, scores

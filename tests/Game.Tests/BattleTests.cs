@@ -127,6 +127,9 @@ public class BattleTests
 		Assert.EndsWith("level PlaySettingScene", output.ToString().TrimEnd());
 		int points = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
 		Run.Commands(output, "click PlayGameButton", "frames 200");
+		// a player tired by an earlier battle: the popup asks whether to play on
+		if (!output.ToString().TrimEnd().EndsWith("level HitDefenceLocalScene"))
+			Run.Commands(output, "click OkCancel_OK", "frames 200");
 		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().TrimEnd());
 
 		string awayScore = null, homeScore = null;

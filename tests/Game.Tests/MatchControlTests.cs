@@ -63,20 +63,6 @@ public class MatchControlTests
 		Assert.True(config.m_AutoTracking);
 	}
 
-	// The option scene's auto contact button, from the menu, turns auto contact off.
-	static readonly string[] AutoContactOff = { "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
-		"click Shortcut_BackButton", "frames 100" };
-
-	// Whether a swing pressed now meets the pitch that has flown so many frames along its spline
-	// for its flight time (as MatchTests.InTime).
-	static bool InTime(Spline spline, float flight, int flown)
-	{
-		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
-		float middle = config.GetData(GAME_CONFIG.eGC_THROW_DISTANCE) - 1f
-			- (config.GetData(GAME_CONFIG.eGC_SZONE_START_PERONE) + config.GetData(GAME_CONFIG.eGC_SZONE_END_PERONE)) * 0.5f;
-		return spline.FindPosition((flown + 11.5f) * EngineHost.FrameTime / flight).z <= middle;
-	}
-
 	// With auto contact off, for a pitch to the left half that the centred box would miss, the
 	// second finger holds the batting box on the left stick's board where the pitch will cross
 	// while the first swings in time on the right stick: the box stays there, and the bat meets
@@ -87,7 +73,7 @@ public class MatchControlTests
 	public void BoxHeldWithOneFingerWhileTheOtherSwingsMeetsThePitch()
 	{
 		StringWriter output = ToMenu();
-		Run.Commands(output, AutoContactOff);
+		Run.Commands(output, MatchTests.AutoContactOff);
 		HDLSceneManager game = StartExercise(output);
 		HDLHitScene hit = game.m_HDLHitScene;
 		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
@@ -114,7 +100,7 @@ public class MatchControlTests
 				+ " " + (int)(board.center.y + board.height * y / GameUI.s_BattingAdjust), "frames 1");
 			for (int i = 0; i < 300 && hit.m_SceneState.GetSceneState() != (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING; i++)
 				Run.Commands(output, "frames 1");
-			for (int flown = 0; flown < 100 && !InTime(hit.m_Spline, hit.m_fSecPrtMeter, flown + 1 - late % 2); flown++)
+			for (int flown = 0; flown < 100 && !MatchTests.InTime(hit.m_Spline, hit.m_fSecPrtMeter, flown + 1 - late % 2); flown++)
 				Run.Commands(output, "frames 1");
 			Assert.Null(GlobalData.GetBallPhysic());
 			Run.Commands(output, "press 816 160", "frames 2", "release", "frames 12");

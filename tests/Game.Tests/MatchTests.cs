@@ -65,7 +65,7 @@ public class MatchTests
 
 	// The option scene's auto contact button, from the menu, turns auto contact off: the batting box
 	// then follows the left stick.
-	static readonly string[] AutoContactOff = { "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
+	internal static readonly string[] AutoContactOff = { "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
 		"click Shortcut_BackButton", "frames 100" };
 
 	// Whether a swing pressed now meets the pitch that has flown so many frames along its spline
@@ -73,7 +73,7 @@ public class MatchTests
 	// (0.3 s) ends, ten frames on, and meets a ball then between the strike zone's start and end
 	// lines (1.8 m apart, about a frame's flight). The press falls in the frame whose judging,
 	// within half a frame, finds the ball at the middle of the two.
-	static bool InTime(Spline spline, float flight, int flown)
+	internal static bool InTime(Spline spline, float flight, int flown)
 	{
 		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
 		float middle = config.GetData(GAME_CONFIG.eGC_THROW_DISTANCE) - 1f
