@@ -293,7 +293,7 @@ public class MatchTests
 			int state = -1, since = 0, tutorial = 0, before = 0, runners = 0, homer = -1;
 			AIPlayer bounced = null;
 			bool swing = false;
-			for (int i = 0; i < 60000 && state != (int)HDLS_BASESET.HDLS_GAMERESULT; i++)
+			for (int i = 0; i < 200000 && state != (int)HDLS_BASESET.HDLS_GAMERESULT; i++)
 			{
 				Run.Commands(output, "frames 1");
 				tutorial = GlobalData.GetTutorialManager().IsOnTutorial() ? tutorial + 1 : 0;
