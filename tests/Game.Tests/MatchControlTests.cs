@@ -9,15 +9,6 @@ using static Run;
 [Collection("engine")]
 public class MatchControlTests
 {
-	// An exercise game against another team, to its first pitch; the player, at home, pitches first.
-	static HDLSceneManager StartExercise(StringWriter output)
-	{
-		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
-			"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
-		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
-		return GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
-	}
-
 	// Plays on by hand until done(state, frames in it) holds: the tutorial's pictures tapped, a pitch
 	// picked on the left stick and thrown with the right, the fielded ball thrown to first, the
 	// right stick tapped to go on; at bat every pitch is taken.
@@ -53,7 +44,7 @@ public class MatchControlTests
 	public void InMatchAutoContactButtonChangesTheSetting()
 	{
 		StringWriter output = ToMenu();
-		HDLSceneManager game = StartExercise(output);
+		HDLSceneManager game = MatchTests.StartExercise(output);
 		PlayUntil(output, game, (s, since) => game.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER && s == (int)HDLS_BASESET.HDLS_BATTING_PLAY && since == 5);
 		GameConfigData config = Level.m_GameDataStorage.m_gameConfig;
 		Assert.True(config.m_AutoTracking);
@@ -74,7 +65,7 @@ public class MatchControlTests
 	{
 		StringWriter output = ToMenu();
 		Run.Commands(output, MatchTests.AutoContactOff);
-		HDLSceneManager game = StartExercise(output);
+		HDLSceneManager game = MatchTests.StartExercise(output);
 		HDLHitScene hit = game.m_HDLHitScene;
 		GameConfigReader config = GlobalData.GetLevelManager().m_GameConfig;
 		float width = config.GetData(GAME_CONFIG.eGC_SZONE_XWIDTH), height = config.GetData(GAME_CONFIG.eGC_SZONE_YWIDTH);
@@ -117,7 +108,7 @@ public class MatchControlTests
 	public void ShowListsTheLampsOfTheCount()
 	{
 		StringWriter output = ToMenu();
-		HDLSceneManager game = StartExercise(output);
+		HDLSceneManager game = MatchTests.StartExercise(output);
 		PlayUntil(output, game, (s, since) => s == (int)HDLS_BASESET.HDLS_BATTING_PLAY && since == 5
 			&& game.GetBallCount() > 0 && game.GetStrikeCount() > 0 && game.GetOutCount() > 0);
 		int start = output.ToString().Length;

@@ -63,6 +63,16 @@ public class MatchTests
 		return GameObject.Find(name).GetComponent<UIRadioBtn>().Value;
 	}
 
+	// An exercise game against another team, from the menu through the loading scene to its first
+	// pitch; the player, at home, pitches first.
+	internal static HDLSceneManager StartExercise(StringWriter output)
+	{
+		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
+			"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
+		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
+		return GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+	}
+
 	// The option scene's auto contact button, from the menu, turns auto contact off: the batting box
 	// then follows the left stick.
 	internal static readonly string[] AutoContactOff = { "click Shortcut_SettingButton", "frames 100", "click AutoContactButton", "frames 5",
@@ -112,10 +122,7 @@ public class MatchTests
 	{
 		StringWriter output = ToMenu();
 		Run.Commands(output, AutoContactOff);
-		Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
-			"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
-		Assert.EndsWith("level LoadingScene\nlevel HitDefenceLocalScene", output.ToString().Replace("\r", "").TrimEnd());
-		HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+		HDLSceneManager game = StartExercise(output);
 		HDLHitScene hit = game.m_HDLHitScene;
 		TeamManager mine = game.GetAIPlayerManager().m_TeamManager[GlobalData.g_bMyHomeGround ? 1 : 0];
 		MissionRecord records = Level.m_MissionManager.GetMissionRecordData();
@@ -285,9 +292,7 @@ public class MatchTests
 		int homers = 0;
 		for (int match = 0; match < 2 || homers == 0 && match < 4; match++)
 		{
-			Run.Commands(output, "click ExercisePlayButton", "frames 100", "click TeamCreateElement(Clone) 2", "frames 5",
-				"click SelectCompleteButton", "frames 300", "click PlayGameButton", "frames 200");
-			HDLSceneManager game = GameObject.Find("GameManager").GetComponent<HDLSceneManager>();
+			HDLSceneManager game = StartExercise(output);
 			HDLHitScene hit = game.m_HDLHitScene;
 			AIBaseRunnerManager bases = game.GetAIPlayerManager().m_BaseRunnerManager;
 			int state = -1, since = 0, tutorial = 0, before = 0, runners = 0, homer = -1;
