@@ -320,11 +320,16 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
     }
 
     /// <summary>
-    /// The play is over: the out count decides the next batter, the inning change or the end.
+    /// The play is over: the out count decides the next batter, the inning change or the end. A
+    /// throw to a base to hold a runner ends no at-bat: below three outs the same batter goes on
+    /// with his count, as after a steal.
     /// </summary>
     public void OnCallBackUserControlWait()
     {
-        StartCalcOut();
+        if (m_AIPlayerManager.GetAIBallStatus() == AI_BALL_STATUS.eABS_RUNNER_HOLD_STATUS && m_OutCount < (int)OUT_COUNT.eOC_MAX)
+            StartTurn(false, false);
+        else
+            StartCalcOut();
     }
 
     /// <summary>
