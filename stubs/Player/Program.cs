@@ -68,12 +68,24 @@ public static class PlayerHost
 			new[] { "BallCountGroup/SKBTN1", "UIButton" }, new[] { "BallCountGroup/SKBTN2", "UIButton" },
 			new[] { "BallCountGroup/OUTBTN1", "UIButton" }, new[] { "BallCountGroup/OUTBTN2", "UIButton" },
 			new[] { "StrikeBoard", "UIButton" },
+			// the board between the halves: its runs, hits and walks, and each inning's runs
+			new[] { "InningScoreBoardGroup/HomeR" }, new[] { "InningScoreBoardGroup/AwayR" }, new[] { "InningScoreBoardGroup/HomeH" },
+			new[] { "InningScoreBoardGroup/AwayH" }, new[] { "InningScoreBoardGroup/HomeB" }, new[] { "InningScoreBoardGroup/AwayB" },
+			new[] { "InningScoreBoardGroup/Home1" }, new[] { "InningScoreBoardGroup/Home2" }, new[] { "InningScoreBoardGroup/Home3" }, new[] { "InningScoreBoardGroup/Home4" },
+			new[] { "InningScoreBoardGroup/Home5" }, new[] { "InningScoreBoardGroup/Home6" }, new[] { "InningScoreBoardGroup/Home7" }, new[] { "InningScoreBoardGroup/Home8" },
+			new[] { "InningScoreBoardGroup/Home9" }, new[] { "InningScoreBoardGroup/Home10" }, new[] { "InningScoreBoardGroup/Home11" }, new[] { "InningScoreBoardGroup/Home12" },
+			new[] { "InningScoreBoardGroup/Away1" }, new[] { "InningScoreBoardGroup/Away2" }, new[] { "InningScoreBoardGroup/Away3" }, new[] { "InningScoreBoardGroup/Away4" },
+			new[] { "InningScoreBoardGroup/Away5" }, new[] { "InningScoreBoardGroup/Away6" }, new[] { "InningScoreBoardGroup/Away7" }, new[] { "InningScoreBoardGroup/Away8" },
+			new[] { "InningScoreBoardGroup/Away9" }, new[] { "InningScoreBoardGroup/Away10" }, new[] { "InningScoreBoardGroup/Away11" }, new[] { "InningScoreBoardGroup/Away12" },
 			// the bases, at the points the scripts face runners to (home is the origin)
 			new[] { "1stBase@19.27,0,19.27" }, new[] { "2stBase@0,0,38.96" }, new[] { "3stBase@-19.27,0,19.27" },
 			// the text broadcast's popups and intervention button are parts of the groups the scripts show and hide;
 			// its speed starts at the normal one (OnTBCNormalButton)
 			new[] { "InterventionPopupGroup/InterventionPopup_OK" }, new[] { "InterventionPopupGroup/InterventionPopup_Cancle" },
+			new[] { "InterventionPopupGroup/InterventionPopup_Title" }, new[] { "InterventionPopupGroup/InterventionPopup_Desc" }, new[] { "InterventionPopupGroup/InterventionPopup_Warning" },
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
+			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
 			new[] { "InterventionButtonGroup/InterventionButton" },
 			new[] { "TBCNormalButton", "UIRadioBtn:defaultValue=true" },
 			// the team buffs of the side at bat or in the field, shown before a pitch
@@ -116,10 +128,13 @@ public static class PlayerHost
 		{ "MenuScene", new[] {
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "MenuManager", "MenuManager" } } },
-		// the use-item and league reset popups hold their buttons
+		// the use-item and league reset popups hold their buttons and texts
 		{ "GameOptionScene", new[] {
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
+			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
 			new[] { "InitLeagueGroup/InitLeague_OK" }, new[] { "InitLeagueGroup/InitLeague_Cancle" },
+			new[] { "InitLeagueGroup/InitLeague_Title" }, new[] { "InitLeagueGroup/InitLeague_Desc" }, new[] { "InitLeagueGroup/InitLeague_Warning" },
 			new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
 		// the battle lobby's popups hold their buttons
 		{ "Network_MainScene", new[] {
@@ -133,6 +148,8 @@ public static class PlayerHost
 		// a round's result: the insurance popup, the month's best player and the season's result popups hold their buttons
 		{ "LeagueMatchResultScene", new[] {
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
+			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" }, new[] { "LeagueResultGroup/LeagueResultCloseButton" },
 			new[] { "MyMatchGroup/NextMatchButton" }, new[] { "BreakDayMatchGroup/BreakDayNextMatchButton" },
 			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
@@ -187,9 +204,11 @@ public static class PlayerHost
 			new[] { "Eff_Card_add_two/Eff_Card_add_two_Success/Eff_Card_Add_two_Success_OK" },
 			new[] { "Eff_Card_add_two/Eff_Card_add_two_Fail/Eff_Card_Add_two_fail_OK" },
 			new[] { "TeamManagementSceneManager", "TeamManagementSceneManager" } } },
-		// the use-item popup (insurance) holds its buttons
+		// the use-item popup (insurance) holds its buttons and texts
 		{ "PlaySettingScene", new[] {
 			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
+			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
 			// the league's play types, in the group shown for a league match
 			new[] { "LeagueButtonGroup/AllPlayButton" }, new[] { "LeagueButtonGroup/AttackPlayButton" }, new[] { "LeagueButtonGroup/AIPlayButton" },
 			new[] { "LeagueButtonGroup/ChancePlayButton" }, new[] { "LeagueButtonGroup/AutoPlayButton" },

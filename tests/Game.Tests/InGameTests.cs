@@ -83,8 +83,17 @@ public class InGameTests
 		Assert.True(game.m_TBCManager.m_On);
 		Assert.False(simulation.m_ChancePlayCancel);
 
-		// the intervention button asks to use the item; its OK sends R_GAME_ENTRANCE
-		Run.Commands(output, "click InterventionButton", "frames 2", "click UseItem_OK");
+		// a scoring chance stops the broadcast with the chance popup, listed with its texts; its cancel goes on
+		for (int i = 0; i < 20000 && !game.m_TBCManager.m_SceneUI.IsShowInterventionPopupGroup(); i++)
+			Run.Commands(output, "frames 1");
+		Assert.Contains("  InterventionPopup_Title: ", Show());
+		Run.Commands(output, "click InterventionPopup_Cancle", "frames 2");
+		Assert.DoesNotContain("InterventionPopup_Title", Show());
+		// the intervention button asks to use the item (the popup's texts listed only then); its OK sends R_GAME_ENTRANCE
+		Assert.DoesNotContain("UseItem_Title", Show());
+		Run.Commands(output, "click InterventionButton", "frames 2");
+		Assert.Contains("  UseItem_Title: ", Show());
+		Run.Commands(output, "click UseItem_OK");
 		Wait(() => simulation.m_ChancePlayCancel);
 
 		Assert.True(simulation.m_ChancePlayCancel);

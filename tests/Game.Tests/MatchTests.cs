@@ -26,6 +26,7 @@ public class MatchTests
 		Assert.Equal(eGAME_PLAY_TYPE.eGPT_AI, simulation.m_Type);
 		// the speed in effect (normal) is lit, then only the one tapped; the chance popup, hidden, takes no tap
 		Assert.True(Lit("TBCNormalButton"));
+		Assert.DoesNotContain("InterventionPopup_Title", Show());
 		Run.Commands(output, "click TBCSlowButton", "click TBCFastButton", "click InterventionPopup_OK", "frames 5");
 		Assert.True(Lit("TBCFastButton") && !Lit("TBCSlowButton") && !Lit("TBCNormalButton"));
 		Assert.True(GameObject.Find("GameManager").GetComponent<HDLSceneManager>().m_TBCManager.m_On);
@@ -157,9 +158,15 @@ public class MatchTests
 				Run.Commands(output, "click " + Ahead(game));
 			// the board between the halves shows the runs
 			if (s == (int)HDLS_BASESET.HDLS_CHANGEINNING && since == 1)
+			{
 				Assert.Equal(game.m_AwayTeamPoint.ToString(), Text("AwayR"));
+				Assert.Contains("  AwayR: ", Show());
+			}
 		}
 		Run.Commands(output, "frames 100");
+		// the result, and not the board between the halves, is shown
+		Assert.Contains("  BPoint: ", Show());
+		Assert.DoesNotContain("  AwayR: ", Show());
 
 		Assert.Equal((int)HDLS_BASESET.HDLS_GAMERESULT, state);
 		Assert.True(game.GetInning() >= 9);

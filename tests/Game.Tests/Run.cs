@@ -53,6 +53,14 @@ public static class Run
 		return output;
 	}
 
+	// What `show` lists now.
+	public static string Show()
+	{
+		StringWriter shown = new StringWriter();
+		Commands(shown, "show");
+		return shown.ToString();
+	}
+
 	public static s_LevelManager Level
 	{
 		get { return GameObject.Find("LevelManager").GetComponent<s_LevelManager>(); }

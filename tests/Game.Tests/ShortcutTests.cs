@@ -345,12 +345,19 @@ public class ShortcutTests
 	{
 		StringWriter output = ToMenu("Team" + Run.Unique());
 		int point = Level.m_GameDataStorage.m_PersonalInfo.m_nPoint;
-		// the popups, hidden, take no tap
+		// the popups, hidden, take no tap and list no text; each lists its texts as it opens
 		Run.Commands(output, "click Shortcut_SettingButton", "frames 100", "click UseItem_OK", "click InitLeague_OK", "frames 100");
 		Assert.EndsWith("level GameOptionScene", output.ToString().TrimEnd());
+		Assert.DoesNotContain("UseItem_Title", Show());
+		Assert.DoesNotContain("InitLeague_Title", Show());
+		Run.Commands(output, "click InitLeagueButton", "frames 5");
+		Assert.Contains("  InitLeague_Title: ", Show());
+		Run.Commands(output, "click InitLeague_Cancle", "frames 5");
+		Assert.DoesNotContain("InitLeague_Title", Show());
 		// no coupon: the reset popup's buy button opens the shop on its good, bought for 1400 points
-		Run.Commands(output, "click InitTeamButton", "frames 5",
-			"click UseItem_Buy", "frames 100");
+		Run.Commands(output, "click InitTeamButton", "frames 5");
+		Assert.Contains("  UseItem_Title: ", Show());
+		Run.Commands(output, "click UseItem_Buy", "frames 100");
 		Assert.EndsWith("level ShopScene", output.ToString().TrimEnd());
 		Assert.Equal("Product 3300014", Text("TxtProductTitle"));
 		Run.Commands(output, "click BtnProductBtn", "frames 5", "click OkCancel_OK", "frames 60");
