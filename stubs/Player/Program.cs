@@ -153,6 +153,12 @@ public static class PlayerHost
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" }, new[] { "LeagueResultGroup/LeagueResultCloseButton" },
 			new[] { "MyMatchGroup/NextMatchButton" }, new[] { "BreakDayMatchGroup/BreakDayNextMatchButton" },
 			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
+		// a postseason game's result: its use-item popup, never opened there, holds its buttons and texts
+		{ "PostSeasonMatchResultScene", new[] {
+			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
+			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
+			new[] { "PostSeasonMatchResultSceneManager", "PostSeasonMatchResultSceneManager" } } },
 		{ "PostSeasonResultScene", new[] {
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" },
 			new[] { "PostSeasonResultSceneManager", "PostSeasonResultSceneManager" } } },

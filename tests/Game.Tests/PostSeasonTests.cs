@@ -58,6 +58,8 @@ public class PostSeasonTests
 
 		Assert.EndsWith("level PostSeasonMatchResultScene", output.ToString().TrimEnd());
 		Assert.True(Data.m_PostSeasonInfo.m_KoreanSeriesInfo[0].m_result);
+		// the use-item popup, closed, lists no text
+		Assert.DoesNotContain("UseItem_Title", Show());
 		// the regular season's standings stay as the season left them
 		foreach (TeamResult team in Data.m_TeamResult)
 			wins -= team.m_Record.m_Win;
