@@ -10,13 +10,13 @@ using static Run;
 public class MatchControlTests
 {
 	// Plays on by hand until done(state, frames in it) holds: the tutorial's pictures tapped, a pitch
-	// picked on the left stick and thrown with the right, the fielded ball thrown to first, the
-	// right stick tapped to go on; at bat every pitch is taken.
-	static void PlayUntil(StringWriter output, HDLSceneManager game, System.Func<int, int, bool> done)
+	// picked on the left stick and thrown with the right, the fielded ball thrown ahead of the lead
+	// runner, the right stick tapped to go on; at bat every pitch is taken. Fails after so many frames.
+	static void PlayUntil(StringWriter output, HDLSceneManager game, System.Func<int, int, bool> done, int frames = 30000)
 	{
 		HDLHitScene hit = game.m_HDLHitScene;
 		int state = -1, since = 0;
-		for (int i = 0; i < 30000; i++)
+		for (int i = 0; i < frames; i++)
 		{
 			Run.Commands(output, "frames 1");
 			if (GlobalData.GetTutorialManager().IsOnTutorial() && i % 30 == 0)
@@ -32,8 +32,8 @@ public class MatchControlTests
 			else if (since % 60 == 10 && (pitching && s == (int)HDLS_BASESET.HDLS_PITCHING_COMMAND || s == (int)HDLS_BASESET.HDLS_BATTING_PLAY
 				|| s == (int)HDLS_BASESET.HDLS_CALCPITCHING || s == (int)HDLS_BASESET.HDLS_DEADBALLWAIT))
 				Run.Commands(output, "press 816 160", "frames 2", "release");
-			if (pitching && s == (int)HDLS_BASESET.HDLS_RESULTWAIT && since % 30 == 20)
-				Run.Commands(output, "click 1BButton");
+			if (pitching && s == (int)HDLS_BASESET.HDLS_RESULTWAIT && since % 30 == 20 && MatchTests.Ahead(game) != null)
+				Run.Commands(output, "click " + MatchTests.Ahead(game));
 		}
 		Assert.Fail("the match did not get there");
 	}
@@ -117,5 +117,56 @@ public class MatchControlTests
 		Assert.Equal(game.GetBallCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  BallBTN[1-3]: UIButton").Count);
 		Assert.Equal(game.GetStrikeCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  SKBTN[1-2]: UIButton").Count);
 		Assert.Equal(game.GetOutCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  OUTBTN[1-2]: UIButton").Count);
+	}
+
+	// A throw to a base to hold a runner ends no at-bat. At bat the player swings in time, but takes
+	// the pitches while a runner is on whom the AI pitcher may throw to hold before a pitch (one of
+	// speed 70 or more: 7 to 20 throws in a hundred taps); a match that ends before such a throw
+	// comes with strikes on is followed by another. After the throw the same batter is at bat with
+	// his count, and swinging early (a strike each) he strikes out at his third strike.
+	[Fact]
+	public void AThrowToHoldARunnerKeepsTheBattersCount()
+	{
+		StringWriter output = ToMenu();
+		HDLSceneManager game = null;
+		AIPlayer batter = null;
+		for (int match = 0; batter == null; match++)
+		{
+			Assert.True(match < 3);
+			if (match > 0)
+				Run.Commands(output, "press 480 320", "frames 2", "release", "frames 200");
+			game = MatchTests.StartExercise(output);
+			HDLHitScene hit = game.m_HDLHitScene;
+			AIPlayerManager ai = game.GetAIPlayerManager();
+			PlayUntil(output, game, (s, since) =>
+			{
+				AIPlayer held;
+				bool batting = game.m_PlayType == PLAY_SCENE_TYPE.ePST_BATTER;
+				if (batting && s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && (ai.FindRunnerHoldTarget(out held) == AIBASE_PLAYER_ROLE.eABPR_NONE
+					|| held.m_AIPlayerData.CommonSpeed(held.GetAIRole()) < 70f) && MatchTests.InTime(hit.m_Spline, hit.m_fSecPrtMeter, since + 1)
+					&& !MatchTests.InTime(hit.m_Spline, hit.m_fSecPrtMeter, since))
+					Run.Commands(output, "press 816 160", "frames 2", "release");
+				return s == (int)HDLS_BASESET.HDLS_GAMERESULT || batting && s == (int)HDLS_BASESET.HDLS_RESULTWAIT
+					&& ai.GetAIBallStatus() == AI_BALL_STATUS.eABS_RUNNER_HOLD_STATUS && game.GetStrikeCount() > 0;
+			}, 100000);
+			if (ai.GetAIBallStatus() == AI_BALL_STATUS.eABS_RUNNER_HOLD_STATUS)
+				batter = hit.m_PlayerBatter;
+		}
+		int balls = game.GetBallCount(), strikes = game.GetStrikeCount(), outs = game.GetOutCount();
+		PlayUntil(output, game, (s, since) => s == (int)HDLS_BASESET.HDLS_BATTING_PLAY);
+		Assert.Same(batter, game.m_HDLHitScene.m_PlayerBatter);
+		Assert.Equal(balls, game.GetBallCount());
+		Assert.Equal(strikes, game.GetStrikeCount());
+		PlayUntil(output, game, (s, since) =>
+		{
+			if (s == (int)HDLS_BASESET.HDLS_PITCHHING_PROCESSING && since == 0)
+				Run.Commands(output, "press 816 160", "frames 2", "release");
+			return game.GetStrikeCount() == 3;
+		});
+		Assert.Same(batter, game.m_HDLHitScene.m_PlayerBatter);
+		// the out counts in the next frame (the half's third out clears the outs, the game's leaves 3)
+		Run.Commands(output, "frames 1");
+		Assert.Equal((outs + 1) % 3, game.GetOutCount() % 3);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }

@@ -93,7 +93,7 @@ public class MatchTests
 
 	// The base button of the base the lead runner runs to, or has to go back to after a catch, or
 	// null when no runner runs.
-	static string Ahead(HDLSceneManager game)
+	internal static string Ahead(HDLSceneManager game)
 	{
 		int lead = 0;
 		for (int i = 0; i < (int)AIATK_PLAYER_ROLE.eAAPR_MAX; i++)
