@@ -14,6 +14,13 @@ using UnityEngine;
 
 public static class PlayerHost
 {
+	// the use-item popup (UseItemPopup) of the levels that have one: its buttons and texts are parts
+	// of its group, which the scripts show and hide
+	static readonly string[][] UseItemPopupParts = {
+		new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
+		new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
+		new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" } };
+
 	// Level name -> its root objects (object name, components), as the scenes would hold them.
 	// Objects the scripts look up by name and that only art or layout would have filled come as
 	// blank placeholders from the Unity stand-in.
@@ -61,7 +68,7 @@ public static class PlayerHost
 			new[] { "CommonSoundManager", "AudioSource", "CommonSoundManager" },
 			new[] { "PreLoadingSceneManager", "PreLoadingSceneManager" } } },
 		{ "LoadingScene", new[] { new[] { "LoadSceneManager", "LoadSceneManager" } } },
-		{ "HitDefenceLocalScene", new[] {
+		{ "HitDefenceLocalScene", UseItemPopupParts.Concat(new[] {
 			new[] { "SoundManager", "SoundManager" },
 			// the count's lamps (lit one a ball, strike or out; their group moves and hides them) and the strike board
 			new[] { "BallCountGroup/BallBTN1", "UIButton" }, new[] { "BallCountGroup/BallBTN2", "UIButton" }, new[] { "BallCountGroup/BallBTN3", "UIButton" },
@@ -83,9 +90,6 @@ public static class PlayerHost
 			// its speed starts at the normal one (OnTBCNormalButton)
 			new[] { "InterventionPopupGroup/InterventionPopup_OK" }, new[] { "InterventionPopupGroup/InterventionPopup_Cancle" },
 			new[] { "InterventionPopupGroup/InterventionPopup_Title" }, new[] { "InterventionPopupGroup/InterventionPopup_Desc" }, new[] { "InterventionPopupGroup/InterventionPopup_Warning" },
-			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
-			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
-			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
 			new[] { "InterventionButtonGroup/InterventionButton" },
 			new[] { "TBCNormalButton", "UIRadioBtn:defaultValue=true" },
 			// the team buffs of the side at bat or in the field, shown before a pitch
@@ -93,7 +97,7 @@ public static class PlayerHost
 			new[] { "BuffButtonGroup/BatterBuffGroup/BatterBuff3Button" }, new[] { "BuffButtonGroup/BatterBuffGroup/BatterBuff4Button" },
 			new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff1Button" }, new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff2Button" },
 			new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff3Button" }, new[] { "BuffButtonGroup/PitcherBuffGroup/PitcherBuff4Button" },
-			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } } },
+			new[] { "GameManager", "DirtyManager", "StadiumBGManager", "DayLightManager", "HDLSceneManager" } }).ToArray() },
 		// the players' MotionEvent reports to the scene manager on "GameManager"; the derby's hit
 		// camera follows a ball landing 30 m out or more along its spline
 		{ "HitLocalScene", new[] {
@@ -129,13 +133,10 @@ public static class PlayerHost
 			new[] { "LevelManager", "s_LevelManager" },
 			new[] { "MenuManager", "MenuManager" } } },
 		// the use-item and league reset popups hold their buttons and texts
-		{ "GameOptionScene", new[] {
-			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
-			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
-			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
+		{ "GameOptionScene", UseItemPopupParts.Concat(new[] {
 			new[] { "InitLeagueGroup/InitLeague_OK" }, new[] { "InitLeagueGroup/InitLeague_Cancle" },
 			new[] { "InitLeagueGroup/InitLeague_Title" }, new[] { "InitLeagueGroup/InitLeague_Desc" }, new[] { "InitLeagueGroup/InitLeague_Warning" },
-			new[] { "GameOptionSceneManager", "GameOptionSceneManager" } } },
+			new[] { "GameOptionSceneManager", "GameOptionSceneManager" } }).ToArray() },
 		// the battle lobby's popups hold their buttons
 		{ "Network_MainScene", new[] {
 			new[] { "ExhibitionMatchPopup/ExhibitionMatchPopup_OKBtn" }, new[] { "ExhibitionMatchPopup/ExhibitionMatchPopup_CancelBtn" },
@@ -146,19 +147,13 @@ public static class PlayerHost
 			new[] { "RewardCheckPopup/RewardCheckPopup_CloseBtn" }, new[] { "RankRewardPopup/RankRewardPopup_OKBtn" },
 			new[] { "Network_MainSceneManager", "Network_MainSceneManager" } } },
 		// a round's result: the insurance popup, the month's best player and the season's result popups hold their buttons
-		{ "LeagueMatchResultScene", new[] {
-			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
-			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
-			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
+		{ "LeagueMatchResultScene", UseItemPopupParts.Concat(new[] {
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" }, new[] { "LeagueResultGroup/LeagueResultCloseButton" },
 			new[] { "MyMatchGroup/NextMatchButton" }, new[] { "BreakDayMatchGroup/BreakDayNextMatchButton" },
-			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } } },
+			new[] { "LeagueMatchResultSceneManager", "LeagueMatchResultSceneManager" } }).ToArray() },
 		// a postseason game's result: its use-item popup, never opened there, holds its buttons and texts
-		{ "PostSeasonMatchResultScene", new[] {
-			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
-			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
-			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
-			new[] { "PostSeasonMatchResultSceneManager", "PostSeasonMatchResultSceneManager" } } },
+		{ "PostSeasonMatchResultScene", UseItemPopupParts.Concat(new[] {
+			new[] { "PostSeasonMatchResultSceneManager", "PostSeasonMatchResultSceneManager" } }).ToArray() },
 		{ "PostSeasonResultScene", new[] {
 			new[] { "MonthPlayerGroup/MonthPlayerCloseButton" },
 			new[] { "PostSeasonResultSceneManager", "PostSeasonResultSceneManager" } } },
@@ -211,14 +206,11 @@ public static class PlayerHost
 			new[] { "Eff_Card_add_two/Eff_Card_add_two_Fail/Eff_Card_Add_two_fail_OK" },
 			new[] { "TeamManagementSceneManager", "TeamManagementSceneManager" } } },
 		// the use-item popup (insurance) holds its buttons and texts
-		{ "PlaySettingScene", new[] {
-			new[] { "UseItemGroup/UseItem_OK" }, new[] { "UseItemGroup/UseItem_Buy" }, new[] { "UseItemGroup/UseItem_Cancle" },
-			new[] { "UseItemGroup/UseItem_Title" }, new[] { "UseItemGroup/UseItem_Desc" }, new[] { "UseItemGroup/UseItem_Warning" },
-			new[] { "UseItemGroup/UseItem_ItemName" }, new[] { "UseItemGroup/UseItem_ItemCount" },
+		{ "PlaySettingScene", UseItemPopupParts.Concat(new[] {
 			// the league's play types, in the group shown for a league match
 			new[] { "LeagueButtonGroup/AllPlayButton" }, new[] { "LeagueButtonGroup/AttackPlayButton" }, new[] { "LeagueButtonGroup/AIPlayButton" },
 			new[] { "LeagueButtonGroup/ChancePlayButton" }, new[] { "LeagueButtonGroup/AutoPlayButton" },
-			new[] { "PlaySettingSceneManager", "PlaySettingSceneManager" } } },
+			new[] { "PlaySettingSceneManager", "PlaySettingSceneManager" } }).ToArray() },
 		// the help, FAQ and staff pages hold their controls: the one shown is the open page
 		{ "GameHelpScene", new[] {
 			new[] { "HelpGroup/HelpStringList" },

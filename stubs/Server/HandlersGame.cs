@@ -428,8 +428,9 @@ static partial class Handlers
 			return;
 		}
 		m.Received = 1;
-		int category = Tables.Int(Tables.Find("BItemTBL", m.ItemID), Tables.ITEM_CATEGORY);
-		byte received = (byte)(Tables.Int(Tables.Find("BItemTBL", m.ItemID), Tables.ITEM_PROPERTY) == 2 ? 0 : 1);
+		string[] row = Tables.Find("BItemTBL", m.ItemID);
+		int category = Tables.Int(row, Tables.ITEM_CATEGORY);
+		byte received = (byte)(Tables.Int(row, Tables.ITEM_PROPERTY) == 2 ? 0 : 1);
 		int point = 0;
 		int itemUID = 0;
 		int newUID = 0;

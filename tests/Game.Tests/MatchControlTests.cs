@@ -111,9 +111,7 @@ public class MatchControlTests
 		HDLSceneManager game = MatchTests.StartExercise(output);
 		PlayUntil(output, game, (s, since) => s == (int)HDLS_BASESET.HDLS_BATTING_PLAY && since == 5
 			&& game.GetBallCount() > 0 && game.GetStrikeCount() > 0 && game.GetOutCount() > 0);
-		int start = output.ToString().Length;
-		Run.Commands(output, "show");
-		string shown = output.ToString().Substring(start);
+		string shown = Show();
 		Assert.Equal(game.GetBallCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  BallBTN[1-3]: UIButton").Count);
 		Assert.Equal(game.GetStrikeCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  SKBTN[1-2]: UIButton").Count);
 		Assert.Equal(game.GetOutCount(), System.Text.RegularExpressions.Regex.Matches(shown, "  OUTBTN[1-2]: UIButton").Count);

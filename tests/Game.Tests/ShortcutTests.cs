@@ -219,8 +219,8 @@ public class ShortcutTests
 		Assert.True(GameObject.Find("StaffStringList").GetComponent<UIScrollList>().Count > 0);
 
 		// the FAQ page: only its texts are shown
-		Run.Commands(output, "click 2Button", "frames 5", "show");
-		string page = output.ToString().Substring(output.ToString().LastIndexOf("level GameHelpScene"));
+		Run.Commands(output, "click 2Button", "frames 5");
+		string page = Show();
 		Assert.Contains("Text2_3: SpriteText", page);
 		Assert.DoesNotContain("HelpStringList", page);
 		Assert.DoesNotContain("StaffStringList", page);
