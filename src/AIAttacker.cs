@@ -1572,6 +1572,15 @@ public class AIAttacker : GameAI
         {
             switch (m_ActionStatus)
             {
+                // A run whose time is over (a short or empty one) ends on its target and goes on
+                // to the arrival step.
+                case AI_ACTION_STATUS.eAAS_RUN:
+                    {
+                        m_AIPlayer.SetPosition(m_v3TargetPos);
+                        m_AIPlayer.m_bTurnLock = true;
+                        SetActionStatus(AI_ACTION_STATUS.eAAS_A_MOTION_CALC);
+                    } break;
+
                 case AI_ACTION_STATUS.eAAS_A_MOTION_RUN:
                     {
                         // Only a run with no motion chosen finishes here. Runs that have a motion
@@ -1590,6 +1599,11 @@ public class AIAttacker : GameAI
                                     SetActionStatus(AI_ACTION_STATUS.eAAS_A_REACH);
                                 }
                             }
+                        }
+                        else
+                        {
+                            // A run that ends before its chosen motion has started starts it at the base.
+                            CheckStartMotionAction(0f);
                         }
                     } break;
 
