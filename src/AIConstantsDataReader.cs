@@ -41,7 +41,7 @@ public class AIConstantsDataReader
 		m_ConfigData = new float[parsed.Length];
 		for( int i=0;i<parsed.Length;i++)
 		{
-			m_ConfigData[i] = float.Parse( parsed[i] );
+			m_ConfigData[i] = float.Parse( parsed[i], System.Globalization.CultureInfo.InvariantCulture );
 		}
 		return true;
 	}
