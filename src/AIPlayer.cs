@@ -2133,6 +2133,8 @@ public class AIPlayer
                     Pos = pos;
                     return true;
                 }
+                if (fITime <= 0.0f)
+                    break;
                 fLoopTime += fITime;
             }
 
