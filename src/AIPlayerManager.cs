@@ -3389,6 +3389,10 @@ public class AIPlayerManager
                 // An outfielder throws to the empty-base choice, or to the relay man when that
                 // receiver is beyond the direct-throw limit and a relay man exists.
                 targetPlayer = CalcEmptyBase( catchPlayer );   
+                if( targetPlayer == null )
+                {
+                    break;
+                }
                 float fDistance = Vector3.Distance( catchPlayer.GetGameObject().transform.position, targetPlayer.GetGameObject().transform.position );
                 if( fDistance > GlobalData.GetLevelManager().m_AIConstantsData.GetData( AI_CONSTATNTS.eAIC_OUTFIELDERDIRECTTHROWLIMIT ) )
                 {
