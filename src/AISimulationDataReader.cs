@@ -47,7 +47,7 @@ public class AISimulationDataReader
 		m_Data = new float[parsed.Length];
 		for( int i=0;i<parsed.Length;i++)
 		{
-			m_Data[i] = float.Parse( parsed[i] );
+			m_Data[i] = float.Parse( parsed[i], System.Globalization.CultureInfo.InvariantCulture );
 		}
 		return true;
 	}
