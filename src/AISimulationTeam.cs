@@ -213,11 +213,11 @@ public class AISimulationTeam
 
 		bool isMyTeam = false;
 
-		// Both branches test only for home, so a team is treated as the user's whenever it is
-		// home, whatever g_bMyHomeGround says.
+		// A team is treated as the user's when its side matches g_bMyHomeGround: home when it
+		// is set, away when it is not.
 		if( m_teamType == TEAM_TYPE.eTM_HOME && true == GlobalData.g_bMyHomeGround )
 			isMyTeam = true;
-		else if( m_teamType == TEAM_TYPE.eTM_HOME && false == GlobalData.g_bMyHomeGround )
+		else if( m_teamType == TEAM_TYPE.eTM_AWAY && false == GlobalData.g_bMyHomeGround )
 			isMyTeam = true;
 
 		if( isMyTeam == true )
