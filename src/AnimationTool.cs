@@ -351,7 +351,10 @@ public class AnimationTool : MonoBehaviourExtend
         // because every entry kept its parent.
         foreach (var item in m_BoneScaleList)
         {
-            item.Value.GetGameObject().transform.DetachChildren();
+            if (item.Value.GetGameObject() != null)
+            {
+                item.Value.GetGameObject().transform.DetachChildren();
+            }
         }
     }
 
@@ -360,9 +363,12 @@ public class AnimationTool : MonoBehaviourExtend
     {
         foreach (var item in m_BoneScaleList)
         {
-            // Re-parents every recorded bone to its saved parent. A root entry whose parent was
-            // null makes GetParent().transform fail.
-            item.Value.GetGameObject().transform.parent = item.Value.GetParent().transform;
+            // Re-parents every recorded bone to its saved parent. Entries with no saved parent,
+            // such as roots or loaded entries, are left where they are.
+            if (item.Value.GetParent() != null && item.Value.GetGameObject() != null)
+            {
+                item.Value.GetGameObject().transform.parent = item.Value.GetParent().transform;
+            }
         }
     }
 
@@ -405,7 +411,7 @@ public class AnimationTool : MonoBehaviourExtend
 
             // Only bones whose scale differs from exactly (1,1,1) are saved, and names containing
             // "Nub" are always skipped. A bone scaled back to 1 drops out of the file.
-            if (localScale != DefVector && !item.Value.GetGameObject().name.Contains("Nub"))
+            if (localScale != DefVector && item.Value.GetGameObject() != null && !item.Value.GetGameObject().name.Contains("Nub"))
             {
                 savingScaleList.Add(item.Value.GetGameObject().name, item.Value);
             }
