@@ -253,6 +253,7 @@ public static class AssetBundleManager
 					dictAssetBundle.Add(FileName, www.assetBundle);
 
 				www.Dispose();
+				www = null;
 			}
 		}
 	}
@@ -267,13 +268,16 @@ public static class AssetBundleManager
 		if (url != string.Empty)
 		{
 			curFileName = Path.GetFileName(url);
+			curDecryptedData = null;
 			if (!dictAssetBundle.ContainsKey(curFileName))
 			{
 				www = new WWW(url);
 				yield return www;
 				byte[] encryptedData = www.bytes;
-				curDecryptedData = EncryptSteam.Decrypt2byte(encryptedData);
+				if (www.error == null)
+					curDecryptedData = EncryptSteam.Decrypt2byte(encryptedData);
 				www.Dispose();
+				www = null;
 			}
 		}
 	}
@@ -282,6 +286,8 @@ public static class AssetBundleManager
 	private static byte[] curDecryptedData;
 	public static IEnumerator LoadEnscryptBundleCoroutine2()
 	{
+		if (curDecryptedData == null || dictAssetBundle.ContainsKey(curFileName))
+			yield break;
 		AssetBundleCreateRequest req = AssetBundle.CreateFromMemory(curDecryptedData);
 		yield return req;
 		if (req.assetBundle != null)
