@@ -4,7 +4,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Downloads one bundle through Unity's cache; each instance can be started only once.
+/// Downloads one bundle through Unity's cache; each instance can be started only once, unless the download fails.
 /// </summary>
 public class AssetDownLoader : MonoBehaviour 
 {
@@ -22,6 +22,15 @@ public class AssetDownLoader : MonoBehaviour
 		// new download.
 		m_WWW = WWW.LoadFromCacheOrDownload(URL, version);
 		yield return m_WWW;
+
+		if (!string.IsNullOrEmpty(m_WWW.error))
+		{
+			Debug.LogError(" AssetDownLoader Failed!! URL :" + URL + ", Version :" + version + ", Error :" + m_WWW.error);
+			m_WWW.Dispose();
+			m_WWW = null;
+			m_Status = ASSET_DOWN_STATUS.eADS_NONE;
+			yield break;
+		}
 
 		m_AssetBundle = m_WWW.assetBundle;
 		m_Status = ASSET_DOWN_STATUS.eADS_COMPLETE;
