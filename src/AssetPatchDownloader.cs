@@ -240,6 +240,7 @@ public class AssetPatchDownloader : MonoBehaviour
 			GameUI.ActiveLoadingUI( false, string.Empty );
 			GameUI.ActiveOKPopup( true, "현재 네트워크 연결이 원할하지 못합니다. 잠시 후 다시 시도해 주세요.",
 								GlobalData.GetLevelManager(), "OnBack", 40 );
+			yield break;
 		}
 
 		if( m_PatchNeedDataLists.Count == AssetBundleManager.GetLoadedAssetCount() )
