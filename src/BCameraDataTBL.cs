@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -78,21 +79,21 @@ public class BCameraDataTBL : ClassObject
             // Skips column 1, which is not loaded.
             ++nValueIndex;
 
-            pos.x                               = float.Parse( valueList[ nValueIndex++ ] );
-            pos.y                               = float.Parse( valueList[ nValueIndex++ ] );
-            pos.z                               = float.Parse( valueList[ nValueIndex++ ] );
+            pos.x                               = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
+            pos.y                               = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
+            pos.z                               = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
             pNewData.m_v3Position               = pos;
 
-            rot.x                               = float.Parse( valueList[ nValueIndex++ ] );
-            rot.y                               = float.Parse( valueList[ nValueIndex++ ] );
-            rot.z                               = float.Parse( valueList[ nValueIndex++ ] );
+            rot.x                               = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
+            rot.y                               = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
+            rot.z                               = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
             pNewData.m_v3Rotation               = rot;
 
-            pNewData.m_fFOV                     = float.Parse( valueList[ nValueIndex++ ] );
-            pNewData.m_fNear                    = float.Parse( valueList[ nValueIndex++ ] );
-            pNewData.m_fFar                     = float.Parse( valueList[ nValueIndex++ ] );
+            pNewData.m_fFOV                     = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
+            pNewData.m_fNear                    = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
+            pNewData.m_fFar                     = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
 
-			pNewData.m_LightIntensity           = float.Parse( valueList[ nValueIndex++ ] );
+			pNewData.m_LightIntensity           = float.Parse( valueList[ nValueIndex++ ], CultureInfo.InvariantCulture );
 			// Light colour channels are stored as 0 to 255 integers and scaled to Unity's 0 to 1
 			// range. For example, 128 becomes about 0.502.
 			color.r								= int.Parse( valueList[ nValueIndex++ ] ) / 255.0f;

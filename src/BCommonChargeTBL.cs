@@ -72,7 +72,7 @@ public class BCommonChargeTBL : ClassObject
 			pNewData.m_Name						                = (valueList[ nValueIndex++ ]);
             pNewData.m_Type                                     = byte.Parse( valueList[ nValueIndex++ ] );
             // StarCost is parsed as a float so that prices with a fractional part load.
-            pNewData.m_StarCost                                 = float.Parse( valueList[ nValueIndex++ ] );
+            pNewData.m_StarCost                                 = float.Parse( valueList[ nValueIndex++ ], System.Globalization.CultureInfo.InvariantCulture );
             pNewData.m_Star                                     = int.Parse( valueList[ nValueIndex++ ] );
             pNewData.m_StarBonus                                = int.Parse( valueList[ nValueIndex++ ] );
             pNewData.m_GoldCost                                 = int.Parse( valueList[ nValueIndex++ ] );
