@@ -132,7 +132,7 @@ public class BCommonGroundTBL : ClassObject
 			return true;
 		}
 
-		return true;
+		return false;
 	}
 
 	//	큰 구장 리스트.
