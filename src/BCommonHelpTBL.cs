@@ -91,6 +91,6 @@ public class BCommonHelpTBL : ClassObject
 			return true;
 		}
 
-		return true;
+		return false;
 	}
 }
