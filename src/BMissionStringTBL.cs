@@ -47,14 +47,14 @@ public class BMissionStringTBL : ClassObject
 		while( !reader.EndOfStream )
 		{
 			szInputLine = reader.ReadLine();
-			string[] tokens = szInputLine.Split( new char[] {','} );
+			string[] tokens = szInputLine.Split( new char[] {','}, 2 );
 
             int i = 0;
             uint Key;
             String pString;
 
             Key = uint.Parse(tokens[i++]);
-            // Only the second column is kept, so a comma inside the text cuts it short.
+            // Everything after the first comma is the text, commas included.
             pString = tokens[i++];
 
             m_CommonStringTBL.Add(Key, pString);
