@@ -272,9 +272,12 @@ public class BPlayerCardBaseInfo
 
 		BPlayerStatePitcherPitch pPitchState = null;
 
-		// A failed lookup is only logged, and the row's m_Icon is read after it either way.
+		// A failed lookup is logged and returns null, as for an empty slot.
 		if( m_playerStatePitcherPitchDataTBL.FindFromTBL((uint)nPitcherPitch, out pPitchState) == false )
+		{
 			Debug.LogError ( "BPlayerStatePitcherPitchTBL ID not Exist!! ID : " + nPitcherPitch );
+			return null;
+		}
 
 		return pPitchState.m_Icon;
 	}
@@ -293,6 +296,9 @@ public class BPlayerCardBaseInfo
 		if( m_playerStatePitcherPitchDataTBL.FindFromTBL((uint)nPitcherPitch, out pPitchState) == false )
 			Debug.LogError ( "BPlayerStatePitcherPitchTBL ID not Exist!! ID : " + nPitcherPitch );
 		
+		if( pPitchState == null )
+			return string.Empty;
+
 		return pPitchState.m_ButtonIcon;
 	}
 
@@ -309,10 +315,12 @@ public class BPlayerCardBaseInfo
 		
 		BPlayerStatePitcherPitch pPitchState = null;
 		
-		// If the lookup fails, the error is only logged and the code goes on, so pPitchState is
-		// read next whether or not a row was found.
+		// If the lookup fails, the error is logged and turn and count are returned as zero.
 		if( m_playerStatePitcherPitchDataTBL.FindFromTBL((uint)nPitcherPitch, out pPitchState) == false )
+		{
 			Debug.LogError ( "BPlayerStatePitcherPitchTBL ID not Exist!! ID : " + nPitcherPitch );
+			return;
+		}
 
 		turn  = pPitchState.m_PitchTurn;
 
