@@ -80,9 +80,9 @@ public class BPlayerHitParamTBL : ClassObject
             // to match the array size.
             for (HIT_PARAM hitParam = HIT_PARAM.eHP_START; (int)hitParam < 16; hitParam++)
             {
-                // float.Parse uses the current culture, so under a locale with a decimal comma
-                // "0.5" would parse differently.
-                pHitParamInfo.m_afParam[(int)hitParam] = float.Parse(tokens[i++]);
+                // float.Parse uses the invariant culture, so under a locale with a decimal comma
+                // "0.5" still parses the same.
+                pHitParamInfo.m_afParam[(int)hitParam] = float.Parse(tokens[i++], System.Globalization.CultureInfo.InvariantCulture);
             }
 
 
