@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Pitch type definition; the columns are parsed in declaration order.
@@ -82,12 +83,12 @@ public class BPlayerStatePitcherPitchTBL : ClassObject
             pData.m_PitchTurnCount7180 = byte.Parse(words[index++]);
             pData.m_PitchTurnCount8190 = byte.Parse(words[index++]);
             pData.m_PitchTurnCount91100 = byte.Parse(words[index++]);
-            // float.Parse uses the current culture, so a locale that uses a comma as its decimal
-            // mark reads these differently.
-            pData.m_PitchStartX100 = float.Parse(words[index++]);
-            pData.m_PitchStartX40 = float.Parse(words[index++]);
-            pData.m_PitchStartY100 = float.Parse(words[index++]);
-            pData.m_PitchStartY40 = float.Parse(words[index++]);
+            // float.Parse uses the invariant culture, so a dot is the decimal mark
+            // in every locale.
+            pData.m_PitchStartX100 = float.Parse(words[index++], CultureInfo.InvariantCulture);
+            pData.m_PitchStartX40 = float.Parse(words[index++], CultureInfo.InvariantCulture);
+            pData.m_PitchStartY100 = float.Parse(words[index++], CultureInfo.InvariantCulture);
+            pData.m_PitchStartY40 = float.Parse(words[index++], CultureInfo.InvariantCulture);
 
             // A duplicate pitch UID throws and ends the load.
             m_PlayerStatePitcherPitchTBL.Add(pData.m_UID, pData);
