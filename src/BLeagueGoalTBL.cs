@@ -81,7 +81,7 @@ public class BLeagueGoalTBL : ClassObject
 				data.m_GoalInt = int.Parse(tmpSave[index++]);
 				break;
 			case 2:	
-				data.m_GoalFloat = float.Parse(tmpSave[index++]);
+				data.m_GoalFloat = float.Parse(tmpSave[index++], System.Globalization.CultureInfo.InvariantCulture);
 				break;
 			default:	
 				data.m_GoalInt = int.Parse(tmpSave[index++]);

@@ -107,7 +107,7 @@ public class BPlayerTBL : ClassObject
             // file.
             for (int i = 0; i < (int)BPlayer_BaseRecord.MAX; i++)
             {
-                pData.m_baseRecord[i] = float.Parse(words[index++]);
+                pData.m_baseRecord[i] = float.Parse(words[index++], System.Globalization.CultureInfo.InvariantCulture);
 
             }            
 
