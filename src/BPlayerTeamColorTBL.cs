@@ -58,9 +58,9 @@ public class BPlayerTeamColorTBL : ClassObject
             pData.m_UID = uint.Parse(words[index++]);
             pData.m_Name = words[index++];
             // The RGB values are stored as read, with no clamping to 0 to 1.
-            pData.m_RValue = float.Parse(words[index++]);
-            pData.m_GValue= float.Parse(words[index++]);
-            pData.m_BValue = float.Parse(words[index++]);
+            pData.m_RValue = float.Parse(words[index++], System.Globalization.CultureInfo.InvariantCulture);
+            pData.m_GValue= float.Parse(words[index++], System.Globalization.CultureInfo.InvariantCulture);
+            pData.m_BValue = float.Parse(words[index++], System.Globalization.CultureInfo.InvariantCulture);
   
             // A repeated colour UID throws.
             m_PlayerTeamColorTBL.Add(pData.m_UID, pData);
