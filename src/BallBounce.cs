@@ -91,18 +91,18 @@ public class BallBounce
         float fAbsLH = Utility.FABS(fLHDegree);
 
         if (fAbsLH >= 0.0f && fAbsLH < 15.0f) {
-            float fLerp = Mathf.Lerp(PhysicsUtil.cfBoundAtten1, PhysicsUtil.cfBoundAtten2, fLHDegree / 15.0f);
+            float fLerp = Mathf.Lerp(PhysicsUtil.cfBoundAtten1, PhysicsUtil.cfBoundAtten2, fAbsLH / 15.0f);
 
             return fLerp * matAttenValue;
         }
         else if (fAbsLH >= 15.0f && fAbsLH < 30.0f) {
-            float fLerp = Mathf.Lerp(PhysicsUtil.cfBoundAtten2, PhysicsUtil.cfBoundAtten3, (fLHDegree - 15.0f) / 15.0f);
+            float fLerp = Mathf.Lerp(PhysicsUtil.cfBoundAtten2, PhysicsUtil.cfBoundAtten3, (fAbsLH - 15.0f) / 15.0f);
 
             return fLerp * matAttenValue;
         }
         else if (fAbsLH < 90.0f)
         {
-            float fLerp = Mathf.Lerp(PhysicsUtil.cfBoundAtten3, PhysicsUtil.cfBoundAtten4, (fLHDegree - 30.0f) / 60.0f);
+            float fLerp = Mathf.Lerp(PhysicsUtil.cfBoundAtten3, PhysicsUtil.cfBoundAtten4, (fAbsLH - 30.0f) / 60.0f);
 
             return fLerp * matAttenValue;
         }
