@@ -893,7 +893,7 @@ public class BallBounceItem2
 		Vector3 v3Pos = Vector3.zero;
 		float fTime = 0f;
 		CalcMaxY( out v3Pos, out fTime);		
-		return v3Pos.y + m_v3StartPos.y;
+		return v3Pos.y;
 	}
 	
 
