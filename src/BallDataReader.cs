@@ -4,6 +4,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 public class BALLDATA
 {
@@ -133,7 +134,7 @@ public class BallDataReader
 		string text;
 		
 		text = reader.ReadLine();
-		ZoneWidth = int.Parse( text );
+		ZoneWidth = float.Parse( text, CultureInfo.InvariantCulture );
 		
 		//data cnt
 		text = reader.ReadLine();
@@ -162,11 +163,11 @@ public class BallDataReader
 			for( int j = 0; j < aData.count; ++j )
 			{
 				text = reader.ReadLine();
-				xyz.x = float.Parse(text);
+				xyz.x = float.Parse(text, CultureInfo.InvariantCulture);
 				text = reader.ReadLine();
-				xyz.y = float.Parse(text);
+				xyz.y = float.Parse(text, CultureInfo.InvariantCulture);
 				text = reader.ReadLine();
-				xyz.z = float.Parse(text);
+				xyz.z = float.Parse(text, CultureInfo.InvariantCulture);
 				aData.SPMax[j] = xyz;
 			}
 			
@@ -175,37 +176,37 @@ public class BallDataReader
 			for( int j = 0; j < aData.count; ++j )
 			{
 				text = reader.ReadLine();
-				xyz.x = float.Parse(text);
+				xyz.x = float.Parse(text, CultureInfo.InvariantCulture);
 				text = reader.ReadLine();
-				xyz.y = float.Parse(text);
+				xyz.y = float.Parse(text, CultureInfo.InvariantCulture);
 				text = reader.ReadLine();
-				xyz.z = float.Parse(text);
+				xyz.z = float.Parse(text, CultureInfo.InvariantCulture);
 				aData.SPMin[j] = xyz;
 			}
 			
 			//fInTime
 			text = reader.ReadLine();
-			aData.fInTime = float.Parse ( text );
+			aData.fInTime = float.Parse ( text, CultureInfo.InvariantCulture );
 			
 			//fOutTime
 			text = reader.ReadLine();
-			aData.fOutTime = float.Parse ( text );
+			aData.fOutTime = float.Parse ( text, CultureInfo.InvariantCulture );
 			
 			//fMinSpeed
 			text = reader.ReadLine();
-			aData.fMinSpeed = float.Parse ( text );
+			aData.fMinSpeed = float.Parse ( text, CultureInfo.InvariantCulture );
 			
 			//fMaxSpeed
 			text = reader.ReadLine();
-			aData.fMaxSpeed = float.Parse ( text );
+			aData.fMaxSpeed = float.Parse ( text, CultureInfo.InvariantCulture );
 			
 			//fThrowViewThrowRatio
 			text = reader.ReadLine();
-			aData.fThrowViewThrowRatio = float.Parse ( text );
+			aData.fThrowViewThrowRatio = float.Parse ( text, CultureInfo.InvariantCulture );
 			
 			//fHitViewThrowRatio
 			text = reader.ReadLine();
-			aData.fHitViewThrowRatio = float.Parse ( text );
+			aData.fHitViewThrowRatio = float.Parse ( text, CultureInfo.InvariantCulture );
 			
 			
 			m_BallList.Add( aData );
@@ -232,7 +233,7 @@ public class BallDataReader
 		StreamWriter writer = fileInfo.CreateText();
 		
 		//zone width
-		writer.WriteLine( ZoneWidth.ToString() );
+		writer.WriteLine( ZoneWidth.ToString( CultureInfo.InvariantCulture ) );
 		
 		//data cnt
 		writer.WriteLine( m_BallList.Count.ToString() );
@@ -251,25 +252,25 @@ public class BallDataReader
 			//SPMax
 			for( int i = 0; i < aData.count; ++i )
 			{
-				writer.WriteLine( aData.SPMax[i].x.ToString() );
-				writer.WriteLine( aData.SPMax[i].y.ToString() );
-				writer.WriteLine( aData.SPMax[i].z.ToString() );
+				writer.WriteLine( aData.SPMax[i].x.ToString( CultureInfo.InvariantCulture ) );
+				writer.WriteLine( aData.SPMax[i].y.ToString( CultureInfo.InvariantCulture ) );
+				writer.WriteLine( aData.SPMax[i].z.ToString( CultureInfo.InvariantCulture ) );
 			}
 			//SPMin
 			for( int i = 0; i < aData.count; ++i )
 			{
-				writer.WriteLine( aData.SPMin[i].x.ToString() );
-				writer.WriteLine( aData.SPMin[i].y.ToString() );
-				writer.WriteLine( aData.SPMin[i].z.ToString() );
+				writer.WriteLine( aData.SPMin[i].x.ToString( CultureInfo.InvariantCulture ) );
+				writer.WriteLine( aData.SPMin[i].y.ToString( CultureInfo.InvariantCulture ) );
+				writer.WriteLine( aData.SPMin[i].z.ToString( CultureInfo.InvariantCulture ) );
 			}
 			
 			//fInTime, fOutTime, fMinSpeed, fMaxSpeed, fThrowViewThrowRatio, fHitViewThrowRatio
-			writer.WriteLine( aData.fInTime.ToString() );
-			writer.WriteLine( aData.fOutTime.ToString() );
-			writer.WriteLine( aData.fMinSpeed.ToString() );
-			writer.WriteLine( aData.fMaxSpeed.ToString() );
-			writer.WriteLine( aData.fThrowViewThrowRatio.ToString() );
-			writer.WriteLine( aData.fHitViewThrowRatio.ToString() );
+			writer.WriteLine( aData.fInTime.ToString( CultureInfo.InvariantCulture ) );
+			writer.WriteLine( aData.fOutTime.ToString( CultureInfo.InvariantCulture ) );
+			writer.WriteLine( aData.fMinSpeed.ToString( CultureInfo.InvariantCulture ) );
+			writer.WriteLine( aData.fMaxSpeed.ToString( CultureInfo.InvariantCulture ) );
+			writer.WriteLine( aData.fThrowViewThrowRatio.ToString( CultureInfo.InvariantCulture ) );
+			writer.WriteLine( aData.fHitViewThrowRatio.ToString( CultureInfo.InvariantCulture ) );
 		}
 		
 		writer.Close();
