@@ -306,8 +306,8 @@ public class BallRollItem2
     /// </summary>
     public float GetImpactZPos()
     {
-        Vector3 v3ImpactPos = CalcPosition(m_fEndTime - m_fStartTime);
-        return v3ImpactPos.z;
+        float fTime = m_fEndTime - m_fStartTime;
+        return m_fVelocity * fTime + 0.5f * m_fAcceleration * fTime * fTime;
     }
 
     public float GetImpactForce()
