@@ -173,7 +173,7 @@ public class BipedLinker : MonoBehaviour
 		MonoBehaviourExtend entry = GlobalData.GetGameManager();
 		// When shadows are off globally and the game manager reports class type 6, the projector
 		// is hidden.
-		if ( entry != null && entry.GetClassType() == 6 && !GlobalData.g_bUseShadow ) {
+		if ( entry != null && entry.GetClassType() == 6 && !GlobalData.g_bUseShadow && m_SHProjector != null ) {
 			m_SHProjector.SetActive(false);
 		}
 
@@ -256,20 +256,30 @@ public class BipedLinker : MonoBehaviour
 				m_NSShadow.SetActive(false);
 			}	
 
-			m_SHProjector.SetActive(false);
+			if ( null != m_SHProjector ) {
+				m_SHProjector.SetActive(false);
+			}
 
 		break;
 		case SHADOW_OPTION.eSHO_NORMAL :
-			m_SHProjector.SetActive(false);
-			m_NSShadow.SetActive(true);
+			if ( null != m_SHProjector ) {
+				m_SHProjector.SetActive(false);
+			}
+			if ( null != m_NSShadow ) {
+				m_NSShadow.SetActive(true);
+			}
 		break;
 
 		// Falls through, so both projection modes behave the same.
 		case SHADOW_OPTION.eSHO_PROJECTION :
 			
 		case SHADOW_OPTION.eSHO_RT_PROJECTION :
-			m_NSShadow.SetActive(false);
-			m_SHProjector.SetActive(true);
+			if ( null != m_NSShadow ) {
+				m_NSShadow.SetActive(false);
+			}
+			if ( null != m_SHProjector ) {
+				m_SHProjector.SetActive(true);
+			}
 		break;
 		default:
 
@@ -412,8 +422,7 @@ public class BipedLinker : MonoBehaviour
 				SkinnedMeshRenderer renderer = m_SkinMeshList[(int)i].GetComponent<SkinnedMeshRenderer>();
 				
 				Material material = renderer.material;
-				Shader shader = material.shader;
-				shader.name = ShaderName;
+				Shader shader = Shader.Find(ShaderName);
 				material.shader = shader;
 			}
 		}
