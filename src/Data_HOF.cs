@@ -56,11 +56,12 @@ public class HallOfFamePitcherRecord : PlayerBaseInfo
 	public int		m_save	= 0;	//세이브
 	public int		m_so	= 0;	//삼진
 	/// <summary>
-	/// m_out is not cleared here, so it survives Init while the other pitching stats are reset.
+	/// m_out is cleared here along with the other pitching stats.
 	/// </summary>
 	public override void Init()
 	{
 		base.Init();
+		m_out = 0;
 		m_win = 0;
 		m_lose = 0;
 		m_era = 0;
