@@ -63,7 +63,7 @@ public class DayLightManager : MonoBehaviour {
 
     void SetMaterialList1(float fBlend)
     {
-        if (m_WorldSkyBox == null)
+        if (m_WorldSkyBox == null || System.Array.IndexOf(m_MaterialList1, null) >= 0)
         {
             return;
         }
@@ -78,7 +78,7 @@ public class DayLightManager : MonoBehaviour {
 
     void SetMaterialList2(float fBlend)
     {
-        if (m_WorldSkyBox == null)
+        if (m_WorldSkyBox == null || System.Array.IndexOf(m_MaterialList2, null) >= 0)
         {
             return;
         }
@@ -114,7 +114,7 @@ public class DayLightManager : MonoBehaviour {
         }
 
         // worldskybox
-        if (m_WorldSkyBox == null)
+        if (m_WorldSkyBox == null || m_MaterialList1 == null)
         {
             m_WorldSkyBox = GameObject.Find("WORLD_SKY_BOX");
             if (m_WorldSkyBox != null)
