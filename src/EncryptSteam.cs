@@ -64,7 +64,7 @@ public class EncryptSteam : MonoBehaviour
             UnicodeEncoding UE = new UnicodeEncoding();
             byte[] key = UE.GetBytes(EncryptKey);
             string decouputFile = outputFile.Replace(".bin", "_Temp.bin");
-            FileStream fout = new FileStream(decouputFile, FileMode.OpenOrCreate);
+            FileStream fout = new FileStream(decouputFile, FileMode.Create);
             RijndaelManaged RMCrypto = new RijndaelManaged();
             CryptoStream cs = new CryptoStream(fout, RMCrypto.CreateEncryptor(key, key), CryptoStreamMode.Write);
 
@@ -280,6 +280,7 @@ public class EncryptSteam : MonoBehaviour
         catch (System.Exception e)
         {
             GlobalData.GetLevelManager().LogFile(e.ToString());
+            return null;
         }
 
 
@@ -305,6 +306,7 @@ public class EncryptSteam : MonoBehaviour
             orgFile.Flush();
             cs.Close();
             orgFile.Close();
+            return null;
         }
 
         cs.Flush();
@@ -536,6 +538,13 @@ public class EncryptSteam : MonoBehaviour
         catch (System.Exception e)
         {
             GlobalData.GetLevelManager().LogFile(e.ToString());
+        }
+        finally
+        {
+            if (orgFile != null)
+            {
+                orgFile.Close();
+            }
         }
 
         return returnValue;
