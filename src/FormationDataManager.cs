@@ -156,11 +156,11 @@ public class FormationDataManager
 			// 5 and 6 of slot 1, and so on. Every fielder is placed on the ground plane.
 			for(int i = 0; i < 9; ++i)
 			{
-				// float.Parse follows the current culture, so where the decimal mark is a comma a
-				// value such as "17.17" may be read wrongly.
-				pData.m_Position[i].x	= float.Parse(strTemp[nCount++]);
+				// float.Parse uses the invariant culture, so a value such as "17.17" is read the
+				// same whatever the device's decimal mark.
+				pData.m_Position[i].x	= float.Parse(strTemp[nCount++], System.Globalization.CultureInfo.InvariantCulture);
 				pData.m_Position[i].y	= 0.0f;
-				pData.m_Position[i].z	= float.Parse(strTemp[nCount++]);
+				pData.m_Position[i].z	= float.Parse(strTemp[nCount++], System.Globalization.CultureInfo.InvariantCulture);
 			}
 				
 			// Dictionary.Add throws on a duplicate ID, so IDs must be unique across the file.
