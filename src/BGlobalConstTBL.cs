@@ -50,8 +50,8 @@ public class BGlobalConstTBL : ClassObject
 			strLoaded = sr.ReadLine();
 			string[] tmpSave = strLoaded.Split(","[0]);
 
-			int index = 0;	m_GlobalConstDataNormalList[indexLoaded] = float.Parse(tmpSave[index++]);
-							m_GlobalConstDataHardList[indexLoaded] = float.Parse(tmpSave[index++]);
+			int index = 0;	m_GlobalConstDataNormalList[indexLoaded] = float.Parse(tmpSave[index++], System.Globalization.CultureInfo.InvariantCulture);
+							m_GlobalConstDataHardList[indexLoaded] = float.Parse(tmpSave[index++], System.Globalization.CultureInfo.InvariantCulture);
 			indexLoaded++;
 		}
 

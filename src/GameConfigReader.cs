@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class GameConfigReader
 {
@@ -47,7 +48,7 @@ public class GameConfigReader
 		
 		for(int i = 0; i<strArr.Length; i++)
 		{
-			m_ConfigData[i] = float.Parse(strArr[i]);
+			m_ConfigData[i] = float.Parse(strArr[i], CultureInfo.InvariantCulture);
 		}
 		
 		return true;
