@@ -364,6 +364,7 @@ public class GameNetworkManager
             m_SendStream = new MemoryStream(m_SendBuffer);
             m_RecvBuffer = null;
             m_RecvBuffer = new byte[MAX_BUFFER];
+            m_Offset = 0;
             m_NetworkStream.Close();
         }
     }
