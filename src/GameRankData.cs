@@ -8,9 +8,9 @@ internal class TeamRankComparer : IComparer<TeamResult>{
 		// fewer losses.
 		if(y.m_Avg.CompareTo(x.m_Avg) == 0)
 		{
-			if(y.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+			if(x.m_teamUID != y.m_teamUID && y.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 				return 1;
-			if(x.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+			if(x.m_teamUID != y.m_teamUID && x.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 				return -1;
 			if(y.m_Record.m_Win.CompareTo(x.m_Record.m_Win) == 0)
 				return x.m_Record.m_Lose.CompareTo(y.m_Record.m_Lose);
@@ -307,11 +307,13 @@ public class GameRankData {
 		
 		m_TeamRecordRankList.Clear();
 		
+		int myteamUID = (int)Utility.GetTeamUID(GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID);
 		for(int i = 0; i < 9; i++)
 		{
-			// Entries 0 to 8 of the season list are added, and then the user's record is added
-			// separately. The user's team can appear twice if one of those 9 entries also holds
-			// it.
+			// Entries 0 to 8 of the season list are added, except the user's own team, and then
+			// the user's record is added separately.
+			if(myteamUID == i)
+				continue;
 			m_TeamRecordRankList.Add(playerdata[i].m_teamRecord.GetTotalRecord());
 		}
 		
@@ -1186,7 +1188,9 @@ public class GameRankData {
 		
 		MonthGPRankComparer(out ranklist);
 		
-		// This throws if no batter or pitcher has played a game, because the list is empty.
+		// Returns null if no batter or pitcher has played a game, because the list is empty.
+		if(ranklist.Count == 0)
+			return null;
 		return ranklist[0];
 	}
 	
