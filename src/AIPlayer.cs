@@ -3150,8 +3150,7 @@ public class AIPlayer
                                 AIPlayer pitcher = m_AIManager.GetPitcher();
                                 BPLAYER_HAND pitcherHand = pitcher.GetCardBaseInfo().GetHand();
 
-                                if ( pitcherHand == BPLAYER_HAND.eBPH_LTLH ||
-                                        pitcherHand == BPLAYER_HAND.eBPH_LTRH)
+                                if (GameRule.IsLeftThrow(pitcherHand))
                                 {
                                     if (teamUniform.m_Mesh[4] == 0)
                                     {

@@ -1260,8 +1260,7 @@ public class AISimulationManager
 
         // bLeftRight is set for a left-throwing pitcher, whatever the batting hand, and picks
         // which contact split the batter uses.
-        if (pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTLH ||
-            pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTRH)
+        if (GameRule.IsLeftThrow(pitcher.GetPlayerCardBaseInfo().GetHand()))
         {
             bLeftRight = true;
         }
@@ -1312,8 +1311,7 @@ public class AISimulationManager
     {
         bool bLeftRight = false;
 
-        if (pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTLH ||
-            pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTRH)
+        if (GameRule.IsLeftThrow(pitcher.GetPlayerCardBaseInfo().GetHand()))
         {
             bLeftRight = true;
         }
@@ -1370,8 +1368,7 @@ public class AISimulationManager
         bool bLeftRight = false;
         float x = 0;
 
-        if (pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTLH ||
-            pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTRH)
+        if (GameRule.IsLeftThrow(pitcher.GetPlayerCardBaseInfo().GetHand()))
         {
             bLeftRight = true;
         }
@@ -3230,8 +3227,7 @@ public class AISimulationManager
             {
                 // bRightHand is true for a left-throwing pitcher; the name is used as it stands.
                 bool bRightHand = false;
-                if (pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTLH ||
-                     pitcher.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTRH)
+                if (GameRule.IsLeftThrow(pitcher.GetPlayerCardBaseInfo().GetHand()))
                 {
                     bRightHand = true;
                 }

@@ -148,11 +148,11 @@ public class BPlayerCardBaseInfo
 	}
 
 	/// <summary>
-	/// Only eBPH_LTLH and eBPH_LTRH count as throwing left. Any other hand value gives false.
+	/// eBPH_LTLH, eBPH_LTRH and eBPH_LTBH count as throwing left. Any other hand value gives false.
 	/// </summary>
 	public bool IsLeftThrowHand()
 	{
-		if( m_playerData.m_Hand == BPLAYER_HAND.eBPH_LTLH || m_playerData.m_Hand == BPLAYER_HAND.eBPH_LTRH )
+		if( GameRule.IsLeftThrow( m_playerData.m_Hand ) )
 		    return true;
 		return false;
 	}

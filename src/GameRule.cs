@@ -47,7 +47,7 @@ public class GameRule
 
     /// <summary>
     /// Picks a pitch course for the AI, weighted by the per-course values in the pitcher report
-    /// row. Each course gets the range [min, min + weight], and the next range starts at max + 1.
+    /// row. Each course gets the range [min, min + weight), and the next range starts at its max.
     /// </summary>
     public static BPLAYER_COURSE BatterAI_GetPitcherCourse(uint reportPitcherUID)
     {
@@ -74,8 +74,8 @@ public class GameRule
         }
 
         // The int overload of Random.Range excludes the upper bound, so randResult lies in
-        // 0..sum-1. If every weight is 0 it returns 0, which falls in the first range [0, 0], and
-        // LU is picked.
+        // 0..sum-1. If every weight is 0 it returns 0, which no range holds, and the fallback
+        // below picks LU.
         int randResult = UnityEngine.Random.Range(0, sum);
         int min = 0;
         int max = 0;
@@ -87,17 +87,17 @@ public class GameRule
             selectedCourse = var.Key;
             max = min + (int)var.Value;
 
-            // Ranges are inclusive at both ends, so each course covers weight + 1 values, and a
-            // zero weight still covers one value. With weights 3, 0, 2 the ranges are [0,3], [4,4]
-            // and [5,7]. The +1 gaps let sum be used up before the last course is reached.
-            if (randResult >= min && randResult <= max)
+            // Ranges exclude their upper end, so each course covers exactly its weight, and a
+            // zero weight covers nothing. With weights 3, 0, 2 the ranges are [0,3), [3,3) and
+            // [3,5), which together cover 0..sum-1.
+            if (randResult >= min && randResult < max)
             {
                 selectedInt = (int)selectedCourse;
                 break;
             }
             else
             {
-                min = max + 1;
+                min = max;
             }
         }
         // Reached only when the draw lies past every range. The code then falls back to LU.
@@ -492,14 +492,14 @@ public class GameRule
         foreach (PitchAVG var in list_avg)
         {
             max = min + var.RandValue ;
-            if (pitchValue >= min && pitchValue <= max)
+            if (pitchValue >= min && pitchValue < max)
             {
                 selectedFinalIndex = var.index;
                 break;
             }
             else
             {
-                min = max+1;
+                min = max;
             }
         }
         if (selectedFinalIndex == -1)
@@ -1178,14 +1178,14 @@ public class GameRule
             selectedCourse = var.Key;
             max = min + (int)var.Value;
 
-            if (randResult >= min && randResult <= max)
+            if (randResult >= min && randResult < max)
             {
                 selectedInt = (int)selectedCourse;
                 break;
             }
             else
             {
-                min = max + 1;
+                min = max;
             }
         }
         if (selectedInt == -1)
@@ -2015,6 +2015,7 @@ public class GameRule
             return null;
         }
 
+        pPlayer.SetAIRole(role);
         // ApplyFormData must run before this, because the batter path can read the hit motion list
         // and needs the AI manager already set.
         GameObject playerObj = BuildPlayerBasic(pPlayer, partsTBLData);
@@ -3206,7 +3207,7 @@ public class GameRule
     // 공을 받을 글러브가 왼손인지 체크한다.
     public static bool IsLeftThrow(BPLAYER_HAND bHand)
     {
-        if (bHand == BPLAYER_HAND.eBPH_LTLH || bHand == BPLAYER_HAND.eBPH_LTRH)
+        if (bHand == BPLAYER_HAND.eBPH_LTLH || bHand == BPLAYER_HAND.eBPH_LTRH || bHand == BPLAYER_HAND.eBPH_LTBH)
         {
             return true;
         }

@@ -859,11 +859,10 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             if (isRunner)
             {
                 bool isLefty = false;
-                // Both left-throwing hand types count as lefty, so batter stats against
+                // Every left-throwing hand type counts as lefty, so batter stats against
                 // left-handed pitching are compared; otherwise the right-handed pitching stat is
                 // used.
-                if (nowPitcher.m_AIPlayerData.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTLH ||
-                    nowPitcher.m_AIPlayerData.GetPlayerCardBaseInfo().GetHand() == BPLAYER_HAND.eBPH_LTRH)
+                if (GameRule.IsLeftThrow(nowPitcher.m_AIPlayerData.GetPlayerCardBaseInfo().GetHand()))
                 {
                     isLefty = true;
                 }
