@@ -45,7 +45,7 @@ public class GameRuleReader
 		
 		for(int i = 0; i<strArr.Length; i++)
 		{
-			m_RuleData[i] = float.Parse(strArr[i]);
+			m_RuleData[i] = float.Parse(strArr[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
 		return true;
