@@ -729,7 +729,9 @@ public class GameUI
             }
         }
 
-        s_timeScale = Time.timeScale;
+        if(Time.timeScale > 0.0f) {
+            s_timeScale = Time.timeScale;
+        }
         Time.timeScale = 0.0f;
 
         s_IsActive_MissionAssignPopup = true;
@@ -745,8 +747,8 @@ public class GameUI
             GameObject.Destroy(prefab);
         }
 
-        // A saved scale of zero is never restored, so time stays frozen if it was already zero on
-        // open.
+        // A saved scale of zero is never restored; open saves the scale only while time is
+        // running, so an earlier nonzero value is kept.
         if(s_timeScale > 0.0f)
         {
             Time.timeScale = s_timeScale;
