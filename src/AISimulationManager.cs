@@ -3342,8 +3342,7 @@ public class AISimulationManager
             }
             
             // These slots follow the defending lead: WIN for an early lead, a tie in the tenth or
-            // a lead over 3; CHASE for being tied to 2 behind; LOSE for being more than 3 behind.
-            // A deficit of exactly 3 matches none of them.
+            // a lead over 3; CHASE for being tied to 3 behind; LOSE for being more than 3 behind.
             if (m_Inning <= 5 && score > 0)
             {
                 if (ChangePitcher(BPLAYER_RP_SLOT.eBRPS_WIN))
@@ -3362,7 +3361,7 @@ public class AISimulationManager
                     return;
             }
 
-            if (score <= 0 && score >= -2)
+            if (score <= 0 && score >= -3)
             {
                 if (ChangePitcher(BPLAYER_RP_SLOT.eBRPS_CHASE))
                     return;

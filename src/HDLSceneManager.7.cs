@@ -618,7 +618,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
 
             // 3점차이 이하 지고 있을때
             // 2점차이 이상일때
-            if (scoreD <= 0 && scoreD >= -2)
+            if (scoreD <= 0 && scoreD >= -3)
             {
                 if (ChangePitcher(BPLAYER_RP_SLOT.eBRPS_CHASE))
                     return true;
