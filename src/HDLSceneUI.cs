@@ -1947,6 +1947,10 @@ public class HDLSceneUI : SceneUI
 	public override AutoSpriteControlBase GetControl(eGAME_UI eUI)
 	{
 		GameUIElement element = FindUIElement(eUI);
+		if (element == null)
+		{
+			return null;
+		}
 		return element.control;
 	}
 
