@@ -628,7 +628,7 @@ public class HitLocalSceneState : SceneState
 
                     // The assist moves the indicator a fixed step toward the target each frame,
                     // speed × deltaTime × 50, and snaps it there once it is within 0.01.
-                    if (Application.isEditor == true)
+                    if (Application.isEditor == true || GlobalData.g_BRIRAFEN == true)
                     {
                         bool bAutoTracking = GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_AutoTracking;
 
