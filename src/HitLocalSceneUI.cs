@@ -795,8 +795,8 @@ public class HitLocalSceneUI : SceneUI
     public void UpdateComboCount( int nCount )
     {
         SpriteText comboText = m_CurComboCountObj.GetComponent<SpriteText>();
-        // The text is always the same table string. nCount is not used.
-        comboText.Text = m_CommonStringTBL.GetString(220788); 
+        // Shows the current combo count.
+        comboText.Text = nCount.ToString(); 
     }
 
 
