@@ -676,6 +676,8 @@ public class HitterSceneManager : MonoBehaviourExtend
 			case OBJECT_REPORT_TYPE.eORT_BALL_END:
 				if(GlobalData.GetSMHitBall() != null)
 				{
+					Vector3 endPos = GlobalData.GetSMHitBall().transform.position;
+					AddHitMeters((int)new Vector2(endPos.x, endPos.z).magnitude);
 					m_Packet.Send_TURN_RESULT(m_PlayerHitMeters, m_PlayerCount, m_PlayerOutCount, m_PlayerHitCount, m_PlayerThrowCount, m_PlayerStrikeCount, m_PlayerBallCount);
 					Debug.LogError(" Send Turn Complete... by OnReport");
 					m_Packet.Send_TURN_COMPLETE();
