@@ -102,7 +102,7 @@ public class LevelOfDetail : MonoBehaviour
         }
 
         // Skipping the same level avoids deactivating and reactivating the shown object.
-        if (iLOD == (int)LOD)
+        if (iLOD == (int)LOD || iLOD < 0 || iLOD >= LOD_OBJECT.Length)
             return;
 
         // The old level is hidden before LOD changes, since afterwards its index is lost.
