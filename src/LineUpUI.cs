@@ -287,6 +287,7 @@ public class LineUpUI
 		m_AwayTeamBall = GameObject.Find("AwayB");
 
 		m_InningScoreBoardGroup = GameObject.Find("InningScoreBoardGroup");
+		m_NextPlayerGroup = GameObject.Find("NextPlayerGroup");
 
 		m_LineUp2Group = GameObject.Find ("LineUpGroup");
 
