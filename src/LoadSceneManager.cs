@@ -986,6 +986,11 @@ public class LoadSceneManager : MonoBehaviourExtend
         {
             Debug.LogError("BplayerTeamUniformTBL ID Find Error!!, ID : " + MyUniformCloth);
         }
+
+        if (!TeamUniformInfoTBL.FindFromTBL(CpuUniformCloth, out m_bCpuTeamUniform_Default))
+        {
+            Debug.LogError("BplayerTeamUniformTBL ID Find Error!!, ID : " + CpuUniformCloth);
+        }
     }
 
     /// <summary>
