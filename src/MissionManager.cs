@@ -1008,15 +1008,15 @@ public class MissionManager
 
 
 					
-					// This runs only on success. After a failed obtain the entry keeps its send
-					// flag set and m_ReSendTime stays at 1, so the queue stalls until something
-					// else removes the entry.
+					// This frees the queue slot on success. A failed obtain frees it in the
+					// failure branch below.
 					DeleteMissionPacket(PROTOCAL_TYPE.R_MISSION_OBTAIN, assignID );
 				}
 				else
 				{
 					//실패처리
 					Debug.LogError("Network : A_MISSION_OBTAIN Error : "+cResult + assignID);
+					DeleteMissionPacket(PROTOCAL_TYPE.R_MISSION_OBTAIN, assignID );
 				}
 
 			}
