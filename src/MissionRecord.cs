@@ -42,11 +42,11 @@ public class MissionRecord {
 		m_SingleRecordList[(int)type] = value;
 	}
 	/// <summary>
-	/// The value argument is ignored here; this call always stores zero.
+	/// Stores the given value as the emblem counter for this type.
 	/// </summary>
 	public void SetEmblemSingleRecord(MISSION_RECORD_TYPE type, int value)
 	{
-		m_EmblemSingleRecordList[(int)type] = 0;
+		m_EmblemSingleRecordList[(int)type] = value;
 	}
 	public void SetDailyRecord(MISSION_RECORD_TYPE type, int value)
 	{
