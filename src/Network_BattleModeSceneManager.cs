@@ -619,6 +619,7 @@ public class Network_BattleModeSceneManager : MonoBehaviourExtend ,INetwork
 			// Previewing a listed team marks the popup as a revenge lineup so the reply shows that
 			// team's name.
 			m_bRevengeTeamLineup = true;
+			bMatchStart = false;
 			m_RevengeTeamName	= m_ListTeamName[m_LastClick];			
 			_REQ_BATTLE_ENEMYLINEUP(m_ListGameIndex[m_LastClick]);
 		}
@@ -632,6 +633,7 @@ public class Network_BattleModeSceneManager : MonoBehaviourExtend ,INetwork
 		if(m_LastClick != -1 && m_LastClick < m_ListGameIndex_History.Count)
 		{
 			m_bRevengeTeamLineup = true;
+			bMatchStart = false;
 			m_RevengeTeamName	= m_ListTeamName_History[m_LastClick];			
 			_REQ_BATTLE_ENEMYLINEUP(m_ListGameIndex_History[m_LastClick]);
 		}
@@ -642,6 +644,7 @@ public class Network_BattleModeSceneManager : MonoBehaviourExtend ,INetwork
 		// The flag is reset so the preview of the scheduled opponent uses the regular popup, not
 		// the revenge one.
 		m_bRevengeTeamLineup = false;
+		bMatchStart = false;
 		_REQ_BATTLE_ENEMYLINEUP(GlobalData.g_BattleEnemyGameIndex);
 	}
 
