@@ -44,7 +44,7 @@ public class Packet
         pPacket.Write((UInt16)44);
         pPacket.Write((UInt32)PACKET_TYPE.CMD_REQUEST_LOGIN);
 
-        for (i = 0; i < ID.Length; i++)
+        for (i = 0; i < ID.Length && i < 20; i++)
         {
             pPacket.Write((Byte)ID[i]);
         }
@@ -52,7 +52,7 @@ public class Packet
         {
             pPacket.Write((Byte)0);
         }
-        for (i = 0; i < PW.Length; i++)
+        for (i = 0; i < PW.Length && i < 20; i++)
         {
             pPacket.Write((Byte)PW[i]);
         }
