@@ -49,9 +49,9 @@ public class PartsObject {
 
   public void SetTexture(string name, Texture texture) {
     for (int i = 0; i < m_Object.Length; ++i) {
-      if (m_Object[i].name == name) {
+      if (m_Object[i] != null && m_Object[i].name == name) {
         SkinnedMeshRenderer smr = m_Object[i].GetComponent <SkinnedMeshRenderer>();
-        smr.materials[i].SetTexture("_MainTex", texture);
+        smr.material.SetTexture("_MainTex", texture);
       }
     }
   }
