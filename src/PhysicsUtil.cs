@@ -179,14 +179,14 @@ public class PhysicsUtil
 
         float f1 = f * f;
 
-        // sin 2θ = g*d / v², and f3 is half of that, so f4 is asin(g*d/(2v²)) in radians. For an
+        // sin 2θ = g*d / v², so f3 is asin(g*d/v²) and f4 is half of that, θ in radians. For an
         // out-of-range distance this is NaN, which the clamp below replaces with the configured
         // limit.
         float f2 = cfGravity * fDistance / f1;
 
-        float f3 = f2 * 0.5f;
+        float f3 = Mathf.Asin( f2 );
 
-        float f4 = Mathf.Asin( f3 );
+        float f4 = f3 * 0.5f;
 
         // Needs the level manager to be set, or the next line throws.
         fAngle = f4 / cfRadian;
