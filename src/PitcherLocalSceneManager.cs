@@ -908,7 +908,7 @@ public class PitcherLocalSceneManager : MonoBehaviourExtend
                 // Going back to prepare before the batter animation means the next pitch is
                 // allowed while he recovers.
                 m_SceneState.SetSceneState((int)PITCHER_LOCAL_STATE.ePLS_PREPARE_ING);
-                m_PlayerBatter.PlayAnimation( PLAYER_MOTION_TYPE.ePMT_R_SLIDING_AC );
+                m_PlayerBatter.PlayAnimation( PLAYER_MOTION_TYPE.ePMT_B_WAIT );
                 break;
             case PLAYER_MOTION_TYPE.ePMT_B_CANCEL:
             case PLAYER_MOTION_TYPE.ePMT_B_CANCEL_2:
