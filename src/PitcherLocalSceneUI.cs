@@ -334,7 +334,7 @@ public class PitcherLocalSceneUI : SceneUI
 	{
 		// FindUIElement returns null when no element has the ID.
 		GameUIElement	element	= FindUIElement( eUI );
-		return element.control;
+		return element != null ? element.control : null;
 	}
 
 	public void SetLStickTexture( eRSTICK_TYPE rsType )
@@ -549,7 +549,8 @@ public class PitcherLocalSceneUI : SceneUI
 
 	public void ShowPlayerInfoGroup( bool bShow )
 	{
-		m_PlayerInfoGroup.SetActive( bShow );
+		if( m_PlayerInfoGroup != null )
+			m_PlayerInfoGroup.SetActive( bShow );
 	}
 
 	public void SetBatterInfoText( int LineUp, string Name, int Contact, int Power, int Speed )
