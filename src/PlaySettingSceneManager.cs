@@ -359,7 +359,7 @@ public class PlaySettingSceneManager : MonoBehaviourExtend, INetwork
     void _REQ_BATTLE_START()
     {
         // This guards against sending R_BATTLE_START twice, for example on a double tap. Once the
-        // flag is set, later calls send nothing.
+        // flag is set, later calls send nothing until the server answers with a failure.
         if (!m_bCheckPacketSend)
         {
             m_bCheckPacketSend = true;
@@ -768,6 +768,7 @@ public class PlaySettingSceneManager : MonoBehaviourExtend, INetwork
             return;
         }
 
+        m_bUseInsuranceItem = false;
         m_SceneUI.SetInsuranceButtonState(0);
         m_SceneUI.SetInsuranceButtonText((bool)false);
     }
@@ -1111,6 +1112,9 @@ public class PlaySettingSceneManager : MonoBehaviourExtend, INetwork
                 GameUI.ActiveOKPopup(true, m_CommonStringTBL.GetString(220917), this, "GoToNetworkMain");
             else
                 GameUI.ActiveOKPopup(true, "__BATTLE GAME START FAIL");
+
+            if (result != 0)
+                m_bCheckPacketSend = false;
 
             break;
         case PROTOCAL_TYPE.A_GAME_START:
