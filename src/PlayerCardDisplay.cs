@@ -295,6 +295,7 @@ public class PlayerCardDisplay
 
         // 런타임시 선수카드 정보랑 기본 선수카드 정보를 분리 관리 함
         m_PlayerCard = cardinfo;
+        m_PlayerCard_BaseInfo = new BPlayerCardBaseInfo();
         m_PlayerCard_BaseInfo.initialize(cardinfo.GetCardID());
 
         // 카드의 앞면인 경우
@@ -866,15 +867,22 @@ public class PlayerCardDisplay
             float fValue;
 
             // There is no added stat without a runtime card, so the add gauge equals the base
-            // gauge and the text shows the uncapped base value. The total-add gauge and the
-            // upgrade slots are not touched and keep whatever they showed before.
+            // gauge and the text shows the uncapped base value. The total-add gauge also equals
+            // the base gauge, and every upgrade slot is set to state 0.
             for (int i = 0; i < 5; ++i)
             {
                 fValue = (float)originStat[i] / 100.0f;
                 m_base_Gauge[i].GetComponent<UIProgressBar>().Value = fValue;
                 m_Add_Gauge[i].GetComponent<UIProgressBar>().Value = fValue;
+                m_Add_Gauge_TD[i].GetComponent<UIProgressBar>().Value = fValue;
 
                 m_Total_Value[i].GetComponent<SpriteText>().Text = originStat[i].ToString();
+                m_Total_Value[i].GetComponent<SpriteText>().Color = Color.white;
+            }
+
+            for (int i = 0; i < 20; ++i)
+            {
+                m_Enchant_Slot[i].GetComponent<UIStateToggleBtn>().SetToggleState(0);
             }
         }
     }
