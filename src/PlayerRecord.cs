@@ -107,9 +107,9 @@ public class PlayerRecord
 		
 		int		hits 	= (m_Record[28] + m_Record[30]);
 		
-		float 	Div		= (float)((float)m_Record[19] / 3.0f);
-		// Div already holds outs / 3 as a float, so adding Mod / 3 counts the remainder twice; 7
-		// outs gives 2.33 + 0.33 = 2.67.
+		float 	Div		= (float)(m_Record[19] / 3);
+		// Div holds whole innings (outs / 3), and Mod / 3 adds the remainder once; 7
+		// outs gives 2 + 0.33 = 2.33.
 		int 	Mod 	= m_Record[19] % 3;
 		
 		// 소숫점처리.
