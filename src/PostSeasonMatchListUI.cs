@@ -637,6 +637,7 @@ public class PostSeasonMatchListUI
 	public void SetEndPostSeason(int champTeamRank)
 	{
 		this.m_KSUpLine.SetActive(true);
+		this.m_KSUpLine.GetComponent<UIButton>().controlIsEnabled = true;
 		this.m_1stTeamInfoRecordBack.SetActive(false);
 		this.m_2ndTeamInfoRecordBack.SetActive(false);
 		this.m_3ndTeamInfoRecordBack.SetActive(false);
