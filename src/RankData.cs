@@ -16,10 +16,10 @@ public class TeamRankComparer : IComparer<TeamResult>
 		{
 			// Reads the player's team through global state on every comparison, so the level
 			// manager must exist while sorting.
-			if(b.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+			if(a.m_teamUID != b.m_teamUID && b.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 				return 1;
 			
-			if(a.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
+			if(a.m_teamUID != b.m_teamUID && a.m_teamUID == GlobalData.GetLevelManager().m_GameDataStorage.m_MyTeamData.m_teamUID)
 				return -1;
 				
 			// 승수가 같으면 패가 작은놈이 순서가...
