@@ -239,9 +239,9 @@ public class SceneManager
             }
         }
 
-        // After the removal currScene is set to the new top of the stack even when the deleted
-        // scene was not the top; if the stack is now empty, currScene is left as it was.
-        if (SceneStack.Count > 0)
+        // After the removal currScene is set to the new top of the stack only when the deleted
+        // scene was the current one; if the stack is now empty, currScene is left as it was.
+        if (SceneStack.Count > 0 && currScene == Scene)
             currScene = SceneStack[SceneStack.Count - 1];
     }
 
