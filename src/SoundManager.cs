@@ -112,9 +112,9 @@ public class SoundManager : MonoBehaviour {
 			return;
 		}
 
-		// Play uses the raw configured volume, not the stored base times the volume as
+		// Play uses the stored base times the configured volume, as
 		// SetEffectSoundVolume does.
-		m_SoundList[ (int)gameSound ].audio.volume = GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_effVolume;
+		m_SoundList[ (int)gameSound ].audio.volume = m_SoundVolumeList[ (int)gameSound ] * GlobalData.GetLevelManager().m_GameDataStorage.m_gameConfig.m_effVolume;
 		
 		m_SoundList[ (int)gameSound ].audio.Play();		
 	}
