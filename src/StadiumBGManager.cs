@@ -31,10 +31,10 @@ public class StadiumBGManager : MonoBehaviour {
 		// uniformID 값을 이용해 TBL로 유니폼 정보를 얻어옴.
 		BplayerTeamUniformTBL tblTeamUniform = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_PLAYER_TEAM_UNIFORM_TBL) as BplayerTeamUniformTBL;
 		BPlayerTeamUniform uniformData = null;
-		// A failed lookup only logs, and uniformData stays null, which the "0" check below then
-		// dereferences.
+		// A failed lookup logs and stops here, since uniformData stays null.
 		if( tblTeamUniform.FindFromTBL( uniformID, out uniformData ) == false ) {
 			Debug.LogError( "BplayerTeamUniformTBL ID Find Error!!, ID : " + uniformID );
+			return;
 		}
 		
 		BTeamTBL TeamTBL = GlobalData.GetLevelManager().m_TBLManager.GetTable(TBL_NAME.eTN_TEAM_TBL) as BTeamTBL;
@@ -53,6 +53,9 @@ public class StadiumBGManager : MonoBehaviour {
 		}
 		
 		if( uniformData.m_DugOut == "0" ) {
+			if( defaultUniformData == null ) {
+				return;
+			}
 			// This writes into the table row, so the substitution persists for later lookups of
 			// this uniform.
 			uniformData.m_DugOut = defaultUniformData.m_DugOut;
