@@ -160,7 +160,7 @@ public class THTest : MonoBehaviour {
         v2.x = targetPos.x - v2.x;
         v2.y = targetPos.y - v2.y;
 		
-        int num3 = SPPosition.Length;
+        int num3 = posCount;
         for (int i = 0; i < SPPosition.Length; i++)
         {
 			SPPosition[i].x += (v2.x * i) / (num3 - 1);
