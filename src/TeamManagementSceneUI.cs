@@ -61,7 +61,7 @@ public class TeamManagementSceneUI : SceneUI
         {
             for(int i = 0; i < 4; ++i)
             {
-                if(m_ClickEventArea[i].Equals(go))
+                if(m_ClickEventArea[i] != null && m_ClickEventArea[i].Equals(go))
                 {
                     return i;
                 }
@@ -1716,7 +1716,7 @@ public class TeamManagementSceneUI : SceneUI
             case ItemInfo.E_ITEM_USING.E_KEEP:
                 item.m_EquipBtn.SetActive(false);
                 item.m_UseBtn.SetActive(false);
-                item.m_KeepBtn.SetActive(false);
+                item.m_KeepBtn.SetActive(true);
                 break;
         }
         item.m_DetailBtn = data.GetElement("Slot_DetailBtn").gameObject;
