@@ -230,9 +230,9 @@ public class TeamManager
       {
         for(int idex = 0; idex < m_SubBatterList.Length; idex++ )
         {
-          // A null entry in m_SubBatterList fails here, because SetSubBatter leaves slots empty
+          // A null entry in m_SubBatterList is skipped here, because SetSubBatter leaves slots empty
           // for zero IDs.
-          if( m_SubBatterList[idex].GetCardID() == m_AITeam.m_BatterLineup[index].GetPlayerCardInfo().GetCardID() )
+          if( m_SubBatterList[idex] != null && m_SubBatterList[idex].GetCardID() == m_AITeam.m_BatterLineup[index].GetPlayerCardInfo().GetCardID() )
           {
             AIPlayer tempPlayer = m_BatterLineUpList[index];
               
