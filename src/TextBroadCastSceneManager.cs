@@ -521,7 +521,8 @@ public class TextBroadCastSceneManager : MonoBehaviour
 		// chance does not raise the alarm again at the next tick.
 		if(m_ChancePlayAlarmPopupTimer.Active)
 		{
-			m_ChancePlayAlarmPopupTimer.Time += Time.smoothDeltaTime;
+			if(!GlobalData.g_bNetworkBattleMode)
+				m_ChancePlayAlarmPopupTimer.Time += Time.smoothDeltaTime;
 			if(m_ChancePlayAlarmPopupTimer.Time > 10)
 			{
 				m_ChancePlayAlarmPopupTimer.Active = false;
