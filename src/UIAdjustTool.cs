@@ -1,5 +1,7 @@
 using UnityEngine;
 using System.IO;
+using System.Globalization;
+using System.Threading;
 
 
 /// <summary>
@@ -314,6 +316,8 @@ public class UIAdjustTool
 		TextAsset uiInfoAsset = Resources.Load( loadLevelName ) as TextAsset;
 		MemoryStream fs = new MemoryStream( uiInfoAsset.bytes );
 		StreamReader reader = new StreamReader( fs );
+		CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
 		string strLine = reader.ReadLine();
 		while( strLine != null )
@@ -321,12 +325,13 @@ public class UIAdjustTool
 			// Split keeps the space after each comma. int.Parse and float.Parse accept leading
 			// whitespace by default, so fields such as " 12.5" still parse.
 			string[] pInfos = strLine.Split( ",".ToCharArray()[0] );
-			// A failed lookup is only logged; parsing continues. Most cases below call
-			// GameObject.Find again and use the result without a check, so a missing name then
-			// throws.
+			// A failed lookup is logged and the line is skipped; parsing continues with the next
+			// line.
 			if( GameObject.Find( pInfos[0] ) == null )
 			{
 				Debug.LogError( " LoadUIInfo Error!!" );
+				strLine = reader.ReadLine();
+				continue;
 			}
 			// The type code is the integer cast written by ChildCallBack. Reordering the eUI_TYPE
 			// members changes every saved code and misroutes existing files. An unmatched value
@@ -834,6 +839,7 @@ public class UIAdjustTool
 			}
 			strLine = reader.ReadLine();
 		}
+		Thread.CurrentThread.CurrentCulture = prevCulture;
 		// The reader is closed before the stream it wraps. Both are in memory, so no file handle
 		// is held.
 		reader.Close();
@@ -855,18 +861,22 @@ public class UIAdjustTool
 		TextAsset uiInfoAsset =  Resources.Load( resourceName ) as TextAsset;
 		MemoryStream fs = new MemoryStream( uiInfoAsset.bytes );
 		StreamReader reader = new StreamReader( fs );
+		CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
 		string strLine = reader.ReadLine();
 		while( strLine != null )
 		{
 			string[] pInfos = strLine.Split( ",".ToCharArray()[0] );
 
-			// A name that isn't found is logged, and then the gameObject access on the next line
-			// throws. No later line of the resource is applied.
+			// A name that isn't found is logged and its line is skipped. Later lines of the
+			// resource are still applied.
 			Transform uiChildObj = GameObjectUtil.FindChildByName( rootObj.transform, pInfos[0] );
 			if( uiChildObj == null )
 			{
 				Debug.LogError( " LoadUIInfoInObject Error!!" );
+				strLine = reader.ReadLine();
+				continue;
 			}
 			GameObject gameObj = uiChildObj.gameObject;
 			eUI_TYPE eUIType = ( eUI_TYPE ) int.Parse( pInfos[1] );
@@ -1270,6 +1280,7 @@ public class UIAdjustTool
 			}
 			strLine = reader.ReadLine();
 		}
+		Thread.CurrentThread.CurrentCulture = prevCulture;
 		reader.Close();
 		fs.Close();
 	}
@@ -1287,10 +1298,13 @@ public class UIAdjustTool
 		// The field is assigned before iteration, because ChildCallBack writes through it. If
 		// IterateChildren throws, the close below is skipped and the writer stays open.
 		writer = t.CreateText();
+		CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
 		// The third argument is passed as true to IterateChildren. Records come out in iteration
 		// order, and the loaders apply them in that same order.
 		GameObjectUtil.IterateChildren( go, ChildCallBack, true );
+		Thread.CurrentThread.CurrentCulture = prevCulture;
 
 		writer.Close();	
 	}
