@@ -630,9 +630,9 @@ public class Utility
         //9명
         for (int nCount = 0; nCount < 9; ++nCount)
         {
-            // The slot index is batterCount, not nCount, and it only advances when a card is
-            // present. When a slot is empty, the next pass reads the same index again.
-            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, batterCount);
+            // The slot index follows the loop, while batterCount only advances when a card is
+            // present. An empty slot is skipped and the next pass reads the following index.
+            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, nCount);
             if (playerCard.GetUniqueID() > 0)
             {
                 cardInfo.initialize(playerCard.GetCardID());
@@ -656,7 +656,7 @@ public class Utility
         //6명
         for (int nCount = 0; nCount < 6; ++nCount)
         {
-            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, batterCount);
+            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 9 + nCount);
             if (playerCard.GetUniqueID() > 0)
             {
                 cardInfo.initialize(playerCard.GetCardID());
@@ -678,7 +678,7 @@ public class Utility
         //5명
         for (int nCount = 0; nCount < 5; ++nCount)
         {
-            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, pitcherCount);
+            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, nCount);
             if (playerCard.GetUniqueID() > 0)
             {
                 cardInfo.initialize(playerCard.GetCardID());
@@ -694,7 +694,7 @@ public class Utility
         //6명
         for (int nCount = 0; nCount < 6; ++nCount)
         {
-            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, pitcherCount);
+            playerCard = GlobalData.GetLevelManager().m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_PITCHER, 5 + nCount);
             if (playerCard.GetUniqueID() > 0)
             {
                 cardInfo.initialize(playerCard.GetCardID());
