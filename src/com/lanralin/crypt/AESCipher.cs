@@ -27,7 +27,7 @@ namespace com.lanralin.crypt
             {
                 byte[] u8Key = Encoding.ASCII.GetBytes(key);
                 rijndael.Key = u8Key;
-                rijndael.IV = u8Key;
+                rijndael.IV = Encoding.ASCII.GetBytes(iv);
             }
         }
 
@@ -48,7 +48,7 @@ namespace com.lanralin.crypt
             {
                 encryptedBytes = new byte[0];
                 ct = rijndael.CreateEncryptor();
-                byte[] textBytes = ascIIEncoding.GetBytes(text);
+                byte[] textBytes = Encoding.UTF8.GetBytes(text);
                 encryptedBytes = ct.TransformFinalBlock(textBytes, 0, textBytes.Length);
             }
             catch (System.Exception)
@@ -108,7 +108,7 @@ namespace com.lanralin.crypt
             {
             }
 
-            return ascIIEncoding.GetString(encryptedBytes);
+            return Encoding.UTF8.GetString(encryptedBytes);
         }
 
         public byte[] Decrypt(byte[] cipherBytes)
