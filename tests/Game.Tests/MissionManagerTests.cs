@@ -97,4 +97,18 @@ public class MissionManagerTests
 			net.Disconnect();
 		}
 	}
+
+	// The emblem counts are saved with the other records and read back by the next start.
+	[Fact]
+	public void EmblemCountIsKeptOverARestart()
+	{
+		Run.StartServer();
+		StringWriter output = Run.Start();
+		Run.CreateTeam(output);
+		Run.Level.m_MissionManager.AddMissionRecord(MISSION_RECORD_TYPE.B_HIT1);
+
+		output = SaveTests.Restart();
+		Run.Commands(output, "frames 450");
+		Assert.Equal(1, Run.Level.m_MissionManager.GetMissionRecordData().GetEmblemSingleRecord(MISSION_RECORD_TYPE.B_HIT1));
+	}
 }
