@@ -184,6 +184,22 @@ public class BattleTests
 		AssertPaidForTheOutcome(before, mine, theirs);
 	}
 
+	// In an away battle my own cards take the away side's lineup, not the opponent's.
+	[Fact]
+	public void AnAwayBattleFieldsMyCards()
+	{
+		ToMenu("Team" + Run.Unique());
+		StringWriter output = ToMenu("Team" + Run.Unique());
+		Run.Commands(output, "click NetworkButton", "frames 200", "click BattleModeEnter", "frames 200");
+		GlobalData.g_bMyHomeGround = false;
+		Run.Commands(output, "click GameStartButton", "frames 150", "click SelectCompleteButton", "frames 100",
+			"click PlayGameButton", "frames 200");
+		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().TrimEnd());
+		AISimulationTeam away = Level.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY];
+		Assert.Equal(Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 0).GetUniqueID(),
+			away.m_BatterLineup[0].GetPlayerCardInfo().GetUniqueID());
+	}
+
 	[Fact]
 	public void AfterABattleTheHistoryShowsItAndNoTicketIsLeftToStartAnother()
 	{
