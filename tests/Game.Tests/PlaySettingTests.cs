@@ -48,4 +48,20 @@ public class PlaySettingTests
 		Assert.Equal(0, ShortcutTests.CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_LEAGUE_INSURANCE));
 		Assert.NotEqual(0, Level.m_GameDataStorage.m_LocalGameData.m_MatchInfo[1].btMatchInsuranceItem);
 	}
+
+	[Fact]
+	public void ALeagueMatchKeepsTheInsuranceTakenBackBeforeTheStart()
+	{
+		string team = "Team" + Run.Unique();
+		StringWriter output = ToMenu(team);
+		ShortcutTests.ReceiveGift(output, team, INSURANCE, 1);
+		LeagueTests.ToLeagueMain("3Button", 1, output);
+		Run.Commands(output, "click GameStartButton", "frames 100", "click SelectCompleteButton", "frames 100",
+			"click InsuranceBtn", "frames 5", "click UseItem_OK", "frames 5", "click InsuranceBtn", "frames 5",
+			"click UseItem_Cancle", "frames 5", "click AutoPlayButton", "frames 5", "click LeagueStartButton", "frames 100");
+
+		// the button shows no insurance, so R_GAME_START sends none and the item stays
+		Assert.Equal(1, ShortcutTests.CouponCount(ItemInfo.E_EFFECT_CATEGORY.E_LEAGUE_INSURANCE));
+		Assert.Equal(0, Level.m_GameDataStorage.m_LocalGameData.m_MatchInfo[1].btMatchInsuranceItem);
+	}
 }
