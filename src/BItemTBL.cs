@@ -166,7 +166,7 @@ public class BItemTBL : ClassObject
 			temp.ItemUsing			= (ItemInfo.E_ITEM_USING)byte.Parse(tmpSave[index++]);
 			temp.EffectCategory		= (ItemInfo.E_EFFECT_CATEGORY )byte.Parse(tmpSave[index++]);
 			temp.EffectValue		= uint.Parse(tmpSave[index++]);
-			for (int i = 0; i < (int)3; ++i)
+			for (int i = 0; i < 3; ++i)
 			{
 				temp.arrStat[i]					= new ItemStat();
 				temp.arrStat[i].StatCategory	= (ItemStat.E_STAT_CATEGORY)int.Parse(tmpSave[index++]);

@@ -48,7 +48,7 @@ public class CardSlotCacheManager
             uiAdjustTool.LoadUIInfoInObject("Inven2SlotCardElement_Empty_UIInfo", m_go);
 			m_go.SetActive(false);			
 		}
-		for(int i = 0; i < (int)5; ++i)
+		for(int i = 0; i < 5; ++i)
 		{
 			m_go = (GameObject)Object.Instantiate(Resources.Load("UI/Inven4SlotCardElement"));
 			m_CardSlotCacheList[(int)SLOT_CACHE_TYPE.eSCT_4SLOT].Enqueue(m_go);

@@ -91,7 +91,7 @@ public class LeagueHallOfFameSceneUI
         // through Season7.
         m_SeasonTrophyList = new LeagueTrophyTable[7];
 
-        for (int i = 0; i < (int)m_SeasonTrophyList.Length; i++)
+        for (int i = 0; i < m_SeasonTrophyList.Length; i++)
         {
             // GameObject.Find returns null for a missing or inactive object, so these groups must
             // be active in the scene when AttachUI runs.
@@ -118,7 +118,7 @@ public class LeagueHallOfFameSceneUI
 
         // シーズン（６シーズン + ハイドシーズン）
         m_HOFTable = new LeagueHOFTable[7];
-        for (int i = 0; i < (int)m_HOFTable.Length; i++)
+        for (int i = 0; i < m_HOFTable.Length; i++)
         {
             m_HOFTable[i] = new LeagueHOFTable();
             m_HOFTable[i].m_SeasonTableButton = UnityEngine.GameObject.Find("SeasonTableButton" + (i + 1));
@@ -131,7 +131,7 @@ public class LeagueHallOfFameSceneUI
 
         // 打者成績タイトル
         m_BatterButton = new ButtonGroup[4];
-        for (int i = 0; i < (int)m_BatterButton.Length; i++)
+        for (int i = 0; i < m_BatterButton.Length; i++)
             m_BatterButton[i] = new ButtonGroup();
 
         // タイトル表示（上段
@@ -157,7 +157,7 @@ public class LeagueHallOfFameSceneUI
         // Four slots, indexed by the PITCHER_HOF values used below, laid out like the batter
         // buttons.
         m_PitcherButton = new ButtonGroup[4];
-        for (int i = 0; i < (int)m_PitcherButton.Length; i++)
+        for (int i = 0; i < m_PitcherButton.Length; i++)
             m_PitcherButton[i] = new ButtonGroup();
 
         // タイトル表示（上段  

@@ -686,13 +686,13 @@ public class PlaySettingSceneManager : MonoBehaviourExtend, INetwork
         {
             m_bPlayLevelHard = false;
             m_SceneUI.SetPlayLevelBtnState(0);
-            m_SceneUI.SetPlayLevelBtnText((bool)false);
+            m_SceneUI.SetPlayLevelBtnText(false);
         }
         else
         {
             m_bPlayLevelHard = true;
             m_SceneUI.SetPlayLevelBtnState(1);
-            m_SceneUI.SetPlayLevelBtnText((bool)true);
+            m_SceneUI.SetPlayLevelBtnText(true);
         }
     }
 
@@ -752,7 +752,7 @@ public class PlaySettingSceneManager : MonoBehaviourExtend, INetwork
         // The insurance choice is only sent when the start button builds the packet.
         m_bUseInsuranceItem = true;
         m_SceneUI.SetInsuranceButtonState(1);
-        m_SceneUI.SetInsuranceButtonText((bool)true);
+        m_SceneUI.SetInsuranceButtonText(true);
 
         LEVEL_MANAGER.m_MissionManager.AddSystemMissionRecord( MISSION_SYSTEM_RECORD_TYPE.USED_GAMEINSURANCE , 1 , true );
     }

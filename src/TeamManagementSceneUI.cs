@@ -3324,7 +3324,7 @@ public class TeamManagementSceneUI : SceneUI
 
             if(currentlySelectedObject != null)
             {
-                for(int i = 0; i < (int)pList.Count; i++)
+                for(int i = 0; i < pList.Count; i++)
                 {
                     IUIListObject item = pList.GetItem(i);
                     if(item.transform.FindChild("TeamDeckList_Touch").gameObject == currentlySelectedObject.gameObject)
@@ -3344,7 +3344,7 @@ public class TeamManagementSceneUI : SceneUI
 
             if(currentlySelectedObject != null)
             {
-                for(int i = 0; i < (int)pList.Count; i++)
+                for(int i = 0; i < pList.Count; i++)
                 {
                     IUIListObject item = pList.GetItem(i);
                     if(item.transform.FindChild("TeamDeckList_Touch").gameObject == currentlySelectedObject.gameObject)
@@ -3380,7 +3380,7 @@ public class TeamManagementSceneUI : SceneUI
 
         if(currentlySelectedObject != null)
         {
-            for(int i = 0; i < (int)pList.Count; i++)
+            for(int i = 0; i < pList.Count; i++)
             {
                 IUIListObject item = pList.GetItem(i);
                 if(item.transform.FindChild("TeamDeckList_Touch").gameObject == currentlySelectedObject.gameObject)
@@ -3467,7 +3467,7 @@ public class TeamManagementSceneUI : SceneUI
 
         if(currentlySelectedObject != null)
         {
-            for(int i = 0; i < (int)pList.Count; i++)
+            for(int i = 0; i < pList.Count; i++)
             {
                 IUIListObject item = pList.GetItem(i);
                 if(item.transform.FindChild("TeamDeckList_Touch").gameObject == currentlySelectedObject.gameObject)

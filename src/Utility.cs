@@ -77,8 +77,8 @@ public class Utility
             // The weight is (z - 1) / 18.44. Mathf.Lerp clamps it to 0..1, so points with z <= 1
             // get the full offset and points with z >= 19.44 get none. Example: an x offset of 0.5
             // at z = 10.22 gives a weight of 0.5 and a shift of 0.25.
-            fDelta_x = Mathf.Lerp( (float)fDist_y, (float)0.0f, ( ( v3SourcePos.z - 1.0f ) / 18.44f ) );
-            fDelta_y = Mathf.Lerp( (float)fDist_x, (float)0.0f, ( ( v3SourcePos.z - 1.0f ) / 18.44f ) );
+            fDelta_x = Mathf.Lerp( fDist_y, 0.0f, ( ( v3SourcePos.z - 1.0f ) / 18.44f ) );
+            fDelta_y = Mathf.Lerp( fDist_x, 0.0f, ( ( v3SourcePos.z - 1.0f ) / 18.44f ) );
 
             // z is never changed, so only the lateral path bends toward the throw point and the
             // depth profile stays as authored.
