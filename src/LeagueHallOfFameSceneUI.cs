@@ -89,7 +89,7 @@ public class LeagueHallOfFameSceneUI
         string name = null;
         // Seven entries: six seasons plus the hidden season. Object names are one-based, Season1
         // through Season7.
-        m_SeasonTrophyList = new LeagueTrophyTable[7];
+        m_SeasonTrophyList = new LeagueTrophyTable[ConstValue.s_HallOfFamePosition];
 
         for (int i = 0; i < m_SeasonTrophyList.Length; i++)
         {
@@ -117,7 +117,7 @@ public class LeagueHallOfFameSceneUI
         m_HOFTableTitle.m_SeasonTableTitleTrophy = UnityEngine.GameObject.Find("SeasonTableTitleTrophy");
 
         // シーズン（６シーズン + ハイドシーズン）
-        m_HOFTable = new LeagueHOFTable[7];
+        m_HOFTable = new LeagueHOFTable[ConstValue.s_HallOfFamePosition];
         for (int i = 0; i < m_HOFTable.Length; i++)
         {
             m_HOFTable[i] = new LeagueHOFTable();
@@ -130,7 +130,7 @@ public class LeagueHallOfFameSceneUI
         m_TilteHolderBatterText = UnityEngine.GameObject.Find("TilteHolderBatterText");     // 打者
 
         // 打者成績タイトル
-        m_BatterButton = new ButtonGroup[4];
+        m_BatterButton = new ButtonGroup[ConstValue.s_HallOfFameHitterNum];
         for (int i = 0; i < m_BatterButton.Length; i++)
             m_BatterButton[i] = new ButtonGroup();
 
@@ -156,7 +156,7 @@ public class LeagueHallOfFameSceneUI
         m_TilteHolderPitcherText   = UnityEngine.GameObject.Find("TilteHolderPitcherText");	 // 投手
         // Four slots, indexed by the PITCHER_HOF values used below, laid out like the batter
         // buttons.
-        m_PitcherButton = new ButtonGroup[4];
+        m_PitcherButton = new ButtonGroup[ConstValue.s_HallOfFamePitcherNum];
         for (int i = 0; i < m_PitcherButton.Length; i++)
             m_PitcherButton[i] = new ButtonGroup();
 
@@ -202,10 +202,10 @@ public class LeagueHallOfFameSceneUI
         m_LeagueBestPositionGroup = UnityEngine.GameObject.Find("EntryGroup");
 
         // ベストポジション
-        m_BestPosition = new NameCard[10];
+        m_BestPosition = new NameCard[ConstValue.s_HallOfFameBullpenNum];
         // The loop starts at 1 so each slot index matches its position value, which
         // SetBestPosition uses as the index. Slot 0 is left null.
-        for (int i = 1; i < 10; i++)
+        for (int i = 1; i < ConstValue.s_HallOfFameBullpenNum; i++)
         {
             string posName = Utility.GetCardPositionCompactName(i);
 
