@@ -12,9 +12,9 @@ public class EmblemData
     /// <summary>
     /// Six steps. Index 0 is the lowest step.
     /// </summary>
-    public string[] StepIcon = new string[6];
-    public uint[] RewardItemID = new uint[6];
-    public uint[] CountCondition = new uint[6];
+    public string[] StepIcon = new string[(int)EMBLEM_STEP.MAX];
+    public uint[] RewardItemID = new uint[(int)EMBLEM_STEP.MAX];
+    public uint[] CountCondition = new uint[(int)EMBLEM_STEP.MAX];
     public uint ConditionStringID;
 }
 
@@ -129,7 +129,7 @@ public class BEmblemTBL : ClassObject
 
             // Each step takes three columns in the order icon, reward item, count. The condition
             // string ID comes after all eighteen, in column 19.
-            for (int i = 0; i < 6; ++i)
+            for (int i = 0; i < (int)EMBLEM_STEP.MAX; ++i)
             {
                 emblemData.StepIcon[i] = valueList[nValueIndex++];
                 emblemData.RewardItemID[i] = uint.Parse(valueList[nValueIndex++]);

@@ -51,15 +51,15 @@ public class MissionSceneUI : SceneUI
 
     private GameObject                                  m_EmblemStepDlg_ConditionText = null;
 
-    private GameObject[]                                m_EmblemStepDlg_EmblemIcon = new GameObject [6];
+    private GameObject[]                                m_EmblemStepDlg_EmblemIcon = new GameObject [(int)EMBLEM_STEP.MAX];
 
-    private GameObject[]                                m_EmblemStepDlg_EmblemDesc = new GameObject [6];
+    private GameObject[]                                m_EmblemStepDlg_EmblemDesc = new GameObject [(int)EMBLEM_STEP.MAX];
 
-    private GameObject[]                                m_EmblemStepDlg_RewardIcon = new GameObject [6];
+    private GameObject[]                                m_EmblemStepDlg_RewardIcon = new GameObject [(int)EMBLEM_STEP.MAX];
 
-    private GameObject[]                                m_EmblemStepDlg_RewardName = new GameObject [6];
+    private GameObject[]                                m_EmblemStepDlg_RewardName = new GameObject [(int)EMBLEM_STEP.MAX];
 
-    private GameObject[]                                m_EmblemStepDlg_AcceptCover = new GameObject [6];
+    private GameObject[]                                m_EmblemStepDlg_AcceptCover = new GameObject [(int)EMBLEM_STEP.MAX];
 
 	//////////////////////////////////////////////////////////////////////
 	private GameObject									m_ProgressGroup = null;
@@ -170,7 +170,7 @@ public class MissionSceneUI : SceneUI
         m_EmblemStepDlg_ConditionText = GameObject.Find( "EmblemConditoinText" );
 
         string szName;
-        for( int i = 0; i < 6; ++i )
+        for( int i = 0; i < (int)EMBLEM_STEP.MAX; ++i )
         {
             szName = "EmblemIcon" + (i+1);
             m_EmblemStepDlg_EmblemIcon[i] = GameObject.Find( szName );
@@ -525,7 +525,7 @@ public class MissionSceneUI : SceneUI
         ItemInfo rewardInfo = null;
         // The tier dialog always fills exactly six tiers, so data.CountCondition and
         // data.RewardItemID need at least six entries each.
-        for( int i = 0; i < 6; ++i )
+        for( int i = 0; i < (int)EMBLEM_STEP.MAX; ++i )
         {
             // The icon for each tier is looked up with that tier's count threshold, so each tier
             // shows the picture tied to reaching it.
