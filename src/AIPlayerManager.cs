@@ -2262,10 +2262,10 @@ public class AIPlayerManager
         m_BaseRunnerManager.ClearHomeInPlayer();
         m_BaseRunnerManager.ClearOutPlayer();
         m_BaseRunnerManager.ClearAllPlayer();
-        m_TeamManager[1].SetAttackTeam( false );
-        m_TeamManager[0].SetAttackTeam( false );
-        m_TeamManager[1].CloseInning();
-        m_TeamManager[0].CloseInning();
+        m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetAttackTeam( false );
+        m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetAttackTeam( false );
+        m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].CloseInning();
+        m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].CloseInning();
         if( attackTeam == TEAM_TYPE.eTM_HOME )
         {
             SetAttackTeam( TEAM_TYPE.eTM_HOME );
@@ -3913,8 +3913,8 @@ public class AIPlayerManager
     }
     public void UpdateTeamCalcAIStat()
     {
-        m_TeamManager[0].UpdateTeamCalcAIStat();
-        m_TeamManager[1].UpdateTeamCalcAIStat();
+        m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].UpdateTeamCalcAIStat();
+        m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].UpdateTeamCalcAIStat();
     }
     public void OnDrawGizmos()
     {
@@ -4302,13 +4302,13 @@ public class AIPlayerManager
         {
             nDiff = m_HDLSceneManager.m_AwayTeamPoint - m_HDLSceneManager.m_HomeTeamPoint;
             aiStartPitcher = m_PitcherInfo.m_AwayStartPitcher;
-            aiPitcher = m_TeamManager[0].GetPitcher();      
+            aiPitcher = m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetPitcher();      
         }
         else if( m_HDLSceneManager.m_InningType == INNING_TYPE.eIT_BOTTOM )
         {
             nDiff = m_HDLSceneManager.m_HomeTeamPoint - m_HDLSceneManager.m_AwayTeamPoint;
             aiStartPitcher = m_PitcherInfo.m_HomeStartPitcher;
-            aiPitcher = m_TeamManager[1].GetPitcher();
+            aiPitcher = m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetPitcher();
         }
         if( nDiff > 0 )
         {

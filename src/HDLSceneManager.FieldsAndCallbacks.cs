@@ -385,10 +385,10 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         m_LineUpUI.ShowInningChangeGroup(true);
         m_LineUpUI.SetHomeTeamRun(m_HomeTeamPoint);
         m_LineUpUI.SetAwayTeamRun(m_AwayTeamPoint);
-        m_LineUpUI.SetHomeTeamHit(m_AIPlayerManager.m_TeamManager[1].GetHit());
-        m_LineUpUI.SetAwayTeamHit(m_AIPlayerManager.m_TeamManager[0].GetHit());
-        m_LineUpUI.SetHomeTeamBall(m_AIPlayerManager.m_TeamManager[1].GetBall());
-        m_LineUpUI.SetAwayTeamBall(m_AIPlayerManager.m_TeamManager[0].GetBall());
+        m_LineUpUI.SetHomeTeamHit(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetHit());
+        m_LineUpUI.SetAwayTeamHit(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetHit());
+        m_LineUpUI.SetHomeTeamBall(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetBall());
+        m_LineUpUI.SetAwayTeamBall(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetBall());
         m_LineUpUI.ShowGameResultGroup(false);
         m_LineUpUI.ShowTotalScoreBoardGroup(false);
         m_LineUpUI.ShowGameOpenningBoardGroup(false);

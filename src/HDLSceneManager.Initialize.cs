@@ -488,13 +488,13 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 		{
 			if( GlobalData.g_bLeagueMode == true )
 			{
-				m_AIPlayerManager.m_TeamManager[1].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Team[1].m_CurrBatterLineUp);
-				m_AIPlayerManager.m_TeamManager[0].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Team[0].m_CurrBatterLineUp);
+				m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Team[1].m_CurrBatterLineUp);
+				m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AILeagueSimulationManager.m_Team[0].m_CurrBatterLineUp);
 			}
 			else
 			{
-				m_AIPlayerManager.m_TeamManager[1].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[1].m_CurrBatterLineUp);
-				m_AIPlayerManager.m_TeamManager[0].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[0].m_CurrBatterLineUp);
+				m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[1].m_CurrBatterLineUp);
+				m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetCurrBatterOrder(m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[0].m_CurrBatterLineUp);
 			}
 		}
 
@@ -556,13 +556,13 @@ public partial class HDLSceneManager : MonoBehaviourExtend , INetwork
 				AwayStartPitcher = m_LevelManager.m_GameDataStorage.m_AISimulationManager.m_Team[0].m_StartPitcher;
 			}
 
-			m_AIPlayerManager.m_PitcherInfo.m_HomeStartPitcher = m_AIPlayerManager.m_TeamManager[1].GetPlayer( HomeStartPitcher );
-			m_AIPlayerManager.m_PitcherInfo.m_AwayStartPitcher = m_AIPlayerManager.m_TeamManager[0].GetPlayer( AwayStartPitcher );
+			m_AIPlayerManager.m_PitcherInfo.m_HomeStartPitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetPlayer( HomeStartPitcher );
+			m_AIPlayerManager.m_PitcherInfo.m_AwayStartPitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetPlayer( AwayStartPitcher );
 		}
 		else
 		{
-			m_AIPlayerManager.m_PitcherInfo.m_HomeStartPitcher = m_AIPlayerManager.m_TeamManager[1].GetPitcher();
-			m_AIPlayerManager.m_PitcherInfo.m_AwayStartPitcher = m_AIPlayerManager.m_TeamManager[0].GetPitcher();
+			m_AIPlayerManager.m_PitcherInfo.m_HomeStartPitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetPitcher();
+			m_AIPlayerManager.m_PitcherInfo.m_AwayStartPitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetPitcher();
 
 
 			if( GlobalData.g_bLeagueMode == true )

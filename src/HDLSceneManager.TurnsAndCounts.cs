@@ -53,21 +53,21 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             // always carry its on-base pitcher.
             if (aiPlayer != null)
             {
-                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[1].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[0].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
+                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[0].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
             }
 
             // 2루
             aiPlayer = m_AIPlayerManager.m_BaseRunnerManager.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER);
             if (aiPlayer != null)
             {
-                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[1].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[1].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
+                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[1].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
             }
 
             // 3루
             aiPlayer = m_AIPlayerManager.m_BaseRunnerManager.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER);
             if (aiPlayer != null)
             {
-                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[1].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[2].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
+                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[2].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
             }
         }
         else
@@ -76,49 +76,49 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             aiPlayer = m_AIPlayerManager.m_BaseRunnerManager.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER);
             if (aiPlayer != null)
             {
-                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[0].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[0].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
+                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[0].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
             }
 
             // 2루
             aiPlayer = m_AIPlayerManager.m_BaseRunnerManager.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER);
             if (aiPlayer != null)
             {
-                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[0].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[1].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
+                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[1].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
             }
 
             // 3루
             aiPlayer = m_AIPlayerManager.m_BaseRunnerManager.GetPlayer(AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER);
             if (aiPlayer != null)
             {
-                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[0].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[2].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
+                aiPlayer.m_OnBasePitcher = m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetPlayer(crtLeagueSimulationManager.m_BaseRunner[2].m_OnBasePitcher.GetPlayerCardInfo().GetCardID());
             }
         }
         
         // 홈
         for (int i = 0; i < 12; ++i )
         {
-            m_AIPlayerManager.m_TeamManager[1].SetInningScore(i, crtLeagueSimulationManager.m_Team[1].m_InningScore[i]);
+            m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetInningScore(i, crtLeagueSimulationManager.m_Team[1].m_InningScore[i]);
         }
-        m_AIPlayerManager.m_TeamManager[1].SetHit(crtLeagueSimulationManager.m_Team[1].m_HCount);
-        m_AIPlayerManager.m_TeamManager[1].SetBall(crtLeagueSimulationManager.m_Team[1].m_BBCount);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetHit(crtLeagueSimulationManager.m_Team[1].m_HCount);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetBall(crtLeagueSimulationManager.m_Team[1].m_BBCount);
         // Runs are taken from m_HomeTeamPoint rather than from the simulation, so the point fields
         // must already hold the restored totals before this method runs.
-        m_AIPlayerManager.m_TeamManager[1].SetRun(m_HomeTeamPoint);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].SetRun(m_HomeTeamPoint);
 
         // 원정 
         for (int i = 0; i < 12; ++i)
         {
-            m_AIPlayerManager.m_TeamManager[0].SetInningScore(i, crtLeagueSimulationManager.m_Team[0].m_InningScore[i]);
+            m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetInningScore(i, crtLeagueSimulationManager.m_Team[0].m_InningScore[i]);
         }
-        m_AIPlayerManager.m_TeamManager[0].SetHit(crtLeagueSimulationManager.m_Team[0].m_HCount);
-        m_AIPlayerManager.m_TeamManager[0].SetBall(crtLeagueSimulationManager.m_Team[0].m_BBCount);
-        m_AIPlayerManager.m_TeamManager[0].SetRun(m_AwayTeamPoint);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetHit(crtLeagueSimulationManager.m_Team[0].m_HCount);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetBall(crtLeagueSimulationManager.m_Team[0].m_BBCount);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].SetRun(m_AwayTeamPoint);
 
         // The inning score arrays are indexed from zero while m_Inning counts from one, so i runs
         // from 0 to m_Inning - 1.
         for( int i = 0; i < m_Inning; ++i)
         {
-            m_LineUpUI.SetAwayTeamInningScore(i, m_AIPlayerManager.m_TeamManager[0].GetInningScore(i));
+            m_LineUpUI.SetAwayTeamInningScore(i, m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetInningScore(i));
 
             if (INNING_TYPE.eIT_TOP == m_InningType)
             {
@@ -127,12 +127,12 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
                 // away innings 1 to 3 but home innings 1 to 2 only.
                 if (i < m_Inning - 1)
                 {
-                    m_LineUpUI.SetHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[1].GetInningScore(i));
+                    m_LineUpUI.SetHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetInningScore(i));
                 }
             }
             else
             {
-                m_LineUpUI.SetHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[1].GetInningScore(i));
+                m_LineUpUI.SetHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetInningScore(i));
             }
         }
     }
@@ -704,7 +704,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
 
         // The run is added to the cell for the current m_Inning, which counts from one, while
         // ApplyGameData reads cells from zero. Both must agree on the index base.
-        m_AIPlayerManager.m_TeamManager[1].AddInningScore(m_Inning);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].AddInningScore(m_Inning);
 
         m_AIPlayerManager.PitcherStateCheckScore();
     }
@@ -714,7 +714,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         m_AwayTeamPoint++;
         m_MainUI.SetTeamPoint(0, m_AwayTeamPoint);
 
-        m_AIPlayerManager.m_TeamManager[0].AddInningScore(m_Inning);
+        m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].AddInningScore(m_Inning);
 
         m_AIPlayerManager.PitcherStateCheckScore();
     }

@@ -297,10 +297,10 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         m_LineUpUI.SetGameResultAwayTeamRun(m_AwayTeamPoint);
         // TeamManager index 1 is the home side and index 0 is the away side. The same mapping is
         // used for hits, balls and inning scores below.
-        m_LineUpUI.SetGameResultHomeTeamHit(m_AIPlayerManager.m_TeamManager[1].GetHit());
-        m_LineUpUI.SetGameResultAwayTeamHit(m_AIPlayerManager.m_TeamManager[0].GetHit());
-        m_LineUpUI.SetGameResultHomeTeamBall(m_AIPlayerManager.m_TeamManager[1].GetBall());
-        m_LineUpUI.SetGameResultAwayTeamBall(m_AIPlayerManager.m_TeamManager[0].GetBall());
+        m_LineUpUI.SetGameResultHomeTeamHit(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetHit());
+        m_LineUpUI.SetGameResultAwayTeamHit(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetHit());
+        m_LineUpUI.SetGameResultHomeTeamBall(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetBall());
+        m_LineUpUI.SetGameResultAwayTeamBall(m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetBall());
 
         m_LineUpUI.DeactiveGameResultInningScore();
         // Columns run from 0 to m_Inning - 1. The away team always batted in every inning shown,
@@ -308,13 +308,13 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
         // instead of showing a score.
         for (int i = 0; i < m_Inning; ++i)
         {
-            m_LineUpUI.SetGameResultAwayTeamInningScore(i, m_AIPlayerManager.m_TeamManager[0].GetInningScore(i));
+            m_LineUpUI.SetGameResultAwayTeamInningScore(i, m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_AWAY].GetInningScore(i));
 
             if (m_InningType == INNING_TYPE.eIT_TOP)
             {
                 if (i < m_Inning - 1)
                 {
-                    m_LineUpUI.SetGameResultHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[1].GetInningScore(i));
+                    m_LineUpUI.SetGameResultHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetInningScore(i));
                 }
                 else
                 {
@@ -324,7 +324,7 @@ public partial class HDLSceneManager : MonoBehaviourExtend, INetwork
             }
             else
             {
-                m_LineUpUI.SetGameResultHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[1].GetInningScore(i));
+                m_LineUpUI.SetGameResultHomeTeamInningScore(i, m_AIPlayerManager.m_TeamManager[(int)AI_TEAM_TYPE.eATT_HOME].GetInningScore(i));
             }
         }
         PlayToTBCPitcherInfo();
