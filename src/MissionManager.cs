@@ -1008,16 +1008,15 @@ public class MissionManager
 
 
 					
-					// This frees the queue slot on success. A failed obtain frees it in the
-					// failure branch below.
-					DeleteMissionPacket(PROTOCAL_TYPE.R_MISSION_OBTAIN, assignID );
 				}
 				else
 				{
 					//실패처리
 					Debug.LogError("Network : A_MISSION_OBTAIN Error : "+cResult + assignID);
-					DeleteMissionPacket(PROTOCAL_TYPE.R_MISSION_OBTAIN, assignID );
 				}
+
+				// The queue slot is freed on success and on failure alike.
+				DeleteMissionPacket(PROTOCAL_TYPE.R_MISSION_OBTAIN, assignID );
 
 			}
 			break ;
