@@ -112,10 +112,9 @@ public class BattleTests
 		Assert.StartsWith(next + " ", Text("Lineup_Desc"));
 	}
 
-	// From battle mode through the opponent and play settings to the battle, which the text
-	// broadcast plays inning by inning to its end; the result scene shows the board's last score.
-	// Gives the points held before the battle and my and the opponent's score.
-	internal static int PlayOneBattle(StringWriter output, out int mine, out int theirs, bool away = false)
+	// From battle mode through the opponent and play settings to the start of the battle; gives
+	// the points held before it.
+	static int StartBattle(StringWriter output, bool away)
 	{
 		Run.Commands(output, "click NetworkButton", "frames 200", "click BattleModeEnter", "frames 200");
 		// the side A_BATTLE_MYINFO gives a team whose match count is odd
@@ -131,6 +130,15 @@ public class BattleTests
 		if (!output.ToString().TrimEnd().EndsWith("level HitDefenceLocalScene"))
 			Run.Commands(output, "click OkCancel_OK", "frames 200");
 		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().TrimEnd());
+		return points;
+	}
+
+	// From battle mode through the opponent and play settings to the battle, which the text
+	// broadcast plays inning by inning to its end; the result scene shows the board's last score.
+	// Gives the points held before the battle and my and the opponent's score.
+	internal static int PlayOneBattle(StringWriter output, out int mine, out int theirs, bool away = false)
+	{
+		int points = StartBattle(output, away);
 
 		string awayScore = null, homeScore = null;
 		for (int i = 0; i < 20000 && Application.loadedLevelName == "HitDefenceLocalScene"; i++)
@@ -190,11 +198,7 @@ public class BattleTests
 	{
 		ToMenu("Team" + Run.Unique());
 		StringWriter output = ToMenu("Team" + Run.Unique());
-		Run.Commands(output, "click NetworkButton", "frames 200", "click BattleModeEnter", "frames 200");
-		GlobalData.g_bMyHomeGround = false;
-		Run.Commands(output, "click GameStartButton", "frames 150", "click SelectCompleteButton", "frames 100",
-			"click PlayGameButton", "frames 200");
-		Assert.EndsWith("level HitDefenceLocalScene", output.ToString().TrimEnd());
+		StartBattle(output, true);
 		AISimulationTeam away = Level.m_GameDataStorage.m_AINetworkModeSimulationManager.m_Team[(int)TEAM_TYPE.eTM_AWAY];
 		Assert.Equal(Level.m_MyTeamPlayerCardManager.GetPlayerCard(PLAYERCARD_SLOT_TYPE.ePCT_EQUIP_BATTER, 0).GetUniqueID(),
 			away.m_BatterLineup[0].GetPlayerCardInfo().GetUniqueID());
