@@ -19,9 +19,9 @@ public class AssetPatchDownloader : MonoBehaviour
 
 	private int m_CurDownCount = -1;
 
-	private string m_URL = "http://patch.example/PatchData_Ver128/";
+	private string m_URL = "https://patch.example/PatchData_Ver128/";
 
-	private string m_TBLURL = "http://patch.example/TblData_Ver128/";
+	private string m_TBLURL = "https://patch.example/TblData_Ver128/";
 
 	private List<PatchDataList> m_PatchNeedDataLists = new List<PatchDataList>();
 
