@@ -97,7 +97,7 @@ namespace com.lanralin.crypt
             {
                 encryptedBytes = new byte[0];
                 ct = rijndael.CreateDecryptor();
-                byte[] textBytes = System.Convert.FromBase64String(text);
+                byte[] textBytes = hex2Byte(text);
                 encryptedBytes = ct.TransformFinalBlock(textBytes, 0, textBytes.Length);
             }
             catch (System.Exception)
