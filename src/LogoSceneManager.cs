@@ -258,11 +258,12 @@ public class LogoSceneManager : MonoBehaviourExtend , INetwork, IRalraTiaMessage
 
                                 // This flag is set only when the stored certification was used
                                 // with a live login. The update links the device account to the
-                                // live ID, and its reply may wipe local data.
+                                // live ID, once, and its reply may wipe local data.
                                 if (bRalratiaAccountUpdateNeed)
                                 {
                                     if (UnityToApp.isRalratiaLiveLogined() == 1)
                                     {
+                                        bRalratiaAccountUpdateNeed = false;
                                         _REQ_RALRATIAACCOUNT_UPDATE();
                                     }
                                 }
