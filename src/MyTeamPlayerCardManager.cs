@@ -151,19 +151,11 @@ public class MyTeamPlayerCardManager
     }
 
     /// <summary>
-    /// The counts are zeroed before the inventory loops, which are bounded by those counts, so no
-    /// inventory card is cleared by this method.
+    /// The counts are zeroed after the inventory loops, which are bounded by those counts, so
+    /// every unlocked inventory card is cleared first.
     /// </summary>
     public void Clear()
     {
-        m_BatterInvenSlotCount = 0;
-        m_BatterInvenSlotCountMax = 0;
-        m_PitcherInvenSlotCount = 0;
-        m_PitcherInvenSlotCountMax = 0;
-        m_InvenBatterLastSlotIndex = 0;
-        m_InvenPitcherLastSlotIndex = 0;   
-
-
         if (m_EquipBatterCardList != null)
         {
             for (int i = 0; i < m_EquipBatterCardList.Length; ++i)
@@ -195,6 +187,13 @@ public class MyTeamPlayerCardManager
                 m_InventoryPitcherCardList[i].Clear();
             }
         }
+
+        m_BatterInvenSlotCount = 0;
+        m_BatterInvenSlotCountMax = 0;
+        m_PitcherInvenSlotCount = 0;
+        m_PitcherInvenSlotCountMax = 0;
+        m_InvenBatterLastSlotIndex = 0;
+        m_InvenPitcherLastSlotIndex = 0;   
 
         m_TeamDeckManager.Clear();
     }
