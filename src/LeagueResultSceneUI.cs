@@ -451,9 +451,9 @@ public class LeagueResultSceneUI
     
     public void SetActivePage(eLEAGUE_RESULT_PAGE page)
     {
-        // Exactly one page button is left disabled and the rest are enabled. The disabled button
-        // marks the current page and cannot be pressed again. The loop covers the eleven buttons
-        // found in AttachUI, so every eLEAGUE_RESULT_PAGE value needs to map to 0–10.
+        // The page buttons mark the page shown (the pages turn with Next and Prev): only the
+        // current page's button is enabled. The loop covers the eleven buttons found in AttachUI,
+        // so every eLEAGUE_RESULT_PAGE value needs to map to 0–10.
         for (int i = 0; i < 11; ++i)
         {
             if (i == (int)page)

@@ -135,8 +135,7 @@ public class Rotator : MonoBehaviour
 			}
 			else
 			{
-				// The timer is not reset here, so the end leg starts with the full elapsed time
-				// and finishes on the next frame.
+				// Setting Active restarts the timer, so the end leg takes its own m_fSpeed seconds.
 				transform.rotation = m_qMiddle;
 				
 				m_Timer.Active = true;
