@@ -1872,8 +1872,8 @@ public class AISimulationManager
     /// <summary>
     /// On a single, a runner on third always scores. A runner on second scores only if the ball
     /// went farther than the advance distance and the runner is fast enough; otherwise he stops at
-    /// third. A runner on first can reach third only under the same conditions and only when second
-    /// has just been emptied.
+    /// third. A runner on first can reach third only under the same conditions and only when third
+    /// is free, that is when second was empty or its runner scored.
     /// </summary>
     private void OnSingleHitRunnerAdvance(AISimulationPlayer batter, AISimulationPlayer pitcher, float x, float y, Vector3 pos)
     {
@@ -1920,7 +1920,7 @@ public class AISimulationManager
         if (m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner != null)
         {
             if (y > m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_Y) && 
-                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_2ST_RUNNER].m_Runner == null && 
+                m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_3ST_RUNNER].m_Runner == null && 
                 m_BaseRunner[(int)AIATK_PLAYER_ROLE.eAAPR_1ST_RUNNER].m_Runner.CommonSpeed(AIPLAYER_ROLE.eAPR_1ST_RUNNER) >= m_aiSimulData.GetData(AI_SIMULATION_DATA.eASD_S_HIT_ADD_ADVANCE_SPEED))
                 bAdvance = true;
 
